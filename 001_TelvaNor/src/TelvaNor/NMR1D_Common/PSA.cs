@@ -1,0 +1,69 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.IO;
+
+namespace TelvaNor.NMR1D_Common
+{
+    public class PSA
+    {
+        //============================================
+        private Timer TF;
+        private SCM_UI MainForm;
+        private String LastInput;
+        //============================================
+        public PSA()
+        {
+            TF = new Timer();
+            MainForm = new SCM_UI();
+            LastInput = "";
+
+            if (!General_static_variable_class.Static_from_machine_flag)
+            {
+                MainForm.ShowIcon = false;
+                MainForm.ShowInTaskbar = false;
+                // WhereWindow holds "x,y". The window's right edge sits at x and its top 100 px
+                // below y, e.g. "800,50" with width 300 gives (500,150).
+                int InforX = Int32.Parse(General_static_variable_class.WhereWindow.Split(',')[0].Trim()) - MainForm.Width;
+                int InforY = (Int32.Parse(General_static_variable_class.WhereWindow.Split(',')[1].Trim())) + (int)(100);
+                MainForm.Location = new Point(InforX, InforY);
+
+                TF.Tick += new EventHandler(update_topMessage);
+                TF.Enabled = true;
+                TF.Interval = 199;
+            }
+        }
+        //============================================
+        public Boolean RunPSA()
+        {
+            TF.Start();
+            if (General_static_variable_class.Static_from_machine_flag)
+            {
+                MainForm.Init_variable_at_the_end_of_ctor();
+            }
+            else
+            {
+                // Blocks until closed, while the Forms timer keeps ticking on the UI thread.
+                MainForm.ShowDialog();
+            }
+            return true;
+        }
+        //============================================
+        private void update_topMessage(object sender, EventArgs e)
+        {
+            String S1;
+
+            S1 = System.IO.File.ReadAllText(General_static_variable_class.NrFileName, System.Text.Encoding.Default);
+            // Text matching the last read is ignored, so each command is acted on once.
+            if ((S1 == null) || (S1.Trim().Equals("")) || (S1.Trim().Equals(LastInput))) return;
+            LastInput = S1.Trim();
+
+            // Case-insensitive match anywhere in the file.
+            if (LastInput.ToLower().Contains("$safetyrun"))
+            {
+                TF.Stop(); MainForm.Close();
+            }
+        }
+
+    }
+}

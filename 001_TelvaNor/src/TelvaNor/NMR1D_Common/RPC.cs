@@ -1,0 +1,81 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+
+namespace TelvaNor.NMR1D_Common
+{
+    /// <summary>
+    /// Shows the progress window and closes it once the status file contains the end marker.
+    /// </summary>
+    public class RPC
+    {		
+		private RPC_UI 		RPCrpc	;		
+		private Timer              tim_Waveform;
+        private string LastRpcContent;
+		#region RPC
+        public RPC()
+        {
+            tim_Waveform = new Timer();
+            RPCrpc   = new RPC_UI();
+            LastRpcContent = "";
+            if (!PubClass.IsDepthProg)
+            {
+                RPCrpc.ShowIcon = false;
+                RPCrpc.ShowInTaskbar = false;
+                // The window's right edge sits at the x of m_DepthPosition and its top 100 pixels
+                // below y. For example "800,200" with a width of 300 gives (500, 300). int.Parse
+                // throws unless both parts are integers.
+                int i = int.Parse(PubClass.m_DepthPosition.Split(',')[0].Trim()) - RPCrpc.Width;
+                int j = int.Parse(PubClass.m_DepthPosition.Split(',')[1].Trim()) + 100;
+                RPCrpc.Location = new Point(i, j);
+                tim_Waveform.Tick += new System.EventHandler(this.timeWaveform_Tick);
+                tim_Waveform.Enabled = true;
+                tim_Waveform.Interval = 199;
+            }
+        }
+
+        #endregion
+
+        #region Public  Method
+
+        public bool RunRPC()
+        {
+            tim_Waveform.Start();
+            if (PubClass.IsDepthProg)
+            {
+                RPCrpc.DisplayDepth();
+            }
+            else
+            {
+                // ShowDialog blocks until the timer tick closes the window.
+                RPCrpc.ShowDialog();
+            }
+            return true;
+        }
+         
+        #endregion 
+        #region    tim _Waveform
+
+        /// <summary>
+        /// An empty or unchanged file is skipped, so each new content is checked once for the end
+        /// marker, ignoring case.
+        /// </summary>
+        private void timeWaveform_Tick(object sender, System.EventArgs e)
+        {
+            string RpcContent = File.ReadAllText(PubClass.m_RpcFile, System.Text.Encoding.Default);
+            if ((RpcContent == null) || (RpcContent.Trim().Equals("")) ||
+                (RpcContent.Trim().Equals(LastRpcContent)))
+            {
+                return;
+            }
+            LastRpcContent = RpcContent.Trim();
+            if (LastRpcContent.ToLower().Contains(Cifp_CifLogFile.PubClass.EndStr.ToLower()))
+            {
+                tim_Waveform.Stop();
+                RPCrpc.Close();
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+// --------------------▲ 导入系统库 ▲-------------------
+using System.Text;
+// --------------------▲ 导入静态类 ▲-------------------
+
+
+namespace TelvaNor.Test
+{
+    // -------C#写法-----------
+    class StranP3Analysis
+    {
+        // -------C#写法-----------
+        // ------- 模拟一些私有变量 ------
+        private Timer TimerScan;
+        private TelvaNor.NMR_SpecialMethod.StranP3Analysis_UI UI;
+
+        private string LastCustomizedCurveValue;
+        public StranP3Analysis()
+        {
+            TimerScan = new Timer();
+            UI = new TelvaNor.NMR_SpecialMethod.StranP3Analysis_UI();
+            LastCustomizedCurveValue = "";
+            //-- 以下为弹出经典对话框的前台实现逻辑 --
+            //------------------------------------
+            if (!GlobalParameters.IsSimplestMode)
+            {
+                UI.ShowIcon = false;
+                UI.ShowInTaskbar = false;
+                // MainForm_Cordinate must be "x,y" integers, or int.Parse throws. The dialog is
+                // placed its own width left of that point and 100 pixels lower.
+                int lx = int.Parse(GlobalParameters.MainForm_Cordinate.Split(',')[0].Trim()) - UI.Width;//--- C#写法 --
+                int ly = int.Parse(GlobalParameters.MainForm_Cordinate.Split(',')[1].Trim()) + 100;//-- C#写法 --
+                UI.Location = new System.Drawing.Point(lx, ly);
+                TimerScan.Tick += new EventHandler(TimerScan_Tick);
+                TimerScan.Enabled = true;
+                // Enabling here starts polling before RunStranP3Analysis is called. Simplest mode
+                // attaches no Tick handler.
+                TimerScan.Interval = 199; // 设置滴答时间
+            }
+        }
+
+
+        // ----------------------
+        // 定时器事件
+        // ----------------------
+        private void TimerScan_Tick(Object sender, EventArgs e)
+        {
+
+            // This polls a different callback file from SCM. Unchanged or blank content is skipped
+            // so each new text is examined once.
+            string text = File.ReadAllText(GlobalParameters.StranP3_CallBackFilePath, Encoding.Default);
+            //--- C#写法 --
+            if (text == null || text.Trim().Equals("") || text.Trim().Equals(LastCustomizedCurveValue))
+            //--- C#写法 --
+            {
+                return;
+            }
+            else
+            {
+                LastCustomizedCurveValue = text.Trim();
+                // ---------- C#写法 -------
+                if (LastCustomizedCurveValue.ToLower().Contains(StringTable.Get(822)))
+                {
+                    TimerScan.Stop();
+                    UI.Close();
+                }
+            }
+        }
+
+
+        // 运行UI
+        internal bool RunStranP3Analysis()
+        {
+            TimerScan.Start();
+            if (GlobalParameters.IsSimplestMode)
+            {
+                UI.RunSimplestMode();
+            }
+            else
+            {
+                // ShowDialog blocks. The timer tick closes the dialog, and the method then always
+                // returns true.
+                UI.ShowDialog();
+                //--- C#写法 ----
+            }
+            return true;
+        }
+    }
+}
