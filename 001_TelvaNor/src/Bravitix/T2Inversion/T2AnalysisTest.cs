@@ -4,14 +4,8 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Drawing;
 
-using Bravitix.Plot;
-using Bravitix.BasicStructure;
-using Bravitix.Utility;
 using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;
-using Bravitix.CommunicationPortocol;
-using Bravitix.ModelInstrument.Base;
-using Bravitix.ModelInstrument.DS;
 using Bravitix.LoggingDataIO.LIS;
 
 namespace Bravitix.T2Inversion
@@ -153,7 +147,7 @@ namespace Bravitix.T2Inversion
 
         }
         /// <summary>
-        /// Checks GetT2SubCount on a flat distribution of 10 per point. float.MinValue and
+        /// Checks GetT2SubCount on a flat distribution of 10 per point. float.Epsilon and
         /// float.MaxValue stand in for open ends, so the first call spans the whole axis and the
         /// others split it at 3, 33 and 99.
         /// </summary>
@@ -168,10 +162,10 @@ namespace Bravitix.T2Inversion
             }
             T2Analysis t2 = new T2Analysis();
 
-            float porb = t2.GetT2SubCount(T2_time, T2_wei, float.MinValue, float.MaxValue);
-            float porb33 = t2.GetT2SubCount(T2_time, T2_wei, float.MinValue, 99);
+            float porb = t2.GetT2SubCount(T2_time, T2_wei, float.Epsilon, float.MaxValue);
+            float porb33 = t2.GetT2SubCount(T2_time, T2_wei, float.Epsilon, 99);
             float porb2 = t2.GetT2SubCount(T2_time, T2_wei, 99, float.MaxValue);
-            float porb1 = t2.GetT2SubCount(T2_time, T2_wei, float.MinValue, 3);
+            float porb1 = t2.GetT2SubCount(T2_time, T2_wei, float.Epsilon, 3);
             float porb3to33 = t2.GetT2SubCount(T2_time, T2_wei, 3, 33);
             float porb4 = t2.GetT2SubCount(T2_time, T2_wei, 33, float.MaxValue);
 
