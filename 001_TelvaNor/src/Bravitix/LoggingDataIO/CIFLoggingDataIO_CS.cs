@@ -5,9 +5,6 @@ using System.Linq;
 
 using System.IO;
 
-using Microsoft.Win32;
-
-using System.Management;
 
 namespace Bravitix.LoggingDataIO
 {
@@ -314,7 +311,15 @@ namespace Bravitix.LoggingDataIO._DataConvert
             return true;
         }
 
+        public bool ConvertCurves()
+        {
+            return ConvertCurves(inputDataIOer.GetALLCurvesInfo().Keys.ToList());
+        }
 
+        public bool ConvertWaves()
+        {
+            return ConvertWaves(inputDataIOer.GetALLCurvesInfo().Keys.ToList());
+        }
 
         public void CloseFile()
         {

@@ -175,7 +175,7 @@ namespace Bravitix.LoggingDataIO.LAS20
                 // The key is the first token split on the characters of CommonMethod.SkipSign, cut
                 // at the first '.'; a line "STRT.M 1200.0 :Log Start Depth" gives "STRT". A line
                 // with no tokens makes [0] throw IndexOutOfRangeException.
-                string channel = wellInfwList[i].Split(CommonMethod.SkipSign.ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[0].Split('.')[0];
+                string channel = wellInfwList[i].Split(new char[] { CommonMethod.SkipSign }, StringSplitOptions.RemoveEmptyEntries)[0].Split('.')[0];
                 // Dictionary.Add throws ArgumentException if the same mnemonic appears twice in
                 // the section, so a repeated key stops construction.
                 wellSignInfo.Add(channel, i);

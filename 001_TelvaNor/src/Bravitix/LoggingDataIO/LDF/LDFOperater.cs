@@ -1,4 +1,6 @@
 using Bravitix.LoggingDataIO.LDF;
+using FclData;
+using LdfHead;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -157,7 +159,7 @@ namespace Bravitix.LoggingDataIO.LDF
             // Whole records after the data start, with any trailing partial record dropped.
             // Example: length 10240, VOLFILE 2048 and VOLRECL 64 give 128 records.
             NumOfGroup = (int)((CurFile.Length - LdfVol.VOLFILE) / LdfVol.VOLRECL);
-            LdfVol.VOLNUMR = NumOfGroup;
+            LdfVol.VOLNUMR = LdfVol.VOLNREC = NumOfGroup;
             return true;
         }
 

@@ -182,7 +182,7 @@ namespace Bravitix.LoggingDataIO.LIS
         /// <summary>
         /// 读取LIS文件的曲线
         /// </summary>
-        public Bravitix.LoggingDataIO._DataAL.ICurve ReadCurve(string curveName)
+        public ICurve ReadCurve(string curveName)
         {
             LISCurve curve = null;
             float[] curveValue = null;
@@ -221,7 +221,7 @@ namespace Bravitix.LoggingDataIO.LIS
         /// <summary>
         /// 读取Wave
         /// </summary>
-        public Bravitix.LoggingDataIO._DataAL.IWave ReadWave(string waveName)
+        public IWave ReadWave(string waveName)
         {
             LISCurve curve = null;
             float[] curveValue = null;

@@ -1694,7 +1694,7 @@ namespace Bravitix.LoggingDataIO.WIS
             {
                 if (wisDataCurve[i] != null)
                 {
-                    lscurv.Add(wisDataCurve[i].Name.ToUpper(), (wisDataCurve[i].Sample > 1) ? LoggingDataType.VECTOR : LoggingDataType.CURVE);
+                    lscurv.Add(wisDataCurve[i].Name.ToUpper(), (wisDataCurve[i].Sample > 1) ? LoggingDataType.Wave : LoggingDataType.Curve);
                 }
             }
             return lscurv;
