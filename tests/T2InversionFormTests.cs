@@ -10,7 +10,12 @@ using Bravitix.LoggingDataIO.CIFP_CIFLog;
 using Bravitix.T2Inversion;
 using Xunit;
 
-// Answers the modal windows a handler opens: Mono's open-file dialog gets the given file (or
+// The form tests run alone: they answer windows found in Application.OpenForms, and button7's
+// test changes the working folder.
+[CollectionDefinition("T2 forms", DisableParallelization = true)]
+public class T2FormsCollection { }
+
+// Answers the modal windows a handler opens on this thread: Mono's open-file dialog gets the given file (or
 // Cancel), message boxes are closed, any other new form goes to the callback.
 static class T2Dialogs
 {
@@ -23,7 +28,7 @@ static class T2Dialogs
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (seen.Contains(f) || !f.Visible)
+                if (seen.Contains(f) || !f.Visible || f.InvokeRequired)
                     continue;
                 seen.Add(f);
                 string type = f.GetType().Name;
@@ -55,6 +60,7 @@ static class T2Dialogs
         (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 }
 
+[Collection("T2 forms")]
 public class T2InversionMainFormTests
 {
     static float[] Spectrum()
@@ -169,13 +175,11 @@ public class T2InversionMainFormTests
     }
 }
 
-[CollectionDefinition("T2AnalysisTest fixed path", DisableParallelization = true)]
-public class T2FixedPathCollection { }
 
 // The buttons of T2AnalysisTest on a CIFP file written by CifpOperater: 5 levels from 1000 to
 // 1000.4 m, FID1 and FID1_Twice with 30 T2 bins each, DEPTH, a 250-sample "Time Echo" curve and
 // the LTT, SWBUCKET, ILWBUCKET curves button7 fills.
-[Collection("T2AnalysisTest fixed path")]
+[Collection("T2 forms")]
 public class T2AnalysisTestButtonTests
 {
     const int Levels = 5;
