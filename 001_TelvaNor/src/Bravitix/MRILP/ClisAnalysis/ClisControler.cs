@@ -115,6 +115,14 @@ namespace Bravitix.MRILP.ClisAnalysis
         }
 
         /// <summary>
+        /// 写入某条曲线的所有值(归档数据文件只读,不支持)
+        /// </summary>
+        internal static void SetCurveValue(string fName, ClisCurveInfo curveInfo, float[] values)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
         /// 读取某条曲线的所有值
         /// </summary>
         /// <param name="fName">文件名</param>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Bravitix.DataTypeDefinition;
 using Bravitix.LoggingDataIO;
 
 namespace Bravitix.MRILP.ClisAnalysis
@@ -43,8 +42,8 @@ namespace Bravitix.MRILP.ClisAnalysis
         /// <summary>曲线数据</summary>
         public float[] Value
         {
-            // Not cached: each get calls ClisControler.GetCurveValue again with this header.
-            get { return ClisControler.GetCurveValue(mFilename, this); }
+            // Not cached: each get calls ClisControler.CurveData_tof again with this header.
+            get { return ClisControler.CurveData_tof(mFilename, this); }
             set { ClisControler.SetCurveValue(mFilename, this, value); }  
         }     
         #endregion
@@ -542,7 +541,7 @@ namespace Bravitix.MRILP.ClisAnalysis
                     default:
                         // Codes that DataTypeLenght accepts, such as 0x040003C1 to 0x04000442,
                         // still throw here.
-                        throw new Exception(StaticHelper.SetLanguage(0x15800008) + SEG1DataType.ToString());
+                        throw new Exception(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(0x15800008) + SEG1DataType.ToString());
                 }
                 return Value;
             }
@@ -619,7 +618,7 @@ namespace Bravitix.MRILP.ClisAnalysis
                     default:
                         // Unknown codes throw, and BeginIndexBlockIntialize uses this value, so
                         // construction fails for them too.
-                        throw new Exception(StaticHelper.SetLanguage(0x15800008) + SEG1DataType.ToString());
+                        throw new Exception(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(0x15800008) + SEG1DataType.ToString());
                 }
                 return Value;
                 #endregion
@@ -1050,7 +1049,7 @@ namespace Bravitix.MRILP.ClisAnalysis
                         // With the secondary index flag set, each header entry names an index
                         // block of up to 1024 four-byte pointers. The constructor therefore reads
                         // the file here.
-                        byte[] buffer = ClisControler.ReadBlock(mFilename, (blocknum - 1) * 4096);
+                        byte[] buffer = ClisControler.ReadCurveHeadInfoFrom(mFilename, (blocknum - 1) * 4096);
                        //从Index块中获取数据
                         for (int k = 0; k < 1024 && k < buffer.Length / 4; k++)
                         {
@@ -1080,7 +1079,7 @@ namespace Bravitix.MRILP.ClisAnalysis
                         // The SEG2 branch takes its count from IndexBlockStartNum and
                         // IndexBlockEndNum and reads at most DataBlockNum pointers from each index
                         // block. The SEG1 branch reads all 1024.
-                        byte[] buffer = ClisControler.ReadBlock(mFilename, (blocknum - 1) * 4096);
+                        byte[] buffer = ClisControler.ReadCurveHeadInfoFrom(mFilename, (blocknum - 1) * 4096);
                         //从Index块中获取数据
                         for (int k = 0; k < Math.Min(1024, DataBlockNum) && k < buffer.Length / 4; k++)
                         {

@@ -82,7 +82,7 @@ namespace Bravitix.MRILP.ClisAnalysis
             System.Array.Copy(buffer, 0 + 2784, this.binBhip, 0, this.binBhip.Length);
             
             // The tool parameters are read from the whole buffer, not from the areas copied above.
-            this.MrilpParam = ClisControler.GetMrilpParameter(buffer);
+            this.MrilpParam = ClisControler.ParserClisHeader(buffer);
             
            
         }

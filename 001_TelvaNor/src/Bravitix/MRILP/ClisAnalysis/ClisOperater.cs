@@ -34,7 +34,7 @@ namespace Bravitix.MRILP.ClisAnalysis
             {
                 this.fileName = fileName;
                 //获取CLIS文件的文件头数据
-                _ClisHeadr = new ClisHeader(ClisControler.GetCLISHeader(fileName));
+                _ClisHeadr = new ClisHeader(ClisControler.readHeadFrom(fileName));
                 // Clearing on every successful open keeps channels from an earlier file from
                 // mixing with this one.
                 this.Curves.Clear();
@@ -50,7 +50,7 @@ namespace Bravitix.MRILP.ClisAnalysis
                     // file.
                     try
                     {
-                        ClisCurveInfo Curveinfo = new ClisCurveInfo(fileName, ClisControler.GetCLISCurve(fileName, i),
+                        ClisCurveInfo Curveinfo = new ClisCurveInfo(fileName, ClisControler.readSegmentHeadFrom(fileName, i),
                             _ClisHeadr.ChangeBytes);
                         if (Curveinfo.State.Equals(SR.okRead))
                         {
