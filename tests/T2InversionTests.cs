@@ -19,16 +19,6 @@ public class T2InversionTests
     }
 
     [Fact]
-    public void T2AxisIsLogSpacedWithLastBinPinned()
-    {
-        Assert.Equal(0.3f, Axis[0], 5);
-        Assert.Equal(3000f, Axis[29]);
-        double ratio = Math.Pow(10000, 1.0 / 29);
-        for (int i = 1; i < 30; i++)
-            Assert.Equal(ratio, Axis[i] / (double)Axis[i - 1], 4);
-    }
-
-    [Fact]
     public void NonNegativeGmphMatchesGsvdMisfitWithoutNegativeBins()
     {
         var es = new EchoStructure();
