@@ -109,6 +109,7 @@ namespace Bravitix.LoggingDataIO.LIS
                     // Add throws ArgumentException if one logical file holds two channels with the
                     // same name.
                     CurveInformation.Add((i.ToString() + "#" + lisInteractAPI.lisChans[j].Name), mLisCurve);
+                    curvesName.Add(mLisCurve.name);
                 }
             }   
         }

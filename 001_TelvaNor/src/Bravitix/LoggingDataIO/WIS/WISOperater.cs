@@ -85,7 +85,7 @@ namespace Bravitix.LoggingDataIO.WIS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetNewWisHeader()
         {
-            WisHeader.Version = "WIS V4.00".ToCharArray(0, 10);//WIS版本信息,10个字符
+            WisHeader.Version = "WIS V4.00".PadRight(10, '\0').ToCharArray(0, 10);//WIS版本信息,10个字符
             WisHeader.MachineType = 0x00;  //文件中数据存储字节顺序(0x00/0xFF/0x0F/0xF0)
             WisHeader.MaxObjectNum = 2048;   //entry表中最大对象数
             WisHeader.BlockLen = 1024;      //每块的长度
@@ -190,7 +190,7 @@ namespace Bravitix.LoggingDataIO.WIS
             for (int i = 0; i < WisHeader.ObjectNum; i++)
             {
                 string ss = WisDataObject[i].NameStr;
-                if (ss.Equals(ObjName, StringComparison.OrdinalIgnoreCase) && WisDataObject[i].Status == 0)   //该对象已标记为删除时状态为1,否则为0
+                if (string.Compare(ss, 0, ObjName, 0, 16, StringComparison.OrdinalIgnoreCase) == 0 && WisDataObject[i].Status == 0)   //该对象已标记为删除时状态为1,否则为0
                 {
                     IdObj = (i + 1);
                     break;
@@ -210,6 +210,7 @@ namespace Bravitix.LoggingDataIO.WIS
             _br.BaseStream.Position = WisHeader.EntryOffset + (IdObj - 1) * 72;
 
             _br.Write(WisDataObject[IdObj - 1].Name);
+            _br.BaseStream.Position = WisHeader.EntryOffset + (IdObj - 1) * 72 + 16;
             _br.Write(WisDataObject[IdObj - 1].Status);
             _br.Write(WisDataObject[IdObj - 1].Attr);
             _br.Write(WisDataObject[IdObj - 1].SubAttr);
@@ -625,7 +626,7 @@ namespace Bravitix.LoggingDataIO.WIS
                 WisDataObject[IdObj - 1] = new WisDataObject();
                 wisDataCurve[IdObj - 1] = new WisDataCurve();
             }
-            WisDataObject[IdObj - 1].Name = (ObjName + "\0").ToCharArray(0, 16);  //赋值名称
+            WisDataObject[IdObj - 1].Name = (ObjName + "\0").PadRight(16, '\0').ToCharArray(0, 16);  //赋值名称
             WisDataObject[IdObj - 1].NameStr = ObjName;
             WisDataObject[IdObj - 1].Status = 0;  //对象状态
             WisDataObject[IdObj - 1].Attr = 1;    //数据类型
@@ -645,10 +646,10 @@ namespace Bravitix.LoggingDataIO.WIS
             WisDataObject[IdObj - 1].CreateTime = 0;  //创建时间
             WisDataObject[IdObj - 1].ReviseTime = 0;  //最近修改时间
 
-            wisDataCurve[IdObj - 1].Unit = (ChanUnit + "\0").ToCharArray(0, 8);//通道单位
+            wisDataCurve[IdObj - 1].Unit = (ChanUnit + "\0").PadRight(8, '\0').ToCharArray(0, 8);//通道单位
 
-            wisDataCurve[IdObj - 1].AliasName = (ObjName + "\0").ToCharArray(0, 16);	//别名
-            wisDataCurve[IdObj - 1].AliasUnit = (ChanUnit + "\0").ToCharArray(0, 16);	//别名单位
+            wisDataCurve[IdObj - 1].AliasName = (ObjName + "\0").PadRight(16, '\0').ToCharArray(0, 16);	//别名
+            wisDataCurve[IdObj - 1].AliasUnit = (ChanUnit + "\0").PadRight(16, '\0').ToCharArray(0, 16);	//别名单位
             wisDataCurve[IdObj - 1].RepCode = (short)RepCode;  // 数据存储方式
             wisDataCurve[IdObj - 1].CodeLen = (short)LenWisCode(RepCode);//编码长度
             wisDataCurve[IdObj - 1].ValueMin = -9999;
@@ -660,9 +661,9 @@ namespace Bravitix.LoggingDataIO.WIS
             //先从最小数据量的维开始，越变越多像嵌套循环
             //赋值第一维信息
             wisDataCurve[IdObj - 1].DimInfo[0] = new WisDataCurveDimention();
-            wisDataCurve[IdObj - 1].DimInfo[0].Name = "DEPTH".ToCharArray(0, 8);//名称,名称包括一个字符串结束符，所以最多为8个字符
+            wisDataCurve[IdObj - 1].DimInfo[0].Name = "DEPTH".PadRight(8, '\0').ToCharArray(0, 8);//名称,名称包括一个字符串结束符，所以最多为8个字符
             wisDataCurve[IdObj - 1].DimInfo[0].Unit = depthunit.PadRight(8,'\0').ToCharArray(0, 8);//单位，名称包括一个字符串结束符，所以最多为8个字符
-            wisDataCurve[IdObj - 1].DimInfo[0].AliasName = "".ToCharArray(0, 16);//别名，名称包括一个字符串结束符，所以最多为16个字符
+            wisDataCurve[IdObj - 1].DimInfo[0].AliasName = "".PadRight(16, '\0').ToCharArray(0, 16);//别名，名称包括一个字符串结束符，所以最多为16个字符
             wisDataCurve[IdObj - 1].DimInfo[0].StartVal = TopDep;//起始值
             wisDataCurve[IdObj - 1].DimInfo[0].Delta = Rlev;//变化增量
             wisDataCurve[IdObj - 1].DimInfo[0].Samples = NumLev;//每维中数据个数，如果是测井曲线，一般等于采样点个数
@@ -674,9 +675,9 @@ namespace Bravitix.LoggingDataIO.WIS
             if (NoEle > 1)
             {
                 wisDataCurve[IdObj - 1].DimInfo[1] = new WisDataCurveDimention();
-                wisDataCurve[IdObj - 1].DimInfo[1].Name = (ObjName + "_AC\0").ToCharArray(0, 8);//名称
-                wisDataCurve[IdObj - 1].DimInfo[1].Unit = ("us/m" + "\0").ToCharArray(0, 8);//单位，名称包括一个字符串结束符，所以最多为8个字符
-                wisDataCurve[IdObj - 1].DimInfo[1].AliasName = ("ESONIC_SHORT" + "\0").ToCharArray(0, 16);//别名，名称包括一个字符串结束符，所以最多为16个字符
+                wisDataCurve[IdObj - 1].DimInfo[1].Name = (ObjName + "_AC\0").PadRight(8, '\0').ToCharArray(0, 8);//名称
+                wisDataCurve[IdObj - 1].DimInfo[1].Unit = ("us/m" + "\0").PadRight(8, '\0').ToCharArray(0, 8);//单位，名称包括一个字符串结束符，所以最多为8个字符
+                wisDataCurve[IdObj - 1].DimInfo[1].AliasName = ("ESONIC_SHORT" + "\0").PadRight(16, '\0').ToCharArray(0, 16);//别名，名称包括一个字符串结束符，所以最多为16个字符
                 wisDataCurve[IdObj - 1].DimInfo[1].StartVal = timebegin;//起始值
                 wisDataCurve[IdObj - 1].DimInfo[1].Delta = timespacing;//变化增量
                 wisDataCurve[IdObj - 1].DimInfo[1].Samples = NoEle;//每维中数据个数，如果是测井曲线，一般等于采样点个数
@@ -1610,7 +1611,7 @@ namespace Bravitix.LoggingDataIO.WIS
                 WisHeader.ObjectNum++;
                 IdObj = WisHeader.ObjectNum;
                 WisDataObject[IdObj - 1] = new WisDataObject();
-                WisDataObject[IdObj - 1].Name = (ObjName + "\0").ToCharArray(0, 16);  //赋值名称
+                WisDataObject[IdObj - 1].Name = (ObjName + "\0").PadRight(16, '\0').ToCharArray(0, 16);  //赋值名称
                 WisDataObject[IdObj - 1].NameStr = ObjName;
                 WisDataObject[IdObj - 1].Status = 0;  //对象状态
                 WisDataObject[IdObj - 1].Attr = 3;    //数据类型
