@@ -18,14 +18,14 @@ namespace TelvaNor.Global
         static public string[] GetModuleList()
         {
             string[] ModuleList ={ 
-                AnsiToUnicode.GetChar(7344),
-                AnsiToUnicode.GetChar(7360),
-                AnsiToUnicode.GetChar(7402),
-                AnsiToUnicode.GetChar(7422),
-                AnsiToUnicode.GetChar(7446),
-                AnsiToUnicode.GetChar(7472),
-                AnsiToUnicode.GetChar(7538),
-                AnsiToUnicode.GetChar(7586)
+                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7344),
+                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7360),
+                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7402),
+                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7422),
+                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7446),
+                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7472),
+                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7538),
+                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7586)
             };
             return ModuleList;
         }

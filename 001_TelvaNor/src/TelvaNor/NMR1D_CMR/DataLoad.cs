@@ -34,7 +34,7 @@ namespace TelvaNor.NMR1D_CMR
                         curvelist.Add(curvelisttmp[i]);
                     }
 
-                    Gv.SetRuntimeInform(TelvaNor.Utillib.MyLanguage.get("Running Status", 21932), 10f);
+                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10f);
 
 
                     Bravitix.LoggingDataIO.DLIS.DlisIO dlsfile = new Bravitix.LoggingDataIO.DLIS.DlisIO();
@@ -172,7 +172,7 @@ namespace TelvaNor.NMR1D_CMR
                         }
 
                         // Progress runs from 10 to just under 50 across the decode loop.
-                        Gv.SetRuntimeInform(Utillib.MyLanguage.get("Running Status", 21944) + curvename, 10 + (int)(((float)(i) / (float)(dlsfile.NumOfDlisDecodeChannel)) * 40f));
+                        Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21944) + curvename, 10 + (int)(((float)(i) / (float)(dlsfile.NumOfDlisDecodeChannel)) * 40f));
                         
 
                         workfilems.WriteChannelValueToDataPointOffset(curvename, chanValue, datalen, 0);
@@ -187,7 +187,7 @@ namespace TelvaNor.NMR1D_CMR
 
 
 
-                    Gv.SetRuntimeInform(TelvaNor.Utillib.MyLanguage.get("Running Status", 21976), 50f);
+                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 50f);
 
                     //从WIS读数据到CIFLog
                     workfilems = new Bravitix.LoggingDataIO.WIS.WISOperater();
@@ -214,7 +214,7 @@ namespace TelvaNor.NMR1D_CMR
                             workfile.WriteWave(tmpwav_wis);
                         }
                         // Progress runs from 49 to just under 99 across the copy loop.
-                        Gv.SetRuntimeInform(TelvaNor.Utillib.MyLanguage.get("Running Status", 21976), 49 + (int)(((float)(i) / (float)(curvelist_wis.Count())) * 50f));
+                        Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 49 + (int)(((float)(i) / (float)(curvelist_wis.Count())) * 50f));
 
                     }
 
@@ -222,14 +222,14 @@ namespace TelvaNor.NMR1D_CMR
 
                     workfilems.CloseFile();
 
-                    Bravitix.LoggingDataIO.ICurve incurve = workfile.ReadCurve(TelvaNor.Utillib.MyLanguage.get("Running Status", 21988));
+                    Bravitix.LoggingDataIO.ICurve incurve = workfile.ReadCurve(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988));
 
                     workfile.CloseFile();
 
                     // Run information is added only after both working files are closed.
                     Global.NMRProjectAnalysis.AddRuninfo();
 
-                    Gv.SetRuntimeInform(TelvaNor.Utillib.MyLanguage.get("Running Status", 21976), 100f);
+                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 100f);
                 }
                 catch (Exception e)
                 {
@@ -246,7 +246,7 @@ namespace TelvaNor.NMR1D_CMR
                 {
 
 
-                    Gv.SetRuntimeInform(TelvaNor.Utillib.MyLanguage.get("Running Status", 21998), 10f);
+                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 10f);
 
 
 
@@ -264,7 +264,7 @@ namespace TelvaNor.NMR1D_CMR
 
 
 
-                    Gv.SetRuntimeInform(TelvaNor.Utillib.MyLanguage.get("Running Status", 21998), 90f);
+                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 90f);
 
                     //写textfile                
                     System.Text.StringBuilder textline = new StringBuilder();
@@ -298,7 +298,7 @@ namespace TelvaNor.NMR1D_CMR
 
                     if (outdlsfile != null) outdlsfile.DlisWorkOver();
 
-                    Gv.SetRuntimeInform(TelvaNor.Utillib.MyLanguage.get("Running Status", 21998), 100f);
+                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 100f);
                 }
                 else
                 {

@@ -130,7 +130,7 @@ namespace TelvaNor.NMR1D_Common
       dgvDepSegs.Rows.Add(tmpFlanFacePar.TopDepSeg.Count);
       for (int i = 0; i < tmpFlanFacePar.TopDepSeg.Count; i++)
       {
-        dgvDepSegs.Rows[i].HeaderCell.Value = StringManager.FindString(32450) + (i + 1).ToString();
+        dgvDepSegs.Rows[i].HeaderCell.Value = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32450) + (i + 1).ToString();
         dgvDepSegs.Rows[i].Cells[0].Value = tmpFlanFacePar.TopDepSeg[i];
         dgvDepSegs.Rows[i].Cells[1].Value = tmpFlanFacePar.BotDepSeg[i];
       }
@@ -336,7 +336,7 @@ namespace TelvaNor.NMR1D_Common
 
     private void btnOk_Click(object sender, EventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(30740), 20.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30740), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -360,22 +360,22 @@ namespace TelvaNor.NMR1D_Common
       // is reported at 20 and 80 here, then 90 and 100 while copying.
       perm.WorkOver();
 
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(30740), 80.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30740), 80.0F);
 
       List<String> outCurve = new List<string>();
-      outCurve.Add(StringManager.FindString(32468));
-      outCurve.Add(StringManager.FindString(32478));
-      outCurve.Add(StringManager.FindString(32488));
-      outCurve.Add(StringManager.FindString(32502));
-      outCurve.Add(StringManager.FindString(32518));
-      outCurve.Add(StringManager.FindString(32534));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32468));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32478));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32488));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32502));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32518));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32534));
 
       WriteCurveToWELL(outCurve);
     }
 
     private void btnOkDTADTW_Click(object sender, EventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(30824), 20.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30824), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -400,31 +400,31 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(30824), 80.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30824), 80.0F);
 
       List<String> outCurve = new List<string>();
 
-      outCurve.Add(StringManager.FindString(32550));
-      outCurve.Add(StringManager.FindString(32560));
-      outCurve.Add(StringManager.FindString(32572));
-      outCurve.Add(StringManager.FindString(32584));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32550));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32560));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32572));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32584));
 
-      outCurve.Add(StringManager.FindString(32594));
-      outCurve.Add(StringManager.FindString(32606));
-      outCurve.Add(StringManager.FindString(32618));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32594));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32606));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32618));
 
-      outCurve.Add(StringManager.FindString(32632));
-      outCurve.Add(StringManager.FindString(32646));
-      outCurve.Add(StringManager.FindString(32660));
-      outCurve.Add(StringManager.FindString(32674));
-      outCurve.Add(StringManager.FindString(32688));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32632));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32646));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32660));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32674));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32688));
 
       WriteCurveToWELL(outCurve);
     }
 
     private void btnOkDTADTE_Click(object sender, EventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(31446), 20.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(31446), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -448,24 +448,24 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(31446), 80.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(31446), 80.0F);
 
       List<String> outCurve = new List<string>();
 
-      outCurve.Add(StringManager.FindString(32702));
-      outCurve.Add(StringManager.FindString(32716));
-      outCurve.Add(StringManager.FindString(32730));
-      outCurve.Add(StringManager.FindString(32744));
-      outCurve.Add(StringManager.FindString(32758));
-      outCurve.Add(StringManager.FindString(32772));
-      outCurve.Add(StringManager.FindString(32786));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32702));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32716));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32730));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32744));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32758));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32772));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32786));
 
       WriteCurveToWELL(outCurve);
     }
 
     private void btnOkVis_Click(object sender, EventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(32800), 20.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32800), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -485,10 +485,10 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(32800), 80.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32800), 80.0F);
 
       List<String> outCurve = new List<string>();
-      outCurve.Add(StringManager.FindString(32810));
+      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32810));
 
       WriteCurveToWELL(outCurve);
     }
@@ -554,7 +554,7 @@ namespace TelvaNor.NMR1D_Common
       // has nothing to select.
       if (dgvDepSegs.Rows.Count == 1)
       {
-        MessageBox.Show(StringManager.FindString(32822));
+        MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32822));
         return;
       }
 
@@ -654,10 +654,10 @@ namespace TelvaNor.NMR1D_Common
       ICurve tmpiCurve;
 
       WISOperater wisOperater = new WISOperater();
-      wisOperater.OpenFile(GlobalManager.Instance.ProjectName, StringManager.FindString(14330));
+      wisOperater.OpenFile(GlobalManager.Instance.ProjectName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 
       CifpOperater cifpOperater = new CifpOperater();
-      cifpOperater.OpenFile(GlobalManager.Instance.CifpProjectName, StringManager.FindString(14330));
+      cifpOperater.OpenFile(GlobalManager.Instance.CifpProjectName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 
       for (n = 0; n < OutPutCurve.Count; n++)
       {
@@ -669,7 +669,7 @@ namespace TelvaNor.NMR1D_Common
       cifpOperater.CloseFile();
       wisOperater.CloseFile();
 
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(32460), 90.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32460), 90.0F);
 
       FinishRun();
     }
@@ -678,18 +678,18 @@ namespace TelvaNor.NMR1D_Common
     {
       TelvaNor.Global.NMRProjectAnalysis.AddRuninfo();
 
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(32460), 100.0F);
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32460), 100.0F);
       Thread.Sleep(200);
       // WriteAllText replaces the log file, so it holds only the last message.
-      File.WriteAllText(GlobalManager.Instance.LogPath, DateTime.Now.ToLongTimeString() + StringManager.FindString(25368));
+      File.WriteAllText(GlobalManager.Instance.LogPath, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368));
     }
     /// <summary>
     /// Closing always reports 100 and overwrites the log, whether or not a run finished.
     /// </summary>
     private void OGWA_UI_FormClosing(object sender, FormClosingEventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(StringManager.FindString(3756), 100.0F);
-      File.WriteAllText(GlobalManager.Instance.LogPath, DateTime.Now.ToLongTimeString() + StringManager.FindString(19838));
+      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100.0F);
+      File.WriteAllText(GlobalManager.Instance.LogPath, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
     }
 
     private void btnCancel_Click(object sender, EventArgs e)

@@ -103,7 +103,7 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RunEchoForm()
 		{
-			NMREnv.ReportProgress(StringTable.Get(22352), 10f);
+			NMREnv.ReportProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10f);
 			MRILPEchoFormMD echoFormMD = new MRILPEchoFormMD();
 			if (!echoFormMD.WorkStart(NMREnv.WisFilePath, 1))
 			{
@@ -120,24 +120,24 @@ namespace TelvaNor.NMR1D_MRILP
 			// On failure nothing is copied into the project file.
 			if (!echoFormMD.MRILPEchoFormPrecess(NMREnv.ProcessPath))
 			{
-				MessageBox.Show(StringTable.Get(22364));
+				MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22364));
 				echoFormMD.WorkOver();
 				return;
 			}
 			// The processing session is ended before the WIS file is opened again for copying.
 			echoFormMD.WorkOver();
 			List<string> curveNameList = new List<string>();
-			curveNameList.Add(StringTable.Get(22182));
-			curveNameList.Add(StringTable.Get(22194));
-			curveNameList.Add(StringTable.Get(22208));
-			curveNameList.Add(StringTable.Get(22102));
-			curveNameList.Add(StringTable.Get(22110));
-			curveNameList.Add(StringTable.Get(22118));
-			curveNameList.Add(StringTable.Get(22128));
-			curveNameList.Add(StringTable.Get(22138));
-			curveNameList.Add(StringTable.Get(22146));
-			curveNameList.Add(StringTable.Get(22154));
-			curveNameList.Add(StringTable.Get(22168));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22182));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22208));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22118));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22128));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22138));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22146));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154));
+			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22168));
 			CopyCurvesToNMR2DProj(curveNameList);
 		}
 		/// <summary>
@@ -148,9 +148,9 @@ namespace TelvaNor.NMR1D_MRILP
 		private void CopyCurvesToNMR2DProj(List<string> curveNames)
 		{
 			WISOperater wisOperater = new WISOperater();
-			wisOperater.OpenFile(NMREnv.WisFilePath, StringTable.Get(14330));
+			wisOperater.OpenFile(NMREnv.WisFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 			CifpOperater cifpOperater = new CifpOperater();
-			cifpOperater.OpenFile(NMREnv.CifpFilePath, StringTable.Get(14330));
+			cifpOperater.OpenFile(NMREnv.CifpFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 			Dictionary<string, LoggingDataType> curvesInfo = wisOperater.GetALLCurvesInfo();
 			ICurve curve;
 			for (int i = 0; i < curveNames.Count; i++)
@@ -177,7 +177,7 @@ namespace TelvaNor.NMR1D_MRILP
 			cifpOperater.CloseFile();
 			wisOperater.CloseFile();
 			NMRProjectAnalysis.AddRuninfo();
-			NMREnv.ReportProgress(StringTable.Get(22352), 100);
+			NMREnv.ReportProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100);
 		}
 
 		/// <summary>
@@ -188,10 +188,10 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EchoForm_UI_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			NMREnv.ReportProgress(StringTable.Get(3756), 100);
+			NMREnv.ReportProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100);
 			// FormClosing runs on every close, including Cancel, so this flag is written whether
 			// or not processing ran or succeeded.
-			System.IO.File.WriteAllText(NMREnv.FinishFlagFile, DateTime.Now.ToLongTimeString() + StringTable.Get(19838));
+			System.IO.File.WriteAllText(NMREnv.FinishFlagFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
 		}
 		/// <summary>
 		/// Reloads the parameters.
@@ -213,7 +213,7 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void buttonRun_Click(object sender, EventArgs e)
 		{
-			MessageBox.Show(StringTable.Get(22386));
+			MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22386));
 			// The form is hidden during the run. Close afterwards raises FormClosing, so the
 			// finish flag is written after the copy.
 			this.Hide();
@@ -291,132 +291,132 @@ namespace TelvaNor.NMR1D_MRILP
 			// 
 			// groupBoxMain
 			// 
-			resources.ApplyResources(groupBoxMain, StringTable.Get(22438));
+			resources.ApplyResources(groupBoxMain, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22438));
 			groupBoxMain.Controls.Add(groupBoxMode);
 			groupBoxMain.Controls.Add(buttonReset);
 			groupBoxMain.Controls.Add(buttonCancel);
 			groupBoxMain.Controls.Add(buttonRun);
 			groupBoxMain.Controls.Add(groupBoxLevel);
 			groupBoxMain.Controls.Add(groupBoxEchoRange);
-			groupBoxMain.Name = StringTable.Get(22438);
+			groupBoxMain.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22438);
 			groupBoxMain.TabStop = false;
 			// 
 			// groupBoxMode
 			// 
-			resources.ApplyResources(groupBoxMode, StringTable.Get(1354));
+			resources.ApplyResources(groupBoxMode, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1354));
 			groupBoxMode.Controls.Add(buttonViewMode);
 			groupBoxMode.Controls.Add(textBoxModeName);
 			groupBoxMode.Controls.Add(labelModeName);
-			groupBoxMode.Name = StringTable.Get(1354);
+			groupBoxMode.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1354);
 			groupBoxMode.TabStop = false;
 			// 
 			// buttonViewMode
 			// 
-			resources.ApplyResources(buttonViewMode, StringTable.Get(22480));
-			buttonViewMode.Name = StringTable.Get(22480);
+			resources.ApplyResources(buttonViewMode, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22480));
+			buttonViewMode.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22480);
 			buttonViewMode.UseVisualStyleBackColor = true;
 			buttonViewMode.Click += new EventHandler(buttonViewMode_Click);
 			// 
 			// textBoxModeName
 			// 
-			resources.ApplyResources(textBoxModeName, StringTable.Get(22520));
-			textBoxModeName.Name = StringTable.Get(22520);
+			resources.ApplyResources(textBoxModeName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22520));
+			textBoxModeName.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22520);
 			// 
 			// labelModeName
 			// 
-			resources.ApplyResources(labelModeName, StringTable.Get(1792));
-			labelModeName.Name = StringTable.Get(1792);
+			resources.ApplyResources(labelModeName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1792));
+			labelModeName.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1792);
 			// 
 			// buttonReset
 			// 
-			resources.ApplyResources(buttonReset, StringTable.Get(22556));
-			buttonReset.Name = StringTable.Get(22556);
+			resources.ApplyResources(buttonReset, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22556));
+			buttonReset.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22556);
 			buttonReset.UseVisualStyleBackColor = true;
 			buttonReset.Click += new EventHandler(buttonReset_Click);
 			// 
 			// buttonCancel
 			// 
-			resources.ApplyResources(buttonCancel, StringTable.Get(22606));
-			buttonCancel.Name = StringTable.Get(22606);
+			resources.ApplyResources(buttonCancel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22606));
+			buttonCancel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22606);
 			buttonCancel.UseVisualStyleBackColor = true;
 			buttonCancel.Click += new EventHandler(buttonCancel_Click);
 			// 
 			// buttonRun
 			// 
-			resources.ApplyResources(buttonRun, StringTable.Get(22638));
-			buttonRun.Name = StringTable.Get(22638);
+			resources.ApplyResources(buttonRun, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22638));
+			buttonRun.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22638);
 			buttonRun.UseVisualStyleBackColor = true;
 			buttonRun.Click += new EventHandler(buttonRun_Click);
 			// 
 			// groupBoxLevel
 			// 
-			resources.ApplyResources(groupBoxLevel, StringTable.Get(18564));
+			resources.ApplyResources(groupBoxLevel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18564));
 			groupBoxLevel.Controls.Add(comboBoxLevStk);
 			groupBoxLevel.Controls.Add(comboBoxLevPha);
 			groupBoxLevel.Controls.Add(labelLevStk);
 			groupBoxLevel.Controls.Add(labelLevPha);
-			groupBoxLevel.Name = StringTable.Get(18564);
+			groupBoxLevel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18564);
 			groupBoxLevel.TabStop = false;
 			// 
 			// comboBoxLevStk
 			// 
-			resources.ApplyResources(comboBoxLevStk, StringTable.Get(22662));
+			resources.ApplyResources(comboBoxLevStk, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22662));
 			comboBoxLevStk.FormattingEnabled = true;
 			comboBoxLevStk.Items.AddRange(new object[] {
-			resources.GetString(StringTable.Get(22716)),
-			resources.GetString(StringTable.Get(22782)),
-			resources.GetString(StringTable.Get(22850))});
-			comboBoxLevStk.Name = StringTable.Get(22662);
+			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22716)),
+			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22782)),
+			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22850))});
+			comboBoxLevStk.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22662);
 			// 
 			// comboBoxLevPha
 			// 
-			resources.ApplyResources(comboBoxLevPha, StringTable.Get(22918));
+			resources.ApplyResources(comboBoxLevPha, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22918));
 			comboBoxLevPha.FormattingEnabled = true;
 			comboBoxLevPha.Items.AddRange(new object[] {
-			resources.GetString(StringTable.Get(22974)),
-			resources.GetString(StringTable.Get(23042)),
-			resources.GetString(StringTable.Get(23112))});
-			comboBoxLevPha.Name = StringTable.Get(22918);
+			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22974)),
+			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23042)),
+			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23112))});
+			comboBoxLevPha.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22918);
 			// 
 			// labelLevStk
 			// 
-			resources.ApplyResources(labelLevStk, StringTable.Get(1494));
-			labelLevStk.Name = StringTable.Get(1494);
+			resources.ApplyResources(labelLevStk, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1494));
+			labelLevStk.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1494);
 			// 
 			// labelLevPha
 			// 
-			resources.ApplyResources(labelLevPha, StringTable.Get(3060));
-			labelLevPha.Name = StringTable.Get(3060);
+			resources.ApplyResources(labelLevPha, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3060));
+			labelLevPha.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3060);
 			// 
 			// groupBoxEchoRange
 			// 
-			resources.ApplyResources(groupBoxEchoRange, StringTable.Get(1388));
+			resources.ApplyResources(groupBoxEchoRange, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1388));
 			groupBoxEchoRange.Controls.Add(labelEchoEnd);
 			groupBoxEchoRange.Controls.Add(labelEchoStart);
 			groupBoxEchoRange.Controls.Add(numericEchoEnd);
 			groupBoxEchoRange.Controls.Add(numericEchoStart);
-			groupBoxEchoRange.Name = StringTable.Get(1388);
+			groupBoxEchoRange.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1388);
 			groupBoxEchoRange.TabStop = false;
 			// 
 			// labelEchoEnd
 			// 
-			resources.ApplyResources(labelEchoEnd, StringTable.Get(7202));
-			labelEchoEnd.Name = StringTable.Get(7202);
+			resources.ApplyResources(labelEchoEnd, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7202));
+			labelEchoEnd.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7202);
 			// 
 			// labelEchoStart
 			// 
-			resources.ApplyResources(labelEchoStart, StringTable.Get(3168));
-			labelEchoStart.Name = StringTable.Get(3168);
+			resources.ApplyResources(labelEchoStart, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3168));
+			labelEchoStart.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3168);
 			// 
 			// numericEchoEnd
 			// 
-			resources.ApplyResources(numericEchoEnd, StringTable.Get(23182));
+			resources.ApplyResources(numericEchoEnd, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23182));
 			numericEchoEnd.Minimum = new decimal(new int[] {
 			1,
 			0,
 			0,
 			0});
-			numericEchoEnd.Name = StringTable.Get(23182);
+			numericEchoEnd.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23182);
 			numericEchoEnd.Value = new decimal(new int[] {
 			20,
 			0,
@@ -425,13 +425,13 @@ namespace TelvaNor.NMR1D_MRILP
 			// 
 			// numericEchoStart
 			// 
-			resources.ApplyResources(numericEchoStart, StringTable.Get(23232));
+			resources.ApplyResources(numericEchoStart, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23232));
 			numericEchoStart.Minimum = new decimal(new int[] {
 			1,
 			0,
 			0,
 			0});
-			numericEchoStart.Name = StringTable.Get(23232);
+			numericEchoStart.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23232);
 			numericEchoStart.Value = new decimal(new int[] {
 			1,
 			0,
@@ -440,12 +440,12 @@ namespace TelvaNor.NMR1D_MRILP
 			// 
 			// EchoForm_UI
 			// 
-			resources.ApplyResources(this, StringTable.Get(12292));
+			resources.ApplyResources(this, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12292));
 			AutoScaleMode = AutoScaleMode.Font;
 			Controls.Add(groupBoxMain);
 			MaximizeBox = false;
 			MinimizeBox = false;
-			Name = StringTable.Get(23286);
+			Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23286);
 			ShowIcon = false;
 			ShowInTaskbar = false;
 			TopMost = true;

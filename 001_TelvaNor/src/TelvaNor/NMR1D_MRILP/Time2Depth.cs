@@ -59,7 +59,7 @@ namespace TelvaNor.NMR1D_MRILP
         {
             // The flag file is reset to the start text before the dialog opens, so earlier
             // completion text cannot close it at once.
-            System.IO.File.WriteAllText(WisName.T2DStartFlag, CommonHelper.GetText(4196));
+            System.IO.File.WriteAllText(WisName.T2DStartFlag, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
             this.flagTimer.Start();
             // This blocks until a timer tick closes the dialog. The method always returns true.
             this.time2DepthUI.ShowDialog();
@@ -91,7 +91,7 @@ namespace TelvaNor.NMR1D_MRILP
 
             // Only the file text is lowercased, so the completion marker must be lowercase to
             // match.
-            if (this.lastFlag.ToLower().Contains(CommonHelper.GetText(822)))
+            if (this.lastFlag.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
             {
                 this.flagTimer.Stop();
                 this.time2DepthUI.Close();
@@ -125,13 +125,13 @@ namespace TelvaNor.NMR1D_MRILP
         {
             bool retVal = true;
             this.wisOperater = new WISOperater();
-            this.wisOperater.OpenFile(WorkFileName, CommonHelper.GetText(14330));
+            this.wisOperater.OpenFile(WorkFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
             this.mrilpT2DAL = new MrilpT2D();
 
             string txtStream = "";
             int strmSize = 0;
 
-            int iRC = this.wisOperater.ReadStream(CommonHelper.GetText(26546), ref txtStream, ref strmSize);
+            int iRC = this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26546), ref txtStream, ref strmSize);
             // Saved panel parameters are reused only when requested and the stream exists.
             // Otherwise they are rebuilt from the echo depth range and the mode.
             if (ParamSource == 1 && iRC != 0)
@@ -146,7 +146,7 @@ namespace TelvaNor.NMR1D_MRILP
             {
                 txtStream = "";
                 strmSize = 0;
-                iRC = this.wisOperater.ReadStream(CommonHelper.GetText(22326), ref txtStream, ref strmSize);
+                iRC = this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22326), ref txtStream, ref strmSize);
                 if (iRC <= 0)
                 {
                     retVal = false;
@@ -165,7 +165,7 @@ namespace TelvaNor.NMR1D_MRILP
                 this.mrilpT2DAL.facePar.topDep = echoDep.TopDep;
                 this.mrilpT2DAL.facePar.botDep = echoDep.BotDep;
 
-                iRC = this.wisOperater.ReadStream(CommonHelper.GetText(22056), ref txtStream, ref strmSize);
+                iRC = this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22056), ref txtStream, ref strmSize);
 
                 if (iRC != 0)
                 {
@@ -199,7 +199,7 @@ namespace TelvaNor.NMR1D_MRILP
             float bIndex = 0.0f;
             float lev = 0.0f;
 
-            string txtStream = CommonHelper.GetText(22194);
+            string txtStream = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194);
             int retVal = this.wisOperater.GetChannelAttr(txtStream, out tIndex, out bIndex, out lev, out size, out nums);
 
             if (retVal <= 0)
@@ -234,7 +234,7 @@ namespace TelvaNor.NMR1D_MRILP
             float bIndex = 0.0f;
             float lev = 0.0f;
 
-            string txtStream = CommonHelper.GetText(22194);
+            string txtStream = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194);
             int iRC = this.wisOperater.GetChannelAttr(txtStream, out tIndex, out bIndex, out lev, out size, out nums);
 
             if (iRC <= 0)
@@ -245,7 +245,7 @@ namespace TelvaNor.NMR1D_MRILP
             float[] depths = new float[nums];
             int filterId = 1;
             int errorCode = 0;
-            iRC = this.wisOperater.ReadChannelValue(CommonHelper.GetText(22194), filterId, nums, ref depths, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), filterId, nums, ref depths, ref errorCode);
 
             // A failed depth read is reported through the return value, but the depths are still
             // taken from the array.
@@ -303,7 +303,7 @@ namespace TelvaNor.NMR1D_MRILP
             float bIndex = 0.0f;
             float lev = 0.0f;
 
-            string txtStream = CommonHelper.GetText(22194);
+            string txtStream = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194);
             int iRC = this.wisOperater.GetChannelAttr(txtStream, out tIndex, out bIndex, out lev, out size, out nums);
 
             if (iRC <= 0)
@@ -314,7 +314,7 @@ namespace TelvaNor.NMR1D_MRILP
             float[] depths = new float[nums];
             int filterId = 1;
             int errorCode = 0;
-            iRC = this.wisOperater.ReadChannelValue(CommonHelper.GetText(22194), filterId, nums, ref depths, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), filterId, nums, ref depths, ref errorCode);
             if (iRC <= 0)
             {
                 retVal = false;
@@ -387,11 +387,11 @@ namespace TelvaNor.NMR1D_MRILP
             string txtStream = reader.ReadToEnd();
             reader.Close();
             int strmSize = txtStream.Length;
-            this.wisOperater.WriteStream(CommonHelper.GetText(26546), txtStream, strmSize, 1);
+            this.wisOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26546), txtStream, strmSize, 1);
 
             txtStream = "";
             strmSize = 0;
-            int iRC = this.wisOperater.ReadStream(CommonHelper.GetText(22246), ref txtStream, ref strmSize);
+            int iRC = this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22246), ref txtStream, ref strmSize);
             if (iRC <= 0)
             {
                 retVal = false;
@@ -418,14 +418,14 @@ namespace TelvaNor.NMR1D_MRILP
             txtStream = reader1.ReadToEnd();
             reader1.Close();
             strmSize = txtStream.Length;
-            this.wisOperater.WriteStream(CommonHelper.GetText(16712), txtStream, strmSize, 1);
+            this.wisOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(16712), txtStream, strmSize, 1);
 
             int nums;
             int size;
             float to;
             float ot;
             float levi;
-            iRC = this.wisOperater.GetChannelAttr(CommonHelper.GetText(22154), out to, out ot, out levi, out size, out nums);
+            iRC = this.wisOperater.GetChannelAttr(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154), out to, out ot, out levi, out size, out nums);
 
             if (iRC <= 0)
             {
@@ -456,35 +456,35 @@ namespace TelvaNor.NMR1D_MRILP
 
             int filterId = 1;
             int errorCode = 0;
-            iRC = this.wisOperater.ReadChannelValue(CommonHelper.GetText(26570), filterId, ioup, ref GAMM, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26570), filterId, ioup, ref GAMM, ref errorCode);
 
             if (iRC <= 0)
             {
                 retVal = false;
             }
 
-            iRC = this.wisOperater.ReadChannelValue(CommonHelper.GetText(22222), filterId, ioup, ref DEPMR, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), filterId, ioup, ref DEPMR, ref errorCode);
 
             if (iRC <= 0)
             {
                 retVal = false;
             }
 
-            iRC = this.wisOperater.ReadChannelValue(CommonHelper.GetText(22194), filterId, ioup, ref DEPGR, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), filterId, ioup, ref DEPGR, ref errorCode);
 
             if (iRC <= 0)
             {
                 retVal = false;
             }
 
-            iRC = this.wisOperater.ReadChannelValue(CommonHelper.GetText(22208), filterId, ioup, ref CACT, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22208), filterId, ioup, ref CACT, ref errorCode);
 
             if (iRC <= 0)
             {
                 retVal = false;
             }
 
-            iRC = this.wisOperater.ReadChannelValue(CommonHelper.GetText(22154), filterId, ioup, ref ECHOS, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154), filterId, ioup, ref ECHOS, ref errorCode);
 
             if (retVal == false)
             {
@@ -505,12 +505,12 @@ namespace TelvaNor.NMR1D_MRILP
             levi = this.mrilpT2DAL.facePar.rLev;
             int grSize = 1;
 
-            this.wisOperater.SetNewOrUpdateChanObjEntry(CommonHelper.GetText(26582), "", typeid, to, ot, levi, grSize, numDimEle);
+            this.wisOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26582), "", typeid, to, ot, levi, grSize, numDimEle);
 
             int pos = 0;
             filterId = 1;
-            this.wisOperater.WriteChannelValue(CommonHelper.GetText(26582), GR, numDimEle, pos, filterId);
-            curvelist.Add(CommonHelper.GetText(26582));
+            this.wisOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26582), GR, numDimEle, pos, filterId);
+            curvelist.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26582));
 
             string EchoName = "";
             int NumEle = size;
@@ -1065,12 +1065,12 @@ namespace TelvaNor.NMR1D_MRILP
         {
             int IoDiffDetect = this.IDTwIs();
             // Name needs at least six slots, and the difference group may write one past NoG.
-            this.echoCurvePar.Name[0] = CommonHelper.GetText(15670);
-            this.echoCurvePar.Name[1] = CommonHelper.GetText(15684);
-            this.echoCurvePar.Name[2] = CommonHelper.GetText(15712);
-            this.echoCurvePar.Name[3] = CommonHelper.GetText(15698);
-            this.echoCurvePar.Name[4] = CommonHelper.GetText(19734);
-            this.echoCurvePar.Name[5] = CommonHelper.GetText(15726);
+            this.echoCurvePar.Name[0] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15670);
+            this.echoCurvePar.Name[1] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15684);
+            this.echoCurvePar.Name[2] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15712);
+            this.echoCurvePar.Name[3] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15698);
+            this.echoCurvePar.Name[4] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19734);
+            this.echoCurvePar.Name[5] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15726);
             this.echoCurvePar.IoClay = 3;
             this.echoCurvePar.IoDiff = 0;
             this.echoCurvePar.NoG = this.modePar.NoG;
@@ -1088,7 +1088,7 @@ namespace TelvaNor.NMR1D_MRILP
             {
                 this.echoCurvePar.NoG = this.modePar.NoG + 1;
                 this.echoCurvePar.IoDiff = this.echoCurvePar.NoG;
-                this.echoCurvePar.Name[this.echoCurvePar.NoG - 1] = CommonHelper.GetText(15726);
+                this.echoCurvePar.Name[this.echoCurvePar.NoG - 1] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15726);
                 this.echoCurvePar.NoE[this.echoCurvePar.NoG - 1] = this.modePar.NoE[0];
                 this.echoCurvePar.Tw[this.echoCurvePar.NoG - 1] = this.modePar.Tw[0];
                 this.echoCurvePar.Te[this.echoCurvePar.NoG - 1] = this.modePar.Te[0];
@@ -1099,7 +1099,7 @@ namespace TelvaNor.NMR1D_MRILP
             {
                 if (this.modePar.NoG >= 3)
                 {
-                    this.echoCurvePar.Name[1] = CommonHelper.GetText(15698);
+                    this.echoCurvePar.Name[1] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15698);
                 }
 
                 else
@@ -1108,7 +1108,7 @@ namespace TelvaNor.NMR1D_MRILP
                     // settings. The mode arrays must therefore hold at least three entries.
                     if (this.modePar.NoE[1] == 0)
                     {
-                        this.echoCurvePar.Name[1] = CommonHelper.GetText(15698);
+                        this.echoCurvePar.Name[1] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15698);
                         this.echoCurvePar.NoE[1] = this.modePar.NoE[2];
                         this.echoCurvePar.Tw[1] = this.modePar.Tw[2];
                         this.echoCurvePar.Te[1] = this.modePar.Te[2];
