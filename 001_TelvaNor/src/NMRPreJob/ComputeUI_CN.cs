@@ -514,7 +514,7 @@ namespace NMRPreJob
 		private void ComputeUI_CN_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Overwrites the status file with empty text on every close.
-			File.WriteAllText(JobConfig.Default.StateFile, "");
+			File.WriteAllText(TelvaNor.GlobalParameters.CallBackFilePath, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

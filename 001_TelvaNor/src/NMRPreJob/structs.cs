@@ -114,7 +114,7 @@ namespace NMRPreJob
             }
             void timer_Tick(object sender, EventArgs e)
             {
-                string content=System.IO.File.ReadAllText(PreJobFile.resultfilename,System.Text.Encoding.Default);
+                string content=System.IO.File.ReadAllText(TelvaNor.GlobalParameters.CallBackFilePath,System.Text.Encoding.Default);
                 // Empty text, or the same trimmed text as the last tick, is ignored, so only a
                 // change in the file is acted on.
                 if (content==null||content.Trim().Equals("")||content.Trim().Equals(result_Content))
@@ -134,7 +134,7 @@ namespace NMRPreJob
             {
                 
                 //执行计算
-                System.IO.File.WriteAllText(PreJobFile.resultfilename,"start");
+                System.IO.File.WriteAllText(TelvaNor.GlobalParameters.CallBackFilePath,"start");
                 // Writing "start" first overwrites any "end" left by an earlier run, which would
                 // otherwise close the dialog at once.
                 timer.Start();

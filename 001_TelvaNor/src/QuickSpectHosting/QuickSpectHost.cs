@@ -17,12 +17,12 @@ namespace QuickSpectHosting
             _LastMessage = "";
             // When this flag is false, the form is placed from an "x,y" string: "800, 200" with a
             // width of 300 puts it at 500, 300. int.Parse throws on a missing or non-numeric part.
-            if (!o88cK8qNZmtjuKwroQ.qeqBnTkeKJunE3qUU0.sQKssioc42)
+            if (!TelvaNor.GlobalParameters.IsSimplestMode)
             {
                 _Form.ShowIcon = false;
                 _Form.ShowInTaskbar = false;
-                int left = int.Parse(o88cK8qNZmtjuKwroQ.qeqBnTkeKJunE3qUU0.kmAs1Y7XAB.Split(new char[] { ',' })[0].Trim()) - _Form.Width;
-                int top = int.Parse(o88cK8qNZmtjuKwroQ.qeqBnTkeKJunE3qUU0.kmAs1Y7XAB.Split(new char[] { ',' })[1].Trim()) + 100;
+                int left = int.Parse(TelvaNor.GlobalParameters.MainForm_Cordinate.Split(new char[] { ',' })[0].Trim()) - _Form.Width;
+                int top = int.Parse(TelvaNor.GlobalParameters.MainForm_Cordinate.Split(new char[] { ',' })[1].Trim()) + 100;
                 _Form.Location = new System.Drawing.Point(left, top);
                 _WatchTimer.Tick += new System.EventHandler(WatchTimer_Tick);
                 _WatchTimer.Enabled = true;
@@ -32,7 +32,7 @@ namespace QuickSpectHosting
         }
         private void WatchTimer_Tick(object sender, EventArgs e)
         {
-            string text = System.IO.File.ReadAllText(o88cK8qNZmtjuKwroQ.qeqBnTkeKJunE3qUU0.EJAsU7ul3v, Encoding.Default);
+            string text = System.IO.File.ReadAllText(TelvaNor.GlobalParameters.CallBackFilePath, Encoding.Default);
             // Blank or unchanged text is ignored, so each new message is handled once.
             if (text == null || text.Trim().Equals("") || text.Trim().Equals(_LastMessage))
             {
@@ -53,7 +53,7 @@ namespace QuickSpectHosting
             // Started before ShowDialog, which blocks until the form closes; the tick handler is
             // attached only when the flag is false.
             _WatchTimer.Start();
-            if (o88cK8qNZmtjuKwroQ.qeqBnTkeKJunE3qUU0.sQKssioc42)
+            if (TelvaNor.GlobalParameters.IsSimplestMode)
             {
                 _Form.wqEPpDFsKp();
             }

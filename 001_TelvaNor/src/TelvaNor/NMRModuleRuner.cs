@@ -4,7 +4,7 @@ namespace TelvaNor
 {
     /// <summary>
     /// Dispatches the current processing step by tool kind first and module name second. Both are
-    /// read from NMRGlobal.NMRParameters on each call, so they must be set before calling.
+    /// read from GlobalParameters on each call, so they must be set before calling.
     /// </summary>
     public class NMRModuleRuner
     {
@@ -15,7 +15,7 @@ namespace TelvaNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RunNMRModule()
         {
-            string kindex = NMRGlobal.NMRParameters.ToolKind;
+            string kindex = GlobalParameters.ToolKind;
             // String switch matching is exact and case-sensitive. A tool kind outside the six
             // listed, or a null one, matches no case and the method returns without doing anything
             // or showing a message.
@@ -23,7 +23,7 @@ namespace TelvaNor
             {
                 // MRILP is the only tool kind with a QualityControl step.
                 case "MRILP":
-                    string module = NMRGlobal.NMRParameters.ModuleName;
+                    string module = GlobalParameters.ModuleName;
                     // A module name this tool kind does not list is silently ignored.
                     switch (module)
                     {
@@ -78,7 +78,7 @@ namespace TelvaNor
                     break;
                 // Same step set as MRILP, except there is no QualityControl.
                 case "MRILC":
-                    string module_1 = NMRGlobal.NMRParameters.ModuleName;
+                    string module_1 = GlobalParameters.ModuleName;
                     switch (module_1)
                     {
                         case "PreProcess":
@@ -119,7 +119,7 @@ namespace TelvaNor
                 // CMR has neither QualityControl nor TimeDepthTransform. Selecting either one does
                 // nothing.
                 case "CMR":
-                    string module_2 = NMRGlobal.NMRParameters.ModuleName;
+                    string module_2 = GlobalParameters.ModuleName;
                     switch (module_2)
                     {
                         case "PreProcess":
@@ -156,7 +156,7 @@ namespace TelvaNor
                     break;
                 // MREX lists the same steps as MRILC.
                 case "MREX":
-                    string module_3 = NMRGlobal.NMRParameters.ModuleName;
+                    string module_3 = GlobalParameters.ModuleName;
                     switch (module_3)
                     {
                         case "PreProcess":
@@ -196,7 +196,7 @@ namespace TelvaNor
                     break;
                 // EMRT lists the same steps as MRILC.
                 case "EMRT":
-                    string module_4 = NMRGlobal.NMRParameters.ModuleName;
+                    string module_4 = GlobalParameters.ModuleName;
                     switch (module_4)
                     {
                         case "PreProcess":
@@ -236,7 +236,7 @@ namespace TelvaNor
                     break;
                 // CPLMRT, like CMR, has no QualityControl or TimeDepthTransform step.
                 case "CPLMRT":
-                    string module_5 = NMRGlobal.NMRParameters.ModuleName;
+                    string module_5 = GlobalParameters.ModuleName;
                     switch (module_5)
                     {
                         case "PreProcess":
@@ -282,7 +282,7 @@ namespace TelvaNor
         public static void ShowNotCompetedInfo()
         {
             MessageBox.Show(
-                NMRGlobal.NMRParameters.ToolKind + "" + NMRGlobal.NMRParameters.ModuleName + "");
+                GlobalParameters.ToolKind + "" + GlobalParameters.ModuleName + "");
         }
     }
 }

@@ -23,8 +23,8 @@ namespace TelvaNor
         public static bool GetLicence()
         {
             // ToolKind must not be null here, because Equals is called on it.
-            string kindex = NMRGlobal.NMRParameters.ToolKind;
-            string module = NMRGlobal.NMRParameters.ModuleName;
+            string kindex = GlobalParameters.ToolKind;
+            string module = GlobalParameters.ModuleName;
             if (kindex.Equals("MRILP"))
             {
                 return safetyInformationLoaded;

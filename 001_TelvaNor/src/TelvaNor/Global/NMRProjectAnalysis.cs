@@ -12,16 +12,16 @@ namespace TelvaNor.Global
             int CountRun = 0;
 
             CountRun = Getvalue(
-                Global.NMRProjectHandle.ProjectFormName,
-                TelvaNor.Global.NMRProjectHandle.ProjectFileName);
+                GlobalParameters.ProjectFormName,
+                GlobalParameters.ProjectFileName);
 
             return CountRun;
         }
 
         static public void SetModuleRuninfo(int num)
         {
-            SetValue(Global.NMRProjectHandle.ProjectFormName,
-                TelvaNor.Global.NMRProjectHandle.ProjectFileName, num);
+            SetValue(GlobalParameters.ProjectFormName,
+                GlobalParameters.ProjectFileName, num);
         }
 
         static public void AddRuninfo()

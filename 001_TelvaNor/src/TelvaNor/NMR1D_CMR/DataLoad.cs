@@ -8,7 +8,7 @@ using Bravitix;
 namespace TelvaNor.NMR1D_CMR
 {
     /// <summary>
-    /// Converts in one of two directions chosen by Gv.GLOBAL_DLS_TO_CIF: interchange file into the
+    /// Converts in one of two directions chosen by GlobalParameters.IsMulityProj: interchange file into the
     /// WIS and CIFLog working files, or a channel listing of the interchange file written back as
     /// text.
     /// </summary>
@@ -17,14 +17,14 @@ namespace TelvaNor.NMR1D_CMR
 
         public void RunDataLoad()
         {
-            if (Gv.GLOBAL_DLS_TO_CIF)
+            if (GlobalParameters.IsMulityProj)
             {
                 try
                 {
                     // The runtime file holds the source file name on its first line and one curve
                     // name per later line; an empty file makes First() throw, which the catch
                     // below reports.
-                    string[] curvelisttmp = System.IO.File.ReadAllLines(Gv.CT_RUNTIME_XML_PATH, Encoding.Default);
+                    string[] curvelisttmp = System.IO.File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default);
                     string filename = curvelisttmp.First();
                     
                     List<string> curvelist = new List<string>();
@@ -34,7 +34,7 @@ namespace TelvaNor.NMR1D_CMR
                         curvelist.Add(curvelisttmp[i]);
                     }
 
-                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10f);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10f);
 
 
                     Bravitix.LoggingDataIO.DLIS.DlisIO dlsfile = new Bravitix.LoggingDataIO.DLIS.DlisIO();
@@ -43,15 +43,15 @@ namespace TelvaNor.NMR1D_CMR
                     Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater workfile = new Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater();//CIFLOG工作中临时使用的文件类对象 
 
                     Bravitix.LoggingDataIO.WIS.WISOperater workfilems = new Bravitix.LoggingDataIO.WIS.WISOperater();
-                    workfilems.CreateFile(Gv.WORK_CIF_GATE, "CIFLog");
+                    workfilems.CreateFile(GlobalParameters.WisFile, "CIFLog");
 
-                    bool retb = workfile.OpenFile(Gv.WORK_CIF_PATH, "CIFLog");
+                    bool retb = workfile.OpenFile(GlobalParameters.CifpFile, "CIFLog");
 
                     // The first logical file is chosen before the site scan and default selection,
                     // and all of these come before DlisDataDecodeInit.
                     dlsfile.NoLogicalFileNow = 1;
                     dlsfile.DlisWellSiteInfScan();
-                    dlsfile.SetCurveAndParamsSelectFlagByDefaultFile(Gv.DLISDefaultXML);
+                    dlsfile.SetCurveAndParamsSelectFlagByDefaultFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
 
 
                     System.IO.MemoryStream ms = new System.IO.MemoryStream();
@@ -172,7 +172,7 @@ namespace TelvaNor.NMR1D_CMR
                         }
 
                         // Progress runs from 10 to just under 50 across the decode loop.
-                        Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21944) + curvename, 10 + (int)(((float)(i) / (float)(dlsfile.NumOfDlisDecodeChannel)) * 40f));
+                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21944) + curvename, 10 + (int)(((float)(i) / (float)(dlsfile.NumOfDlisDecodeChannel)) * 40f));
                         
 
                         workfilems.WriteChannelValueToDataPointOffset(curvename, chanValue, datalen, 0);
@@ -187,13 +187,13 @@ namespace TelvaNor.NMR1D_CMR
 
 
 
-                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 50f);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 50f);
 
                     //从WIS读数据到CIFLog
                     workfilems = new Bravitix.LoggingDataIO.WIS.WISOperater();
                     // Every curve and wave in the WIS file is copied into the CIFLog work file
                     // opened earlier; entries of other types are skipped.
-                    workfilems.OpenFile(Gv.WORK_CIF_GATE, "CIFLog");
+                    workfilems.OpenFile(GlobalParameters.WisFile, "CIFLog");
 
                     //读曲线列表
 
@@ -214,7 +214,7 @@ namespace TelvaNor.NMR1D_CMR
                             workfile.WriteWave(tmpwav_wis);
                         }
                         // Progress runs from 49 to just under 99 across the copy loop.
-                        Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 49 + (int)(((float)(i) / (float)(curvelist_wis.Count())) * 50f));
+                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 49 + (int)(((float)(i) / (float)(curvelist_wis.Count())) * 50f));
 
                     }
 
@@ -229,7 +229,7 @@ namespace TelvaNor.NMR1D_CMR
                     // Run information is added only after both working files are closed.
                     Global.NMRProjectAnalysis.AddRuninfo();
 
-                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 100f);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 100f);
                 }
                 catch (Exception e)
                 {
@@ -240,13 +240,13 @@ namespace TelvaNor.NMR1D_CMR
             {
                 // This branch uses only the first line (the file name); if that file does not
                 // exist, progress is set to 100 under the current work label.
-                string filename = System.IO.File.ReadAllLines(Gv.CT_RUNTIME_XML_PATH, Encoding.Default).First();
+                string filename = System.IO.File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default).First();
 
                 if (System.IO.File.Exists(filename) == true)
                 {
 
 
-                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 10f);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 10f);
 
 
 
@@ -257,14 +257,14 @@ namespace TelvaNor.NMR1D_CMR
 
 
 
-                    outdlsfile.SetCurveAndParamsSelectFlagByDefaultFile(Gv.DLISDefaultXML);
+                    outdlsfile.SetCurveAndParamsSelectFlagByDefaultFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
 
 
                 
 
 
 
-                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 90f);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 90f);
 
                     //写textfile                
                     System.Text.StringBuilder textline = new StringBuilder();
@@ -293,17 +293,17 @@ namespace TelvaNor.NMR1D_CMR
                     }
                     // Overwrites the runtime file that held the input name; WriteAllText without
                     // an encoding writes UTF-8, while the read above used Encoding.Default.
-                    System.IO.File.WriteAllText(Gv.CT_RUNTIME_XML_PATH, textline.ToString ());
+                    System.IO.File.WriteAllText(GlobalParameters.ParaFile, textline.ToString ());
 
 
                     if (outdlsfile != null) outdlsfile.DlisWorkOver();
 
-                    Gv.SetRuntimeInform(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 100f);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 100f);
                 }
                 else
                 {
 
-                    Gv.SetRuntimeInform(Gv.runtimeinform_curwork_proc, 100f);
+                    GlobalParameters.UpdateProcess(GlobalParameters.LoadCurveOptionInfo, 100f);
                 }
             }
         }

@@ -31,7 +31,7 @@ namespace TelvaNor.NMR1D_CMR
         {
             // Emptying the coordinate file first keeps a result left from an earlier run from
             // closing the dialog at once.
-            System.IO.File.WriteAllText(Gv.CT_COORD_DATA_TMP, TelvaNor.Utillib.Constants.CONST_EMPTY_STR);
+            System.IO.File.WriteAllText(GlobalParameters.CallBackFilePath, TelvaNor.Utillib.Constants.CONST_EMPTY_STR);
             timer1.Start();
             EchoFormUI.ShowDialog();
 
@@ -43,7 +43,7 @@ namespace TelvaNor.NMR1D_CMR
         //每个动作之前需要先判断相应的数据结果是否存在，存在才能操作
         private void timer1_Tick(object sender, EventArgs e)
         {
-            string coordtext = System.IO.File.ReadAllText(Gv.CT_COORD_DATA_TMP, Encoding.Default);
+            string coordtext = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
             if (coordtext != null && !coordtext.Trim().Equals("") && !coordtext.Trim().Equals(filedabS))
             {
                 filedabS = coordtext.Trim();

@@ -37,7 +37,7 @@ namespace TelvaNor.NMR1D_CMR
         {
             CMREchoFormMD tMCIFLogProTools_CMR = new CMREchoFormMD();
 
-            if (false == tMCIFLogProTools_CMR.WorkStart(ImpInterface.EchoPathName, paraStyle))
+            if (false == tMCIFLogProTools_CMR.WorkStart(GlobalParameters.WisFile, paraStyle))
             {
                 tMCIFLogProTools_CMR.WorkOver();
                 return false;
@@ -64,11 +64,11 @@ namespace TelvaNor.NMR1D_CMR
 
         private void RunEchoForm()
         {
-            ImpInterface.SetPregress("正在处理:", 10);
+            GlobalParameters.UpdateProcess("正在处理:", 10);
 
             CMREchoFormMD tMCIFLogProTools_CMR = new CMREchoFormMD();
             // On failure nothing is saved and progress stays at 10.
-            if (false == tMCIFLogProTools_CMR.WorkStart(ImpInterface.EchoPathName, 0))
+            if (false == tMCIFLogProTools_CMR.WorkStart(GlobalParameters.WisFile, 0))
             {
                 tMCIFLogProTools_CMR.WorkOver();
                 return ;
@@ -86,17 +86,17 @@ namespace TelvaNor.NMR1D_CMR
 
             tMCIFLogProTools_CMR.WorkOver();
 
-            ImpInterface.SetPregress("正在处理:", 60);
+            GlobalParameters.UpdateProcess("正在处理:", 60);
             SaveResult(CurveNameList);
         }
 
         private void SaveResult(List<string> CurveNameList)
         {
             WISOperater WisOp = new WISOperater();
-            WisOp.OpenFile(ImpInterface.EchoPathName, "Read");
+            WisOp.OpenFile(GlobalParameters.WisFile, "Read");
 
             CifpOperater NewCifOp = new CifpOperater();
-            NewCifOp.OpenFile(ImpInterface.FileAlterTableCIFP, "Read");
+            NewCifOp.OpenFile(GlobalParameters.CifpFile, "Read");
 
             Dictionary<string, LoggingDataType> InfoDict = WisOp.GetALLCurvesInfo();
             for (int i = 0; i < CurveNameList.Count; i++)
@@ -104,7 +104,7 @@ namespace TelvaNor.NMR1D_CMR
                 // Progress runs from 60 toward 100 across the curves; with 4 curves, i = 2 gives
                 // 60 + 20 = 80. The float casts keep the ratio from truncating to 0. An empty list
                 // skips the loop, so nothing divides by zero.
-                ImpInterface.SetPregress(CurveNameList[i], 60 + (int)((float)i / (float)CurveNameList.Count * 40));
+                GlobalParameters.UpdateProcess(CurveNameList[i], 60 + (int)((float)i / (float)CurveNameList.Count * 40));
                 // Every name returned by the processing must exist in the WIS file, or the
                 // dictionary indexer throws KeyNotFoundException.
                 if (InfoDict[CurveNameList[i]] == LoggingDataType.Wave)
@@ -126,15 +126,15 @@ namespace TelvaNor.NMR1D_CMR
 
             NMRProjectAnalysis.AddRuninfo();
 
-            ImpInterface.SetPregress("正在处理:", 100);
+            GlobalParameters.UpdateProcess("正在处理:", 100);
         }
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
-            ImpInterface.SetPregress("正在关闭界面:", 100);
+            GlobalParameters.UpdateProcess("正在关闭界面:", 100);
 
             // WriteAllText replaces the log file's contents on every close.
-            File.WriteAllText(ImpInterface.FileNameLog, DateTime.Now.ToLongTimeString() + " | 回波校正界面已关闭.");
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + " | 回波校正界面已关闭.");
         }
 
         private void OnBtn1Click(object sender, System.EventArgs e)

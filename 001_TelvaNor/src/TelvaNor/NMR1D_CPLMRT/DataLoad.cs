@@ -20,7 +20,7 @@ namespace TelvaNor.NMR1D_CPLMRT
         {
             // Overwrite the command file first, so a "stop" left from an earlier run cannot close
             // the dialog on the first tick.
-            File.WriteAllText(CommonACQ.CommandFile, "start");
+            File.WriteAllText(GlobalParameters.CallBackFilePath, "start");
             this.commandTimer.Start();
             dataLoadUI.ShowDialog();
             return true;
@@ -28,7 +28,7 @@ namespace TelvaNor.NMR1D_CPLMRT
 
         private void CommandTimer_Tick(object sender, EventArgs e)
         {            
-            string strT = File.ReadAllText(CommonACQ.CommandFile, Encoding.Default);
+            string strT = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
             // Empty or unchanged file text is skipped; any new text containing "stop", in any
             // case, closes the dialog.
             if (strT == null || strT.Trim().Equals("") || strT.Trim().Equals(lastCommand))  return;

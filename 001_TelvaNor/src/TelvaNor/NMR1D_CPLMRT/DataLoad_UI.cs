@@ -23,7 +23,7 @@ namespace TelvaNor.NMR1D_CPLMRT
         {
             InitializeComponent();
             buttonWellName.Enabled = false;
-            textBox_wellName.Text = Global.TelvaNorGlobalParemeter.g_wellname;
+            textBox_wellName.Text = GlobalParameters.CifpFile;
         }
 
         /// <summary>
@@ -111,12 +111,12 @@ namespace TelvaNor.NMR1D_CPLMRT
                 //LDF数据转换成WIS格式
                 string ldfFileName = textBoxFileName.Text;
 
-                Global.TelvaNorGlobalParemeter.StartProgress("LDF转换中...", 10);
+                GlobalParameters.UpdateProcess("LDF转换中...", 10);
                 LdfRead ldfFile = new LdfRead();
                 ldfFile.LdfWorkInit(ldfFileName);
 
                 Bravitix.LoggingDataIO.WIS.WISOperater wisOperater = new Bravitix.LoggingDataIO.WIS.WISOperater();
-                wisOperater.CreateFile(Global.TelvaNorGlobalParemeter.g_proName, Global.TelvaNorGlobalParemeter.welldataformat);
+                wisOperater.CreateFile(GlobalParameters.WisFile, GlobalParameters.welldataformat);
                 // One BaseCurve is reused for every channel, so each field must be set again on
                 // every pass or the previous channel's value carries over.
                 BaseCurve baseCurve = new BaseCurve();
@@ -155,7 +155,7 @@ namespace TelvaNor.NMR1D_CPLMRT
                     // Progress runs from 10 toward 50 over the LDF stage; with 20 channels, i = 5
                     // gives 10 + 5/20*40 = 20. The float cast keeps i/NumOfChannel from truncating
                     // to 0. Unticked channels skip this call through continue.
-                    Global.TelvaNorGlobalParemeter.StartProgress("正在转换" + baseCurve.name, 10 + (int)((((float)i) / ldfFile.NumOfChannel) * 40));
+                    GlobalParameters.UpdateProcess("正在转换" + baseCurve.name, 10 + (int)((((float)i) / ldfFile.NumOfChannel) * 40));
 
                 }
 
@@ -163,15 +163,15 @@ namespace TelvaNor.NMR1D_CPLMRT
                 // the second stage only sees what was written and closed in this loop.
                 wisOperater.CloseFile();
                 ldfFile.LdfWorkOver();
-                Global.TelvaNorGlobalParemeter.StartProgress("正在转换...", 50);
+                GlobalParameters.UpdateProcess("正在转换...", 50);
 
                 //WIS格式数据转换成CIFLOG格式IO
                 CifpOperater cifOperator = new CifpOperater();
                 // The target is opened under g_wellname, the same value the read-only well name
                 // box shows.
-                cifOperator.OpenFile(Global.TelvaNorGlobalParemeter.g_wellname, Global.TelvaNorGlobalParemeter.welldataformat);
+                cifOperator.OpenFile(GlobalParameters.CifpFile, GlobalParameters.welldataformat);
                 wisOperater = new Bravitix.LoggingDataIO.WIS.WISOperater();
-                bool flag = wisOperater.OpenFile(Global.TelvaNorGlobalParemeter.g_proName, Global.TelvaNorGlobalParemeter.welldataformat);
+                bool flag = wisOperater.OpenFile(GlobalParameters.WisFile, GlobalParameters.welldataformat);
                 // Every entry that GetALLCurvesInfo returns is copied, not only the names ticked
                 // in the grid.
                 Dictionary<string, LoggingDataType> curveNameList2 = wisOperater.GetALLCurvesInfo();
@@ -191,7 +191,7 @@ namespace TelvaNor.NMR1D_CPLMRT
                     // Progress runs from 49 toward 99 over the WIS-to-CIF stage; with 4 entries, i
                     // = 2 gives 49 + 2/4*50 = 74. Entries that are neither Curve nor Wave still
                     // advance it.
-                    Global.TelvaNorGlobalParemeter.StartProgress("正在转换...", 49 + (int)(((float)i) / curveNameList2.Count() * 50));
+                    GlobalParameters.UpdateProcess("正在转换...", 49 + (int)(((float)i) / curveNameList2.Count() * 50));
                 }
 
                 wisOperater.CloseFile();
@@ -202,7 +202,7 @@ namespace TelvaNor.NMR1D_CPLMRT
 
                 // Progress reaches 100 only on success; after an exception it stays at its last
                 // value.
-                Global.TelvaNorGlobalParemeter.StartProgress("正在转换...", 100);
+                GlobalParameters.UpdateProcess("正在转换...", 100);
 
             }
             catch (Exception ex)

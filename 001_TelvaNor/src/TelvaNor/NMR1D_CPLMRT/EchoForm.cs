@@ -25,7 +25,7 @@ namespace TelvaNor.NMR1D_CPLMRT
         {
             // Overwrites any earlier log, so an end marker left from a previous run cannot close
             // the dialog at once.
-            File.WriteAllText(BCommLog.FileName, "Start to monitor measurement log file ...");
+            File.WriteAllText(GlobalParameters.CallBackFilePath, "Start to monitor measurement log file ...");
             MonitorTimer.Start();
             // Blocks until the timer handler closes the window; the Windows Forms timer keeps
             // ticking inside this modal loop.
@@ -34,7 +34,7 @@ namespace TelvaNor.NMR1D_CPLMRT
         }
         private void MonitorTimer_Handler()
         {
-            string tmpStr = File.ReadAllText(BCommLog.FileName,Encoding.Default);
+            string tmpStr = File.ReadAllText(GlobalParameters.CallBackFilePath,Encoding.Default);
             if (tmpStr == null || tmpStr.Trim().Equals("") || tmpStr.Trim().Equals(TempStr))
                 return;
             this.TempStr = tmpStr.Trim();

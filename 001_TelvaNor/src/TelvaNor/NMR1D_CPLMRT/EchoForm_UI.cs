@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TelvaNor.Function;
 using TelvaNor.Global;
 using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;
@@ -98,7 +97,7 @@ namespace TelvaNor.NMR1D_CPLMRT
 			this.curveInfos.Clear();
 			this.waveSampleCounts.Clear();
 			CifpOperater cifpOperater = new CifpOperater();
-			cifpOperater.OpenFile(Nmr1DIMG_UI1.CifpFileName, "rw");
+			cifpOperater.OpenFile(GlobalParameters.CifpFile, "rw");
 			this.curveInfos = cifpOperater.GetALLCurvesInfo();
 			for (int i = 0; i < this.curveInfos.Count; i++)
 			{
@@ -140,9 +139,9 @@ namespace TelvaNor.NMR1D_CPLMRT
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void BuildEchoFile()
 		{
-			Nmr1DIMG_UI1.ShowProgress("Processing...", 10f);
+			GlobalParameters.UpdateProcess("Processing...", 10f);
 			CifpOperater cifpOperater = new CifpOperater();
-			cifpOperater.OpenFile(Nmr1DIMG_UI1.CifpFileName, "rw");
+			cifpOperater.OpenFile(GlobalParameters.CifpFile, "rw");
 			Bravitix.LoggingDataIO.StandEchoCurve standEchoCurve = new Bravitix.LoggingDataIO.StandEchoCurve();
 			// There is room for six groups; this dialog fills at most five, Standard plus four
 			// optional ones.
@@ -265,7 +264,7 @@ namespace TelvaNor.NMR1D_CPLMRT
 				cifpOperater.WriteWave(wave5);
 			}
 			Bravitix.LoggingDataIO.WIS.WISOperater wisOperater = new Bravitix.LoggingDataIO.WIS.WISOperater();
-			wisOperater.OpenFile(Nmr1DIMG_UI1.WisFileName, "rw");
+			wisOperater.OpenFile(GlobalParameters.WisFile, "rw");
 			// Copies each group wave from the CIFP file to the WIS file. This has to run before
 			// the CIFP file is closed below.
 			for (int n = 0; n < standEchoCurve.NoG; n++)
@@ -278,7 +277,7 @@ namespace TelvaNor.NMR1D_CPLMRT
 			string e = Bravitix.OtherDataIO.XMLDataOperater.SerializeObjecttoString(standEchoCurve);
 			wisOperater.WriteStream("StandEchoCurve", e, e.Length, 1);
 			wisOperater.CloseFile();
-			Nmr1DIMG_UI1.ShowProgress("Processing...", 100f);
+			GlobalParameters.UpdateProcess("Processing...", 100f);
 			NMRProjectAnalysis.AddRuninfo();
 			base.Close();
 		}

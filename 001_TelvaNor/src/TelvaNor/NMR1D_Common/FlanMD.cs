@@ -37,8 +37,8 @@ namespace TelvaNor.NMR1D_Common
             wisOperator = new WISOperater();
             cifpOperater = new CifpOperater();
 
-            cifpOperater.OpenFile(NMRGlobal.CifpFileName, "all");
-            wisOperator.OpenFile(NMRGlobal.WisFileName, "all");
+            cifpOperater.OpenFile(GlobalParameters.CifpFile, "all");
+            wisOperator.OpenFile(GlobalParameters.WisFile, "all");
 
             string xmlstr = "";
             int ipTotalSize = 0;

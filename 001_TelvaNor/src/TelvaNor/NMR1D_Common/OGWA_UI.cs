@@ -44,7 +44,7 @@ namespace TelvaNor.NMR1D_Common
       InitializeComponent();
 
       // strProName must be set before InitGui, because LoadPar passes it to WorkStart.
-      strProName = GlobalManager.Instance.ProjectName;
+      strProName = GlobalParameters.WisFile;
       InitGui();
     }
 
@@ -336,7 +336,7 @@ namespace TelvaNor.NMR1D_Common
 
     private void btnOk_Click(object sender, EventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30740), 20.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30740), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -360,7 +360,7 @@ namespace TelvaNor.NMR1D_Common
       // is reported at 20 and 80 here, then 90 and 100 while copying.
       perm.WorkOver();
 
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30740), 80.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30740), 80.0F);
 
       List<String> outCurve = new List<string>();
       outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32468));
@@ -375,7 +375,7 @@ namespace TelvaNor.NMR1D_Common
 
     private void btnOkDTADTW_Click(object sender, EventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30824), 20.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30824), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -400,7 +400,7 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30824), 80.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30824), 80.0F);
 
       List<String> outCurve = new List<string>();
 
@@ -424,7 +424,7 @@ namespace TelvaNor.NMR1D_Common
 
     private void btnOkDTADTE_Click(object sender, EventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(31446), 20.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(31446), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -448,7 +448,7 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(31446), 80.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(31446), 80.0F);
 
       List<String> outCurve = new List<string>();
 
@@ -465,7 +465,7 @@ namespace TelvaNor.NMR1D_Common
 
     private void btnOkVis_Click(object sender, EventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32800), 20.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32800), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -485,7 +485,7 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32800), 80.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32800), 80.0F);
 
       List<String> outCurve = new List<string>();
       outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32810));
@@ -654,10 +654,10 @@ namespace TelvaNor.NMR1D_Common
       ICurve tmpiCurve;
 
       WISOperater wisOperater = new WISOperater();
-      wisOperater.OpenFile(GlobalManager.Instance.ProjectName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+      wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 
       CifpOperater cifpOperater = new CifpOperater();
-      cifpOperater.OpenFile(GlobalManager.Instance.CifpProjectName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+      cifpOperater.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 
       for (n = 0; n < OutPutCurve.Count; n++)
       {
@@ -669,7 +669,7 @@ namespace TelvaNor.NMR1D_Common
       cifpOperater.CloseFile();
       wisOperater.CloseFile();
 
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32460), 90.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32460), 90.0F);
 
       FinishRun();
     }
@@ -678,18 +678,18 @@ namespace TelvaNor.NMR1D_Common
     {
       TelvaNor.Global.NMRProjectAnalysis.AddRuninfo();
 
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32460), 100.0F);
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32460), 100.0F);
       Thread.Sleep(200);
       // WriteAllText replaces the log file, so it holds only the last message.
-      File.WriteAllText(GlobalManager.Instance.LogPath, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368));
+      File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368));
     }
     /// <summary>
     /// Closing always reports 100 and overwrites the log, whether or not a run finished.
     /// </summary>
     private void OGWA_UI_FormClosing(object sender, FormClosingEventArgs e)
     {
-      GlobalManager.Instance.SetPerRunPercnt(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100.0F);
-      File.WriteAllText(GlobalManager.Instance.LogPath, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100.0F);
+      File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
     }
 
     private void btnCancel_Click(object sender, EventArgs e)

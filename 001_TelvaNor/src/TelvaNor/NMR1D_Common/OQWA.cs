@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using pNiwZMHP5eN4YssgAd;
-using o88cK8qNZmtjuKwroQ;
 using t8yln3odyTcr2oUQBD;
 namespace TelvaNor.NMR1D_Common
 {
@@ -18,15 +17,15 @@ namespace TelvaNor.NMR1D_Common
 			statusTimer = new System.Windows.Forms.Timer();
 			dialog = new OGWA_UI();
 			lastStatus = "";
-			if (!qeqBnTkeKJunE3qUU0.sQKssioc42)
+			if (!GlobalParameters.IsSimplestMode)
 			{
 				dialog.ShowIcon = false;
 				dialog.ShowInTaskbar = false;
 				// The setting holds "x,y". The window's right edge sits at x and its top 100 below
 				// y, so "800,50" with width 300 gives (500,150). A missing or non-numeric part
 				// throws.
-				int x = int.Parse(qeqBnTkeKJunE3qUU0.kmAs1Y7XAB.Split(new char[] { ',' })[0].Trim()) - dialog.Width;
-				int y = int.Parse(qeqBnTkeKJunE3qUU0.kmAs1Y7XAB.Split(new char[] { ',' })[1].Trim()) + 100;
+				int x = int.Parse(GlobalParameters.MainForm_Cordinate.Split(new char[] { ',' })[0].Trim()) - dialog.Width;
+				int y = int.Parse(GlobalParameters.MainForm_Cordinate.Split(new char[] { ',' })[1].Trim()) + 100;
 				dialog.Location = new Point(x, y);
 				statusTimer.Tick += new EventHandler(OnStatusTimerTick);
 				statusTimer.Enabled = true;
@@ -38,7 +37,7 @@ namespace TelvaNor.NMR1D_Common
 		public bool RunOQWA()
 		{
 			statusTimer.Start();
-			if (qeqBnTkeKJunE3qUU0.sQKssioc42)
+			if (GlobalParameters.IsSimplestMode)
 			{
 				dialog.AkI91Bv9vB();
 			}
@@ -52,7 +51,7 @@ namespace TelvaNor.NMR1D_Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnStatusTimerTick(object sender, EventArgs e)
 		{
-			string text = File.ReadAllText(qeqBnTkeKJunE3qUU0.vW5snVKMb2, Encoding.Default);
+			string text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
 			// Only non-empty text that differs from the last trimmed status is examined.
 			if (text != null && !text.Trim().Equals("") && !text.Trim().Equals(lastStatus))
 			{

@@ -18,14 +18,14 @@ namespace TelvaNor.NMR1D_Common
             MainForm = new SCM_UI();
             LastInput = "";
 
-            if (!General_static_variable_class.Static_from_machine_flag)
+            if (!GlobalParameters.IsSimplestMode)
             {
                 MainForm.ShowIcon = false;
                 MainForm.ShowInTaskbar = false;
                 // WhereWindow holds "x,y". The window's right edge sits at x and its top 100 px
                 // below y, e.g. "800,50" with width 300 gives (500,150).
-                int InforX = Int32.Parse(General_static_variable_class.WhereWindow.Split(',')[0].Trim()) - MainForm.Width;
-                int InforY = (Int32.Parse(General_static_variable_class.WhereWindow.Split(',')[1].Trim())) + (int)(100);
+                int InforX = Int32.Parse(GlobalParameters.MainForm_Cordinate.Split(',')[0].Trim()) - MainForm.Width;
+                int InforY = (Int32.Parse(GlobalParameters.MainForm_Cordinate.Split(',')[1].Trim())) + (int)(100);
                 MainForm.Location = new Point(InforX, InforY);
 
                 TF.Tick += new EventHandler(update_topMessage);
@@ -37,7 +37,7 @@ namespace TelvaNor.NMR1D_Common
         public Boolean RunPSA()
         {
             TF.Start();
-            if (General_static_variable_class.Static_from_machine_flag)
+            if (GlobalParameters.IsSimplestMode)
             {
                 MainForm.Init_variable_at_the_end_of_ctor();
             }
@@ -53,7 +53,7 @@ namespace TelvaNor.NMR1D_Common
         {
             String S1;
 
-            S1 = System.IO.File.ReadAllText(General_static_variable_class.NrFileName, System.Text.Encoding.Default);
+            S1 = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
             // Text matching the last read is ignored, so each command is acted on once.
             if ((S1 == null) || (S1.Trim().Equals("")) || (S1.Trim().Equals(LastInput))) return;
             LastInput = S1.Trim();

@@ -31,13 +31,13 @@ namespace TelvaNor.NMR1D_Common
             paranAL = new ParanAL();
             WISIO = new WISOperater();
             CifpIO = new CifpOperater();
-            CifpIO.OpenFile(PubClass.CifpFileName, "");
+            CifpIO.OpenFile(GlobalParameters.CifpFile, "");
             WISIO.OpenFile(WorkFileName, "");
             string stream = "";
             int idlen = 0;
             // The spectrum parameters are required, so without this stream nothing further is set
             // up.
-            if (WISIO.ReadStream(PubClass.StrSpecFacePar, ref stream, ref idlen) != 0)
+            if (WISIO.ReadStream(MethodVariableName.StrSpecFacePar, ref stream, ref idlen) != 0)
             {
                 XmlSerializer x1 = new XmlSerializer(typeof(SpectFacePar));
                 // The stream text is converted to bytes with the system ANSI code page before
@@ -52,7 +52,7 @@ namespace TelvaNor.NMR1D_Common
             }
             // Stored processing parameters are used only when ParamSource is 1 and the stream
             // exists. Otherwise the defaults below are built.
-            if (WISIO.ReadStream(PubClass.StrParanFacePar, ref stream, ref idlen) != 0 && ParamSource == 1)
+            if (WISIO.ReadStream(MethodVariableName.StrParanFacePar, ref stream, ref idlen) != 0 && ParamSource == 1)
             {
                 XmlSerializer x2 = new XmlSerializer(typeof(ParanFacePar));
                 MemoryStream ms = new MemoryStream(System.Text.Encoding.Default.GetBytes(stream));
@@ -164,7 +164,7 @@ namespace TelvaNor.NMR1D_Common
             string FaceParStr = re.ReadToEnd();
             re.Close();                       
             int lenstr=FaceParStr.Length;            
-            int ret=WISIO.WriteStream(PubClass.StrParanFacePar,FaceParStr, lenstr, 1);
+            int ret=WISIO.WriteStream(MethodVariableName.StrParanFacePar,FaceParStr, lenstr, 1);
             // The XML copy is written only when m_IsXmlParanFile is true, and the constructor sets
             // it to false.
             if (m_IsXmlParanFile)
@@ -286,7 +286,7 @@ namespace TelvaNor.NMR1D_Common
             writer.WriteStartDocument();
             // The root element uses the same name as the WIS stream. Numbers are formatted with
             // the current culture, so the decimal separator follows the machine locale.
-            writer.WriteStartElement("", PubClass.StrParanFacePar, "");
+            writer.WriteStartElement("", MethodVariableName.StrParanFacePar, "");
             writer.WriteStartElement("", "TopDepProc", "");
             writer.WriteString(paranAL.paranFacePar.TopDepProc.ToString());
             writer.WriteEndElement();

@@ -19,15 +19,15 @@ namespace TelvaNor.NMR1D_Common
             tim_Waveform = new Timer();
             RPCrpc   = new RPC_UI();
             LastRpcContent = "";
-            if (!PubClass.IsDepthProg)
+            if (!GlobalParameters.IsSimplestMode)
             {
                 RPCrpc.ShowIcon = false;
                 RPCrpc.ShowInTaskbar = false;
-                // The window's right edge sits at the x of m_DepthPosition and its top 100 pixels
+                // The window's right edge sits at the x of MainForm_Cordinate and its top 100 pixels
                 // below y. For example "800,200" with a width of 300 gives (500, 300). int.Parse
                 // throws unless both parts are integers.
-                int i = int.Parse(PubClass.m_DepthPosition.Split(',')[0].Trim()) - RPCrpc.Width;
-                int j = int.Parse(PubClass.m_DepthPosition.Split(',')[1].Trim()) + 100;
+                int i = int.Parse(GlobalParameters.MainForm_Cordinate.Split(',')[0].Trim()) - RPCrpc.Width;
+                int j = int.Parse(GlobalParameters.MainForm_Cordinate.Split(',')[1].Trim()) + 100;
                 RPCrpc.Location = new Point(i, j);
                 tim_Waveform.Tick += new System.EventHandler(this.timeWaveform_Tick);
                 tim_Waveform.Enabled = true;
@@ -42,7 +42,7 @@ namespace TelvaNor.NMR1D_Common
         public bool RunRPC()
         {
             tim_Waveform.Start();
-            if (PubClass.IsDepthProg)
+            if (GlobalParameters.IsSimplestMode)
             {
                 RPCrpc.DisplayDepth();
             }
@@ -63,14 +63,14 @@ namespace TelvaNor.NMR1D_Common
         /// </summary>
         private void timeWaveform_Tick(object sender, System.EventArgs e)
         {
-            string RpcContent = File.ReadAllText(PubClass.m_RpcFile, System.Text.Encoding.Default);
+            string RpcContent = File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
             if ((RpcContent == null) || (RpcContent.Trim().Equals("")) ||
                 (RpcContent.Trim().Equals(LastRpcContent)))
             {
                 return;
             }
             LastRpcContent = RpcContent.Trim();
-            if (LastRpcContent.ToLower().Contains(Cifp_CifLogFile.PubClass.EndStr.ToLower()))
+            if (LastRpcContent.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822).ToLower()))
             {
                 tim_Waveform.Stop();
                 RPCrpc.Close();

@@ -164,7 +164,7 @@ namespace TelvaNor.NMR1D_Common
 		private void ReadParameters(int mode)
         {
             // 获取格式参数
-            int result = paranMD.WorkStart(NMRShared.GlobalSettings.WisFilePath, mode);
+            int result = paranMD.WorkStart(GlobalParameters.WisFile, mode);
             // WorkStart returning 0 is treated as failure. WorkOver still runs before returning,
             // as on the success path.
             if( result == 0 )
@@ -260,7 +260,7 @@ namespace TelvaNor.NMR1D_Common
 		
 		private void WriteFinishTime()
         {
-            File.WriteAllText(NMRShared.GlobalSettings.StatusFilePath, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368));
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368));
         }
 		
 		internal void SaveParameters()
@@ -270,7 +270,7 @@ namespace TelvaNor.NMR1D_Common
 			// facePar is taken before WorkStart and assigned back right after it. This makes the
 			// object carrying the segment and coefficient edits made in this dialog the one that
 			// is processed, whatever WorkStart loads.
-			int result = paranMD.WorkStart(NMRShared.GlobalSettings.WisFilePath, 1);
+			int result = paranMD.WorkStart(GlobalParameters.WisFile, 1);
 			if( result == 0 )
 			{
 				paranMD.WorkOver();
@@ -307,9 +307,9 @@ namespace TelvaNor.NMR1D_Common
 			Bravitix.LoggingDataIO.WIS.WISOperater wisOpe = new Bravitix.LoggingDataIO.WIS.WISOperater();
 			// Curves are read from the CIF file and written into the WIS file. This runs after
 			// ParanProcessMD and WorkOver, so it sees what that run left in the CIF file.
-			wisOpe.OpenFile( NMRShared.GlobalSettings.WisFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330) ); // 写入打开的图件
+			wisOpe.OpenFile( GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330) ); // 写入打开的图件
 			Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater cifOpe = new Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater();
-			cifOpe.OpenFile( NMRShared.GlobalSettings.CifFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330) ); // 读数据的文件
+			cifOpe.OpenFile( GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330) ); // 读数据的文件
 			// When ReadCurve gives null the curve is skipped without notice, and the copy goes on
 			// with the next name.
 			Bravitix.LoggingDataIO.ICurve citem = cifOpe.ReadCurve( outNames.T2CV[outindex] );
@@ -401,7 +401,7 @@ namespace TelvaNor.NMR1D_Common
 			NMRProjectAnalysis.AddRuninfo();
 			// WriteAllText replaces the whole status file, so it only ever holds the latest status
 			// line.
-			File.WriteAllText(NMRShared.GlobalSettings.StatusFilePath, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368)); 
+			File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368)); 
 		}
 		
 		internal void RefreshView()
@@ -455,8 +455,8 @@ namespace TelvaNor.NMR1D_Common
 		/// </summary>
 		private void RPC_UI_FormClosing( object sender, FormClosingEventArgs e )
         {
-            NMRShared.GlobalSettings.ReportProgress( t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100f );
-            File.WriteAllText(NMRShared.GlobalSettings.StatusFilePath, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+            GlobalParameters.UpdateProcess( t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100f );
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
 		}
 		private void reloadButton_Click( object sender, EventArgs e )
 		{

@@ -102,8 +102,8 @@ namespace TelvaNor.NMR1D_Common
             WISOperater wisOpr = new WISOperater();
             CifpOperater cifpOpr = new CifpOperater();
 
-            cifpOpr.OpenFile(ProcessInfo.CifpFile, "³âÊ㵘");
-            wisOpr.OpenFile(ProcessInfo.WisFile, "³âÊ㵘");
+            cifpOpr.OpenFile(GlobalParameters.CifpFile, "³âÊ㵘");
+            wisOpr.OpenFile(GlobalParameters.WisFile, "³âÊ㵘");
 
             string par = ""; int retdim = 0;
             int ret = wisOpr.ReadStream("¯☐➢❸¡", ref par, ref retdim);
@@ -289,7 +289,7 @@ namespace TelvaNor.NMR1D_Common
             sPar.D22 = (float)tBox_D22.Value;
 
             WISOperater wisOpr = new WISOperater();
-            wisOpr.OpenFile(ProcessInfo.WisFile, "³âÊ㵘");
+            wisOpr.OpenFile(GlobalParameters.WisFile, "³âÊ㵘");
 
             MemoryStream ms = new MemoryStream();
             XmlSerializer xs = new XmlSerializer(typeof(StranFacePar));
@@ -309,7 +309,7 @@ namespace TelvaNor.NMR1D_Common
 
         void computing()
         {
-            ProcessInfo.ReportProgress("³☿✐⚋✔", 10);
+            GlobalParameters.UpdateProcess("³☿✐⚋✔", 10);
 
             int[] dim = new int[3] { 1, 1, 30 };
             int[] dim2 = new int[3] { 1, 1, 1 };
@@ -323,7 +323,7 @@ namespace TelvaNor.NMR1D_Common
 
             CifpOperater cifpOpr = new CifpOperater();
 
-            cifpOpr.OpenFile(ProcessInfo.CifpFile, "³âÊ㵘");
+            cifpOpr.OpenFile(GlobalParameters.CifpFile, "³âÊ㵘");
             Bravitix.LoggingDataIO.IWave t2wave = cifpOpr.ReadWave(T2distName);
 
             float[] t2dist = t2wave.values;
@@ -358,13 +358,13 @@ namespace TelvaNor.NMR1D_Common
 
             poroper.Execute();
 
-            ProcessInfo.ReportProgress("³☿✐⚋✔", 20);
+            GlobalParameters.UpdateProcess("³☿✐⚋✔", 20);
             for (int i = 0; i < poroper.outputcurvedata.Length; i++)
             {
                 // The 1.0f factor forces float division; with integers i / Length is always 0.
                 // Per-curve progress spans 20 to below 60: with 5 outputs, i = 2 gives 20 + 16 =
                 // 36.
-                ProcessInfo.ReportProgress(poroper.outputcurvenamelist[i], 20 + (int)(1.0f * i / poroper.outputcurvedata.Length * 40));
+                GlobalParameters.UpdateProcess(poroper.outputcurvenamelist[i], 20 + (int)(1.0f * i / poroper.outputcurvedata.Length * 40));
                 if (poroper.outputcurvedimlist[i] > 1)
                 {
                     // The input wave and the last-read K curve are reused as templates, so outputs
@@ -387,16 +387,16 @@ namespace TelvaNor.NMR1D_Common
             }
             cifpOpr.CloseFile();
 
-            ProcessInfo.ReportProgress("³☿✐⚋✔", 100);
+            GlobalParameters.UpdateProcess("³☿✐⚋✔", 100);
         }
 
         void okbutton(string[] curvelist)
         {
             WISOperater wisIOpr = new WISOperater();
-            wisIOpr.OpenFile(ProcessInfo.WisFile, "³âÊ㵘");
+            wisIOpr.OpenFile(GlobalParameters.WisFile, "³âÊ㵘");
 
             CifpOperater cifpOOpr = new CifpOperater();
-            cifpOOpr.OpenFile(ProcessInfo.CifpFile, "³âÊ㵘");
+            cifpOOpr.OpenFile(GlobalParameters.CifpFile, "³âÊ㵘");
 
             Dictionary<string, Bravitix.LoggingDataIO.LoggingDataType> Infos = wisIOpr.GetALLCurvesInfo();
             Bravitix.LoggingDataIO.ICurve curve;
@@ -404,7 +404,7 @@ namespace TelvaNor.NMR1D_Common
             {
                 // Progress for this copy continues from 60 toward 100 in the same way as the
                 // output loop.
-                ProcessInfo.ReportProgress(curvelist[i], 60 + (int)(1.0f * i / curvelist.Length * 40));
+                GlobalParameters.UpdateProcess(curvelist[i], 60 + (int)(1.0f * i / curvelist.Length * 40));
                 // The indexer throws KeyNotFoundException when a name is not in the WIS file's
                 // curve table.
                 if (Infos[curvelist[i]] == Bravitix.LoggingDataIO.LoggingDataType.Wave)
@@ -425,17 +425,17 @@ namespace TelvaNor.NMR1D_Common
 
             TelvaNor.Global.NMRProjectAnalysis.AddRuninfo();
 
-            ProcessInfo.ReportProgress("³☿✐⚋✔", 100);
+            GlobalParameters.UpdateProcess("³☿✐⚋✔", 100);
         }
 
         #region Windows 窗体设计器生成的代码
 
         private void SCM_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            ProcessInfo.ReportProgress("³☕☻☹✖⚯⚳⚮", 100);
+            GlobalParameters.UpdateProcess("³☕☻☹✖⚯⚳⚮", 100);
 
             // Overwrites the finish file each time the window closes, whichever button closed it.
-            File.WriteAllText(ProcessInfo.FinishFile, DateTime.Now.ToLongTimeString() + "➦☧❹₱₴₷₱₴₷");
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + "➦☧❹₱₴₷₱₴₷");
         }
         private void toolPara_Click(object sender, EventArgs e)
         {

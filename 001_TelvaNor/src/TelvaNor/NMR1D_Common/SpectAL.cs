@@ -167,7 +167,7 @@ namespace TelvaNor.NMR1D_Common
                 }
                 CHIS[lev] = chi;
                 // Progress moves from 20 toward 60 as levels complete.
-                UI.Deal.Prog.ManProgressBar.SetvalueForOtherThread(20f + 40f*lev / NumLev);
+                GlobalParameters.UpdateProcess("", 20f + 40f*lev / NumLev);
             }
         }
 

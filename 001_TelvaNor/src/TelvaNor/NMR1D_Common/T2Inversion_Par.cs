@@ -35,10 +35,10 @@ namespace TelvaNor.NMR1D_Common
             // When the flag is set, parameters are read from the text file and the inversion runs.
             // Otherwise the parameters stored in the database are written out to that same file,
             // and nothing is inverted.
-            if(NMRLog1D_Par.Par_Inversion_Green)
+            if(GlobalParameters.IsMulityProj)
             {
-                TaskProcessBarForm.AddProcessRate("开始T2谱制作...", 10);
-                string[] Lines = File.ReadAllLines(NMRLog1D_Par.Par_Inversion_Path, Encoding.Default);
+                GlobalParameters.UpdateProcess("开始T2谱制作...", 10);
+                string[] Lines = File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default);
                 K.ISelectSpectGroup = int.Parse(Lines[0].Trim()); K.MethodSpect = int.Parse(Lines[1].Trim());
                 K.WeighFactor = float.Parse(Lines[2].Trim()); K.SVDFactor= float.Parse(Lines[3].Trim()); K.ModeT2= int.Parse(Lines[4].Trim());
                 K.T2Min = float.Parse(Lines[5].Trim()); K.T2Max = float.Parse(Lines[6].Trim()); K.T2BinMin = float.Parse(Lines[7].Trim());
@@ -46,11 +46,11 @@ namespace TelvaNor.NMR1D_Common
                 K.T2CutDif = float.Parse(Lines[12].Trim()); K.AlfaABCD = float.Parse(Lines[13].Trim()); K.AlfaP = float.Parse(Lines[14].Trim());
                 K.AlfaF = float.Parse(Lines[15].Trim()); K.MethodCoDist = int.Parse(Lines[16].Trim()); K.T2ZoneStart = float.Parse(Lines[17].Trim());
                 K.T2ZoneEnd = float.Parse(Lines[18].Trim()); K.T2FeatP = float.Parse(Lines[19].Trim()); K.T2FeatA = float.Parse(Lines[20].Trim());
-                TaskProcessBarForm.AddProcessRate("T2谱制作中...", 20);
+                GlobalParameters.UpdateProcess("T2谱制作中...", 20);
                 SpectCIF P1 = new SpectCIF();
                 // A return of 0 means there is no echo group or no depth channel. WorkOver still
                 // runs on that path to release both files.
-                if (P1.WorkStart(NMRLog1D_Par.CurCIFFile,1) == 0)
+                if (P1.WorkStart(GlobalParameters.CifpFile,1) == 0)
                 {
                     P1.WorkOver();
                     return false;
@@ -66,20 +66,20 @@ namespace TelvaNor.NMR1D_Common
                 P1.SpectProcessMD();
                 P1.WorkOver();
                 NMRProjectAnalysis.AddRuninfo();
-                TaskProcessBarForm.AddProcessRate("T2谱制作完成.", 100);
+                GlobalParameters.UpdateProcess("T2谱制作完成.", 100);
 
                 return true;
             }
             else
             {
-                TaskProcessBarForm.AddProcessRate("读取T2谱参数...", 10);
+                GlobalParameters.UpdateProcess("读取T2谱参数...", 10);
                 SpectCIF P1 = new SpectCIF();
-                if (P1.WorkStart(NMRLog1D_Par.CurCIFFile,1) == 0)
+                if (P1.WorkStart(GlobalParameters.CifpFile,1) == 0)
                 {
                     P1.WorkOver();
                     return false;
                 }
-                TaskProcessBarForm.AddProcessRate("读取T2谱参数...", 80);
+                GlobalParameters.UpdateProcess("读取T2谱参数...", 80);
                 K.ISelectSpectGroup = P1.spectAL.facePar.ISelectSpectGroup;
                 K.WeighFactor = P1.spectAL.facePar.WeighFactor;K.MethodSpect = P1.spectAL.facePar.MethodSpect;K.ModeT2 = P1.spectAL.facePar.ModeT2;
                 K.T2Min = P1.spectAL.facePar.T2Min;K.T2Max = P1.spectAL.facePar.T2Max;K.T2BinMin = P1.spectAL.facePar.T2BinMin;
@@ -94,8 +94,8 @@ namespace TelvaNor.NMR1D_Common
                 P1.WorkOver();
                 // The export overwrites the path that the other branch reads, so an exported file
                 // can be fed straight back in.
-                File.WriteAllText(NMRLog1D_Par.Par_Inversion_Path, K.GetParString());
-                TaskProcessBarForm.AddProcessRate("读取T2谱参数...", 100);
+                File.WriteAllText(GlobalParameters.ParaFile, K.GetParString());
+                GlobalParameters.UpdateProcess("读取T2谱参数...", 100);
                 return true;
             }
         }
@@ -113,7 +113,7 @@ namespace TelvaNor.NMR1D_Common
             my_cifIO = new CIFIO();
             my_cifIO.WorkInit(WorkFileName);
             WIS = new WISOperater();
-            WIS.OpenFile(NMRLog1D_Par.DBFile, DBWellTableName.WellTable_BasicInfo);
+            WIS.OpenFile(GlobalParameters.WisFile, DBWellTableName.WellTable_BasicInfo);
             SpectFacePar Mypar = new SpectFacePar();
             string xmlStr = ""; int maxLen = 0;
             int rnt = WIS.ReadStream(DBWellTableName.WellTable_SpecGroup, ref xmlStr, ref maxLen);
@@ -285,7 +285,7 @@ namespace TelvaNor.NMR1D_Common
                 
                
             }
-            TaskProcessBarForm.AddProcessRate("解释结果写出...", 80);
+            GlobalParameters.UpdateProcess("解释结果写出...", 80);
             // The combined inversion needs the clay spectrum, so it runs only when a clay group is
             // set. It reuses TwodCo, TwodTco1 and TwodDis1 as outputs.
             if (EchoVal.IoClay != 0)
@@ -294,7 +294,7 @@ namespace TelvaNor.NMR1D_Common
                 int channelClass = 4;
                 int ouNOC = spectAL.facePar.NoC, OuNE = EchoVal.NoE[0];
                 float wi = EchoVal.Tw[0], te = EchoVal.Te[0];float WF = spectAL.facePar.AlfaA;
-                TaskProcessBarForm.AddProcessRate("解释结果写出...", 90);
+                GlobalParameters.UpdateProcess("解释结果写出...", 90);
                 spectAL.SpectCoGroup(TwodCo1, TwodCo0, data, ne, OuNE, wi, te, WF, ref TwodCo, ref TwodTco1, ref TwodDis1);
                 string chanQC = DBWellTableName.WellBlock_CurCo;
                 channelClass = 4;

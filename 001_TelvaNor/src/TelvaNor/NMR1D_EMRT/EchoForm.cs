@@ -36,7 +36,7 @@ namespace TelvaNor.NMR1D_EMRT
         {
             // Overwriting the status file first means a completion marker left over from an
             // earlier run cannot close the dialog straight away.
-            File.WriteAllText(TelvaNor.NMR1D_EMRT.SYS_FilePath.FileFullPath, "获取回波速率中…");
+            File.WriteAllText(GlobalParameters.CallBackFilePath, "获取回波速率中…");
 
             //启动轮询定时
             this.folwerTimer.Start();
@@ -55,7 +55,7 @@ namespace TelvaNor.NMR1D_EMRT
         /// <param name="e">e</param>
         private void folwerTimer_Tick(object sender, EventArgs e)
         {
-            string text = File.ReadAllText(TelvaNor.NMR1D_EMRT.SYS_FilePath.FileFullPath, System.Text.Encoding.Default);
+            string text = File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
 
             // Empty text and text that matches the last seen trimmed content are ignored, so each
             // new status is handled once.

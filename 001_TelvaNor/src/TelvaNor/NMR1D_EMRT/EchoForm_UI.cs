@@ -41,7 +41,7 @@ namespace TelvaNor.NMR1D_EMRT
             CalFileName_comboBox.Items.Clear();
             //读取文件
             CalFileDict = new Dictionary<string, string>();
-            var directory = new DirectoryInfo(Global.CalculationPath);
+            var directory = new DirectoryInfo(GlobalParameters.ProcessPath);
             foreach (var file in directory.GetFiles())
             {
                 // Only files whose names contain one of the two marker strings are listed.
@@ -58,7 +58,7 @@ namespace TelvaNor.NMR1D_EMRT
             CalFileName_comboBox.SelectedIndex = 0;
             // FileName follows the entry selected here; later changes to the selection do not
             // update it.
-            FileName = Global.CalculationPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15344)
+            FileName = GlobalParameters.ProcessPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15344)
                     + CalFileName_comboBox.SelectedItem.ToString(); //配置文件
         }
         //读取最近的界面配置文件
@@ -67,7 +67,7 @@ namespace TelvaNor.NMR1D_EMRT
             // A return of 0 from WorkStart means no settings were loaded; WorkOver is called on
             // both paths.
             var echoFormAl = new COSLMRTEchoFormMD();
-            var iResult = echoFormAl.WorkStart(Global.WorkPath, readIndex);
+            var iResult = echoFormAl.WorkStart(GlobalParameters.WisFile, readIndex);
             if (iResult == 0)
             {
                 echoFormAl.WorkOver();
@@ -95,10 +95,10 @@ namespace TelvaNor.NMR1D_EMRT
         //处理数据
         private void runCalculation_Button_Click(object sender, EventArgs e)
         {
-            Global.WriteStatus(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10.0f);
+            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10.0f);
             //保存参数
             var echoFormAl = new COSLMRTEchoFormMD();
-            var iResult = echoFormAl.WorkStart(Global.WorkPath, 1);
+            var iResult = echoFormAl.WorkStart(GlobalParameters.WisFile, 1);
             if (iResult == 0)
             {
                 echoFormAl.WorkOver();
@@ -113,7 +113,7 @@ namespace TelvaNor.NMR1D_EMRT
             var cDataGridView = new CommonDataGridView(echoFormAl.pelletoMRTEchoFormAL.rawEchoCurve, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28694));
             // Modal, so processing waits until the raw echo grid is closed.
             cDataGridView.ShowDialog();
-            Global.WriteStatus(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 20.0f);
+            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 20.0f);
 
             // 计算
             var addName = new List<string>();//添加的channel
@@ -121,7 +121,7 @@ namespace TelvaNor.NMR1D_EMRT
             echoFormAl.EchoFormProcessMD(FileName, addName);
             // The worker is released before its output is copied.
             echoFormAl.WorkOver();
-            Global.WriteStatus(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 60.0f);
+            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 60.0f);
             WriteToFile(addName);
         }
 
@@ -133,16 +133,16 @@ namespace TelvaNor.NMR1D_EMRT
         {
             //把临时文件拷贝到用户绑定的原文件里
             var wisOperater = new Bravitix.LoggingDataIO.WIS.WISOperater();
-            wisOperater.OpenFile(Global.WorkPath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
             var cifpOperater = new Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater();
-            cifpOperater.OpenFile(Global.SelWell1DFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            cifpOperater.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
             Bravitix.LoggingDataIO.ICurve tempCurve;
             var lstCurves = wisOperater.GetALLCurvesInfo();
             for (var i = 0; i < tempList.Count; i++)
             {
                 // Maps channel i to 60 to 100 percent; 1.0f avoids integer division, e.g. 4
                 // channels give 60, 70, 80, 90. With no channels the status jumps straight to 100.
-                Global.WriteStatus(tempList[i], 60 + (int)(1.0f * i / tempList.Count * 40));
+                GlobalParameters.UpdateProcess(tempList[i], 60 + (int)(1.0f * i / tempList.Count * 40));
                 if (lstCurves[tempList[i]] == Bravitix.LoggingDataIO.LoggingDataType.Wave)
                 {
                     var tempWave = wisOperater.ReadWave(tempList[i]);
@@ -161,15 +161,15 @@ namespace TelvaNor.NMR1D_EMRT
             wisOperater.CloseFile();
             // Called only after both files are closed.
             Global.NMRProjectAnalysis.AddRuninfo();
-            Global.WriteStatus(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100.0f);
+            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100.0f);
         }
 
         //关闭窗口后，通知项目管理器
         private void EchoForm_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Global.WriteStatus(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100.0f);
+            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100.0f);
             // The time stamp is written to the status file when the dialog closes.
-            File.WriteAllText(Global.StatusPath, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace TelvaNor.NMR1D_EMRT
         private void selectFileBatch_Button_Click(object sender, EventArgs e)
         {
             var openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.FileName = Global.CalculationPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28682);
+            openFileDialog1.FileName = GlobalParameters.ProcessPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28682);
             if (openFileDialog1.ShowDialog() == DialogResult.OK) //OK
             {
                 // The chosen file replaces the list choice, so the list is disabled, but its index

@@ -36,7 +36,7 @@ namespace TelvaNor.NMR1D_EMRT
         {
             // Resets the status file first so an old finish marker cannot close the dialog at
             // once.
-            File.WriteAllText(Global.RunStatusPath1, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
+            File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
 
             timer1.Start();
             time2DepthForm.ShowDialog();
@@ -47,7 +47,7 @@ namespace TelvaNor.NMR1D_EMRT
         private void timer1_Tick(object sender, EventArgs e)
         {
             //判断是否有处理命令
-            var reader = new StreamReader(Global.RunStatusPath1, Encoding.Default);
+            var reader = new StreamReader(GlobalParameters.CallBackFilePath, Encoding.Default);
             var content = reader.ReadToEnd();
             reader.Close();
             // Empty or unchanged content is ignored; workStatus keeps the last content seen.

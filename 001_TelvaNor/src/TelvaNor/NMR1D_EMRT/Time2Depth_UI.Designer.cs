@@ -29,7 +29,7 @@ namespace TelvaNor.NMR1D_EMRT
         private void Work(int doFun)
         {
             COSLMRTT2DMD cOSLMRTT2DMD = new COSLMRTT2DMD();
-            if (cOSLMRTT2DMD.WorkStart(CommonACQ.ProFolder, doFun) == 0) { cOSLMRTT2DMD.WorkOver(); return; }
+            if (cOSLMRTT2DMD.WorkStart(GlobalParameters.WisFile, doFun) == 0) { cOSLMRTT2DMD.WorkOver(); return; }
             cOSLMRTT2DMD.T2DDepthReviseMD();
             this.topDep.Value = (decimal)cOSLMRTT2DMD.pelletoMRTT2DAL.pelletoMRTT2DFacePar.topDep;
             this.botDep.Value = (decimal)cOSLMRTT2DMD.pelletoMRTT2DAL.pelletoMRTT2DFacePar.botDep;
@@ -45,9 +45,9 @@ namespace TelvaNor.NMR1D_EMRT
         private void Work0()
         {
 
-            CommonACQ.SetProgress("T2栏校正...", 10f);
+            GlobalParameters.UpdateProcess("T2栏校正...", 10f);
             COSLMRTT2DMD cOSLMRTT2DMD = new COSLMRTT2DMD();
-            if (cOSLMRTT2DMD.WorkStart(CommonACQ.ProFolder, 1) == 0) { cOSLMRTT2DMD.WorkOver(); return; }
+            if (cOSLMRTT2DMD.WorkStart(GlobalParameters.WisFile, 1) == 0) { cOSLMRTT2DMD.WorkOver(); return; }
             cOSLMRTT2DMD.T2DDepthReviseMD();
             cOSLMRTT2DMD.pelletoMRTT2DAL.pelletoMRTT2DFacePar.topDep = (float)this.topDep.Value;
             cOSLMRTT2DMD.pelletoMRTT2DAL.pelletoMRTT2DFacePar.botDep = (float)this.botDep.Value;
@@ -60,16 +60,16 @@ namespace TelvaNor.NMR1D_EMRT
             echoCheckForm.Text = "回波串选项";
             echoCheckForm.ShowDialog();
 
-            CommonACQ.SetProgress("T2栏校正...", 20f);
+            GlobalParameters.UpdateProcess("T2栏校正...", 20f);
 
             List<string> recList = new List<string>();
             cOSLMRTT2DMD.T2DProcessMD(recList);
 
-            CommonACQ.SetProgress("T2栏校正...", 40f);
+            GlobalParameters.UpdateProcess("T2栏校正...", 40f);
 
             cOSLMRTT2DMD.EchoCombineMD(recList);
 
-            CommonACQ.SetProgress("T2栏校正...", 60f);
+            GlobalParameters.UpdateProcess("T2栏校正...", 60f);
 
             cOSLMRTT2DMD.WorkOver();
 
@@ -79,14 +79,14 @@ namespace TelvaNor.NMR1D_EMRT
         private void Save(List<string> recList)
         {
             Bravitix.LoggingDataIO.WIS.WISOperater wISOperater = new Bravitix.LoggingDataIO.WIS.WISOperater();
-            wISOperater.OpenFile(CommonACQ.ProFolder, "核磁数据");
+            wISOperater.OpenFile(GlobalParameters.WisFile, "核磁数据");
 
             Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater cifpOperater = new Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater();
-            cifpOperater.OpenFile(CommonACQ.NMRProfileCifPath, "核磁数据");
+            cifpOperater.OpenFile(GlobalParameters.CifpFile, "核磁数据");
             Dictionary<string, Bravitix.LoggingDataIO.LoggingDataType> logList = wISOperater.GetALLCurvesInfo();
             for (int ii = 0; ii < recList.Count; ii++)
             {
-                CommonACQ.SetProgress(recList[ii], 60 + (int)((float)ii / (float)recList.Count * 40f));
+                GlobalParameters.UpdateProcess(recList[ii], 60 + (int)((float)ii / (float)recList.Count * 40f));
 
                 if (logList[recList[ii]] == Bravitix.LoggingDataIO.LoggingDataType.Wave)
                 {
@@ -103,7 +103,7 @@ namespace TelvaNor.NMR1D_EMRT
             wISOperater.CloseFile();
 
             TelvaNor.Global.NMRProjectAnalysis.AddRuninfo();
-            CommonACQ.SetProgress("T2栏校正...", 100f);
+            GlobalParameters.UpdateProcess("T2栏校正...", 100f);
         }
 
         private void ReloadParameters()
@@ -118,8 +118,8 @@ namespace TelvaNor.NMR1D_EMRT
 
         private void Time2Depth_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            CommonACQ.SetProgress("", 100f);
-            File.WriteAllText(CommonACQ.pageProgressFilePath, DateTime.Now.ToLongTimeString() + "完成");
+            GlobalParameters.UpdateProcess("", 100f);
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + "完成");
         }
 
         private void Enter_Click(object sender, EventArgs e)

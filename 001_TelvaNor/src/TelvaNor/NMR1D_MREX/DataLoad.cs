@@ -11,13 +11,13 @@ namespace TelvaNor.NMR1D_MREX
     public class DataLoad
     {
         /// <summary>
-        /// Two modes, chosen by NMRUI.IsDataExchange. One converts, unpacks and exports the curves
+        /// Two modes, chosen by GlobalParameters.IsMulityProj. One converts, unpacks and exports the curves
         /// named in the list file. The other rewrites that list file with every curve of the XTF
         /// file and its selection flag.
         /// </summary>
         public void RunDataLoad()
         {
-            if (NMRUI.IsDataExchange)
+            if (GlobalParameters.IsMulityProj)
             {
                 //数据转换二进制
                 try//将数据文件转成WIS格式WIS下载数据
@@ -25,7 +25,7 @@ namespace TelvaNor.NMR1D_MREX
                     // The list file holds the XTF file path on its first line and one selected
                     // curve name on each following line. An empty file makes First() throw, which
                     // the catch below reports.
-                    string[] xtfselectallcurve = File.ReadAllLines(NMRUI.PackNameHeaderList, Encoding.Default);
+                    string[] xtfselectallcurve = File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default);
 
                     string xtfFileName = xtfselectallcurve.First();
 
@@ -38,16 +38,16 @@ namespace TelvaNor.NMR1D_MREX
                         CurveCh.Add(xtfselectallcurve[k]);
                     }
 
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10);
 
                     Bravitix.LoggingDataIO.XTFIO.XTFIO xtfIO = new Bravitix.LoggingDataIO.XTFIO.XTFIO();
                     xtfIO.XTFWorkInit(xtfFileName);
 
                     Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater outputWrite = new Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater();
                     Bravitix.LoggingDataIO.WIS.WISOperater writeWIS = new Bravitix.LoggingDataIO.WIS.WISOperater();
-                    writeWIS.CreateFile(NMRUI.CiflogSingleMisFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    writeWIS.CreateFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 
-                    bool isOpenOutFile = outputWrite.OpenFile(NMRUI.CiflogOutFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    bool isOpenOutFile = outputWrite.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 
                     #region 将XTF中的多频率有效测量通道包类型，通道类型修正，如果是1维曲线则一个通道一个频率测量结果，用于波谱平滑的方便处理，如果是1维波谱则一个频率一排，
 
@@ -56,7 +56,7 @@ namespace TelvaNor.NMR1D_MREX
 
                     // The loop below resets every flag, so in this mode only curves named in the
                     // list file stay selected. Names must match exactly, including case.
-                    xtfIO.SetCurveSelectFlagByFile(NMRUI.CurveSelectFileName);
+                    xtfIO.SetCurveSelectFlagByFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
 
                     for (int i = 0; i < xtfIO.xtfCurveList.Length; i++)
                     {
@@ -73,7 +73,7 @@ namespace TelvaNor.NMR1D_MREX
 
                     #endregion
 
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10);
 
                     xtfIO.GetDecodeCurveShowInf();
                     //写井和系统说明文件
@@ -150,7 +150,7 @@ namespace TelvaNor.NMR1D_MREX
                             // This maps the curve index into the 10–30 range, and the float casts
                             // keep the ratio from truncating to 0. With 100 curves, i = 50 reports
                             // 20. Unselected curves report nothing.
-                            NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21944) + channelPropertyName, 10 + (int)(((float)i / (float)xtfIO.NumOfCurve) * (20)));
+                            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21944) + channelPropertyName, 10 + (int)(((float)i / (float)xtfIO.NumOfCurve) * (20)));
 
                         }
                     }
@@ -159,7 +159,7 @@ namespace TelvaNor.NMR1D_MREX
                     xtfIO.XTFWorkOver();
                     writeWIS.CloseFile();
 
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27886), 31);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27886), 31);
 
                     #region 测井数据解包处理
 
@@ -167,7 +167,7 @@ namespace TelvaNor.NMR1D_MREX
 
                     // If the unpacker cannot start, the method returns here and neither the export
                     // nor AddRuninfo runs.
-                    if (!mrexpo.WorkStart(NMRUI.CiflogSingleMisFileName, 1))
+                    if (!mrexpo.WorkStart(GlobalParameters.WisFile, 1))
                     {
                         mrexpo.WorkOver();
                         return;
@@ -176,15 +176,15 @@ namespace TelvaNor.NMR1D_MREX
 
                     // int.Parse throws on blank or non-numeric text, and the catch below reports
                     // it.
-                    mrexpo.mrexDePackAL.mrexDePackFacePar.NoSelectPackNameHeader = int.Parse(NMRUI.NoSelectPackNameHeader.Trim());
+                    mrexpo.mrexDePackAL.mrexDePackFacePar.NoSelectPackNameHeader = int.Parse(GlobalParameters.NoSelectPackNameHeader.Trim());
                     
                     // A failed unpack reports 100 with the failure text, but the export below
                     // still runs and sets progress back to 70.
                     if (mrexpo.UnpackProcess())
                     {
-                        NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27894), 70);
+                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27894), 70);
                     }
-                    else { NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27926), 100); }
+                    else { GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27926), 100); }
 
                     mrexpo.WorkOver();
 
@@ -192,12 +192,12 @@ namespace TelvaNor.NMR1D_MREX
 
 
                     #region 解包处理后CIFLog文件输出
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 70);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 70);
 
                     // The intermediate file is reopened after unpacking so its channels can be
                     // copied to the output file.
                     writeWIS = new Bravitix.LoggingDataIO.WIS.WISOperater();
-                    writeWIS.OpenFile(NMRUI.CiflogSingleMisFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    writeWIS.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 
                     Dictionary<string, Bravitix.LoggingDataIO.LoggingDataType> dictAllCurName = writeWIS.GetALLCurvesInfo();
 
@@ -215,7 +215,7 @@ namespace TelvaNor.NMR1D_MREX
                             var waveread = writeWIS.ReadWave(dictAllCurName.Keys.ElementAt(i));
                             outputWrite.WriteWave(waveread);
                         }
-                        NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 70 + (int)(((float)i / (float)dictAllCurName.Count()) * (30)));
+                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 70 + (int)(((float)i / (float)dictAllCurName.Count()) * (30)));
                     }
                     writeWIS.CloseFile();
                     outputWrite.CloseFile();
@@ -224,30 +224,30 @@ namespace TelvaNor.NMR1D_MREX
 
                     NMRProjectAnalysis.AddRuninfo();//生成新的测量信息数据与清单数据
 
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 100);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 100);
                 }
                 catch(Exception ex)
                 {
                     MessageBox.Show(ex.ToString());
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27962), 100);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27962), 100);
                 }
             }
             else//导出数据处理参数，生成曲线选择文件
             {
                 // This branch has no try, so a missing or empty list file throws to the caller.
-                string xtfFileName = File.ReadAllLines(NMRUI.PackNameHeaderList, Encoding.Default).First();
+                string xtfFileName = File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default).First();
 
                 if (File.Exists(xtfFileName))
                 {
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 10);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 10);
 
                     Bravitix.LoggingDataIO.XTFIO.XTFIO xtfIO = new Bravitix.LoggingDataIO.XTFIO.XTFIO();
                     xtfIO.XTFWorkInit(xtfFileName);
                     xtfIO.XTFScan();
 
                     // 曲线选择文件生成
-                    xtfIO.SetCurveSelectFlagByFile(NMRUI.CurveSelectFileName);
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 90);
+                    xtfIO.SetCurveSelectFlagByFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 90);
 
                     // One line per curve: the selection flag as True or False, then name, unit,
                     // samples, index start, end and spacing, separated by string 210.
@@ -265,15 +265,15 @@ namespace TelvaNor.NMR1D_MREX
                     }
                     // This overwrites the list file read above, so afterwards its first line no
                     // longer holds the XTF path.
-                    File.WriteAllText(NMRUI.PackNameHeaderList, sb.ToString());
+                    File.WriteAllText(GlobalParameters.ParaFile, sb.ToString());
 
                     if (xtfIO != null) xtfIO.XTFWorkOver();
 
-                    NMRUI.ShowProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 100);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 100);
                 }
                 else
                 {                  
-                    NMRUI.ShowProgress(NMRUI.FileNotExistInfo, 100);
+                    GlobalParameters.UpdateProcess(GlobalParameters.LoadCurveOptionInfo, 100);
                 }
             }
         }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using mRexSingleGroupEchoFormLibrary;
-using TelvaNor.Controls.ParameterInject;
 
 namespace TelvaNor.NMR1D_MREX
 {
@@ -27,7 +26,7 @@ namespace TelvaNor.NMR1D_MREX
         {
             // The state file is rewritten before the dialog opens, so the timer compares against
             // this run's state and not an earlier finish marker.
-            File.WriteAllText(NMRUI.echostate_Name, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
+            File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
             echoTimer.Start();
             // This blocks until the timer closes the form, and the result is always true.
             EchoFormUI.ShowDialog();
@@ -38,7 +37,7 @@ namespace TelvaNor.NMR1D_MREX
 
         void EchoTimer_Tick(object sender, EventArgs e)
         {
-            string txt = File.ReadAllText(NMRUI.echostate_Name, Encoding.Default);
+            string txt = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
 
             if (txt == null || txt.Trim().Equals("")) { return; }
             if (txt.Trim().Equals(echostate_txt)) { return; }

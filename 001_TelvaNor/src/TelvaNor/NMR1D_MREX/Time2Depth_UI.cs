@@ -46,7 +46,7 @@ using System.IO;
             MRExT2DMD MRExT2DMD = new MRExT2DMD();
             // If WorkStart fails, the controls keep their current values. WorkOver runs on both
             // paths.
-            if (!MRExT2DMD.WorkStart(ProcessArgs.WisFilePath, dataMode))
+            if (!MRExT2DMD.WorkStart(GlobalParameters.WisFile, dataMode))
             {
                 MRExT2DMD.WorkOver();
             }
@@ -74,9 +74,9 @@ using System.IO;
 
         private void ProcessStart()
         {
-            ProcessArgs.SetProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 10f);
+            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 10f);
             MRExT2DMD MRExT2DMD = new MRExT2DMD();
-            if (!MRExT2DMD.WorkStart(ProcessArgs.WisFilePath, 1))
+            if (!MRExT2DMD.WorkStart(GlobalParameters.WisFile, 1))
             {
                 MRExT2DMD.WorkOver();
             }
@@ -94,13 +94,13 @@ using System.IO;
                 // The dialog result is not checked, so processing continues however the check list
                 // is closed.
                 list.ShowDialog();
-                ProcessArgs.SetProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 20f);
+                GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 20f);
                 List<string> savedCurveNames = new List<string>();
                 if (MRExT2DMD.MRExT2DPrecess(savedCurveNames))
                 {
                     // WorkOver runs before SaveCurves reopens the WIS file for reading.
                     MRExT2DMD.WorkOver();
-                    ProcessArgs.SetProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 60f);
+                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 60f);
                     this.SaveCurves(savedCurveNames);
                 }
                 else
@@ -132,8 +132,8 @@ using System.IO;
         /// </summary>
         private void Time2Depth_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            ProcessArgs.SetProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100f);
-            File.WriteAllText(ProcessArgs.FinishFlagFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100f);
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
         }
 
         protected override void Dispose(bool disposing)
@@ -273,16 +273,16 @@ using System.IO;
         private void SaveCurves(List<string> savedCurveNames)
         {
             WISOperater operater = new WISOperater();
-            operater.OpenFile(ProcessArgs.WisFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            operater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
             CifpOperater operater2 = new CifpOperater();
-            operater2.OpenFile(ProcessArgs.CifpFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            operater2.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
             Dictionary<string, LoggingDataType> aLLCurvesInfo = operater.GetALLCurvesInfo();
             for (int i = 0; i < savedCurveNames.Count; i++)
             {
                 // Progress fills 60 to 100 across the curves. For example, with 5 curves, i=2
                 // gives 60 + 0.4*40 = 76. An empty list skips the loop, so there is no division by
                 // zero.
-                ProcessArgs.SetProgress(savedCurveNames[i], 60 + (int) ((((float) i) / ((float) savedCurveNames.Count)) * 40f));
+                GlobalParameters.UpdateProcess(savedCurveNames[i], 60 + (int) ((((float) i) / ((float) savedCurveNames.Count)) * 40f));
                 // The indexer throws KeyNotFoundException if a saved name is missing from the WIS
                 // file.
                 if (aLLCurvesInfo[savedCurveNames[i]] == LoggingDataType.Wave)
@@ -306,7 +306,7 @@ using System.IO;
             operater2.CloseFile();
             operater.CloseFile();
             NMRProjectAnalysis.AddRuninfo();
-            ProcessArgs.SetProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 100f);
+            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 100f);
         }
     }
 }

@@ -76,14 +76,14 @@ namespace TelvaNor.NMR1D_MRILC
         {
             try
             {
-                if (global.projectTag)
+                if (GlobalParameters.IsMulityProj)
                 {
-                    global.MessageBoxShow(Language.Geo("Time2DepthProgress0"), 5);
+                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress0"), 5);
 
                     // The settings file must hold at least six lines in the order produced by
                     // GetParString; a shorter or unparsable file throws and ends in the catch
                     // below.
-                    string[] ts = System.IO.File.ReadAllLines(global.SystemFilePath, System.Text.Encoding.Default);
+                    string[] ts = System.IO.File.ReadAllLines(GlobalParameters.ParaFile, System.Text.Encoding.Default);
 
 
                     param.IEchoSource = int.Parse(ts[0].Trim());
@@ -96,7 +96,7 @@ namespace TelvaNor.NMR1D_MRILC
                     WISOperater wis = new WISOperater();
                     MRILCT2D mrilcT2D = new MRILCT2D();
 
-                    wis.OpenFile(global.CurrentProjectPath, "WELL WISDOM LOGGING");
+                    wis.OpenFile(GlobalParameters.WisFile, "WELL WISDOM LOGGING");
                     string description = "";
                     int descriptionLength = 0;
                     // A zero length means no face parameters are stored yet, so defaults are used
@@ -123,7 +123,7 @@ namespace TelvaNor.NMR1D_MRILC
                     mrilcT2D.mrilcT2DFacePar.NoEchoSmoothLevel = param.NoEchoSmoothLevel;
 
                     //1. Read NMR Curves from WIS
-                    global.MessageBoxShow(Language.Geo("Time2DepthProgress1"), 10);
+                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress1"), 10);
 
                     Boolean tag1 = true;
                     descriptionLength = 0;
@@ -219,7 +219,7 @@ namespace TelvaNor.NMR1D_MRILC
                             {
 
 
-                                global.MessageBoxShow(Language.Geo("Time2DepthProgress2"), 30);
+                                GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress2"), 30);
 
                                 //2017-4-4:FirstEcho
                                 chanName = Language.Geo("Time2DepthProgress2");
@@ -241,7 +241,7 @@ namespace TelvaNor.NMR1D_MRILC
                                 float[] rawEchoBuffer = new float[raw];
                                 float[] rawEchoBuffToDep = new float[Time2DepthLength];
 
-                                global.MessageBoxShow(Language.Geo("Time2DepthEchoNameT1"), 35);
+                                GlobalParameters.UpdateProcess(Language.Geo("Time2DepthEchoNameT1"), 35);
 
                                 ichanStart = 1;
                                 wis.ReadChannelValue(chanName, ichanStart, chanNum, ref rawEchoBuffer, ref raw);
@@ -265,7 +265,7 @@ namespace TelvaNor.NMR1D_MRILC
                                 //2017-4-4.SecondEcho
                                 if (mrilcT2D.mrilcRawEchoCurve.IsExistEcho[1] == 1)
                                 {
-                                    global.MessageBoxShow(Language.Geo("Time2DepthProgress4"), 40);
+                                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress4"), 40);
 
                                     chanName = Language.Geo("Time2DepthProgress4");
                                     int ExistTinceShift = wis.GetChannelAttr(chanName, out chanTopDep, out chanBotDep, out chanRLev, out chanLength, out chanNum);
@@ -283,7 +283,7 @@ namespace TelvaNor.NMR1D_MRILC
                                     float[] rawEchoBuffer2 = new float[raw];
                                     float[] rawEchoBuffToDep2 = new float[Time2DepthLength];
 
-                                    global.MessageBoxShow(Language.Geo("Time2DepthEchoNameT2"), 45);
+                                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthEchoNameT2"), 45);
 
                                     ichanStart = 1;
                                     wis.ReadChannelValue(chanName, ichanStart, chanNum, ref rawEchoBuffer2, ref raw);
@@ -305,7 +305,7 @@ namespace TelvaNor.NMR1D_MRILC
 
 
                                     //New Shift2 buffer
-                                    global.MessageBoxShow(GCT.GCTName.MRILCTSHIFT2, 50);
+                                    GlobalParameters.UpdateProcess(GCT.GCTName.MRILCTSHIFT2, 50);
 
                                     float[] Shift2Buffer1 = new float[Time2DepthLength];   //sample*(z2-z1)
                                     // Both buffers are walked with the second channel's nE, so the
@@ -322,7 +322,7 @@ namespace TelvaNor.NMR1D_MRILC
                                 //2017-4-4.theridEcho
                                 if (mrilcT2D.mrilcRawEchoCurve.IsExistEcho[2] == 1)
                                 {
-                                    global.MessageBoxShow(Language.Geo("Time2DepthProgress6"), 55);
+                                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress6"), 55);
 
                                     chanName = Language.Geo("Time2DepthProgress6");
                                     int ExistTimeSHift = wis.GetChannelAttr(chanName, out chanTopDep, out chanBotDep, out chanRLev, out chanLength, out chanNum);
@@ -340,7 +340,7 @@ namespace TelvaNor.NMR1D_MRILC
                                     float[] rawEchoBuffer3 = new float[raw];
                                     float[] rawEchoBuffToDep3 = new float[Time2DepthLength];
 
-                                    global.MessageBoxShow(Language.Geo("Time2DepthEchoNameT3"), 60);
+                                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthEchoNameT3"), 60);
                                     ichanStart = 1;
                                     wis.ReadChannelValue(chanName, ichanStart, chanNum, ref rawEchoBuffer3, ref raw);
 
@@ -408,7 +408,7 @@ namespace TelvaNor.NMR1D_MRILC
                                     echo1BuffToDep[k + j * nE] = echo1Buffer[k + j * orilen];
 
                             //New Buffer
-                            global.MessageBoxShow(Language.Geo("Time2DepthEchoNameT1"), 35);
+                            GlobalParameters.UpdateProcess(Language.Geo("Time2DepthEchoNameT1"), 35);
                             int NewChannelPosition = 4;
                             int dataPostion = 0;
 
@@ -461,7 +461,7 @@ namespace TelvaNor.NMR1D_MRILC
                                 dataPostion = 0;
                                 Lev = 1;
                                 //new echo received buffer
-                                global.MessageBoxShow(Language.Geo("Time2DepthEchoNameT2"), 45);
+                                GlobalParameters.UpdateProcess(Language.Geo("Time2DepthEchoNameT2"), 45);
    
                                 // Besides the truncated copy, the untruncated second echo is
                                 // stored with orilen samples per level.
@@ -498,7 +498,7 @@ namespace TelvaNor.NMR1D_MRILC
                                         echo3BuffToDep[k + j * nE] = echo3Buffer[k + j * orilen];
 
                                 //New Buffer
-                                global.MessageBoxShow(Language.Geo("Time2DepthEchoNameT3"), 65);
+                                GlobalParameters.UpdateProcess(Language.Geo("Time2DepthEchoNameT3"), 65);
                                 NewChannelPosition = 4;
                                 dataPostion = 0;
                                 Lev = 1;
@@ -543,14 +543,14 @@ namespace TelvaNor.NMR1D_MRILC
 
                     wis.CloseFile();
                     //////3. Write all files to *.CIF File
-                    global.MessageBoxShow(Language.Geo("Time2DepthProgress3"), 80);
+                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress3"), 80);
 
                     // The export opens its own handles on the well file and the result file after
                     // the processed channels have been written and the first handle closed.
                     wis = new WISOperater();
-                    wis.OpenFile(global.CurrentProjectPath, "WELL WISDOM LOGGING");
+                    wis.OpenFile(GlobalParameters.WisFile, "WELL WISDOM LOGGING");
                     CifpOperater cifp = new CifpOperater();
-                    cifp.OpenFile(global.LocalCIFFilePath, "WELL WISDOM LOGGING");
+                    cifp.OpenFile(GlobalParameters.CifpFile, "WELL WISDOM LOGGING");
 
                     // Only curves and waves are exported; entries of any other data type are
                     // skipped.
@@ -568,7 +568,7 @@ namespace TelvaNor.NMR1D_MRILC
                             cifp.WriteWave(wave);
                         }
                         // Export progress runs from 80 to 100; with 10 entries, k = 5 reports 90.
-                        global.MessageBoxShow(Language.Geo("Time2DepthProgress3"), 80 + (int)((((float)k) / allCurveDic.Count) * 20));
+                        GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress3"), 80 + (int)((((float)k) / allCurveDic.Count) * 20));
                     }
                     wis.CloseFile();
                     cifp.CloseFile();
@@ -576,7 +576,7 @@ namespace TelvaNor.NMR1D_MRILC
 
                     TelvaNor.Global.NMRProjectAnalysis.AddRuninfo();
 
-                    global.MessageBoxShow(Language.Geo("Time2DepthProgress3"), 100);
+                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress3"), 100);
                     return tag1;
                 }
                 else
@@ -584,7 +584,7 @@ namespace TelvaNor.NMR1D_MRILC
                     // Outside project mode nothing is processed: the stored face parameters, or
                     // defaults when none exist, are copied into the settings file.
                     WISOperater wis0 = new WISOperater();
-                    wis0.OpenFile(global.CurrentProjectPath, "WELL WISDOM LOGGING");
+                    wis0.OpenFile(GlobalParameters.WisFile, "WELL WISDOM LOGGING");
                     MRILCT2D mrilcT2D0 = new MRILCT2D();
                     string description = "";
                     int descriptionLength = 0;
@@ -609,9 +609,9 @@ namespace TelvaNor.NMR1D_MRILC
                     param.depthOffset = mrilcT2D0.mrilcT2DFacePar.DepthOffset;
                     param.NoEchoSmoothLevel = mrilcT2D0.mrilcT2DFacePar.NoEchoSmoothLevel;
                     // Written in the same six-line order that project mode parses.
-                    System.IO.File.WriteAllText(global.SystemFilePath, param.GetParString());
+                    System.IO.File.WriteAllText(GlobalParameters.ParaFile, param.GetParString());
 
-                    global.MessageBoxShow(Language.Geo("Time2DepthProgress7"), 100);
+                    GlobalParameters.UpdateProcess(Language.Geo("Time2DepthProgress7"), 100);
                 }
 
 
@@ -622,7 +622,7 @@ namespace TelvaNor.NMR1D_MRILC
                 // Any failure shows the full exception text, reports the error at 100 percent
                 // progress and returns false.
                 MessageBox.Show(ex.ToString());
-                global.MessageBoxShow(Language.Geo("Time2DepthError"), 100);
+                GlobalParameters.UpdateProcess(Language.Geo("Time2DepthError"), 100);
                 return false;
             }
 

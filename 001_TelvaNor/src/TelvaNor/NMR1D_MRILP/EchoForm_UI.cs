@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using TelvaNor.Global;
 using TelvaNor.NMR1D_MRILP;
 using System.ComponentModel;
-using TelvaNor.Env;
-using TelvaNor.Resources;
 
 using Bravitix.LoggingDataIO;
 
@@ -61,7 +59,7 @@ namespace TelvaNor.NMR1D_MRILP
 			MRILPEchoFormFacePar par;
 			// WorkOver is called on both paths, and on failure the form falls back to default
 			// parameters.
-			if (!echoFormMD.WorkStart(NMREnv.WisFilePath, mode))
+			if (!echoFormMD.WorkStart(GlobalParameters.WisFile, mode))
 			{
 				echoFormMD.WorkOver();
 				par = new MRILPEchoFormFacePar();
@@ -88,7 +86,7 @@ namespace TelvaNor.NMR1D_MRILP
 		{
 			MRILPEchoFormMD echoFormMD = new MRILPEchoFormMD();
 			// Mode 0 is used only to read the mode description.
-			if (!echoFormMD.WorkStart(NMREnv.WisFilePath, 0))
+			if (!echoFormMD.WorkStart(GlobalParameters.WisFile, 0))
 			{
 				echoFormMD.WorkOver();
 				return;
@@ -103,9 +101,9 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RunEchoForm()
 		{
-			NMREnv.ReportProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10f);
+			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10f);
 			MRILPEchoFormMD echoFormMD = new MRILPEchoFormMD();
-			if (!echoFormMD.WorkStart(NMREnv.WisFilePath, 1))
+			if (!echoFormMD.WorkStart(GlobalParameters.WisFile, 1))
 			{
 				echoFormMD.WorkOver();
 				return;
@@ -118,7 +116,7 @@ namespace TelvaNor.NMR1D_MRILP
 			echoFormMD.mrilpEchoFormAL.facePar.NoEsta = (int)numericEchoStart.Value;
 			echoFormMD.mrilpEchoFormAL.facePar.NoEend = (int)numericEchoEnd.Value;
 			// On failure nothing is copied into the project file.
-			if (!echoFormMD.MRILPEchoFormPrecess(NMREnv.ProcessPath))
+			if (!echoFormMD.MRILPEchoFormPrecess(GlobalParameters.ProcessPath))
 			{
 				MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22364));
 				echoFormMD.WorkOver();
@@ -148,16 +146,16 @@ namespace TelvaNor.NMR1D_MRILP
 		private void CopyCurvesToNMR2DProj(List<string> curveNames)
 		{
 			WISOperater wisOperater = new WISOperater();
-			wisOperater.OpenFile(NMREnv.WisFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+			wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 			CifpOperater cifpOperater = new CifpOperater();
-			cifpOperater.OpenFile(NMREnv.CifpFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+			cifpOperater.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 			Dictionary<string, LoggingDataType> curvesInfo = wisOperater.GetALLCurvesInfo();
 			ICurve curve;
 			for (int i = 0; i < curveNames.Count; i++)
 			{
 				// Copying fills 60 to 100 percent. With 11 names, i=5 gives 60+(int)18.18=78 and
 				// the last gives 96. The final 100 is reported after the loop.
-				NMREnv.ReportProgress(curveNames[i], 60 + (int)((float)i / (float)curveNames.Count * 40f));
+				GlobalParameters.UpdateProcess(curveNames[i], 60 + (int)((float)i / (float)curveNames.Count * 40f));
 				// The dictionary indexer throws if a name is not in the WIS file, so every listed
 				// name must exist there.
 				if (curvesInfo[curveNames[i]] == LoggingDataType.Wave)
@@ -177,7 +175,7 @@ namespace TelvaNor.NMR1D_MRILP
 			cifpOperater.CloseFile();
 			wisOperater.CloseFile();
 			NMRProjectAnalysis.AddRuninfo();
-			NMREnv.ReportProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100);
+			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100);
 		}
 
 		/// <summary>
@@ -188,10 +186,10 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EchoForm_UI_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			NMREnv.ReportProgress(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100);
+			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100);
 			// FormClosing runs on every close, including Cancel, so this flag is written whether
 			// or not processing ran or succeeded.
-			System.IO.File.WriteAllText(NMREnv.FinishFlagFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+			System.IO.File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
 		}
 		/// <summary>
 		/// Reloads the parameters.

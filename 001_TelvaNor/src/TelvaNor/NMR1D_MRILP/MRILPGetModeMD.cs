@@ -16,7 +16,7 @@ namespace TelvaNor.NMR1D_MRILP
         public bool WorkStart(string WorkFileName)
         {
             wisOperater = new WISOperater();
-            wisOperater.OpenFile(o88cK8qNZmtjuKwroQ.qeqBnTkeKJunE3qUU0.FsXsGsUx8X, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
 
             return true;
         }

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TelvaNor.Env;
-using TelvaNor.Resources;
 
 
 
@@ -33,7 +31,7 @@ namespace TelvaNor.NMR1D_MRILP
 		{
 			// Seeding the file first means its text is recorded like any other content, so later
 			// ticks react only to text that differs from it.
-			System.IO.File.WriteAllText(NMREnv.ModeCheckFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196)); //创建监测文件
+			System.IO.File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196)); //创建监测文件
 			checkTimer.Start(); //启动检测监测
 			// The Windows Forms timer keeps ticking during this modal wait and closes the dialog.
 			modeCheckUI.ShowDialog();
@@ -45,7 +43,7 @@ namespace TelvaNor.NMR1D_MRILP
 		private void checkTimer_Tick(object sender, EventArgs e)
 		{
 			//检查文件内容，当内容不为空且与上次不同时记录，含完成标志则退出监测窗口
-			string content = System.IO.File.ReadAllText(NMREnv.ModeCheckFile, Encoding.Default);
+			string content = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
 			if ((content == null) || (content.Trim().Equals("")) || content.Trim().Equals(lastContent))
 			{
 				return;

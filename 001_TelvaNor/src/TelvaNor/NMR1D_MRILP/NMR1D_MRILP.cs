@@ -23,11 +23,11 @@ namespace TelvaNor.NMR1D_MRILP
         {
             // When CancelFlag is set, the selection file's first line is the source log file path
             // and every later line is the name of a curve to convert.
-            if (PUB.ValueStruct.CancelFlag)
+            if (GlobalParameters.IsMulityProj)
             {
                 try
                 {
-                    string[] lines = File.ReadAllLines(PUB.ValueStruct.sepfile, Encoding.Default);
+                    string[] lines = File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default);
                     var textDep = lines.First();
 
                     List<string> cnames = new List<string>();
@@ -37,18 +37,18 @@ namespace TelvaNor.NMR1D_MRILP
                         cnames.Add(lines[i]);
                     }
 
-                    PUB.ValueStruct.SetProgress("Loading", 10f);
+                    GlobalParameters.UpdateProcess("Loading", 10f);
                     ClisIO cf = new ClisIO(textDep);
                     CifpOperater cpf = new CifpOperater();
                     WISOperater wf = new WISOperater();
-                    wf.CreateFile(PUB.ValueStruct.wfile, "1D_NMR");
-                    bool creFlag = cpf.OpenFile(PUB.ValueStruct.cificlogfile, "1D_NMR");
+                    wf.CreateFile(GlobalParameters.WisFile, "1D_NMR");
+                    bool creFlag = cpf.OpenFile(GlobalParameters.CifpFile, "1D_NMR");
 
                     int flag1 = 1;
                     cf.iwordalt = 1;
                     cf.OpenFile();
                     cf.ParseFile();
-                    cf.SetCurveSelectFlagByFile(PUB.ValueStruct.isSelect);
+                    cf.SetCurveSelectFlagByFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
 
                     //设置默认为选择否
                     for (int i = 0; i < cf.curveList.Length; ++i)
@@ -64,7 +64,7 @@ namespace TelvaNor.NMR1D_MRILP
                         }
                     }
 
-                    PUB.ValueStruct.SetProgress("Loading", 10f);
+                    GlobalParameters.UpdateProcess("Loading", 10f);
                     for (int i = 0; i < cf.header.NumOfCurve; ++i)
                     {
                         if (cf.curveList[i].IsSelect == 1)//循环对每个通道进行过滤
@@ -118,7 +118,7 @@ namespace TelvaNor.NMR1D_MRILP
                             }
                             // This maps curve index i into the 10 to 50 band of the progress bar.
                             // For example, with 20 curves and i = 10 it reports 10 + 20 = 30.
-                            PUB.ValueStruct.SetProgress("Loading curve " + name, 10 + (int)(((float)i) / cf.header.NumOfCurve * 40.0f));
+                            GlobalParameters.UpdateProcess("Loading curve " + name, 10 + (int)(((float)i) / cf.header.NumOfCurve * 40.0f));
                         }
                     }
 
@@ -131,13 +131,13 @@ namespace TelvaNor.NMR1D_MRILP
                     cf.CloseFile();
                     wf.CloseFile();
 
-                    PUB.ValueStruct.SetProgress("Converting", 50f);
+                    GlobalParameters.UpdateProcess("Converting", 50f);
 
                     // The working file is opened again for reading after the write pass closed it.
                     // The project file opened earlier stays open until every curve and wave has
                     // been copied.
                     wf = new WISOperater();
-                    wf.OpenFile(PUB.ValueStruct.wfile, "1D_NMR");
+                    wf.OpenFile(GlobalParameters.WisFile, "1D_NMR");
                     Dictionary<string, LoggingDataType> checkCurves = wf.GetALLCurvesInfo();
                     for (int i = 0; i < checkCurves.Count; i++)
                     {
@@ -155,14 +155,14 @@ namespace TelvaNor.NMR1D_MRILP
                         }
                         // Conversion fills the 49 to 99 band. The final 100 is reported only after
                         // the run info has been added.
-                        PUB.ValueStruct.SetProgress("Converting", 49 + (int)((float)i / (float)checkCurves.Count * 50));
+                        GlobalParameters.UpdateProcess("Converting", 49 + (int)((float)i / (float)checkCurves.Count * 50));
                     }
                     wf.CloseFile();
 
                     ICurve C = cpf.ReadCurve("T2Dis");
                     cpf.CloseFile();
                     NMRProjectAnalysis.AddRuninfo();
-                    PUB.ValueStruct.SetProgress("Converting", 100f);
+                    GlobalParameters.UpdateProcess("Converting", 100f);
                 }
                 catch (Exception ex)
                 {
@@ -175,20 +175,20 @@ namespace TelvaNor.NMR1D_MRILP
             {//当需要选择的时候执行下面
 
                 //导入曲线选择文件
-                var fileName = File.ReadAllLines(PUB.ValueStruct.sepfile, Encoding.Default).First();
+                var fileName = File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default).First();
                 // When CancelFlag is clear, the file named on the first line is only parsed, and
                 // its curve list replaces the selection file's contents.
                 if (File.Exists(fileName))
                 {
-                    PUB.ValueStruct.SetProgress("Parsing", 10f);
+                    GlobalParameters.UpdateProcess("Parsing", 10f);
                     var clisio = new ClisIO(fileName);
                     clisio.iwordalt = 1;
                     clisio.OpenFile();
                     clisio.ParseFile();
 
                     //设置曲线选择文件关联
-                    clisio.SetCurveSelectFlagByFile(PUB.ValueStruct.isSelect);
-                    PUB.ValueStruct.SetProgress("Parsing", 90f);
+                    clisio.SetCurveSelectFlagByFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
+                    GlobalParameters.UpdateProcess("Parsing", 90f);
                     StringBuilder sb = new StringBuilder();
                     for (int i = 0; i < clisio.header.NumOfCurve; ++i)
                     {
@@ -204,17 +204,17 @@ namespace TelvaNor.NMR1D_MRILP
                         sb.Append(Environment.NewLine);
                     }
 
-                    File.WriteAllText(PUB.ValueStruct.sepfile, sb.ToString());
+                    File.WriteAllText(GlobalParameters.ParaFile, sb.ToString());
 
                     if (clisio != null)
                         clisio.CloseFile();
-                    PUB.ValueStruct.SetProgress("Parsing", 100f);
+                    GlobalParameters.UpdateProcess("Parsing", 100f);
 
                 }
                 else  //如果已有文件中没有删除的避免程序出错
                 {
                     // If the source file no longer exists, progress is still reported as complete.
-                    PUB.ValueStruct.SetProgress(PUB.ValueStruct.maximum, 100f);
+                    GlobalParameters.UpdateProcess(GlobalParameters.LoadCurveOptionInfo, 100f);
                 }
             }
         }
@@ -243,7 +243,7 @@ namespace TelvaNor.NMR1D_MRILP
         {
             // "Start" is written before polling begins, so leftover "over" text from an earlier
             // job cannot close the dialog at once.
-            File.WriteAllText(PUB.ValueStruct.EchoFormFile, "Start");
+            File.WriteAllText(GlobalParameters.CallBackFilePath, "Start");
             _timer.Start();
             // ShowDialog blocks until the tick handler sees the finish text, so this method always
             // returns true.
@@ -253,7 +253,7 @@ namespace TelvaNor.NMR1D_MRILP
 
         private void _timer_Tick(object sender, EventArgs e)
         {
-            string tString = File.ReadAllText(PUB.ValueStruct.EchoFormFile, Encoding.Default);
+            string tString = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
             // Empty or unchanged file text is ignored. The dialog closes only when new text
             // contains "over", in any letter case.
             if (tString == null || tString.Trim().Equals("") || tString.Trim().Equals(_text))
@@ -283,7 +283,7 @@ namespace TelvaNor.NMR1D_MRILP
         {
             wSOperater = new WISOperater();
             // The working file stays open after WorkStart and is closed only by WorkOver.
-            wSOperater.OpenFile(PUB.ValueStruct.wfile, "1D_NMR");
+            wSOperater.OpenFile(GlobalParameters.WisFile, "1D_NMR");
 
             mrilpEchoFormAL = new MRILPEchoForm();
 

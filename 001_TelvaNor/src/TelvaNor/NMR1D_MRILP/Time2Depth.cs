@@ -59,7 +59,7 @@ namespace TelvaNor.NMR1D_MRILP
         {
             // The flag file is reset to the start text before the dialog opens, so earlier
             // completion text cannot close it at once.
-            System.IO.File.WriteAllText(WisName.T2DStartFlag, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
+            System.IO.File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
             this.flagTimer.Start();
             // This blocks until a timer tick closes the dialog. The method always returns true.
             this.time2DepthUI.ShowDialog();
@@ -75,7 +75,7 @@ namespace TelvaNor.NMR1D_MRILP
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FlagTimer_Tick(object sender, EventArgs e)
         {
-            string endFlag = System.IO.File.ReadAllText(WisName.T2DStartFlag, System.Text.Encoding.Default);
+            string endFlag = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
             if (endFlag == null || endFlag.Trim().Equals(""))
             {
                 return;

@@ -32,7 +32,7 @@ namespace TelvaNor.NMR1D_MRILP
         private void ShowParam(int serNum)
         {
             MRILPT2DMD T2DM = new MRILPT2DMD();
-            T2DM.WorkStart(GlobalSpace.sWIPPath, serNum);
+            T2DM.WorkStart(GlobalParameters.WisFile, serNum);
             T2DFacePar t2dParam = T2DM.mrilpT2DAL.facePar;
             T2DM.WorkOver();
             // Setting a Value outside a control's Minimum..Maximum throws. Stored depths must lie
@@ -56,7 +56,7 @@ namespace TelvaNor.NMR1D_MRILP
         {
             MRILPT2DMD T2DM = new MRILPT2DMD();
             // If the work area cannot be opened, nothing is computed and no message is shown.
-            if (T2DM.WorkStart(GlobalSpace.sWIPPath, 0) == false)
+            if (T2DM.WorkStart(GlobalParameters.WisFile, 0) == false)
             {
                 T2DM.WorkOver();
                 return;
@@ -73,7 +73,7 @@ namespace TelvaNor.NMR1D_MRILP
             List<string> outputCurves = new List<string>();
             if (T2DM.MRILPT2DPrecess(outputCurves) == true)
             {
-                GlobalSpace.CallOut_ShowInformation("计算完成！", 60);
+                GlobalParameters.UpdateProcess("计算完成！", 60);
                 // WorkOver runs before WIPOutput, which opens the same data file again by itself.
                 T2DM.WorkOver();
                 WIPOutput(outputCurves);
@@ -104,15 +104,15 @@ namespace TelvaNor.NMR1D_MRILP
         {
             #region 输出结果
             WISOperater isop = new WISOperater();
-            isop.OpenFile(GlobalSpace.sWIPPath, "");
+            isop.OpenFile(GlobalParameters.WisFile, "");
             CifpOperater ocifp = new CifpOperater();
-            ocifp.OpenFile(GlobalSpace.sCIFPPath, "");
+            ocifp.OpenFile(GlobalParameters.CifpFile, "");
             Dictionary<string, LoggingDataType> curvesInfo = isop.GetALLCurvesInfo();
             for (int j = 0; j < outputCurves.Count; j++)
             {
                 // Copying moves progress from 60 to 100, and the float cast stops j / Count from
                 // dividing as integers. With 4 curves, j = 2 gives 60 + 20 = 80.
-                GlobalSpace.CallOut_ShowInformation(outputCurves[j], 60 + (int)(((float)j) / outputCurves.Count * 40));
+                GlobalParameters.UpdateProcess(outputCurves[j], 60 + (int)(((float)j) / outputCurves.Count * 40));
                 // Every name returned by the run must be a key of curvesInfo; the indexer throws
                 // KeyNotFoundException for a name missing from the data file.
                 if (curvesInfo[outputCurves[j]] == LoggingDataType.Wave)
@@ -132,7 +132,7 @@ namespace TelvaNor.NMR1D_MRILP
             isop.CloseFile();
             TelvaNor.Global.NMRProjectAnalysis.AddRuninfo();
 
-            GlobalSpace.CallOut_ShowInformation("计算完成！", 100);
+            GlobalParameters.UpdateProcess("计算完成！", 100);
             #endregion
         }
 
@@ -168,11 +168,11 @@ namespace TelvaNor.NMR1D_MRILP
         //窗体关闭
         private void Time2Depth_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            GlobalSpace.CallOut_ShowInformation("", 100);
+            GlobalParameters.UpdateProcess("", 100);
 
             StreamWriter sWriter;
             // CreateText overwrites the status file, so it holds only the latest close message.
-            sWriter = File.CreateText(GlobalSpace.sNMRMODULSTATUEPATH);
+            sWriter = File.CreateText(GlobalParameters.FinishFile);
             sWriter.Write(System.DateTime.Now.ToLongTimeString() + "窗体关闭;");
             sWriter.Close();
         }

@@ -135,7 +135,7 @@ namespace TelvaNor.NMR_SpecialMethod
         private void LoadEchoCurves()
         {
             var dataMap = new CifpOperater();
-            dataMap.OpenFile(Param.LeftWell.DepthWell_ILOG_FilePath, "2.0");
+            dataMap.OpenFile(GlobalParameters.CifpFile, "2.0");
             var allCurvesInfo = dataMap.GetALLCurvesInfo();
             var list = new List<string>();
             for (int i = 0; i < allCurvesInfo.Count; i++)
@@ -243,7 +243,7 @@ namespace TelvaNor.NMR_SpecialMethod
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Start();
             CifpOperater dataMap = new CifpOperater();
-            dataMap.OpenFile(Param.LeftWell.DepthWell_ILOG_FilePath, "2.0");
+            dataMap.OpenFile(GlobalParameters.CifpFile, "2.0");
             IWave wave = dataMap.ReadWave(this.QuickSpect_Par.ECHO);
             if (this.QuickSpect_Par.isusert2)
             {

@@ -60,7 +60,7 @@ namespace TelvaNor.NMR_SpecialMethod
 
             // The whole file is re-read on each tick. Blank text or text equal to the last seen
             // content is ignored.
-            string text = File.ReadAllText(GlobalParameters.SCM_CallBackFilePath, Encoding.Default);
+            string text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
             //--- C#写法 --
             if (text == null || text.Trim().Equals("") || text.Trim().Equals(LastCustomizedCurveValue))
             //--- C#写法 --

@@ -63,8 +63,8 @@ namespace TelvaNor.NMR_SpecialMethod
             //读取CIFP工程文件
             WISOperater wis = new WISOperater();
             CifpOperater cifp = new CifpOperater();            
-            cifp.OpenFile(NMRShared.ProjectInfo.CifpPath, "GBK");
-            wis.OpenFile(NMRShared.ProjectInfo.WisPath, "GBK");
+            cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
+            wis.OpenFile(GlobalParameters.WisFile, "GBK");
 
             //第一步 首先读取参数
             string standString = "";
@@ -88,7 +88,7 @@ namespace TelvaNor.NMR_SpecialMethod
                 catch (System.Exception)
                 {
                     // A corrupt stream falls back to defaults instead of aborting the load.
-                    NMRShared.ProjectInfo.ShowProgress("反序列化错误，可能文件丢失或者损坏", 0);
+                    GlobalParameters.UpdateProcess("反序列化错误，可能文件丢失或者损坏", 0);
                     scmPar = new SCM_Par();
                 }
             }
@@ -234,7 +234,7 @@ namespace TelvaNor.NMR_SpecialMethod
             scmPar.pel = cb_EchoTrainType.SelectedIndex;
 
             WISOperater wis = new WISOperater();
-            wis.OpenFile(NMRShared.ProjectInfo.WisPath, "GBK");
+            wis.OpenFile(GlobalParameters.WisFile, "GBK");
 
             //存储参数
             MemoryStream parStream = new MemoryStream();
@@ -265,17 +265,17 @@ namespace TelvaNor.NMR_SpecialMethod
             // This copies the chosen echo into ResultIsInUI.wis under CifpPath. RunSCM reads the
             // echo from that file and adds its results there, so this step must finish before the
             // worker starts.
-            NMRShared.ProjectInfo.ShowProgress("Outputting Data", 5);
+            GlobalParameters.UpdateProcess("Outputting Data", 5);
 
 
             CifpOperater cifp = new CifpOperater();
-            cifp.OpenFile(NMRShared.ProjectInfo.CifpPath, "GBK");
+            cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
 
             IWave wave = cifp.ReadWave(scmPar.ECHO);
 
 
             WISOperater wis = new WISOperater();
-            wis.CreateFile(NMRShared.ProjectInfo.CifpPath + @"/ResultIsInUI.wis", "GBK");
+            wis.CreateFile(GlobalParameters.CifpFile + @"/ResultIsInUI.wis", "GBK");
             wis.WriteWave(wave);
 
             wis.CloseFile();
@@ -288,14 +288,14 @@ namespace TelvaNor.NMR_SpecialMethod
         {
             // The names read here must match the names RunSCM wrote into ResultIsInUI.wis. Both
             // take them from scmPar.
-            NMRShared.ProjectInfo.ShowProgress("Data output in progress", 95);
+            GlobalParameters.UpdateProcess("Data output in progress", 95);
 
             CifpOperater cifp = new CifpOperater();
-            cifp.OpenFile(NMRShared.ProjectInfo.CifpPath, "GBK");
+            cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
             IWave echoWave = cifp.ReadWave(scmPar.ECHO);
 
             WISOperater wis = new WISOperater();
-            wis.OpenFile(NMRShared.ProjectInfo.CifpPath+@"/ResultIsInUI.wis", "GBK");
+            wis.OpenFile(GlobalParameters.CifpFile+@"/ResultIsInUI.wis", "GBK");
 
 
 
@@ -330,7 +330,7 @@ namespace TelvaNor.NMR_SpecialMethod
         {
             // This runs on the worker thread. Inputs and outputs go only through ResultIsInUI.wis.
             WISOperater wis = new WISOperater();
-            wis.OpenFile(NMRShared.ProjectInfo.CifpPath + "/ResultIsInUI.wis", "GBK");
+            wis.OpenFile(GlobalParameters.CifpFile + "/ResultIsInUI.wis", "GBK");
 
             //读取回波
             IWave echo = wis.ReadWave(facePar.ECHO);
@@ -407,7 +407,7 @@ namespace TelvaNor.NMR_SpecialMethod
                     change[i] = scm.kpc;
 
                     bgWorkRun.ReportProgress(5 + (int)((float)indexnum / (float)countnum * 95f));
-                    NMRShared.ProjectInfo.ShowProgress("Outputting Data", 5 + (int)((float)indexnum / (float)countnum * 95f));
+                    GlobalParameters.UpdateProcess("Outputting Data", 5 + (int)((float)indexnum / (float)countnum * 95f));
                 }
             }
             else if (facePar.pel == 1)
@@ -546,10 +546,10 @@ namespace TelvaNor.NMR_SpecialMethod
         //关闭窗体
         private void EventFormClosingSCM(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            NMRShared.ProjectInfo.ShowProgress("计算完毕", 100);
+            GlobalParameters.UpdateProcess("计算完毕", 100);
 
             // WriteAllText replaces the log's contents each time the form closes.
-            File.WriteAllText(NMRShared.ProjectInfo.LogFilePath, DateTime.Now.ToLongTimeString() + " Program Is Closed");
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + " Program Is Closed");
         }
 
         //重新读取参数
@@ -587,7 +587,7 @@ namespace TelvaNor.NMR_SpecialMethod
             try
             {
                 CifpOperater cifp = new CifpOperater();
-                cifp.OpenFile(NMRShared.ProjectInfo.CifpPath, "GBK");
+                cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
 
                 IWave tmpW = cifp.ReadWave(cb_Echo.SelectedItem.ToString());
                 if (tmpW != null)
@@ -627,7 +627,7 @@ namespace TelvaNor.NMR_SpecialMethod
         private void EventClickBtnReflashEchoType(object sender, EventArgs e)
         {
             CifpOperater cifp = new CifpOperater();
-            cifp.OpenFile(NMRShared.ProjectInfo.CifpPath, "GBK");
+            cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
 
             // This lists every curve name in the project, not only the echo candidates. It also
             // redisplays the stored parameters.

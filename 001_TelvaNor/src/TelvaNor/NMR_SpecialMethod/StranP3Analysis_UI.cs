@@ -75,8 +75,8 @@ namespace TelvaNor.NMR_SpecialMethod
             WISOperater wis = new WISOperater();
             CifpOperater wav = new CifpOperater();
 
-            wav.OpenFile(FileName.INPUT_FILENAME, FileType.CIFPLUS_CIF);
-            wis.OpenFile(FileName.WELLINFO_FILENAME, FileType.WIS);
+            wav.OpenFile(GlobalParameters.CifpFile, FileType.CIFPLUS_CIF);
+            wis.OpenFile(GlobalParameters.WisFile, FileType.WIS);
             string xmlString = "";
             int len = 0;
             int flag = wis.ReadStream(MethodVariableName.StranP3Par, ref xmlString, ref len);
@@ -94,7 +94,7 @@ namespace TelvaNor.NMR_SpecialMethod
                 }
                 catch (Exception)
                 {
-                    MessageManager.Manager.AppendInfo(MessageManager.WarningHeader + "Can't get T2 parameters, so use default parameters !", 0.0f);
+                    GlobalParameters.UpdateProcess(GlobalParameters.WarningHeader + "Can't get T2 parameters, so use default parameters !", 0.0f);
                     this.Par = new StranP3Analysis_Par();
                 }
             }
@@ -187,7 +187,7 @@ namespace TelvaNor.NMR_SpecialMethod
             this.Par.PORCLA = this.txtPor.Text;
 
             WISOperater wis = new WISOperater();
-            wis.OpenFile(FileName.WELLINFO_FILENAME, FileType.WIS);
+            wis.OpenFile(GlobalParameters.WisFile, FileType.WIS);
 
             MemoryStream memoryStream = new MemoryStream();
             XmlSerializer xml = new XmlSerializer(typeof(StranP3Analysis_Par));
@@ -208,10 +208,10 @@ namespace TelvaNor.NMR_SpecialMethod
 
         private void _showInfo()
         {
-            MessageManager.Manager.AppendInfo(MessageManager.HintHeader + "Begin to analysis...", 10.0f);
+            GlobalParameters.UpdateProcess(GlobalParameters.HintHeader + "Begin to analysis...", 10.0f);
 
             CifpOperater wav = new CifpOperater();
-            wav.OpenFile(FileName.INPUT_FILENAME, FileType.CIFPLUS_CIF);
+            wav.OpenFile(GlobalParameters.CifpFile, FileType.CIFPLUS_CIF);
             IWave curve = wav.ReadWave(this.Par.T2DIST);
 
             // One output value per depth level of the input wave.
@@ -241,7 +241,7 @@ namespace TelvaNor.NMR_SpecialMethod
 
             }
 
-            MessageManager.Manager.AppendInfo(MessageManager.HintHeader + "Analysis ok, begin to save result...", 80.0f);
+            GlobalParameters.UpdateProcess(GlobalParameters.HintHeader + "Analysis ok, begin to save result...", 80.0f);
             System.Threading.Thread.Sleep(300);
             // One curve object carries the depth frame of the input wave; only values and name
             // change before each of the four writes.
@@ -270,7 +270,7 @@ namespace TelvaNor.NMR_SpecialMethod
 
             wav.CloseFile();
            
-            MessageManager.Manager.AppendInfo(MessageManager.HintHeader + "Save ok !!!", 100.0f);
+            GlobalParameters.UpdateProcess(GlobalParameters.HintHeader + "Save ok !!!", 100.0f);
             System.Threading.Thread.Sleep(500);
         }
 
@@ -290,12 +290,12 @@ namespace TelvaNor.NMR_SpecialMethod
         private void _getPoints()
         {
             CifpOperater wav = new CifpOperater();
-            wav.OpenFile(FileName.INPUT_FILENAME, FileType.CIFPLUS_CIF);
+            wav.OpenFile(GlobalParameters.CifpFile, FileType.CIFPLUS_CIF);
             IWave curve = wav.ReadWave(this.comboWave.SelectedItem.ToString());
             wav.CloseFile();
 
             WISOperater wis = new WISOperater();
-            wis.OpenFile(FileName.WELLINFO_FILENAME, FileType.WIS);//开始文件读
+            wis.OpenFile(GlobalParameters.WisFile, FileType.WIS);//开始文件读
 
             // NumericUpDown throws when Value is outside its range, so samples must lie between 1
             // and 1000000.
@@ -336,9 +336,9 @@ namespace TelvaNor.NMR_SpecialMethod
 
         private void StranP3Analysis_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            MessageManager.Manager.AppendInfo(MessageManager.HintHeader + "Load software dll successfully !!", 100.0f);
+            GlobalParameters.UpdateProcess(GlobalParameters.HintHeader + "Load software dll successfully !!", 100.0f);
             // WriteAllText replaces the log file on every close instead of appending to it.
-            File.WriteAllText(FileName.LOG_FILENAME, DateTime.Now.ToLongTimeString() + " Load NMR dll successfully !!");
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + " Load NMR dll successfully !!");
            
         }
 

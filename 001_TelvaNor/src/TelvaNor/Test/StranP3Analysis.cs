@@ -50,7 +50,7 @@ namespace TelvaNor.Test
 
             // This polls a different callback file from SCM. Unchanged or blank content is skipped
             // so each new text is examined once.
-            string text = File.ReadAllText(GlobalParameters.StranP3_CallBackFilePath, Encoding.Default);
+            string text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
             //--- C#写法 --
             if (text == null || text.Trim().Equals("") || text.Trim().Equals(LastCustomizedCurveValue))
             //--- C#写法 --
