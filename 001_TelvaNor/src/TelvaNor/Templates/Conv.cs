@@ -288,11 +288,54 @@ namespace TelvaNor.Arguments
 				{
 					StartupArgs.HolHelpPath = array[6];
 				}
+				// The module to run, in the runner's words (PreProcess, RawDataLoad, ...), is the
+				// field after the help path.
+				if (array.Length > 7)
+				{
+					GlobalParameters.ModuleName = array[7];
+				}
+				StartupArgs.InitProject(StartupArgs.ParamPath);
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show("参数设定错误！请重新输入参数！程序替代参数为：" + stringBuilder.ToString() + ex.ToString());
 			}
+		}
+
+		/// <summary>
+		/// Fills the shared settings for a module run. The param field names the project's
+		/// NMR.sign, written by the #CONVERTOR wizard: line 0 the data file, line 2 the parameter
+		/// (WIS) file, line 4 the tool kind. The other files are fixed paths under the startup
+		/// folder; those the modules read before they write are created empty.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static void InitProject(string signPath)
+		{
+			string[] lines = File.ReadAllLines(signPath, Encoding.Default);
+			GlobalParameters.CifpFile = lines[0];
+			GlobalParameters.WisFile = lines[2];
+			GlobalParameters.ToolKind = lines[4];
+			Directory.CreateDirectory(Application.StartupPath + "\\tmp");
+			Directory.CreateDirectory(Application.StartupPath + "\\ConfigFiles");
+			GlobalParameters.CallBackFilePath = Application.StartupPath + "\\tmp\\NMRCallBack.txt";
+			GlobalParameters.FinishFile = Application.StartupPath + "\\tmp\\NMRFinish.txt";
+			GlobalParameters.ParaFile = Application.StartupPath + "\\tmp\\" + GlobalParameters.ToolKind + GlobalParameters.ModuleName + ".txt";
+			GlobalParameters.NMRXTFCurvesSelConfigurationFile = Application.StartupPath + "\\ConfigFiles\\CurvesSel.txt";
+			GlobalParameters.ProjectFormName = GlobalParameters.ModuleName;
+			GlobalParameters.ProjectFileName = Application.StartupPath + "\\ConfigFiles\\RunInfo.txt";
+			GlobalParameters.ProcessPath = Application.StartupPath + "\\Calculation";
+			Directory.CreateDirectory(GlobalParameters.ProcessPath);
+			foreach (string path in new string[] { GlobalParameters.CallBackFilePath, GlobalParameters.ParaFile, GlobalParameters.NMRXTFCurvesSelConfigurationFile, GlobalParameters.ProjectFileName })
+			{
+				if (!File.Exists(path))
+				{
+					File.WriteAllText(path, "");
+				}
+			}
+			// Processing flag 1 runs the module from its parameter file.
+			GlobalParameters.IsMulityProj = StartupArgs.IsProcessEnable;
+			// Dialogs put their right edge at x and their top at y+100.
+			GlobalParameters.MainForm_Cordinate = Screen.PrimaryScreen.WorkingArea.Right + ",0";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

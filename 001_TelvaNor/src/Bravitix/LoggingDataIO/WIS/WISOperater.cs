@@ -20,6 +20,9 @@ namespace Bravitix.LoggingDataIO.WIS
         private WisDataObject[] WisDataObject; //对象表
         private WisDataCurve[] wisDataCurve;//通道
 
+        /// <summary>Open mode the MRILC modules pass to OpenFile/CreateFile; it is no password.</summary>
+        public static string swap = "swap";
+
         /// <summary>
         /// 打开一个WIS文件
         /// </summary>
