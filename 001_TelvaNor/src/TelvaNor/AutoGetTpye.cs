@@ -142,7 +142,7 @@ namespace TelvaNor
                 // Expects SeachDataFormat to leave at least two entries in FormatNameNow; the
                 // first two are joined with "·" into one search string.
                 string Keyword = dataformatidential.FormatNameNow[0] + "·" + dataformatidential.FormatNameNow[1];
-                if (Keyword.ToUpper().Contains("Hutring.Dat"))
+                if (Keyword.ToUpper().Contains("HUTRING.DAT"))
                 {
                     LogFormatName = "Hutring.Dat";
 

@@ -211,7 +211,7 @@ namespace TelvaNor.ProjectConvert
                     mPara.Name[mPara.NoG - 1] = "T2Clay";
 
                     IWave mWav1 = op.ReadWave(cboBVD.SelectedItem.ToString());
-                    int samples1 = Math.Min(int.Parse(txtT2Samples.Text.Trim()), mWav1.samples);
+                    int samples1 = Math.Min(int.Parse(txtBVDSamples.Text.Trim()), mWav1.samples);
                     mPara.NoE[mPara.NoG - 1] = samples1;
                     tempVals = new float[samples1 * mWav1.numlev];
                     for (int i = 0; i < mWav1.numlev; i++)
@@ -230,7 +230,7 @@ namespace TelvaNor.ProjectConvert
                     mPara.Te[mPara.NoG - 1] = float.Parse(txtEchoDiff.Text.Trim());
                     mPara.Name[mPara.NoG - 1] = "TDiff";
                     IWave mWav1 = op.ReadWave(cboBVI.SelectedItem.ToString());
-                    int samples1 = Math.Min(int.Parse(txtT2Samples.Text.Trim()), mWav1.samples);
+                    int samples1 = Math.Min(int.Parse(txtBVISamples.Text.Trim()), mWav1.samples);
                     mPara.NoE[mPara.NoG - 1] = samples1;
                     // IoClay is the slot index of this group, so it shifts with how many earlier
                     // boxes are checked.
@@ -252,7 +252,7 @@ namespace TelvaNor.ProjectConvert
                     mPara.Te[mPara.NoG - 1] = float.Parse(txtEchoQ.Text.Trim());
                     mPara.Name[mPara.NoG - 1] = "Q";
                     IWave mWav1 = op.ReadWave(cboQ.SelectedItem.ToString());
-                    int samples1 = Math.Min(int.Parse(txtT2Samples.Text.Trim()), mWav1.samples);
+                    int samples1 = Math.Min(int.Parse(txtQSamples.Text.Trim()), mWav1.samples);
                     mPara.NoE[mPara.NoG - 1] = samples1;
                     // IoDiff is the slot index of this group, so it shifts with how many earlier
                     // boxes are checked.

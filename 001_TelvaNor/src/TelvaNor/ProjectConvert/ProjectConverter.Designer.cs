@@ -40,7 +40,6 @@ namespace TelvaNor.ProjectConvert
             // 
             resources.ApplyResources(this.WebControl, "WebControl");
             this.WebControl.Name = "WebControl";
-            this.WebControl.Url = new System.Uri("", System.UriKind.Absolute);
             // 
             // PageView
             // 

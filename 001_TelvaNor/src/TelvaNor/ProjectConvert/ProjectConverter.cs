@@ -225,7 +225,7 @@ namespace TelvaNor.ProjectConvert
 
             switch (_ProjectResult.ToolType)
             {
-                case "MRILP":
+                case "CMR":
                     _Sb.AppendLine("TimeSignal");
                     string[] CMR_ModuleName = TelvaNor.Global.CMR_ModuleName.GetModuleList();
                     for (int i = 0; i < CMR_ModuleName.Length; i++)
@@ -242,7 +242,7 @@ namespace TelvaNor.ProjectConvert
                         }
                     }
                     break;
-                case "CMR":
+                case "MRILP":
                     _Sb.AppendLine("TimeSignal");
                     string[] MRILP_ModuleName = TelvaNor.Global.MRILP_ModuleName.GetModuleList();
                     for (int i = 0; i < MRILP_ModuleName.Length; i++)
