@@ -23,11 +23,11 @@ namespace TelvaNor.NMR1D_MRILP
         {
             // When CancelFlag is set, the selection file's first line is the source log file path
             // and every later line is the name of a curve to convert.
-            if (PUB.ValueStruct.CancelFlag)
+            if (GlobalParameters.IsMulityProj)
             {
                 try
                 {
-                    string[] lines = File.ReadAllLines(PUB.ValueStruct.sepfile, Encoding.Default);
+                    string[] lines = File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default);
                     var textDep = lines.First();
 
                     List<string> cnames = new List<string>();
@@ -37,18 +37,18 @@ namespace TelvaNor.NMR1D_MRILP
                         cnames.Add(lines[i]);
                     }
 
-                    PUB.ValueStruct.SetProgress("Loading", 10f);
+                    GlobalParameters.UpdateProcess("Loading", 10f);
                     ClisIO cf = new ClisIO(textDep);
                     CifpOperater cpf = new CifpOperater();
                     WISOperater wf = new WISOperater();
-                    wf.CreateFile(PUB.ValueStruct.wfile, "1D_NMR");
-                    bool creFlag = cpf.OpenFile(PUB.ValueStruct.cificlogfile, "1D_NMR");
+                    wf.CreateFile(GlobalParameters.WisFile, "1D_NMR");
+                    bool creFlag = cpf.OpenFile(GlobalParameters.CifpFile, "1D_NMR");
 
                     int flag1 = 1;
                     cf.iwordalt = 1;
                     cf.OpenFile();
                     cf.ParseFile();
-                    cf.SetCurveSelectFlagByFile(PUB.ValueStruct.isSelect);
+                    cf.SetCurveSelectFlagByFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
 
                     //设置默认为选择否
                     for (int i = 0; i < cf.curveList.Length; ++i)
@@ -64,7 +64,7 @@ namespace TelvaNor.NMR1D_MRILP
                         }
                     }
 
-                    PUB.ValueStruct.SetProgress("Loading", 10f);
+                    GlobalParameters.UpdateProcess("Loading", 10f);
                     for (int i = 0; i < cf.header.NumOfCurve; ++i)
                     {
                         if (cf.curveList[i].IsSelect == 1)//循环对每个通道进行过滤
@@ -118,26 +118,26 @@ namespace TelvaNor.NMR1D_MRILP
                             }
                             // This maps curve index i into the 10 to 50 band of the progress bar.
                             // For example, with 20 curves and i = 10 it reports 10 + 20 = 30.
-                            PUB.ValueStruct.SetProgress("Loading curve " + name, 10 + (int)(((float)i) / cf.header.NumOfCurve * 40.0f));
+                            GlobalParameters.UpdateProcess("Loading curve " + name, 10 + (int)(((float)i) / cf.header.NumOfCurve * 40.0f));
                         }
                     }
 
                     int flagbw = 0;
                     {
                         // The 2048-byte file header block is kept in the working file as the
-                        // "CheckDataFlag" stream.
-                        flagbw = wf.WriteStream("CheckDataFlag", cf.header.FileHeaderInf, 2048, 1);
+                        // header stream (id 21954).
+                        flagbw = wf.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21954), cf.header.FileHeaderInf, 2048, 1);
                     }
                     cf.CloseFile();
                     wf.CloseFile();
 
-                    PUB.ValueStruct.SetProgress("Converting", 50f);
+                    GlobalParameters.UpdateProcess("Converting", 50f);
 
                     // The working file is opened again for reading after the write pass closed it.
                     // The project file opened earlier stays open until every curve and wave has
                     // been copied.
                     wf = new WISOperater();
-                    wf.OpenFile(PUB.ValueStruct.wfile, "1D_NMR");
+                    wf.OpenFile(GlobalParameters.WisFile, "1D_NMR");
                     Dictionary<string, LoggingDataType> checkCurves = wf.GetALLCurvesInfo();
                     for (int i = 0; i < checkCurves.Count; i++)
                     {
@@ -155,14 +155,14 @@ namespace TelvaNor.NMR1D_MRILP
                         }
                         // Conversion fills the 49 to 99 band. The final 100 is reported only after
                         // the run info has been added.
-                        PUB.ValueStruct.SetProgress("Converting", 49 + (int)((float)i / (float)checkCurves.Count * 50));
+                        GlobalParameters.UpdateProcess("Converting", 49 + (int)((float)i / (float)checkCurves.Count * 50));
                     }
                     wf.CloseFile();
 
-                    ICurve C = cpf.ReadCurve("T2Dis");
+                    ICurve C = cpf.ReadCurve(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988));
                     cpf.CloseFile();
                     NMRProjectAnalysis.AddRuninfo();
-                    PUB.ValueStruct.SetProgress("Converting", 100f);
+                    GlobalParameters.UpdateProcess("Converting", 100f);
                 }
                 catch (Exception ex)
                 {
@@ -175,20 +175,20 @@ namespace TelvaNor.NMR1D_MRILP
             {//当需要选择的时候执行下面
 
                 //导入曲线选择文件
-                var fileName = File.ReadAllLines(PUB.ValueStruct.sepfile, Encoding.Default).First();
+                var fileName = File.ReadAllLines(GlobalParameters.ParaFile, Encoding.Default).First();
                 // When CancelFlag is clear, the file named on the first line is only parsed, and
                 // its curve list replaces the selection file's contents.
                 if (File.Exists(fileName))
                 {
-                    PUB.ValueStruct.SetProgress("Parsing", 10f);
+                    GlobalParameters.UpdateProcess("Parsing", 10f);
                     var clisio = new ClisIO(fileName);
                     clisio.iwordalt = 1;
                     clisio.OpenFile();
                     clisio.ParseFile();
 
                     //设置曲线选择文件关联
-                    clisio.SetCurveSelectFlagByFile(PUB.ValueStruct.isSelect);
-                    PUB.ValueStruct.SetProgress("Parsing", 90f);
+                    clisio.SetCurveSelectFlagByFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
+                    GlobalParameters.UpdateProcess("Parsing", 90f);
                     StringBuilder sb = new StringBuilder();
                     for (int i = 0; i < clisio.header.NumOfCurve; ++i)
                     {
@@ -204,17 +204,17 @@ namespace TelvaNor.NMR1D_MRILP
                         sb.Append(Environment.NewLine);
                     }
 
-                    File.WriteAllText(PUB.ValueStruct.sepfile, sb.ToString());
+                    File.WriteAllText(GlobalParameters.ParaFile, sb.ToString());
 
                     if (clisio != null)
                         clisio.CloseFile();
-                    PUB.ValueStruct.SetProgress("Parsing", 100f);
+                    GlobalParameters.UpdateProcess("Parsing", 100f);
 
                 }
                 else  //如果已有文件中没有删除的避免程序出错
                 {
                     // If the source file no longer exists, progress is still reported as complete.
-                    PUB.ValueStruct.SetProgress(PUB.ValueStruct.maximum, 100f);
+                    GlobalParameters.UpdateProcess(GlobalParameters.LoadCurveOptionInfo, 100f);
                 }
             }
         }
@@ -243,7 +243,7 @@ namespace TelvaNor.NMR1D_MRILP
         {
             // "Start" is written before polling begins, so leftover "over" text from an earlier
             // job cannot close the dialog at once.
-            File.WriteAllText(PUB.ValueStruct.EchoFormFile, "Start");
+            File.WriteAllText(GlobalParameters.CallBackFilePath, "Start");
             _timer.Start();
             // ShowDialog blocks until the tick handler sees the finish text, so this method always
             // returns true.
@@ -253,7 +253,7 @@ namespace TelvaNor.NMR1D_MRILP
 
         private void _timer_Tick(object sender, EventArgs e)
         {
-            string tString = File.ReadAllText(PUB.ValueStruct.EchoFormFile, Encoding.Default);
+            string tString = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
             // Empty or unchanged file text is ignored. The dialog closes only when new text
             // contains "over", in any letter case.
             if (tString == null || tString.Trim().Equals("") || tString.Trim().Equals(_text))
@@ -283,7 +283,7 @@ namespace TelvaNor.NMR1D_MRILP
         {
             wSOperater = new WISOperater();
             // The working file stays open after WorkStart and is closed only by WorkOver.
-            wSOperater.OpenFile(PUB.ValueStruct.wfile, "1D_NMR");
+            wSOperater.OpenFile(GlobalParameters.WisFile, "1D_NMR");
 
             mrilpEchoFormAL = new MRILPEchoForm();
 
@@ -304,7 +304,7 @@ namespace TelvaNor.NMR1D_MRILP
 
                 int pnum, nlev;
                 float top, bot, lev;
-                outnum = wSOperater.GetChannelAttr("T1", out top, out bot, out lev, out nlev,out pnum);
+                outnum = wSOperater.GetChannelAttr(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), out top, out bot, out lev, out nlev,out pnum);
                 if (outnum <= 0) return false;
 
                 // The saved depth range is reset from the current T1 channel, so the well and
@@ -321,7 +321,7 @@ namespace TelvaNor.NMR1D_MRILP
                 mrilpEchoFormAL.facePar =new MRILPEchoFormFacePar();
 
                 
-                int len = wSOperater.ReadStream("WorkStatus", ref str, ref nsetLen);
+                int len = wSOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22056), ref str, ref nsetLen);
 
 
                 if (len!=0)
@@ -335,8 +335,8 @@ namespace TelvaNor.NMR1D_MRILP
                     mrilpEchoFormAL.facePar.ModeName = mayModer.NameMaybeMode[0];
                 }
             }
-            outnum = wSOperater.ReadStream("ViewMode", ref str,ref nsetLen);
-            // A missing ViewMode stream makes WorkStart fail even when the parameters loaded.
+            outnum = wSOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22078), ref str,ref nsetLen);
+            // A missing view-mode stream makes WorkStart fail even when the parameters loaded.
             if (outnum <= 0) return false;
 
             ViewModeInf = str;
@@ -365,7 +365,7 @@ namespace TelvaNor.NMR1D_MRILP
             //读取通道属性
             int pnum, nlev;
             float top, bot, lev;
-            int outnum = wSOperater.GetChannelAttr("T1", out top, out bot, out lev, out nlev,out pnum);
+            int outnum = wSOperater.GetChannelAttr(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), out top, out bot, out lev, out nlev,out pnum);
             if (outnum <= 0) fal=false;
             if (fal== false) return fal;
 
@@ -389,19 +389,19 @@ namespace TelvaNor.NMR1D_MRILP
 
             //设置输出
             int wtypereal = 4;
-            int outnu = wSOperater.SetNewOrUpdateChanObjEntry("T1Dis", "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("DsDis", "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("T2DisOut", "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("T2cutffOut", "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("AtGOut", "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("AtGHOut", "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("cpmgoneTOut", "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("PhaseOut", "", wtypereal, top, bot, lev, nlev, pnum);
+            int outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22118), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22128), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22138), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22146), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22168), "", wtypereal, top, bot, lev, nlev, pnum);
 
             // The nSum outputs hold one value per depth point.
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("nSumh1", "", wtypereal, top, bot, lev, 1, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("nSumt2", "", wtypereal, top, bot, lev, 1, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry("nSumd", "", wtypereal, top, bot, lev, 1, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22182), "", wtypereal, top, bot, lev, 1, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), "", wtypereal, top, bot, lev, 1, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22208), "", wtypereal, top, bot, lev, 1, pnum);
 
 
             int offset = 1;
@@ -411,11 +411,11 @@ namespace TelvaNor.NMR1D_MRILP
             int outdnum = 0;
             // Channel offsets start at 1. Only the first 100 points of these channels are read,
             // and they are used to pick the mode parameters.
-            outnum = wSOperater.ReadChannelValue("nTCPP", offset, pntInSec, ref tcpmg, ref outdnum);
+            outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), offset, pntInSec, ref tcpmg, ref outdnum);
             if (outnum <= 0) fal = false;
-            outnum = wSOperater.ReadChannelValue("T2Dis", offset, pntInSec, ref t2Dis, ref outdnum);
+            outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988), offset, pntInSec, ref t2Dis, ref outdnum);
             if (outnum <= 0) fal = false;
-            outnum = wSOperater.ReadChannelValue("T2cutff", offset, pntInSec, ref t2cutff, ref outdnum);
+            outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22234), offset, pntInSec, ref t2cutff, ref outdnum);
             if (outnum <= 0) fal = false;
             if (fal == false) return fal;
 
@@ -432,7 +432,7 @@ namespace TelvaNor.NMR1D_MRILP
             //保存回波模式参数
             {
                 // The mode parameters are applied to the form before they are saved as
-                // "CurModePara".
+                // the mode-parameter stream (id 22246).
                 stream = new MemoryStream();
                 serializer = new XmlSerializer(typeof(ModePara));
                 serializer.Serialize(stream, mrilpMode.modePara);
@@ -443,7 +443,7 @@ namespace TelvaNor.NMR1D_MRILP
                 sr.Close();
 
                 outlen = s_xml.Length;
-                wSOperater.WriteStream("CurModePara", s_xml, outlen,1);
+                wSOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22246), s_xml, outlen,1);
             }
 
             int tofset = 0;
@@ -466,11 +466,11 @@ namespace TelvaNor.NMR1D_MRILP
                 if (i == (looptime - 1)) pntInSec = pnum - i * (outPNUM - Npnt);
                 offset = 1 + i * (outPNUM - Npnt);
 
-                outnum = wSOperater.ReadChannelValue("T1", offset, pntInSec, ref t1Values, ref outdnum);
+                outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), offset, pntInSec, ref t1Values, ref outdnum);
                 outnum = wSOperater.ReadChannelValue("fftr", offset, pntInSec, ref fftr, ref outdnum);
                 if (outnum <= 0) fal = false;
 
-                outnum = wSOperater.ReadChannelValue("nTCPP", offset, pntInSec, ref tcpmg, ref outdnum);                    
+                outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), offset, pntInSec, ref tcpmg, ref outdnum);                    
                 outnum = wSOperater.ReadChannelValue("AtG", offset, pntInSec, ref pDepthEcho, ref outdnum);
                 if (outnum <= 0) fal = false;
 
@@ -501,23 +501,23 @@ namespace TelvaNor.NMR1D_MRILP
                 offset = 1;
                 if (i != 0) offset = 1 + i * (outPNUM - Npnt) + fNpnt;
 
-                outnum = wSOperater.WriteChannelValue("nSumh1", nSumh1arr, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("nSumt2", nSumt2arr, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("nSumd", nSumdarr, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22182), nSumh1arr, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), nSumt2arr, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22208), nSumdarr, outdnum, tofset, offset);
 
                 // The skip is scaled by nlev because array outputs are laid out point by point
                 // with nlev values each.
                 tofset = tofset * nlev;
                 outdnum = pntInSec * nlev;
 
-                outnum = wSOperater.WriteChannelValue("T1Dis", t1Dis, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("DsDis", dsDis, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("T2DisOut", t2DisOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("T2cutffOut", t2cutffOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("AtGOut", atgOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("AtGHOut", atghOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("cpmgoneTOut", cpmgoneTOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue("PhaseOut", phaseOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102), t1Dis, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110), dsDis, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22118), t2DisOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22128), t2cutffOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22138), atgOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22146), atghOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154), cpmgoneTOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22168), phaseOut, outdnum, tofset, offset);
             }
 
             //设置区的回波界面参数
@@ -533,7 +533,7 @@ namespace TelvaNor.NMR1D_MRILP
                 sr.Close();
 
                 outlen = s_xml.Length;
-                wSOperater.WriteStream("echoDep", s_xml, outlen,1);
+                wSOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22326), s_xml, outlen,1);
             }
             return fal;
         }

@@ -50,7 +50,7 @@ namespace TelvaNor.Test
 
             // This polls a different callback file from SCM. Unchanged or blank content is skipped
             // so each new text is examined once.
-            string text = File.ReadAllText(GlobalParameters.StranP3_CallBackFilePath, Encoding.Default);
+            string text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
             //--- C#写法 --
             if (text == null || text.Trim().Equals("") || text.Trim().Equals(LastCustomizedCurveValue))
             //--- C#写法 --
@@ -61,7 +61,7 @@ namespace TelvaNor.Test
             {
                 LastCustomizedCurveValue = text.Trim();
                 // ---------- C#写法 -------
-                if (LastCustomizedCurveValue.ToLower().Contains(StringTable.Get(822)))
+                if (LastCustomizedCurveValue.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
                 {
                     TimerScan.Stop();
                     UI.Close();
