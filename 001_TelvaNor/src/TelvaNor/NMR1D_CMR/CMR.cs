@@ -2,18 +2,9 @@ using System;
 using System.Text;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Bravitix.Algorithm;
-using Bravitix.MathUtil;
-using Bravitix.Units;
-using Bravitix.TableView;
-using Bravitix.Geology.File;
-using Bravitix.Geology.Display.Track;
 using Bravitix.LoggingDataIO;
-using Bravitix.Logging;
 using NMRAPIExTran;
-using Bravitix.Logging.NMR1D.NMRCMRModule;
 
-using CMRAPIClassML;
 
 namespace TelvaNor.NMR1D_CMR 
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Bravitix;
+using TelvaNor.Utillib;
 
 namespace TelvaNor.NMR1D_CMR
 {

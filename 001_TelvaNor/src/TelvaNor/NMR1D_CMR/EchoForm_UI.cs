@@ -7,7 +7,6 @@ using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;
 using Bravitix.LoggingDataIO.WIS;
 using TelvaNor.Global;
-using CMR1D;
 
 namespace TelvaNor.NMR1D_CMR
 {

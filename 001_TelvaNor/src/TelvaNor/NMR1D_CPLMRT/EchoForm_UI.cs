@@ -6,7 +6,6 @@ using TelvaNor.Global;
 using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;
 using Bravitix.LoggingDataIO.WIS;
-using Bravitix.LoggingDataIO.CIF;
 using System.Linq;
 using System.Runtime.CompilerServices;
 namespace TelvaNor.NMR1D_CPLMRT

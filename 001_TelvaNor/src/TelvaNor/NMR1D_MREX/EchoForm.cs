@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.IO;
-using mRexSingleGroupEchoFormLibrary;
 
 namespace TelvaNor.NMR1D_MREX
 {

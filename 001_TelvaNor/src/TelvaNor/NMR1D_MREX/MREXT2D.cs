@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Bravitix.LoggingDataIO;
 using Bravitix.Geoview.Auxliary;
-using Bravitix.Geoview.UserInterface;
 
 namespace TelvaNor.NMR1D_MREX
 {

@@ -2,16 +2,10 @@ using System.Collections.Generic;
 using System.Text;
 
 using Bravitix.LoggingDataIO;
-using Bravitix.LoggingDataIO.Lib;
-using Bravitix.LoggingDataIO.Basic;
-using Bravitix.LoggingDataIO.LogAux;
 
 using Bravitix.LoggingDataIO.XTFIO;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;
 
-using Bravitix.LoggingDataIO.MREF;
-using Bravitix.LoggingDataIO.InversionExec;
-using Bravitix.LoggingDataIO.ExcelLogFile;
 
 using Bravitix.LoggingDataIO.WIS;
 

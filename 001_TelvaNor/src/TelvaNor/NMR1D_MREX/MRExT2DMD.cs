@@ -26,7 +26,7 @@ namespace TelvaNor.NMR1D_MREX
             this.wisOp = new WISOperater();
             // Every later read and write goes through this one handle, so WorkOver has to come
             // after MRExT2DPrecess.
-            this.wisOp.OpenFile(WorkFileName, (int)OperType.WIS_READ_M);
+            this.wisOp.OpenFile(WorkFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
             
             this.mrexT2DAL = new MREXT2D();
             

@@ -9,7 +9,6 @@ using System.Data;
 using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.WIS;
 using Bravitix.LoggingDataIO.XTFIO;
-using Bravitix.LoggingDataIO.NetworkArcArrays;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;
 using TelvaNor.Global;
 

@@ -7,11 +7,8 @@ namespace TelvaNor.NMR1D_MRILP
     using System.Text;
     using System.Threading;
     using System.Windows.Forms;
-    using CIFCmmLib;
-    using Common;
     using Bravitix.LoggingDataIO;
     using Bravitix.LoggingDataIO.WIS;
-    using LoggingDataIO;
 
     /// <summary>
     /// 时间推深度类。
