@@ -3,7 +3,6 @@ using System.Text;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Bravitix.LoggingDataIO;
-using NMRAPIExTran;
 
 
 namespace TelvaNor.NMR1D_CMR 

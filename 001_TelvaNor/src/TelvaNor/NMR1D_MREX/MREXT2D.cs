@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Bravitix.LoggingDataIO;
-using Bravitix.Geoview.Auxliary;
 
 namespace TelvaNor.NMR1D_MREX
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using Bravitix.Geoview.Auxliary;
 using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.WIS;
 using System.Xml.Serialization;

@@ -1,5 +1,4 @@
 using TelvaNor.Global;
-using Bravitix.GeoChargeTypes;
 using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;
 using Bravitix.LoggingDataIO.WIS;
