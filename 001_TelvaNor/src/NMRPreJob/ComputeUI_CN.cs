@@ -376,8 +376,8 @@ namespace NMRPreJob
 				// res keeps the last result for the save button. It stays null until Run has
 				// completed once.
 				this.res = ComputeAl.Caculate(this.dpar);
-				ShowAndSave.ShowTable(this.LogA, this.dpar, this.res);
-				ShowAndSave.ShowText(this.LogB, this.dpar, this.res);
+				ShowAndSave.ShowResult(this.LogA, this.dpar, this.res);
+				ShowAndSave.ShowSuggestion(this.LogB, this.dpar, this.res);
 			}
 		}
 

@@ -260,8 +260,8 @@ namespace NMRPreJob
                 // now on screen.
                 SaveParameter();
                 result = ComputeAl.Caculate(parameters);
-                ShowAndSave.gkeGJnuZ1v(fitDataGridView, parameters, result);
-                ShowAndSave.E40GGXgt46(resultTextBox, parameters, result);
+                ShowAndSave.ShowResult(fitDataGridView, parameters, result);
+                ShowAndSave.ShowSuggestion(resultTextBox, parameters, result);
             }
         }
         /// <summary>
@@ -339,7 +339,7 @@ namespace NMRPreJob
         }
         private void saveImageButton_Click(object sender, EventArgs e)
         {
-            ShowAndSave.JbiGSHxJVt(parameters, result);
+            ShowAndSave.SaveResult(parameters, result);
         }
         /// <summary>
         /// The four handlers below enable every input in their group except labels and the checkbox

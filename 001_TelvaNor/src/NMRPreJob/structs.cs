@@ -130,7 +130,7 @@ namespace NMRPreJob
                 }
 
             }
-            internal bool Compute()
+            internal bool RunPreJob()
             {
                 
                 //执行计算

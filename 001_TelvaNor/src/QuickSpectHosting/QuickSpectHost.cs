@@ -1,16 +1,16 @@
 using System;
 using System.Text;
 
-namespace QuickSpectHosting
+namespace TelvaNor.NMR_Special
 {
-    class QuickSpectHost
+    class Special
     {
         private System.Windows.Forms.Timer _WatchTimer;
 
         private TelvaNor.NMR_SpecialMethod.QuickSpect_UI _Form;
         private string _LastMessage;
 
-        public QuickSpectHost()
+        public Special()
         {
             _WatchTimer = new System.Windows.Forms.Timer();
             _Form = new TelvaNor.NMR_SpecialMethod.QuickSpect_UI();
@@ -48,7 +48,7 @@ namespace QuickSpectHosting
             }
         }
 
-        internal bool ShowForm()
+        internal bool RunSpecial()
         {
             // Started before ShowDialog, which blocks until the form closes; the tick handler is
             // attached only when the flag is false.

@@ -40,7 +40,7 @@ namespace TelvaNor.NMR1D_Common
 			statusTimer.Start();
 			if (qeqBnTkeKJunE3qUU0.sQKssioc42)
 			{
-				dialog.AkI91Bv9vB();
+				dialog.InitializeComponent1();
 			}
 			else
 			{

@@ -39,7 +39,7 @@ namespace TelvaNor.NMR1D_Common
             TF.Start();
             if (General_static_variable_class.Static_from_machine_flag)
             {
-                MainForm.Init_variable_at_the_end_of_ctor();
+                MainForm.init();
             }
             else
             {

@@ -44,7 +44,7 @@ namespace TelvaNor.NMR1D_Common
             tim_Waveform.Start();
             if (PubClass.IsDepthProg)
             {
-                RPCrpc.DisplayDepth();
+                RPCrpc.RefreshView();
             }
             else
             {

@@ -93,7 +93,7 @@ namespace TelvaNor.NMR1D_Common
             // Runs after InitializeComponent because initParameters fills the controls it creates.
             init();
         }
-        void init()
+        internal void init()
         {
             read();
         }

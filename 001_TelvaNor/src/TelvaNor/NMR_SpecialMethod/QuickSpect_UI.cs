@@ -204,6 +204,14 @@ namespace TelvaNor.NMR_SpecialMethod
             this.QuickSpect_Par_State_Sign.Text = "Legal Data with " + num.ToString() + " points";
         }
 
+        /// <summary>
+        /// Run without the window: like its sibling forms' headless methods, it does nothing.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void wqEPpDFsKp()
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void QuickSpect_Par_CancelBt_Execute(object sender, EventArgs e)
         {

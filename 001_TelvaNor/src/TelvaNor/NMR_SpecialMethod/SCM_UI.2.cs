@@ -404,7 +404,7 @@ namespace TelvaNor.NMR_SpecialMethod
                     dmc[i] = scm.dmc;
                     kps[i] = scm.kps;
                     kpc[i] = scm.kpc;
-                    change[i] = scm.kpc;
+                    change[i] = scm.change;
 
                     bgWorkRun.ReportProgress(5 + (int)((float)indexnum / (float)countnum * 95f));
                     NMRShared.ProjectInfo.ShowProgress("Outputting Data", 5 + (int)((float)indexnum / (float)countnum * 95f));
@@ -448,7 +448,7 @@ namespace TelvaNor.NMR_SpecialMethod
                     dmc[i] = depthScm.dmc;
                     kps[i] = depthScm.kps;
                     kpc[i] = depthScm.kpc;
-                    change[i] = depthScm.kpc;
+                    change[i] = depthScm.change;
 
                     bgWorkRun.ReportProgress(5 + (int)((float)indexnum / (float)countnum * 95f));
                 });
@@ -668,6 +668,13 @@ namespace TelvaNor.NMR_SpecialMethod
                 System.Windows.Forms.MessageBox.Show("It's being sourced, please wait");
                 cb_EchoTrainType.SelectedIndex = 0;
             }
+        }
+
+        /// <summary>
+        /// Run without the window: like its sibling forms' headless methods, it does nothing.
+        /// </summary>
+        internal void RunSimplestMode()
+        {
         }
 
         private void btn_EchoType_Click(object sender, EventArgs e)

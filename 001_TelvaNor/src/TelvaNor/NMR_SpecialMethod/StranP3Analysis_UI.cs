@@ -227,7 +227,7 @@ namespace TelvaNor.NMR_SpecialMethod
                 float[] tempT2Dist = new float[curve.samples];
                 Array.Copy(curve.values, i * curve.samples, tempT2Dist, 0, curve.samples);
                 // T2Count is not passed; the per-level sample count comes from the wave itself.
-                StranP3Analysis_Method.StranP3(
+                StranP3Analysis_Method.Calculate(
                     tempT2Dist,
                     this.Par.T2min,
                     this.Par.T2max,

@@ -6,10 +6,10 @@ using System.Text;
 // --------------------▲ 导入静态类 ▲-------------------
 
 
-namespace TelvaNor.Test
+namespace TelvaNor.NMR_PoroCurve
 {
     // -------C#写法-----------
-    class StranP3Analysis
+    class PoroCurve
     {
         // -------C#写法-----------
         // ------- 模拟一些私有变量 ------
@@ -17,7 +17,7 @@ namespace TelvaNor.Test
         private TelvaNor.NMR_SpecialMethod.StranP3Analysis_UI UI;
 
         private string LastCustomizedCurveValue;
-        public StranP3Analysis()
+        public PoroCurve()
         {
             TimerScan = new Timer();
             UI = new TelvaNor.NMR_SpecialMethod.StranP3Analysis_UI();
@@ -35,7 +35,7 @@ namespace TelvaNor.Test
                 UI.Location = new System.Drawing.Point(lx, ly);
                 TimerScan.Tick += new EventHandler(TimerScan_Tick);
                 TimerScan.Enabled = true;
-                // Enabling here starts polling before RunStranP3Analysis is called. Simplest mode
+                // Enabling here starts polling before RunPoroCurve is called. Simplest mode
                 // attaches no Tick handler.
                 TimerScan.Interval = 199; // 设置滴答时间
             }
@@ -71,12 +71,12 @@ namespace TelvaNor.Test
 
 
         // 运行UI
-        internal bool RunStranP3Analysis()
+        internal bool RunPoroCurve()
         {
             TimerScan.Start();
             if (GlobalParameters.IsSimplestMode)
             {
-                UI.RunSimplestMode();
+                UI.INii();
             }
             else
             {
