@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using PipiJson;
 using System.Windows.Forms;
 
 namespace NMRPreJob

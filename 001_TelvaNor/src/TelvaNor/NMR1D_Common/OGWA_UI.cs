@@ -6,9 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 
-using Bravitix.CIFCTRL;
 
-using CIFLog;
 using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.WIS;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Bravitix.LoggingDataIO;
-using Bravitix.NLPBaseApp;
 using TelvaNor.Global;
 using System.IO;
 using TelvaNor.NMR1D_Common;

@@ -1,27 +1,17 @@
 using System;
 using System.Linq;
 using System.Text;
-using LumenWorks.Framework.IO.Csv;
 using System.Data;
 using System.IO;
-using Bravitix.MLAndPlot;
 using Bravitix.LoggingDataIO.WIS;
-using Bravitix.BoreholeData;
-using Bravitix.CustomParaUI;
-using Bravitix.PreProcessMLAPI;
-using Bravitix.LoggingCurveClass;
 using System.Xml.Serialization;
 using Bravitix.OtherDataIO;
-using Bravitix.OpenCommon;
 using Bravitix.LoggingDataIO;
 using System.IO.Ports;
-using Bravitix.Utility;
 using System.Windows.Forms;
 using Bravitix.LoggingDataIO.CIFP_CIFLog;
 using Bravitix.MathMethod;
-using Bravitix.EquipmentControl;
 using TelvaNor.Global;
-using Bravitix.DepthIndenpendentMethods;
 using TelvaNor.NMR1D_Common;
 
 
