@@ -147,7 +147,8 @@ namespace TelvaNor.NMR1D_Common
                 }
                 else if (Math.Abs(SegStart - _FlanFacePar.TopDepSeg[SegStartIndex]) >= 0.001 && Math.Abs(SegEnd - _FlanFacePar.BotDepSeg[SegStartIndex]) < 0.001)
                 {
-                    Insert(_FlanFacePar, SegEndIndex);
+                    // The lower part gets the new values; the upper part keeps the old ones.
+                    Insert(_FlanFacePar, SegEndIndex + 1);
                 }
                 else if (Math.Abs(SegStart - _FlanFacePar.TopDepSeg[SegStartIndex]) < 0.001 && Math.Abs(SegEnd - _FlanFacePar.BotDepSeg[SegStartIndex]) >= 0.001)
                 {
@@ -155,8 +156,9 @@ namespace TelvaNor.NMR1D_Common
                 }
                 else
                 {
-                    Insert(_FlanFacePar, SegEndIndex);
+                    // The segment splits in three: old values above and below, the new ones between.
                     Insert(_FlanFacePar, SegEndIndex + 1);
+                    InsertCopy(_FlanFacePar, SegEndIndex + 2, SegEndIndex);
                 }
             }
             ModifyLayerBoundary(_FlanFacePar);
@@ -215,6 +217,17 @@ namespace TelvaNor.NMR1D_Common
             for (int k = 0; k < par.Length; k++)
             {
                 par[k].Insert(id, (float)num_Par[k].Value);
+            }
+        }
+
+        /// <summary>
+        /// Inserts at id a copy of the parameters of segment from.
+        /// </summary>
+        private void InsertCopy(FlanFacePar flanfacepar, int id, int from)
+        {
+            foreach (List<float> list in ParList(flanfacepar))
+            {
+                list.Insert(id, list[from]);
             }
         }
 
