@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using PipiJson;
 using System.Windows.Forms;
 
 namespace NMRPreJob
@@ -130,7 +129,7 @@ namespace NMRPreJob
                 }
 
             }
-            internal bool Compute()
+            internal bool RunPreJob()
             {
                 
                 //执行计算

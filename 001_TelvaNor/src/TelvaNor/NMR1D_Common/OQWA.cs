@@ -39,7 +39,7 @@ namespace TelvaNor.NMR1D_Common
 			statusTimer.Start();
 			if (GlobalParameters.IsSimplestMode)
 			{
-				dialog.AkI91Bv9vB();
+				dialog.InitializeComponent1();
 			}
 			else
 			{

@@ -39,7 +39,7 @@ namespace TelvaNor.NMR1D_Common
             TF.Start();
             if (GlobalParameters.IsSimplestMode)
             {
-                MainForm.Init_variable_at_the_end_of_ctor();
+                MainForm.init();
             }
             else
             {
