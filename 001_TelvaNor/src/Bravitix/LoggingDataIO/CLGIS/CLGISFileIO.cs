@@ -197,7 +197,7 @@ namespace Bravitix.LoggingDataIO.CLGIS
                 }
 
                 //有换层信息
-                if (curve.name == "ENDP    ")
+                if (curve.name == "ENDP")
                 {
                     float strtp = curve.values.Length > 0 ? curve.values[0] : 0;        //替换的开始点
                     float stepp = curve.values.Length > 1 ? curve.values[1] : 0;        //替换量
@@ -239,8 +239,8 @@ namespace Bravitix.LoggingDataIO.CLGIS
                 }
             }
             // List.Remove drops only the first match and does nothing if the name is absent.
-            curveList.Remove("ENDP    ");
-            curveList.Remove("CSDP    ");
+            curveList.Remove("ENDP");
+            curveList.Remove("CSDP");
             curveList.Remove("COMPILER");
             br.Close();
         }

@@ -32,7 +32,7 @@ namespace Bravitix.LoggingDataIO.LAS20
                 var sLine = varOperIns.ReadLine();
                 if (varOperIns.EndOfStream)
                     break;
-                if (sLine.Length <= 1 || !sLine.Substring(0, 2).Equals(scanSign))
+                if (sLine.Length <= 1 || !sLine.Substring(0, 2).Equals(scanSign.Substring(0, 2)))
                 {
                     startPosiotion++;
                     continue;

@@ -611,6 +611,7 @@ namespace Bravitix.LoggingDataIO.WIS
                         //不够用了重新生成一块
                         WisDataObject[IdObj - 1].Status = 1;    //删除原来对象表中对该曲线数据块的索引
                         WriteObjectEntry(IdObj);//文件保存追加，并非真正删除了数据文件中的数据块
+                        wisDataCurve[IdObj - 1] = null;
                         IdObj = 0;	//同时执行新建及旧对象表删除
                     }
                     else
@@ -694,6 +695,9 @@ namespace Bravitix.LoggingDataIO.WIS
             WriteObjectEntry(IdObj);
             //写通道信息
             WriteChannelEntry(IdObj);
+            wisDataCurve[IdObj - 1].Name = ObjName;
+            wisDataCurve[IdObj - 1].Numlev = NumLev;
+            wisDataCurve[IdObj - 1].Sample = NoEle;
 
 
             return IdObj;       //返回新创建的数据块编号
