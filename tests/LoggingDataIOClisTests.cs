@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Text;
+using Bravitix.LoggingDataIO.CLISIO;
+using Xunit;
+
+public class LoggingDataIOClisTests
+{
+    [Fact]
+    public void ClisReadsCurveHeaderAndDataBlock()
+    {
+        // Little-endian file: header block, one curve header block, one data block.
+        byte[] buf = new byte[3 * 4096];
+        Action<int, byte[]> put = (p, v) => Array.Copy(v, 0, buf, p, v.Length);
+        put(2048, BitConverter.GetBytes(1));          // curves
+        put(2052, BitConverter.GetBytes(1));          // max curves
+        put(2060, BitConverter.GetBytes(1));          // nonzero: little-endian
+        put(2784, BitConverter.GetBytes(100.0));
+        put(2792, BitConverter.GetBytes(101.0));
+        put(2800, BitConverter.GetBytes(0.5));
+        int c = 4096;
+        put(c, Encoding.ASCII.GetBytes("GR            "));
+        put(c + 414, Encoding.ASCII.GetBytes("API           "));
+        put(c + 648, BitConverter.GetBytes(1));                 // samples
+        put(c + 652, BitConverter.GetBytes(67108864 + 1));      // single floats
+        put(c + 656, BitConverter.GetBytes(200));               // address offset
+        put(c + 600, BitConverter.GetBytes(0.5));
+        put(c + 704, BitConverter.GetBytes(0));
+        put(c + 708, BitConverter.GetBytes(0));
+        put(c + 712, BitConverter.GetBytes(101.0));
+        put(c + 720, BitConverter.GetBytes(100.0));
+        put(c + 728, BitConverter.GetBytes(2 * 1024));          // data in block 3
+        for (int i = 0; i < 3; i++) put(8192 + 4 * i, BitConverter.GetBytes(5f * (i + 1)));
+        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cls");
+        File.WriteAllBytes(file, buf);
+
+        var clis = new ClisIO(file);
+        clis.OpenFile();
+        clis.ParseFile();
+        Assert.Equal(0.5, clis.header.SpaceIndex);
+        NMRClisCurve gr = clis.curveList[0];
+        Assert.Equal("GR", gr.Name);
+        Assert.Equal("API", gr.Unit);
+        Assert.Equal(3, gr.NumLev);
+        float[] v = new float[1024];
+        int n;
+        clis.GetBlockValue(0, 0, out n, ref v);
+        Assert.Equal(3, n);
+        Assert.Equal(15f, v[2]);
+        clis.CloseFile();
+        File.Delete(file);
+    }
+}
