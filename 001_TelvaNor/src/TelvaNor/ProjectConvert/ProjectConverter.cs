@@ -27,8 +27,8 @@ namespace TelvaNor.ProjectConvert
         public OtherParamter _OtherPar;
 
         /// <summary>
-        /// p is split on '#': field 1 is the data file path and field 2 the curve list; field 0 is
-        /// not read.
+        /// p is split on '#', empty fields dropped: field 1 is the data file path and field 2 the
+        /// curve list; field 0, the mode word, is not read.
         /// </summary>
         public ProjectConverter(string p)
         {
@@ -45,7 +45,7 @@ namespace TelvaNor.ProjectConvert
         /// <param name="_Args"></param>
         private void LoadArgs(string _Args)
         {
-            string[] Args = _Args.Split(new char[] { '#' });
+            string[] Args = _Args.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
             // On either error the result keeps its empty defaults and the wizard still opens.
             if (Args.Length < 3)
             {
@@ -95,7 +95,8 @@ namespace TelvaNor.ProjectConvert
         private void Tool_CreatLayer(string _FileName)
         {
             FileInfo _File = new FileInfo(_FileName);
-            string DirName = _FileName.Replace(_File.Extension, "");
+            // The folder that LoadArgs puts NMR.sign and NMR.par in: D:\w\A.abcd gives D:\w\A/A.
+            string DirName = _FileName.Replace(_File.Extension, "") + "/" + LoadSignToFloaw(_FileName);
             if (!Directory.Exists(DirName))
             {
                 Directory.CreateDirectory(DirName);

@@ -354,7 +354,7 @@ namespace TelvaNor.Arguments
 					percent = 1f;
 				}
 				// The file is overwritten rather than appended, so it holds only the latest
-				// progress line. SystemArgPath is set only by InitPaths.
+				// progress line.
 				StreamWriter streamWriter = new StreamWriter(StartupArgs.SystemArgPath, false, Encoding.Default);
 				// "F2" uses the current culture, which this program does not change, so the
 				// decimal separator follows the system settings.
@@ -378,7 +378,7 @@ namespace TelvaNor.Arguments
 
 		public static string FormationPath = "";
 
-		public static string SystemArgPath = "";
+		public static string SystemArgPath = Application.StartupPath + "\\ConfigFiles\\SystemArg.ini";
 
 		public static bool IsProcessEnable;
 

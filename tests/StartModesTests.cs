@@ -1,0 +1,281 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Bravitix.LoggingDataIO;
+using Bravitix.LoggingDataIO.CIFP_CIFLog;
+using TelvaNor;
+using TelvaNor.Arguments;
+using TelvaNor.ProjectConvert;
+using Xunit;
+
+// The start modes run alone: they share GlobalParameters, Temp.txt and the progress file.
+[CollectionDefinition("Start modes", DisableParallelization = true)]
+public class StartModesCollection { }
+
+// What the start modes share: a project folder with a CIFP data file, the wizard driven to its
+// end, and the shipped files of bin/ (copied beside the tests).
+static class StartModes
+{
+    public static string Shipped(string path) =>
+        Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.Substring(Application.StartupPath.Length + 1).Replace('\\', '/'));
+
+    public static object Call(object o, string method, params object[] args) =>
+        o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Invoke(o, args);
+
+    // A data file <dir>\data.cifp holding two echo waves (3 levels of 10 echoes) and a curve.
+    public static string DataFile()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "m7_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string file = dir + "\\data.cifp";
+        var op = new CifpOperater();
+        op.OpenFile(file, "rw");
+        op.WriteWave(new BaseCurve("ECHO", "mV", 100f, 100.2f, 0.1f, 3, 10, Enumerable.Range(0, 30).Select(i => (float)i).ToArray()));
+        op.WriteWave(new BaseCurve("ECHO2", "mV", 100f, 100.2f, 0.1f, 3, 10, Enumerable.Range(100, 30).Select(i => (float)i).ToArray()));
+        op.WriteCurve(new BaseCurve("GR", "API", 100f, 100.2f, 0.1f, 3, 1, new float[] { 1, 2, 3 }));
+        op.CloseFile();
+        return file;
+    }
+
+    // Runs the #CONVERTOR wizard as Main does: CMR kept, T2 from ECHO cut to 6 echoes, T2BVI
+    // from ECHO2 (the row of cboClay), then finish; the error of the finish step is returned.
+    public static Exception Convert(string data, out ProjectConverter wizard)
+    {
+        var w = wizard = new ProjectConverter("#CONVERTOR#" + data + "#{ECHO 10}{ECHO2 10}{GR 1}");
+        Exception error = null;
+        T2Dialogs.Run(null, () => w.ShowDialog(), f =>
+        {
+            if (f != w)
+                return;
+            T2Dialogs.Click(w, "NextButton_Click");
+            CurveSelect page = w._CurveSelect;
+            T2Dialogs.Get<ComboBox>(page, "cboT2").SelectedIndex = 0;
+            T2Dialogs.Get<TextBox>(page, "txtT2Samples").Text = "6";
+            T2Dialogs.Get<TextBox>(page, "txtWaitT2").Text = "1000";
+            T2Dialogs.Get<TextBox>(page, "txtEchoT2").Text = "0.2";
+            T2Dialogs.Get<CheckBox>(page, "chkT2BVI").Checked = true;
+            T2Dialogs.Get<ComboBox>(page, "cboClay").SelectedIndex = 1;
+            T2Dialogs.Get<TextBox>(page, "txtWaitT2BVI").Text = "300";
+            T2Dialogs.Get<TextBox>(page, "txtEchoT2BVI").Text = "0.2";
+            T2Dialogs.Click(w, "NextButton_Click");
+            try { T2Dialogs.Click(w, "NextButton_Click"); }
+            catch (TargetInvocationException e) { error = e.InnerException; }
+            if (w.Visible)
+                T2Dialogs.Click(w, "CancelButton_Click");
+        });
+        return error;
+    }
+
+    // The module-run arguments: render, NMR.sign, formation, remark, record, flag, help, module.
+    public static string[] RunArgs(string sign, string module) =>
+        new[] { "D:\\r\\Rep1.rtf?" + sign + "?f?", "r?c?0?h?" + module };
+}
+
+[Collection("Start modes")]
+public class StartModesTests
+{
+    [Fact]
+    public void HelpOpensAndItsMenusAndFollowModeNavigateWithinTheShippedPageSet()
+    {
+        string[] handlers = typeof(HelpWeb).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
+            .Select(m => m.Name).Where(n => n.EndsWith("_Click") && n != "OpenFileItem_Click" && n != "FollowItem_Click").ToArray();
+        var pages = new System.Collections.Generic.List<string>();
+        using (var help = new HelpWeb("#HELP"))
+        {
+            T2Dialogs.Run(null, () => help.ShowDialog(), f =>
+            {
+                var menus = T2Dialogs.Get<MenuStrip>(help, "menuStrip").Items.Cast<ToolStripItem>().ToArray();
+                Assert.Equal(8, menus.Length);
+                Assert.All(menus, m => Assert.True(m.Text.Length > 0 && m.Width > 0));
+                foreach (string h in handlers.Where(h => h != "CloseItem_Click"))
+                    T2Dialogs.Click(help, h);
+                // The follow item turns the polling of the context file on and off.
+                T2Dialogs.Click(help, "FollowItem_Click");
+                Assert.True(T2Dialogs.Get<Timer>(help, "followTimer").Enabled);
+                T2Dialogs.Click(help, "FollowItem_Click");
+                T2Dialogs.Click(help, "CloseItem_Click");
+            });
+            Assert.False(help.Visible);
+            foreach (string set in new[] { "DefaultPagesItem_Click", "AlternatePagesItem_Click" })
+            {
+                T2Dialogs.Click(help, set);
+                object pageSet = T2Dialogs.Get<object>(help, "helpPages");
+                pages.AddRange(pageSet.GetType().GetFields().Select(p => (string)p.GetValue(pageSet)));
+            }
+        }
+        Assert.Equal(40, pages.Distinct().Count());
+        foreach (string page in pages)
+            Assert.Contains("<title>", File.ReadAllText(StartModes.Shipped(page)));
+    }
+
+    [Fact]
+    public void UpdateOpensOnTheShippedUpdatePage()
+    {
+        using (var update = new UpdateWeb("#UPDATE"))
+        {
+            bool shown = false;
+            T2Dialogs.Run(null, () => update.ShowDialog(), f => { shown = f == update; f.Close(); });
+            Assert.True(shown);
+        }
+        Assert.Contains("<title>Update</title>", File.ReadAllText(StartModes.Shipped(Application.StartupPath + "\\Help\\update.htm")));
+    }
+
+    [Fact]
+    public void CreateMakesAnEmptyCifpFileAndWritesTheProgressLine()
+    {
+        // Main's #CREATE branch; the install's ConfigFiles folder holds the progress file.
+        Directory.CreateDirectory(Application.StartupPath + "\\ConfigFiles");
+        string dir = Path.Combine(Path.GetTempPath(), "m7_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string arg = "#Create# " + dir + "\\new.cif ";
+        string absPath = arg.Split(new char[] { '#' }).Last<string>().Trim();
+        CifpOperater cifpOperater = new CifpOperater();
+        bool flag = cifpOperater.CreateFile(absPath, "LORLEVIO-IDAS");
+        cifpOperater.CloseFile();
+        StartupArgs.WriteProgress("#Create", 100f);
+
+        Assert.Equal("#Create\tProcess:100.00", File.ReadAllLines(Application.StartupPath + "\\ConfigFiles\\SystemArg.ini", Encoding.Default)[0]);
+        var op = new CifpOperater();
+        Assert.True(op.OpenFile(Path.Combine(dir, "new.cif"), "r"));
+        Assert.Empty(op.GetCurvsName());
+        op.CloseFile();
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void ConvertorSavesTheEchoWavesUnderStandardNamesAndWritesTheSign()
+    {
+        string data = StartModes.DataFile();
+        Exception error = StartModes.Convert(data, out ProjectConverter wizard);
+        string folder = data.Replace(".cifp", "") + "/data";
+
+        // Only multi-sample curves are offered.
+        Assert.Equal(new[] { "ECHO", "ECHO2" }, T2Dialogs.Get<ComboBox>(wizard._CurveSelect, "cboT2").Items.Cast<string>());
+        StandEchoCurve para = wizard._ProjectResult.EchoPara;
+        Assert.Equal(2, para.NoG);
+        Assert.Equal(new[] { "T2", "T2BVI" }, para.Name.Take(2));
+        Assert.Equal(new[] { 6, 10 }, para.NoE.Take(2));
+        Assert.Equal(1000f, para.Tw[0]);
+        var op = new CifpOperater();
+        op.OpenFile(data, "r");
+        IWave t2 = op.ReadWave("T2");
+        Assert.Equal(6, t2.samples);
+        Assert.Equal(new float[] { 10, 11, 12, 13, 14, 15 }, t2.values.Skip(6).Take(6));
+        Assert.Equal(100f, op.ReadWave("T2BVI").values[0]);
+        op.CloseFile();
+
+        string[] sign = File.ReadAllLines(folder + "/NMR.sign", Encoding.Default);
+        Assert.Equal(data, sign[0]);
+        Assert.Equal(data.Substring(0, data.LastIndexOf('\\')), sign[1]);
+        Assert.Equal(wizard._ProjectResult.NMRParFileName, sign[2]);
+        Assert.Equal(new[] { "#", "CMR", "TimeSignal", "PreJob;VERT US;VALUE mV" }, sign.Skip(3).Take(4));
+        Assert.Equal("#CMR", sign.Last());
+        // The parameter file: WISOperater refuses the convertor's empty second argument, so no
+        // NMR.par is made and the first wave copy fails writing to the unopened file.
+        Assert.IsType<ArgumentNullException>(error);
+        Assert.False(File.Exists(folder + "/NMR.par"));
+        // Cancel closes the wizard and hands the sign to the host.
+        Assert.Equal("ConvertNewFolder#" + wizard._ProjectResult.NMRSignFileName, File.ReadAllText(Application.StartupPath + "/Temp.txt", Encoding.Default));
+        Directory.Delete(Path.GetDirectoryName(data), true);
+    }
+
+    [Theory]
+    [InlineData("#CONVERTOR#{ECHO 10}")]
+    [InlineData("#CONVERTOR#missing.cifp#{ECHO 10}")]
+    public void ConvertorRefusesTooFewFieldsOrAMissingDataFile(string arg)
+    {
+        int boxes = T2Dialogs.Run(null, () =>
+        {
+            // After the refusal the curve page opens the empty data-file name, which
+            // CifpOperater refuses in turn.
+            try { new ProjectConverter(arg).Dispose(); }
+            catch (ArgumentException) { }
+        });
+        Assert.Equal(1, boxes);
+        Assert.False(File.Exists("missing.cifp"));
+    }
+
+    [Fact]
+    public void DataFormatPickerWritesTheTypeChosenForTheLoadedFile()
+    {
+        // The install's rule file under the startup folder.
+        Directory.CreateDirectory(Application.StartupPath + "\\Resourse");
+        File.Copy(StartModes.Shipped(Application.StartupPath + "\\Resourse\\DataFormatIdential.ini"), Application.StartupPath + "\\Resourse\\DataFormatIdential.ini", true);
+        string las = Path.GetTempFileName();
+        File.WriteAllText(las, "~Version information\r\n VERS. 2.0 :\r\n WRAP. NO :\r\n" + new string(' ', 1100));
+        string result = Path.GetTempFileName();
+        using (var picker = new AutoGetTpye(result))
+        {
+            T2Dialogs.Run(null, () => picker.ShowDialog(), f =>
+            {
+                if (f != picker)
+                    return;
+                T2Dialogs.Run(las, () => T2Dialogs.Click(picker, "OpenaddTxtFile_Click"));
+                Assert.Equal(las, T2Dialogs.Get<TextBox>(picker, "LogFilename").Text);
+                var types = T2Dialogs.Get<ComboBox>(picker, "LogType");
+                types.SelectedIndex = 1;
+                T2Dialogs.Click(picker, "OKbt_Click");
+            });
+        }
+        Assert.Equal("L.AS", File.ReadAllText(result));
+        File.Delete(las);
+        File.Delete(result);
+    }
+
+    [Fact]
+    public void ModuleRunFillsTheSettingsFromTheConvertorsSignAndStartsTheModule()
+    {
+        string data = StartModes.DataFile();
+        StartModes.Convert(data, out ProjectConverter wizard);
+        string sign = wizard._ProjectResult.NMRSignFileName;
+
+        StartupArgs.ParseArguments(StartModes.RunArgs(sign, "PreProcess"));
+        Assert.Equal(data, GlobalParameters.CifpFile);
+        Assert.Equal(wizard._ProjectResult.NMRParFileName, GlobalParameters.WisFile);
+        Assert.Equal("CMR", GlobalParameters.ToolKind);
+        Assert.Equal("PreProcess", GlobalParameters.ModuleName);
+        Assert.False(GlobalParameters.IsMulityProj);
+        SafetyControl.GetSafetyInformation();
+        Assert.True(SafetyControl.GetLicence());
+        // The module's dialog closes when its run-control file says "end".
+        string opened = null;
+        T2Dialogs.Run(null, NMRModuleRuner.RunNMRModule, f =>
+        {
+            opened = f.GetType().FullName;
+            File.WriteAllText(GlobalParameters.CallBackFilePath, "end");
+        });
+        Assert.Equal("NMRPreJob.ComputeUI_CN", opened);
+        Directory.Delete(Path.GetDirectoryName(data), true);
+    }
+
+    [Fact]
+    public void LicencePassesTheSixToolKindsAndRefusesAnUnknownOne()
+    {
+        string sign = Path.GetTempFileName();
+        SafetyControl.GetSafetyInformation();
+        foreach (string kind in new[] { "MRILP", "MRILC", "MREX", "CMR", "EMRT", "CPLMRT", "MRIL" })
+        {
+            File.WriteAllLines(sign, new[] { "data.cifp", "", "NMR.par", "#", kind });
+            StartupArgs.ParseArguments(StartModes.RunArgs(sign, "PreProcess"));
+            Assert.Equal(kind, GlobalParameters.ToolKind);
+            Assert.Equal(kind != "MRIL", SafetyControl.GetLicence());
+        }
+        // The runner starts nothing for the unknown kind.
+        int forms = 0;
+        T2Dialogs.Run(null, NMRModuleRuner.RunNMRModule, f => forms++);
+        Assert.Equal(0, forms);
+        File.Delete(sign);
+    }
+
+    [Fact]
+    public void TooFewArgumentFieldsAreReportedAndLeaveTheSettings()
+    {
+        GlobalParameters.ToolKind = "EMRT";
+        int boxes = T2Dialogs.Run(null, () => StartupArgs.ParseArguments(new[] { "D:\\r\\Rep1.rtf?x.sign?f?r?c" }));
+        Assert.Equal(1, boxes);
+        Assert.Equal("EMRT", GlobalParameters.ToolKind);
+    }
+}
