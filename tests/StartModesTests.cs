@@ -279,3 +279,54 @@ public class StartModesTests
         Assert.Equal("EMRT", GlobalParameters.ToolKind);
     }
 }
+
+// The rules the data-format picker recognises a file by.
+public class DataFormatRulesTests
+{
+    static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+    [Fact]
+    public void ShippedRulesAreReadOneGroupPerFormat()
+    {
+        var rules = new TelvaNor.Global.DataFormatIdential();
+        rules.ReadDataFormatIdentialMessage(StartModes.Shipped(Application.StartupPath + "\\Resourse\\DataFormatIdential.ini"));
+        var groups = Field<TelvaNor.Global.DataFormMessageGroup[]>(rules, "DataFormatInf");
+        Assert.Equal(new[] { "l.as", "l.lis", "l.dis" }, groups.Select(g => g.FormatName));
+        var dlis = groups[2].listDataFormatIdentialBaseItem.Single();
+        Assert.Equal(new object[] { 1, 5, 9, "V1.00" }, new object[] { dlis.SearchMode, dlis.Start, dlis.End, dlis.ValueMin });
+    }
+
+    [Fact]
+    public void AFormatMatchesWhereItsAnchorAndTheFieldsAfterItHold()
+    {
+        // A storage-unit label: "V1.00" at byte 5 (1-based), "RECORD" after it, a PC int16 at 101.
+        byte[] head = new byte[1100];
+        Encoding.ASCII.GetBytes("   1V1.00RECORD08192").CopyTo(head, 0);
+        BitConverter.GetBytes((short)1234).CopyTo(head, 100);
+        string file = Path.GetTempFileName();
+        File.WriteAllBytes(file, head);
+        // Value types are named by the string table: index 0 text, 1 byte, 2 PC int16.
+        Func<int, string> type = id => t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(id);
+        Func<int, int, int, string, string, string, TelvaNor.Global.DataFormatIdentialBaseItem> item = (mode, start, end, t, min, max) =>
+            new TelvaNor.Global.DataFormatIdentialBaseItem { SearchMode = mode, Start = start, End = end, ValueType = t, ValueMin = min, ValueMax = max };
+        var groups = new[]
+        {
+            // Anchored at byte 5; 'E' (69) at byte 6 counted from the anchor (mode 2); the int16 at
+            // least 1000 (-9999 leaves the top open).
+            new[] { item(1, 5, 9, type(27272), "V1.00", "V1.00"), item(2, 6, 0, type(27266), "60", "70"), item(1, 101, 0, type(42788), "1000", "-9999") },
+            // The same anchor required at byte 4.
+            new[] { item(1, 4, 9, type(27272), "V1.00", "V1.00") },
+            // The anchor anywhere (mode 0), but the int16 above 2000.
+            new[] { item(0, 1, 1024, type(27272), "RECORD", "RECORD"), item(1, 101, 0, type(42788), "2000", "3000") },
+        };
+        var rules = new TelvaNor.Global.DataFormatIdential();
+        rules.GetType().GetField("DataFormatInf", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(rules,
+            groups.Select((g, i) => new TelvaNor.Global.DataFormMessageGroup { FormatName = "f" + i, NumOfItem = g.Length, listDataFormatIdentialBaseItem = g }).ToArray());
+        rules.GetType().GetField("NumOfFormat", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(rules, groups.Length);
+
+        Assert.True(rules.ReadFileHeaderInf(file));
+        Assert.True(rules.SeachDataFormat());
+        Assert.Equal(new[] { "f0" }, rules.FormatNameNow.Take(rules.NumOfFormatNow));
+        File.Delete(file);
+    }
+}
