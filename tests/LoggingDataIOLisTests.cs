@@ -9,7 +9,7 @@ using Xunit;
 
 public class LoggingDataIOLisTests
 {
-    static byte[] Int32BE(int v) => BitConverter.GetBytes(v).Reverse().ToArray();
+    static byte[] Int32BE(int v) => Enumerable.Reverse(BitConverter.GetBytes(v)).ToArray();
 
     // One physical record per logical record: 2-byte big-endian length, 2 attribute bytes.
     static void Record(List<byte> file, IEnumerable<byte> body)
