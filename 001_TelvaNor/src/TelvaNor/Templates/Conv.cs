@@ -204,8 +204,8 @@ namespace TelvaNor.Startup
 		}
 
 		/// <summary>
-		/// This shows the values set by ParseArguments, so the paths are empty until parsing has
-		/// succeeded.
+		/// This shows the values set by ParseArguments, so the paths other than the progress file
+		/// are empty until parsing has succeeded.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void ShowArguments()
