@@ -78,7 +78,7 @@ static class StartModes
 public class StartModesTests
 {
     [Fact]
-    public void HelpOpensAndItsMenusAndFollowModeNavigateWithinTheShippedPageSet()
+    public void HelpOpensWithItsMenusWhosePagesOfBothSetsShip()
     {
         string[] handlers = typeof(HelpWeb).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
             .Select(m => m.Name).Where(n => n.EndsWith("_Click") && n != "OpenFileItem_Click" && n != "FollowItem_Click").ToArray();
