@@ -79,7 +79,7 @@ namespace TelvaNor.NMR1D_CMR
 
                     for (int i = 0; i < dlsfile.frameList[0].NumOfChannels; i++)
                     {
-                        dlsfile.frameList[0].IsChannel[1] = 0;
+                        dlsfile.frameList[0].IsChannel[i] = 0;
                     }
 
                     for (int i = 0; i < curvelist.Count; i++)

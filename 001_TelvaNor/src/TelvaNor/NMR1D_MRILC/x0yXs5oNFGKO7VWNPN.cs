@@ -129,7 +129,7 @@ namespace TelvaNor.NMR1D_MRILC
                     description = "";
                     // Without a raw echo stream the run returns false before any channel is
                     // written.
-                    length = wis.ReadStream("NMRRawEcho", ref description, ref descriptionLength);
+                    length = wis.ReadStream("MRILCRawEcho", ref description, ref descriptionLength);
                     if (length <= 0)
                     {
                         tag1 = false;
