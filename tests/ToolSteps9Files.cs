@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using TelvaNor;
+using TelvaNor.Arguments;
+using Xunit;
+
+// The MRILP, MRILC and CMR step tests share the start's settings and its files under the startup
+// folder, so they run alone.
+[CollectionDefinition("Tool steps 9", DisableParallelization = true)]
+public class ToolSteps9Collection { }
+
+// A curve of a raw file the tests build: name, unit, samples per level and the values level by level.
+class Curve9
+{
+    public string Name, Unit;
+    public int Samples;
+    public float[] Values;
+    public Curve9(string name, string unit, int samples, params float[] values) { Name = name; Unit = unit; Samples = samples; Values = values; }
+}
+
+static class Steps9
+{
+    public static string TempDir()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "steps9_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    // Fills the settings as the module-run branch of Main does behind the licence check: the
+    // '?' fields name the project's NMR.sign (line 0 CIFP file, line 2 WIS file, line 4 tool kind),
+    // the processing flag and the module. The module's parameter file then gets the given text.
+    public static string Start(string tool, string module, bool process, string paraText, string curvesSel = "")
+    {
+        string dir = TempDir();
+        string sign = Path.Combine(dir, "NMR.sign");
+        File.WriteAllLines(sign, new[] { Path.Combine(dir, "project.cifp"), "", Path.Combine(dir, "NMR.par"), "", tool });
+        int boxes = T2Dialogs.Run(null, () => StartupArgs.ParseArguments(new[] { "C:\\r\\Rep1.rtf?" + sign + "?f?r?c?" + (process ? "1" : "0") + "?h?" + module }));
+        Assert.Equal(0, boxes);
+        SafetyControl.GetSafetyInformation();
+        Assert.True(SafetyControl.GetLicence());
+        File.WriteAllText(GlobalParameters.ParaFile, paraText);
+        File.WriteAllText(GlobalParameters.NMRXTFCurvesSelConfigurationFile, curvesSel);
+        return dir;
+    }
+
+    // Runs the module as Main does next; message boxes are closed and counted, other windows go
+    // to the callback.
+    public static int Run(Action<Form> window = null) => T2Dialogs.Run(null, NMRModuleRuner.RunNMRModule, window);
+
+    public static string Progress() => File.ReadAllText(StartupArgs.SystemArgPath, Encoding.Default).Trim();
+
+    static void Put(byte[] b, int pos, int v) => BitConverter.GetBytes(v).CopyTo(b, pos);
+    static void Put(byte[] b, int pos, double v) => BitConverter.GetBytes(v).CopyTo(b, pos);
+    static void Put(byte[] b, int pos, string s) => Encoding.ASCII.GetBytes(s).CopyTo(b, pos);
+
+    // A CLIS archive in host byte order: 4096-byte header block, one header block per curve, then
+    // each curve's float data in whole blocks that its header lists.
+    public static void Clis(string path, string header, float top, float lev, int n, params Curve9[] curves)
+    {
+        var blocks = new List<byte[]>();
+        byte[] h = new byte[4096];
+        Put(h, 0, header.PadRight(2048).Substring(0, 2048));
+        Put(h, 2048, curves.Length);
+        Put(h, 2052, curves.Length);
+        h[2060] = 1;
+        Put(h, 2784, (double)top);
+        Put(h, 2792, (double)(top + (n - 1) * lev));
+        Put(h, 2800, (double)lev);
+        blocks.Add(h);
+        int next = 1 + curves.Length;
+        var data = new List<byte[]>();
+        foreach (Curve9 c in curves)
+        {
+            byte[] b = new byte[4096];
+            Put(b, 0, c.Name.PadRight(14));
+            Put(b, 414, c.Unit.PadRight(14));
+            double bot = top + (n - 1) * lev;
+            Put(b, 600, (double)lev);
+            Put(b, 648, c.Samples);
+            Put(b, 652, 1 + 67108864);
+            Put(b, 656, (int)Math.Round(top / lev));
+            int nb = (n * c.Samples * 4 - 1) / 4096 + 1;
+            Put(b, 704, 1);
+            Put(b, 708, nb);
+            Put(b, 712, bot);
+            Put(b, 720, (double)top);
+            byte[] d = new byte[nb * 4096];
+            for (int j = 0; j < nb; j++)
+                Put(b, 728 + 4 * j, (next + j) * 1024);
+            for (int j = 0; j < c.Values.Length; j++)
+                BitConverter.GetBytes(c.Values[j]).CopyTo(d, 4 * j);
+            data.Add(d);
+            blocks.Add(b);
+            next += nb;
+        }
+        File.WriteAllBytes(path, blocks.Concat(data).SelectMany(x => x).ToArray());
+    }
+}
