@@ -32,4 +32,56 @@ public class ToolSteps9Tests
         Assert.Equal("Loading curve ECHO\tProcess:30.00", Steps9.Progress());
         Assert.True(File.Exists(GlobalParameters.CifpFile));
     }
+
+    // Starts the module; once its window shows, presses the handler and closes the window (the
+    // user's next step after an error dialog). Returns the message boxes seen and what the
+    // handler threw.
+    static int RunWindow(string handler, out Exception thrown)
+    {
+        Exception e = null;
+        int boxes = Steps9.Run(f =>
+        {
+            f.BeginInvoke(new Action(() =>
+            {
+                try { T2Dialogs.Click(f, handler); }
+                catch (System.Reflection.TargetInvocationException x) { e = x.InnerException; }
+                if (!f.IsDisposed) f.Close();
+            }));
+        });
+        thrown = e;
+        return boxes;
+    }
+
+    [Fact]
+    public void MrilpQualityControlStopsAtItsFirstWisWrite()
+    {
+        Steps9.Start("MRILP", "QualityControl", true, "");
+        File.Delete(GlobalParameters.FinishFile);
+        Assert.Equal(0, RunWindow("buttonRun_Click", out Exception e));
+        Assert.IsType<ArgumentNullException>(e);
+        Assert.Contains("WriteObjectEntry", e.StackTrace);
+        Assert.EndsWith("STR_19838", File.ReadAllText(GlobalParameters.FinishFile));
+    }
+
+    // The start notice is the only box: WorkStart finds no view-mode stream in the refused file,
+    // so the run returns before processing and its failure message.
+    [Fact]
+    public void MrilpNoiseRemovalEndsAtTheRefusedWisOpen()
+    {
+        Steps9.Start("MRILP", "NoiseRemoval", true, "");
+        File.Delete(GlobalParameters.FinishFile);
+        Assert.Equal(1, RunWindow("buttonRun_Click", out Exception e));
+        Assert.Null(e);
+        Assert.EndsWith("STR_19838", File.ReadAllText(GlobalParameters.FinishFile));
+    }
+
+    [Fact]
+    public void MrilpTimeDepthTransformEndsAtTheRefusedWisOpen()
+    {
+        Steps9.Start("MRILP", "TimeDepthTransform", true, "");
+        File.Delete(GlobalParameters.FinishFile);
+        Assert.Equal(1, RunWindow("btnOK_Click", out Exception e));
+        Assert.Null(e);
+        Assert.EndsWith("窗体关闭;", File.ReadAllText(GlobalParameters.FinishFile));
+    }
 }
