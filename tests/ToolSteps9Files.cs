@@ -100,4 +100,51 @@ static class Steps9
         }
         File.WriteAllBytes(path, blocks.Concat(data).SelectMany(x => x).ToArray());
     }
+
+    static void Put16(byte[] b, int pos, int v) => BitConverter.GetBytes((ushort)v).CopyTo(b, pos);
+    static void PutF(byte[] b, int pos, float v) => BitConverter.GetBytes(v).CopyTo(b, pos);
+
+    // An XTF file in host byte order: the eight index blocks (file header, mnemonics, header
+    // block numbers and levels, dimensions, index ranges, spacing and data codes, well site), then
+    // per curve one header block and its float data.
+    public static void Xtf(string path, float top, float lev, int n, params Curve9[] curves)
+    {
+        byte[][] b = Enumerable.Range(0, 8).Select(i => new byte[4096]).ToArray();
+        b[0][0x3B4] = 1;
+        Put(b[0], 0x3E4, curves.Length);
+        Put(b[0], 0x3E8, 512);
+        Put(b[7], 8, "W9".PadRight(80));
+        var rest = new List<byte[]>();
+        int next = 9;
+        for (int i = 0; i < curves.Length; i++)
+        {
+            Curve9 c = curves[i];
+            int nb = (n * c.Samples * 4 - 1) / 4096 + 1;
+            Put(b[2], 8 * i, c.Name.PadRight(8));
+            Put(b[3], 8 * i, next);
+            Put(b[3], 0x800 + 8 * i, n);
+            Put16(b[4], 8 * i, 1);
+            Put16(b[4], 8 * i + 2, c.Samples);
+            PutF(b[5], 8 * i, top);
+            PutF(b[5], 0x800 + 8 * i, top + (n - 1) * lev);
+            PutF(b[6], 8 * i, lev);
+            b[6][0x800 + 8 * i + 1] = 4;
+            byte[] h = new byte[4096];
+            Put(h, 0, c.Name.PadRight(8));
+            Put(h, 8, c.Unit.PadRight(8));
+            PutF(h, 0x400, top);
+            PutF(h, 0x404, top + (n - 1) * lev);
+            PutF(h, 0x408, lev);
+            Put(h, 0x810, 1);
+            Put(h, 0x814, next + nb);
+            Put(h, 0x81C, n);
+            byte[] d = new byte[nb * 4096];
+            for (int j = 0; j < c.Values.Length; j++)
+                PutF(d, 4 * j, c.Values[j]);
+            rest.Add(h);
+            rest.Add(d);
+            next += 1 + nb;
+        }
+        File.WriteAllBytes(path, b.Concat(rest).SelectMany(x => x).ToArray());
+    }
 }

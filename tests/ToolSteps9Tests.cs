@@ -84,4 +84,49 @@ public class ToolSteps9Tests
         Assert.Null(e);
         Assert.EndsWith("窗体关闭;", File.ReadAllText(GlobalParameters.FinishFile));
     }
+
+    [Fact]
+    public void MrilcRawDataLoadListsXtfCurvesThenStopsAtTheRefusedWisFile()
+    {
+        string dir = Steps9.TempDir();
+        string xtf = Path.Combine(dir, "well.xtf");
+        Steps9.Xtf(xtf, 100f, 0.25f, 5,
+            new Curve9("DPOR", "pu", 1, 1, 2, 3, 4, 5),
+            new Curve9("EEX0", "mV", 4, Enumerable.Range(0, 20).Select(i => (float)i).ToArray()));
+
+        Steps9.Start("MRILC", "RawDataLoad", false, xtf, "CURVES\nDPOR\n");
+        Assert.Equal(0, Steps9.Run());
+        Assert.Equal(new[] { "True,DPOR,pu,1,100,101,0.25", "False,EEX0,mV,4,100,101,0.25" },
+            File.ReadAllLines(GlobalParameters.ParaFile));
+
+        // The well-information stream is the first write to the refused WIS file.
+        Steps9.Start("MRILC", "RawDataLoad", true, xtf + "\nEEX0");
+        Assert.Equal(1, Steps9.Run());
+        Assert.Equal("数据载入进度...\tProcess:10.00", Steps9.Progress());
+    }
+
+    [Fact]
+    public void MrilcNoiseRemovalListsItsParametersAndThrowsAtTheFirstWisWrite()
+    {
+        Steps9.Start("MRILC", "NoiseRemoval", false, "");
+        Assert.Equal(0, Steps9.Run());
+        Assert.Equal(new[] { "2", "20", "1", "1", "1" }, File.ReadAllLines(GlobalParameters.ParaFile));
+
+        Steps9.Start("MRILC", "NoiseRemoval", true, "3\n12\n0\n2\n1.5\n");
+        var e = Assert.Throws<ArgumentNullException>(() => Steps9.Run());
+        Assert.Contains("WriteStream", e.StackTrace);
+    }
+
+    // The run reads its six parameters and stops where the refused file has no raw echo stream.
+    [Fact]
+    public void MrilcTimeDepthTransformListsItsParametersAndStopsWithoutTheRawEchoStream()
+    {
+        Steps9.Start("MRILC", "TimeDepthTransform", false, "");
+        Assert.Equal(0, Steps9.Run());
+        Assert.Equal(new[] { "0", "0", "10000", "0.0762", "0", "4" }, File.ReadAllLines(GlobalParameters.ParaFile));
+
+        Steps9.Start("MRILC", "TimeDepthTransform", true, "0\n1000\n1010\n0.1\n0\n4\n");
+        Assert.Equal(0, Steps9.Run());
+        Assert.Equal("Time2DepthProgress1\tProcess:10.00", Steps9.Progress());
+    }
 }
