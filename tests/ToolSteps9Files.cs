@@ -147,4 +147,58 @@ static class Steps9
         }
         File.WriteAllBytes(path, b.Concat(rest).SelectMany(x => x).ToArray());
     }
+
+    // RP66 pieces, big-endian: IDENT, object name (origin, copy, identifier), FSINGL.
+    static byte[] Ident(string s) => new[] { (byte)s.Length }.Concat(Encoding.ASCII.GetBytes(s)).ToArray();
+    static byte[] ObName(string s) => new byte[] { 2, 0 }.Concat(Ident(s)).ToArray();
+    static byte[] FSingl(float v) => BitConverter.GetBytes(v).Reverse().ToArray();
+    static byte[] Cat(params object[] parts) =>
+        parts.SelectMany(p => p is byte[] a ? a : p is string t ? Ident(t) : new[] { Convert.ToByte(p) }).ToArray();
+
+    // Set header, then its template: one (label, representation code) pair per attribute.
+    static byte[] Set(string type, params object[] template)
+    {
+        var b = new List<byte>(Cat(0xF0, type));
+        for (int i = 0; i < template.Length; i += 2)
+            b.AddRange(Cat(0x34, (string)template[i], template[i + 1]));
+        return b.ToArray();
+    }
+
+    // A DLIS file without storage label: one visible record per logical record. The channels of
+    // one frame MAIN (first one the index) with their sample counts; parameters as name, unit, value.
+    public static void Dlis(string path, float top, float lev, int n, Curve9[] channels, params string[] parameters)
+    {
+        var records = new List<(int type, bool explicitRecord, byte[] body)>();
+        records.Add((0, true, Cat(0xF0, "FILE-HEADER")));
+        var ch = new List<byte>(Set("CHANNEL", "REPRESENTATION-CODE", 15, "UNITS", 19, "DIMENSION", 18));
+        foreach (Curve9 c in channels)
+            ch.AddRange(Cat(0x70, ObName(c.Name), 0x21, 2, 0x21, c.Unit, 0x29, 1, c.Samples));
+        records.Add((3, true, ch.ToArray()));
+        var fr = new List<byte>(Set("FRAME", "CHANNELS", 23, "INDEX-MIN", 2, "INDEX-MAX", 2));
+        fr.AddRange(Cat(0x70, ObName("MAIN"), 0x29, channels.Length));
+        foreach (Curve9 c in channels)
+            fr.AddRange(ObName(c.Name));
+        fr.AddRange(Cat(0x21, FSingl(top), 0x21, FSingl(top + (n - 1) * lev)));
+        records.Add((4, true, fr.ToArray()));
+        var pa = new List<byte>(Set("PARAMETER", "VALUES", 19));
+        for (int i = 0; i < parameters.Length; i += 3)
+            pa.AddRange(Cat(0x70, ObName(parameters[i]), 0x23, parameters[i + 1], parameters[i + 2]));
+        records.Add((1, true, pa.ToArray()));
+        for (int k = 0; k < n; k++)
+        {
+            var fd = new List<byte>(Cat(ObName("MAIN"), k + 1));
+            foreach (Curve9 c in channels)
+                for (int j = 0; j < c.Samples; j++)
+                    fd.AddRange(FSingl(c.Values[k * c.Samples + j]));
+            records.Add((0, false, fd.ToArray()));
+        }
+        var file = new List<byte>();
+        foreach (var r in records)
+        {
+            int seg = r.body.Length + 4, vr = seg + 4;
+            file.AddRange(new byte[] { (byte)(vr >> 8), (byte)vr, 0xFF, 1, (byte)(seg >> 8), (byte)seg, (byte)(r.explicitRecord ? 0x80 : 0), (byte)r.type });
+            file.AddRange(r.body);
+        }
+        File.WriteAllBytes(path, file.ToArray());
+    }
 }

@@ -129,4 +129,45 @@ public class ToolSteps9Tests
         Assert.Equal(0, Steps9.Run());
         Assert.Equal("Time2DepthProgress1\tProcess:10.00", Steps9.Progress());
     }
+
+    static Curve9[] CmrChannels() => new[]
+    {
+        new Curve9("DEPT.M", "m", 1, 100, 100.5f, 101, 101.5f, 102),
+        new Curve9("FACE1.S", "mV", 4, Enumerable.Range(0, 20).Select(i => 10f - i % 4).ToArray()),
+    };
+
+    [Fact]
+    public void CmrRawDataLoadListsDlisChannelsThenStopsAtTheRefusedWisFile()
+    {
+        string dir = Steps9.TempDir();
+        string dlis = Path.Combine(dir, "well.dlis");
+        Steps9.Dlis(dlis, 100f, 0.5f, 5, CmrChannels(), "TE.P", "s", "0.2", "NECHO.P", "", "4");
+
+        Steps9.Start("CMR", "RawDataLoad", false, dlis, "CURVES\nFACE1.S\n");
+        Assert.Equal(0, Steps9.Run());
+        Assert.Equal(new[] { "False,DEPT,m,1,100,102,0", "True,FACE1,mV,4,100,102,0" },
+            File.ReadAllLines(GlobalParameters.ParaFile));
+
+        // The channel and parameter lists go to the working folder; the parameter stream is the
+        // first write to the refused WIS file.
+        Steps9.Start("CMR", "RawDataLoad", true, dlis + "\nFACE1.S", "CURVES\nDEPT.M\n参\nTE.P\n");
+        string cwd = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = dir;
+        try { Assert.Equal(1, Steps9.Run()); }
+        finally { Environment.CurrentDirectory = cwd; }
+        Assert.Equal("STR_21932\tProcess:10.00", Steps9.Progress());
+        Assert.Contains("FACE1.S_2_0", File.ReadAllText(Path.Combine(dir, "RDS_DLIS_Chlist.xml")));
+        Assert.Contains("TE.P_2_0", File.ReadAllText(Path.Combine(dir, "RDS_DLIS_Paramlist.xml")));
+    }
+
+    [Fact]
+    public void CmrNoiseRemovalThrowsAtItsFirstWisWrite()
+    {
+        Steps9.Start("CMR", "NoiseRemoval", true, "");
+        File.Delete(GlobalParameters.FinishFile);
+        Assert.Equal(1, RunWindow("OnBtnOkClick", out Exception e));
+        Assert.IsType<ArgumentNullException>(e);
+        Assert.Contains("WriteStream", e.StackTrace);
+        Assert.EndsWith("回波校正界面已关闭.", File.ReadAllText(GlobalParameters.FinishFile));
+    }
 }

@@ -1376,8 +1376,8 @@ namespace Bravitix.LoggingDataIO.DLIS
                     }
                     this.decodeParaList[this.NumOfDlisDecodePar].Unit = this.parameterList[i].Unit;
 
-                    this.CMRParaStr = this.CMRParaStr.Insert(this.NumOfDlisDecodePar * 0x100, ParaName) + ": ";
-                    this.CMRParaStr = this.CMRParaStr.Insert(0x14 + (this.NumOfDlisDecodePar * 0x100), this.parameterList[i].Unit) + "  ";
+                    this.CMRParaStr = this.CMRParaStr.Insert(this.NumOfDlisDecodePar * 0x100, (ParaName + ": ").PadRight(0x14));
+                    this.CMRParaStr = this.CMRParaStr.Insert(0x14 + (this.NumOfDlisDecodePar * 0x100), (this.parameterList[i].Unit + "  ").PadRight(10));
                     this.CMRParaStr = this.CMRParaStr.Insert(30 + (this.NumOfDlisDecodePar * 0x100), this.parameterList[i].Values);
                     int length;
                     length = this.CMRParaStr.Length;

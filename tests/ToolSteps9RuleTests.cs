@@ -1,0 +1,179 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Bravitix.LoggingDataIO.DLIS;
+using Bravitix.LoggingDataIO.WIS;
+using TelvaNor.NMR1D_CMR;
+using TelvaNor.NMR1D_MRILC;
+using TelvaNor.NMR1D_MRILP;
+using Xunit;
+
+// The rules the MRILP, MRILC and CMR steps rest on, called directly where the steps' own WIS calls
+// are refused.
+public class ToolSteps9RuleTests
+{
+    // Echo trains of one phase with alternating noise across it: the phase comes out of the
+    // stacked window and wraps into [0, 360); the signal is the window's mean amplitude along the
+    // phase, scaled by Conv, and the noise cancels over the 8-level stack.
+    [Fact]
+    public void MrilcEchoStackingAndPhase()
+    {
+        const int noE = 12, lev = 12;
+        double th = 200 * Math.PI / 180;
+        float[] ex = new float[noE * lev], ey = new float[noE * lev];
+        for (int i = 0; i < lev; i++)
+            for (int n = 0; n < noE; n++)
+            {
+                double a = (10 + i) * Math.Exp(-n / 8.0), p = (i % 2 == 0 ? 2 : -2) * Math.Exp(-n / 8.0);
+                ex[n + i * noE] = (float)(a * Math.Cos(th) - p * Math.Sin(th));
+                ey[n + i * noE] = (float)(a * Math.Sin(th) + p * Math.Cos(th));
+            }
+        var al = new EchoForm_Al();
+        al.mrilcEchoFormFacePar.Conv = 1.5f;
+        al.MRILCSetSteakLevelPara();
+        float[] phad = new float[lev], es = new float[noE * lev], en = new float[noE * lev];
+        al.MRILCSingleGroupEchoForm(ex, ey, noE, noE, lev, ref phad, ref es, ref en);
+
+        Assert.Equal(200, phad[6], 1e-3);
+        for (int n = 0; n < noE; n++)
+        {
+            // Levels 2..9 stack for level 6, 1..8 for level 5.
+            Assert.Equal(15.5 * Math.Exp(-n / 8.0) * 1.5, es[n + 6 * noE], 1e-3);
+            Assert.Equal(14.5 * Math.Exp(-n / 8.0) * 1.5, es[n + 5 * noE], 1e-3);
+            Assert.Equal(0, en[n + 6 * noE], 1e-3);
+        }
+    }
+
+    // Time samples logged upward (depth falling with time) go onto the equal depth grid by the
+    // nearest sample, each level scaled by the temperature factor at its shifted depth.
+    [Fact]
+    public void MrilcTimeToDepthResampling()
+    {
+        var t = new MRILCT2D();
+        t.mrilcT2DFacePar.topDep = 90f;
+        t.mrilcT2DFacePar.botDep = 100.75f;
+        t.mrilcT2DFacePar.rLev = 0.25f;
+        t.mrilcT2DFacePar.DepthOffset = 0.5f;
+        t.mrilcT2DFacePar.NoEchoSmoothLevel = 1;
+        t.depthCurve.IsExist = 1;
+        t.depthCurve.TopDep = 0;
+        t.depthCurve.Rlev = 1;
+        t.depthCurve.NumLev = 9;
+        t.depthCurve.Value = Enumerable.Range(0, 9).Select(i => 101f - 0.125f * i).ToArray();
+        t.tmpCurve.IsExist = 1;
+        t.tmpCurve.TopDep = 100.5f;
+        t.tmpCurve.Rlev = 0.25f;
+        t.tmpCurve.NumLev = 4;
+        t.tmpCurve.Value = new float[] { 1, 2, 1, 2 };
+        float[] time = Enumerable.Range(0, 27).Select(k => (float)(k / 3 * 10 + k % 3 + 1)).ToArray();
+
+        t.GetStandEchoCurveDepth();
+        t.GetEqualSpaceDepthIp();
+        Assert.Equal(4, t.standEchoCurve.NumLev);
+        Assert.Equal(100.5f, t.standEchoCurve.topDep);
+        float[] dep = new float[12];
+        int num = 0;
+        t.EchoCurveT2D(time, 3, 9, 0f, ref dep, ref num);
+
+        // Depths 100, 100.25, 100.5, 100.75 are time rows 8, 6, 4, 2.
+        Assert.Equal(new float[] { 81, 82, 83, 122, 124, 126, 41, 42, 43, 42, 44, 46 }, dep);
+    }
+
+    // A CACT ramp 0,1,2 whose start follows a false one; the three bands carry groups A, B, C with
+    // 500, 400 and 100 echoes. Of the modes with that layout, the one agreeing with the header's TE
+    // and TW is picked, and the pick and report go to the mode streams.
+    [Fact]
+    public void MrilpModeSearchOfAKnownRamp()
+    {
+        string dir = Steps9.TempDir();
+        string wisFile = Path.Combine(dir, "mode.wis");
+        float[] cact = new float[] { 1, 1, 0, 2, 1 }.Concat(Enumerable.Range(0, 115).Select(i => (float)(i % 3))).ToArray();
+        float[] grp = cact.Select(c => 65 + c).ToArray();
+        float[] cech = cact.Select(c => c == 0 ? 500f : c == 1 ? 400f : 100f).ToArray();
+        var w = new WISOperater();
+        Assert.True(w.CreateFile(wisFile, "Bravitix"));
+        foreach (var (id, v) in new[] { (21988, grp), (22222, cact), (22234, cech) })
+        {
+            string name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(id);
+            w.SetNewOrUpdateChanObjEntry(name, "", 4, 0, 119, 1, 1, 120);
+            w.WriteChannelValue(name, v, 120, 0, 1);
+        }
+        char[] head = new string(' ', 2048).ToCharArray();
+        Action<int, string> at = (p, s) => s.CopyTo(0, head, p, s.Length);
+        at(128, "500 400 100");
+        at(304, "3");
+        at(448, "0.6 0.6 0.9");
+        at(498, "12000 1000 3000");
+        at(1328, "1.5 3.0");
+        w.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21954), new string(head), 2048, 1);
+        w.CloseFile();
+
+        var sb = new StringBuilder("library\nMTEGASWC15A\n");
+        foreach (var (name, noe, te) in new[] { ("MODEA", 500, 1.2), ("MODEB", 500, 0.6), ("MODEC", 600, 0.6) })
+        {
+            sb.Append("-\n-\n-\n" + name + " mode\n1 2 3\n");
+            int[] e = { noe, 400, 100, 0, 0 };
+            double[] tw = { 12000, 1000, 3000, 0, 0 };
+            for (int g = 0; g < 5; g++)
+                sb.Append("-\n" + e[g] + " 0 0 0 0\n" + (g == 2 ? 0.9 : te) + " " + tw[g] + " 0 0\n-\n-\n");
+            sb.Append(string.Concat(Enumerable.Repeat("-\n", 8)) + "3\n1 2 4\n");
+        }
+        sb.Append("-\n-\n-\nplitnnnn\n");
+        string db = Path.Combine(dir, "modes.txt");
+        File.WriteAllText(db, sb.ToString());
+
+        var md = new MRILPGetModeMD();
+        var open = new WISOperater();
+        Assert.True(open.OpenFile(wisFile, "Bravitix"));
+        typeof(MRILPGetModeMD).GetField("wisOperater", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(md, open);
+        Assert.True(md.MRILPGetModePrecess(db));
+        md.WorkOver();
+
+        MaybeMode mode = md.mrilpGetModeAL.maybeMode;
+        Assert.Equal(1, mode.IsModeOk);
+        Assert.Equal("MODEB", mode.NameMaybeMode[0]);
+        Assert.Equal(2, mode.NoMaybeMode[0]);
+        Assert.Equal(1.5f, mode.MRGRDepOffset);
+        Assert.Equal(new[] { 65, 66, 67 }, md.mrilpGetModeAL.modePara.IdGrp.Take(3));
+        var r = new WISOperater();
+        r.OpenFile(wisFile, "Bravitix");
+        string xml = "", report = "";
+        int len = 0;
+        Assert.True(r.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22056), ref xml, ref len) > 0);
+        Assert.Contains("MODEB", xml);
+        Assert.True(r.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22078), ref report, ref len) > 0);
+        Assert.Contains("[MODEB]", report);
+        r.CloseFile();
+    }
+
+    // The DLIS loader packs the parameters its selection file names into 256-character records
+    // (name, unit and value columns); the CMR echo step reads group count, echo counts, TW and TE
+    // from them.
+    [Fact]
+    public void CmrAcquisitionParametersFromDlisRecords()
+    {
+        string dir = Steps9.TempDir();
+        string dlis = Path.Combine(dir, "cmr.dlis");
+        Steps9.Dlis(dlis, 100f, 0.5f, 2, new[] { new Curve9("DEPT.M", "m", 1, 100, 100.5f) },
+            "NOG", "", "2", "NOE", "", "6 4", "TW", "s", "1.2 0.3", "TE", "s", "0.0002");
+        string sel = Path.Combine(dir, "sel.txt");
+        File.WriteAllText(sel, "CURVES\n参\nNOG\nNOE\nTW\nTE\n");
+        var d = new DlisIO();
+        d.DlisWorkInit(dlis);
+        d.NoLogicalFileNow = 1;
+        d.DlisWellSiteInfScan();
+        d.SetCurveAndParamsSelectFlagByDefaultFile(sel);
+        d.DlisWorkOver();
+
+        var cmr = new CMREchoForm();
+        bool ok = false;
+        Assert.Equal(0, T2Dialogs.Run(null, () => ok = cmr.GetEchoCMRPara(d.CMRParaStr)));
+        Assert.True(ok);
+        Assert.Equal(2, cmr.NoG);
+        Assert.Equal(new[] { 6, 4 }, cmr.NoE);
+        Assert.Equal(new[] { 1200f, 300f }, cmr.Tw);
+        Assert.Equal(0.4, cmr.Te[0], 1e-5);
+    }
+}
