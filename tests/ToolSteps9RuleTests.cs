@@ -46,6 +46,41 @@ public class ToolSteps9RuleTests
         }
     }
 
+    // CMR: two echo groups per level record, each with its own phase; noise across the phase
+    // cancels over the 8-level phase window, the 2-level stack (level and the one above) is
+    // rotated onto the real axis and scaled by the level's porosity factor and Conv.
+    [Fact]
+    public void CmrEchoStackingAndPhaseOfTwoGroups()
+    {
+        const int lev = 10;
+        int[] noE = { 6, 4 };
+        double[] th = { 30 * Math.PI / 180, 300 * Math.PI / 180 };
+        float[] r = new float[10 * lev], x = new float[10 * lev], conv = new float[lev];
+        for (int i = 0; i < lev; i++)
+        {
+            conv[i] = i % 3 + 1;
+            for (int k = 0; k < 10; k++)
+            {
+                int g = k < 6 ? 0 : 1;
+                double d = (10 + i) * Math.Exp(-(k - 6 * g) / 4.0), p = i % 2 == 0 ? 1 : -1;
+                r[k + 10 * i] = (float)(d * Math.Cos(th[g]) - p * Math.Sin(th[g]));
+                x[k + 10 * i] = (float)(d * Math.Sin(th[g]) + p * Math.Cos(th[g]));
+            }
+        }
+        var cmr = new CMREchoForm { NoG = 2, NoE = noE };
+        cmr.cmrEchoFormFacePar.Conv = 2;
+        float[] pa = new float[lev], pp = new float[lev], ea = new float[6 * lev], ep = new float[4 * lev];
+        cmr.CMREchoFormProcess(r, x, conv, lev, ref pa, ref pp, ref ea, ref ep);
+
+        Assert.Equal(30, pa[5], 1e-3);
+        Assert.Equal(300, pp[5], 1e-3);
+        // Level 5 stacks levels 4 and 5 (amplitudes 14 and 15), porosity factor 3.
+        for (int n = 0; n < 6; n++)
+            Assert.Equal(14.5 * Math.Exp(-n / 4.0) * 3 * 2, ea[n + 6 * 5], 1e-3);
+        for (int n = 0; n < 4; n++)
+            Assert.Equal(14.5 * Math.Exp(-n / 4.0) * 3 * 2, ep[n + 4 * 5], 1e-3);
+    }
+
     // Time samples logged upward (depth falling with time) go onto the equal depth grid by the
     // nearest sample, each level scaled by the temperature factor at its shifted depth.
     [Fact]
