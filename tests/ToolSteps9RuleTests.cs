@@ -183,6 +183,51 @@ public class ToolSteps9RuleTests
         r.CloseFile();
     }
 
+    // Quality control: the raw echo amplitudes and the CACT counter are backed up as read, then
+    // an echo spike is replaced by its neighbours' mean and a misread counter value by the next
+    // one of the cycle.
+    [Fact]
+    public void MrilpDataCheckRepairsSpikeAndCounterAfterBackingThemUp()
+    {
+        const int noE = 12, lev = 90;
+        string wisFile = Path.Combine(Steps9.TempDir(), "check.wis");
+        float[] ramp = new float[noE * lev];
+        for (int i = 0; i < lev; i++)
+            for (int j = 0; j < noE; j++)
+                ramp[j + i * noE] = (float)(100 * Math.Exp(-j / 10.0));
+        ramp[5 + 7 * noE] = 2000;
+        float[] cact = Enumerable.Range(0, lev).Select(i => (float)(i % 3)).ToArray();
+        cact[10] = 0;
+        Func<int, string> id = n => t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(n);
+        var w = new WISOperater();
+        w.CreateFile(wisFile, "Bravitix");
+        foreach (var (n, v, e) in new[] { (22044, ramp, noE), (21988, new float[lev], 1), (22222, cact, 1), (22234, new float[lev], 1) })
+        {
+            w.SetNewOrUpdateChanObjEntry(id(n), "", 4, 0, lev - 1, 1, e, lev);
+            w.WriteChannelValue(id(n), v, e * lev, 0, 1);
+        }
+        w.CloseFile();
+
+        var md = new MRILPDataCheckMD();
+        md.WorkStart(wisFile, 1);
+        var open = new WISOperater();
+        open.OpenFile(wisFile, "Bravitix");
+        typeof(MRILPDataCheckMD).GetField("wisOperater", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(md, open);
+        Assert.True(md.MRILPDataCheckPrecess());
+        md.WorkOver();
+
+        var r = new WISOperater();
+        r.OpenFile(wisFile, "Bravitix");
+        Func<int, int, float[]> read = (n, len) => { float[] v = new float[len]; int got = 0; r.ReadChannelValue(id(n), 1, lev, ref v, ref got); return v; };
+        Assert.Equal(ramp, read(23346, noE * lev));
+        Assert.Equal(cact, read(23372, lev));
+        float[] fixedRamp = read(22044, noE * lev);
+        Assert.Equal((ramp[4 + 7 * noE] + ramp[6 + 7 * noE]) / 2, fixedRamp[5 + 7 * noE], 3);
+        Assert.Equal(ramp[5], fixedRamp[5]);
+        Assert.Equal(Enumerable.Range(0, lev).Select(i => (float)(i % 3)), read(22222, lev));
+        r.CloseFile();
+    }
+
     // The DLIS loader packs the parameters its selection file names into 256-character records
     // (name, unit and value columns); the CMR echo step reads group count, echo counts, TW and TE
     // from them.
