@@ -103,9 +103,9 @@ namespace Bravitix.LoggingDataIO.XTFIO
         public void GetCodeSystem(string DataSystemCode)
         {
             string S;
-            S = DataSystemCode.Substring(0, 2).Trim();
-            // DataSystemCode needs at least 2 characters, and int.Parse throws on a non-numeric
-            // code. IndexOfSystem is passed to every word and value decode, so call this before
+            S = DataSystemCode.Split('_')[0].Trim();
+            // The byte-order code is the part before the first '_' of the "order_host_100" code
+            // XTFIO writes; int.Parse throws on a non-numeric code. IndexOfSystem is passed to every word and value decode, so call this before
             // MRExDePackHeader.
             IndexOfSystem = int.Parse(S);
         }
@@ -526,6 +526,7 @@ namespace Bravitix.LoggingDataIO.XTFIO
                             }
                         }
                     }
+                    NumOfPackParameter = ParaValuePool.Length;  //表6的列数不作为参数个数
                 }
             }
         }
