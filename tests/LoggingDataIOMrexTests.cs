@@ -79,3 +79,20 @@ public class LoggingDataIOMrexTests
         File.Delete(file);
     }
 }
+
+public class MrilpEchoToolTests
+{
+    [Fact]
+    public void OldToolAveragesEachLevelWithThoseTenTwentyAndThirtyBefore()
+    {
+        int numlev = 40, samples = 2;
+        float[] ex = Enumerable.Range(0, numlev * samples).Select(i => (float)i).ToArray();
+        float[] ey = ex.Select(v => -v).ToArray();
+        float[] avra, avia;
+        new Bravitix.MRILP.MRILPEchoGet.MRILPEchoTool_Old().GetAVSignals(ex, ey, numlev, samples, out avra, out avia);
+        Assert.Equal(ex[3 * samples + 1], avra[3 * samples + 1]);
+        Assert.Equal((ex[15 * samples] + ex[5 * samples]) / 2f, avra[15 * samples]);
+        Assert.Equal((ex[35 * samples] + ex[25 * samples] + ex[15 * samples] + ex[5 * samples]) / 4f, avra[35 * samples]);
+        Assert.Equal(-avra[35 * samples + 1], avia[35 * samples + 1]);
+    }
+}

@@ -5,6 +5,9 @@ using System.Linq;
 
 using System.IO;
 
+using Microsoft.Win32;
+
+using System.Management;
 
 namespace Bravitix.LoggingDataIO
 {
