@@ -1,15 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Bravitix.LoggingDataIO.CLISIO;
 using Xunit;
 
 public class LoggingDataIOClisTests
 {
-    [Fact]
-    public void ClisReadsCurveHeaderAndDataBlock()
+    // Little-endian file: header block, one curve header block, one data block.
+    static string MakeClis()
     {
-        // Little-endian file: header block, one curve header block, one data block.
         byte[] buf = new byte[3 * 4096];
         Action<int, byte[]> put = (p, v) => Array.Copy(v, 0, buf, p, v.Length);
         put(2048, BitConverter.GetBytes(1));          // curves
@@ -19,7 +19,7 @@ public class LoggingDataIOClisTests
         put(2792, BitConverter.GetBytes(101.0));
         put(2800, BitConverter.GetBytes(0.5));
         int c = 4096;
-        put(c, Encoding.ASCII.GetBytes("GR            "));
+        put(c, Encoding.ASCII.GetBytes("GR              "));
         put(c + 414, Encoding.ASCII.GetBytes("API           "));
         put(c + 648, BitConverter.GetBytes(1));                 // samples
         put(c + 652, BitConverter.GetBytes(67108864 + 1));      // single floats
@@ -33,7 +33,13 @@ public class LoggingDataIOClisTests
         for (int i = 0; i < 3; i++) put(8192 + 4 * i, BitConverter.GetBytes(5f * (i + 1)));
         string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cls");
         File.WriteAllBytes(file, buf);
+        return file;
+    }
 
+    [Fact]
+    public void ClisReadsCurveHeaderAndDataBlock()
+    {
+        string file = MakeClis();
         var clis = new ClisIO(file);
         clis.OpenFile();
         clis.ParseFile();
@@ -48,6 +54,20 @@ public class LoggingDataIOClisTests
         Assert.Equal(3, n);
         Assert.Equal(15f, v[2]);
         clis.CloseFile();
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void ClisOperaterReadsTheSameCurve()
+    {
+        string file = MakeClis();
+        var op = new Bravitix.MRILP.ClisAnalysis.ClisOperater();
+        Assert.False(op.OpenFile(file, "CLIS"));
+        Assert.True(op.OpenFile(file, "ClisPassWord"));
+        Assert.Equal(new[] { "GR" }, op.GetCurvsName().ToArray());
+        var gr = op.ReadCurve("GR");
+        Assert.Equal(new float[] { 5, 10, 15 }, gr.values);
+        Assert.Equal(100f, gr.topdep);
         File.Delete(file);
     }
 }

@@ -193,7 +193,7 @@ namespace Bravitix.MRILP.ClisAnalysis
                 // null, which Convert later turns into 0.
                 switch (test.ToLower())
                 {
-                    case "float":
+                    case "single":
                         try
                         { dataValues[valueI] = BitConverter.ToSingle(temp, 0); }
                         catch (Exception) { break; }
