@@ -248,7 +248,7 @@ namespace TelvaNor.NMR1D_Common
             wisOperator.SetNewOrUpdateChanObjEntry("CifLog_NMR1DCommon_T2_LMWC", "T2", dataType, flanAL.flanFacePar.TopDepProc, flanAL.flanFacePar.BotDepProc, waveRlev, appendFlag, NumLevProc);
             wisOperator.WriteChannelValue("CifLog_NMR1DCommon_T2_LMWC", flanAL.T2LMCW, NumLevProc, off, flush);
             wisOperator.SetNewOrUpdateChanObjEntry("CifLog_NMR1DCommon_T2_LMEC", "T2", dataType, flanAL.flanFacePar.TopDepProc, flanAL.flanFacePar.BotDepProc, waveRlev, appendFlag, NumLevProc);
-            wisOperator.WriteChannelValue("CifLog_NMR1DCommon_T2_LMEC", flanAL.T2LMCW, NumLevProc, off, flush);
+            wisOperator.WriteChannelValue("CifLog_NMR1DCommon_T2_LMEC", flanAL.T2LMCE, NumLevProc, off, flush);
         }
         public void GetAppaT12MD()
         {

@@ -230,6 +230,7 @@ namespace TelvaNor.NMR_SpecialMethod
         private void SaveParameters()
         {
             this.QuickSpect_Par.SpeedMethod = this.QuickSpect_Par_Method_Combox.SelectedIndex;
+            this.QuickSpect_Par.ECHO = this.QuickSpect_Par_IPutA_Combox.Text;
             this.QuickSpect_Par.TW = (float)this.TWait_Numerical.Value;
             this.QuickSpect_Par.TE = (float)this.TE_Numerical.Value;
             this.QuickSpect_Par.T2min = (float)this.T2Min_Numerical.Value;
