@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Bravitix.LoggingDataIO;
@@ -49,6 +50,35 @@ public class NmrModulesRuleTests
         IWave fit = NmrProject.Read(DBWellTableName.WellBlock_TcoVal + "CMR_ECHO");
         Assert.Equal(NmrProject.EchoTrain()[0], fit.values[0], 0);
         Assert.NotNull(NmrProject.Read(DBWellTableName.WellBlock_BVDis + "O"));
+    }
+
+    [Fact]
+    public void LightOilCutWritesTheLogMeanAboveT2ccIntoItsOwnChannel()
+    {
+        NmrProject.Start("PoroType");
+        var md = new FlanMD();
+        // Defaults from the CIFP T2 wave; the spectrum and echo parameters stay in the refused WIS file.
+        Assert.Equal(0, md.WorkStart(GlobalParameters.WisFile, 1));
+        md.flanAL.spectFacePar = new SpectFacePar();
+        md.flanAL.standEchoPar = new StandEchoCurve();
+        NmrProject.Set(md, "wisOperator", OpenWis(NmrProject.Wis));
+        md.FlanGetDataAndSaveParamProcessMD();
+        // The six outputs go into a WIS file of their own (a WIS name keeps 16 characters).
+        string outWis = Path.Combine(NmrProject.Dir, "cut.wis");
+        var w = new WISOperater();
+        w.CreateFile(outWis, "Bravitix");
+        NmrProject.Set(md, "wisOperator", w);
+        md.FlanCutProcessMD();
+        md.WorkOver();
+        var al = md.flanAL;
+        Assert.Equal(NmrProject.Levels, al.T2LMCE.Length);
+        // Above T2CC (3 ms) the log mean lies at the 100 ms peak; up to the 200 ms cut-off it lies lower.
+        Assert.InRange(al.T2LMCE[0], 70f, 140f);
+        Assert.True(al.T2LMCW[0] < al.T2LMCE[0] - 5f);
+        Assert.True(al.POC[0] > 0f && al.POC[0] < al.DISTA.Take(30).Sum());
+        var r = OpenWis(outWis);
+        Assert.Equal(al.T2LMCE, r.ReadCurveValue("CifLog_NMR1DCommon_T2_LMEC"));
+        r.CloseFile();
     }
 
     static float[][] Paran(ParanFacePar p, float[] dists, int levels)
