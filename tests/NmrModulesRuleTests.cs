@@ -131,6 +131,32 @@ public class NmrModulesRuleTests
         public int GetHashCode(float a) => 0;
     }
 
+    [Fact]
+    public void CalibrationWritesItsCurvesUnderTheChosenNameSetAndKeepsItsParameters()
+    {
+        NmrProject.Start("Calibration");
+        var md = new ParanMD();
+        // The spectrum parameters stay in the refused WIS file; the run is set up as they give it.
+        Assert.Equal(0, md.WorkStart(GlobalParameters.WisFile, 1));
+        var wis = OpenWis(NmrProject.Wis);
+        NmrProject.Set(md, "WISIO", wis);
+        var p = TwoSegments();
+        p.TopDepWell = NmrProject.Top; p.BotDepWell = p.BotDepProc = NmrProject.Top + 0.75f; p.IselectOutName = 1;
+        md.paranAL.paranFacePar = p;
+        Assert.True(md.ParanProcessMD());
+        string xml = ""; int len = 0;
+        Assert.NotEqual(0, wis.ReadStream(MethodVariableName.StrParanFacePar, ref xml, ref len));
+        md.WorkOver();
+        float total = NmrProject.Distribution().Sum();
+        float[] pmt = NmrProject.Read("PMTA").values, pmf = NmrProject.Read("PMFA").values, pmb = NmrProject.Read("PMBA").values;
+        Assert.Equal(8, pmt.Length);
+        Assert.Equal(total, pmt[0], 3);
+        // The second segment's hydrogen index 0.5 doubles the volumes.
+        Assert.Equal(2 * total, pmt[7], 3);
+        for (int i = 0; i < 8; i++)
+            Assert.Equal(pmt[i], pmf[i] + pmb[i], 3);
+    }
+
     static ParanFacePar Segments(params float[] bounds)
     {
         var p = new ParanFacePar();

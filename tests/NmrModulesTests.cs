@@ -48,6 +48,7 @@ static class NmrProject
         c.WriteWave(Wave("CMR_ECHO", EchoTrain()));
         c.WriteWave(Wave(NMR1DStandardName.T2_DIST, Distribution()));
         c.WriteWave(Wave("➶☹⚝☎♽", Distribution()));
+        c.WriteWave(Wave("CMRP90", Distribution()));
         c.WriteCurve(Curve("➺☼⚦₽✴", 15f));
         c.WriteCurve(Curve("➵☝➦❼₳₷₳", 50f));
         c.WriteWave(Wave("CifLog_NMR1DCommon_T2", Distribution()));
