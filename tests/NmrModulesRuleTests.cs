@@ -63,12 +63,14 @@ public class NmrModulesRuleTests
         md.flanAL.standEchoPar = new StandEchoCurve();
         NmrProject.Set(md, "wisOperator", OpenWis(NmrProject.Wis));
         md.FlanGetDataAndSaveParamProcessMD();
-        // The six outputs go into a WIS file of their own (a WIS name keeps 16 characters).
+        // The six outputs go into a WIS file of their own.
         string outWis = Path.Combine(NmrProject.Dir, "cut.wis");
         var w = new WISOperater();
         w.CreateFile(outWis, "Bravitix");
         NmrProject.Set(md, "wisOperator", w);
         md.FlanCutProcessMD();
+        // Read back in the same session: after reopening, WIS tells names apart by 16 characters only.
+        float[] written = w.ReadCurveValue("CifLog_NMR1DCommon_T2_LMEC");
         md.WorkOver();
         var al = md.flanAL;
         Assert.Equal(NmrProject.Levels, al.T2LMCE.Length);
@@ -76,9 +78,7 @@ public class NmrModulesRuleTests
         Assert.InRange(al.T2LMCE[0], 70f, 140f);
         Assert.True(al.T2LMCW[0] < al.T2LMCE[0] - 5f);
         Assert.True(al.POC[0] > 0f && al.POC[0] < al.DISTA.Take(30).Sum());
-        var r = OpenWis(outWis);
-        Assert.Equal(al.T2LMCE, r.ReadCurveValue("CifLog_NMR1DCommon_T2_LMEC"));
-        r.CloseFile();
+        Assert.Equal(al.T2LMCE, written);
     }
 
     static float[][] Paran(ParanFacePar p, float[] dists, int levels)
