@@ -1,0 +1,134 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using TelvaNor;
+using TelvaNor.Arguments;
+using Xunit;
+
+// The start keeps its state in static members, so every test that sets them runs in this one
+// collection, one after another.
+[Collection("GlobalParameters")]
+public class StartupTests
+{
+    static string NewDir()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "tn_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    // The project descriptor as the #CONVERTOR wizard writes it.
+    static string WriteSign(string dir, string toolKind)
+    {
+        string sign = Path.Combine(dir, "NMR.sign");
+        File.WriteAllLines(sign, new[] { Path.Combine(dir, "well.cif"), dir, Path.Combine(dir, "NMR.par"), "#", toolKind, "TimeSignal", "#" + toolKind });
+        return sign;
+    }
+
+    // ParseArguments reports bad arguments in a message box; this closes the box and tells
+    // whether one was shown.
+    static bool ShowsMessageBox(Action action)
+    {
+        bool shown = false;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                shown = true;
+                timer.Stop();
+                f.Close();
+                break;
+            }
+        };
+        timer.Start();
+        action();
+        timer.Stop();
+        return shown;
+    }
+
+    [Fact]
+    public void MainStopsAtTheLicenceCheckBeforeAnyMode()
+    {
+        string target = Path.Combine(NewDir(), "new.cif");
+        MethodInfo main = typeof(SafetyControl).Assembly.GetType("TelvaNor.Startup.Program")
+            .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+        var ex = Assert.Throws<TargetInvocationException>(() => main.Invoke(null, new object[] { new[] { "#CREATE#" + target } }));
+        Assert.IsType<LicenseException>(ex.InnerException);
+        Assert.False(File.Exists(target));
+    }
+
+    [Fact]
+    public void ModuleRunArgumentsFillGlobalParametersFromTheProjectSign()
+    {
+        string dir = NewDir();
+        string sign = WriteSign(dir, "CMR");
+        // The arguments are joined before they are split on '?'.
+        StartupArgs.ParseArguments(new[] { "D:\\r\\Rep1.rtf?" + sign + "?form?rem", "?rec?1?help?NoiseRemoval" });
+
+        Assert.Equal(sign, StartupArgs.ParamPath);
+        Assert.Equal("D:\\r\\Rep_Rep1", StartupArgs.RenderCifPath);
+        Assert.Equal("help", StartupArgs.HolHelpPath);
+        Assert.Equal("CMR", GlobalParameters.ToolKind);
+        Assert.Equal("NoiseRemoval", GlobalParameters.ModuleName);
+        Assert.Equal(Path.Combine(dir, "well.cif"), GlobalParameters.CifpFile);
+        Assert.Equal(Path.Combine(dir, "NMR.par"), GlobalParameters.WisFile);
+        Assert.True(GlobalParameters.IsMulityProj);
+        // The run-control file is polled before anything writes it, so the start creates it.
+        Assert.True(File.Exists(GlobalParameters.CallBackFilePath));
+    }
+
+    [Fact]
+    public void BadModuleRunArgumentsAreShownAndLeaveTheSettings()
+    {
+        GlobalParameters.ToolKind = "";
+        // Five fields: the sixth (process flag) is missing.
+        Assert.True(ShowsMessageBox(() => StartupArgs.ParseArguments(new[] { "D:\\r\\Few.rtf?p?f?r?rec" })));
+        Assert.Equal("", GlobalParameters.ToolKind);
+
+        // A non-numeric flag throws after the paths are taken.
+        string sign = WriteSign(NewDir(), "MRILP");
+        Assert.True(ShowsMessageBox(() => StartupArgs.ParseArguments(new[] { "D:\\r\\Bad.rtf?" + sign + "?f?r?rec?yes?help?RawDataLoad" })));
+        Assert.Equal("D:\\r\\Bad.rtf", StartupArgs.RenderPath);
+        Assert.Equal("", GlobalParameters.ToolKind);
+    }
+
+    [Fact]
+    public void GetLicenceGrantsOnlyTheSixToolKinds()
+    {
+        SafetyControl.GetSafetyInformation();
+        GlobalParameters.ToolKind = "CPLMRT";
+        Assert.True(SafetyControl.GetLicence());
+        // Named among the tools in Global/NMRToolName, but not licensed here.
+        GlobalParameters.ToolKind = "BRAVATEC_MRT";
+        Assert.False(SafetyControl.GetLicence());
+    }
+
+    [Fact]
+    public void RunNMRModuleReachesTheToolsDataLoad()
+    {
+        string dir = NewDir();
+        StartupArgs.ParseArguments(new[] { "D:\\r\\Rep1.rtf?" + WriteSign(dir, "MRILC") + "?f?r?rec?0?help?RawDataLoad" });
+        // MRILC's loader lists the curves of the file named on the parameter file's first line;
+        // a missing file is reported as progress.
+        File.WriteAllText(GlobalParameters.ParaFile, Path.Combine(dir, "missing.xtf") + Environment.NewLine);
+        SafetyControl.GetSafetyInformation();
+        Assert.True(SafetyControl.GetLicence());
+
+        NMRModuleRuner.RunNMRModule();
+
+        Assert.Equal(GlobalParameters.LoadCurveOptionInfo + "\tProcess:100.00", File.ReadAllText(StartupArgs.SystemArgPath).TrimEnd());
+    }
+
+    [Fact]
+    public void WriteProgressKeepsOnlyTheLastLineWithTheClampedPercent()
+    {
+        StartupArgs.ParseArguments(new[] { "D:\\r\\Rep1.rtf?" + WriteSign(NewDir(), "MREX") + "?f?r?rec?0?help?T2Inversion" });
+        StartupArgs.WriteProgress("first", 150f);
+        Assert.Equal("first\tProcess:100.00", File.ReadAllText(StartupArgs.SystemArgPath).TrimEnd());
+        StartupArgs.WriteProgress("second", 0f);
+        Assert.Equal("second\tProcess:1.00", File.ReadAllText(StartupArgs.SystemArgPath).TrimEnd());
+    }
+}
