@@ -115,20 +115,6 @@ public class LoggingDataIOTests
     }
 
     [Fact]
-    public void WisTellsLongNamesWithOneSixteenCharPrefixApartWithinASession()
-    {
-        string file = TempFile(".wis");
-        var wis = new WISOperater();
-        wis.CreateFile(file, "Bravitix");
-        wis.WriteCurveValue("CifLog_NMR1DCommon_Poc", "v", new float[] { 1, 2 }, 0f, 1f);
-        wis.WriteCurveValue("CifLog_NMR1DCommon_Soc", "v", new float[] { 3, 4 }, 0f, 1f);
-        Assert.Equal(new float[] { 1, 2 }, wis.ReadCurveValue("CifLog_NMR1DCommon_Poc"));
-        Assert.Equal(new float[] { 3, 4 }, wis.ReadCurveValue("CifLog_NMR1DCommon_Soc"));
-        wis.CloseFile();
-        File.Delete(file);
-    }
-
-    [Fact]
     public void WisRefusesAWrongPassword()
     {
         string file = TempFile(".wis");

@@ -193,7 +193,7 @@ namespace Bravitix.LoggingDataIO.WIS
             for (int i = 0; i < WisHeader.ObjectNum; i++)
             {
                 string ss = WisDataObject[i].NameStr;
-                if ((ss.Length > 16 ? ss.Equals(ObjName, StringComparison.OrdinalIgnoreCase) : string.Compare(ss, 0, ObjName, 0, 16, StringComparison.OrdinalIgnoreCase) == 0) && WisDataObject[i].Status == 0)   //该对象已标记为删除时状态为1,否则为0
+                if (string.Compare(ss, 0, ObjName, 0, 16, StringComparison.OrdinalIgnoreCase) == 0 && WisDataObject[i].Status == 0)   //该对象已标记为删除时状态为1,否则为0
                 {
                     IdObj = (i + 1);
                     break;
