@@ -69,7 +69,7 @@ public class NmrModulesRuleTests
         w.CreateFile(outWis, "Bravitix");
         NmrProject.Set(md, "wisOperator", w);
         md.FlanCutProcessMD();
-        // Read back in the same session: after reopening, WIS tells names apart by 16 characters only.
+        // The six names share the 16 characters a WIS name keeps, so T2_LMEC, written last, is what the name reads.
         float[] written = w.ReadCurveValue("CifLog_NMR1DCommon_T2_LMEC");
         md.WorkOver();
         var al = md.flanAL;
