@@ -325,12 +325,18 @@ namespace TelvaNor.Arguments
 			GlobalParameters.ProjectFileName = Application.StartupPath + "\\ConfigFiles\\RunInfo.txt";
 			GlobalParameters.ProcessPath = Application.StartupPath + "\\Calculation";
 			Directory.CreateDirectory(GlobalParameters.ProcessPath);
-			foreach (string path in new string[] { GlobalParameters.CallBackFilePath, GlobalParameters.ParaFile, GlobalParameters.NMRXTFCurvesSelConfigurationFile, GlobalParameters.ProjectFileName })
+			foreach (string path in new string[] { GlobalParameters.CallBackFilePath, GlobalParameters.ParaFile, GlobalParameters.ProjectFileName })
 			{
 				if (!File.Exists(path))
 				{
 					File.WriteAllText(path, "");
 				}
+			}
+			// The curve-select file: a header line, then the selected names up to "&END", where
+			// the CLIS reader stops.
+			if (!File.Exists(GlobalParameters.NMRXTFCurvesSelConfigurationFile))
+			{
+				File.WriteAllText(GlobalParameters.NMRXTFCurvesSelConfigurationFile, Environment.NewLine + "&END" + Environment.NewLine);
 			}
 			// Processing flag 1 runs the module from its parameter file.
 			GlobalParameters.IsMulityProj = StartupArgs.IsProcessEnable;
