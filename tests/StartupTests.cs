@@ -27,8 +27,8 @@ public class StartupTests
         return sign;
     }
 
-    // ParseArguments reports bad arguments in a message box; this closes the box and tells
-    // whether one was shown.
+    // ParseArguments reports bad arguments in a message box; this closes the box (only one
+    // shown on this thread) and tells whether one was shown.
     static bool ShowsMessageBox(Action action)
     {
         bool shown = false;
@@ -37,6 +37,10 @@ public class StartupTests
         {
             foreach (Form f in Application.OpenForms)
             {
+                if (f.InvokeRequired || f.GetType().Name != "MessageBoxForm")
+                {
+                    continue;
+                }
                 shown = true;
                 timer.Stop();
                 f.Close();
