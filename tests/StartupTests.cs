@@ -1,8 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Bravitix.LoggingDataIO;
+using Bravitix.LoggingDataIO.CIFP_CIFLog;
 using TelvaNor;
 using TelvaNor.Arguments;
 using Xunit;
@@ -134,5 +137,48 @@ public class StartupTests
         Assert.Equal("first\tProcess:100.00", File.ReadAllText(StartupArgs.SystemArgPath).TrimEnd());
         StartupArgs.WriteProgress("second", 0f);
         Assert.Equal("second\tProcess:1.00", File.ReadAllText(StartupArgs.SystemArgPath).TrimEnd());
+    }
+
+    [Fact]
+    public void ConvertorWizardOffersMultiSampleCurvesAndWritesTheTrimmedT2Back()
+    {
+        // A data file with one echo wave: 3 levels of 10 samples.
+        string data = Path.Combine(NewDir(), "well.cifp");
+        var values = new float[30];
+        for (int i = 0; i < values.Length; i++) values[i] = i;
+        var op = new CifpOperater();
+        op.CreateFile(data, "");
+        op.WriteWaveValue("ECHO", "", values, 10, 100f, 100.2f);
+        op.CloseFile();
+
+        // What Main runs for #CONVERTOR: field 1 the data file, field 2 the curve list.
+        var wizard = new TelvaNor.ProjectConvert.ProjectConverter("x#" + data + "#{ECHO 10}{GR 1}");
+        wizard.Show();
+        try
+        {
+            Func<string, Control> find = name => wizard.Controls.Find(name, true)[0];
+            var next = (Button)find("NextButton");
+            next.PerformClick();
+            // Only curves with more than one sample per level are offered.
+            var cboT2 = (ComboBox)find("cboT2");
+            Assert.Equal(new object[] { "ECHO" }, cboT2.Items.Cast<object>().ToArray());
+            cboT2.SelectedIndex = 0;
+            Assert.Equal("10", find("txtT2Samples").Text);
+            find("txtWaitT2").Text = "1000";
+            find("txtEchoT2").Text = "0.2";
+            find("txtT2Samples").Text = "6";
+            next.PerformClick();
+            Assert.Equal("完成", next.Text);
+        }
+        finally
+        {
+            wizard.Dispose();
+        }
+
+        op.OpenFile(data, "r");
+        IWave t2 = op.ReadWave("T2");
+        op.CloseFile();
+        Assert.Equal(6, t2.samples);
+        Assert.Equal(new float[] { 10, 11, 12, 13, 14, 15 }, t2.values.Skip(6).Take(6).ToArray());
     }
 }
