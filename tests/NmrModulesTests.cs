@@ -36,8 +36,8 @@ static class NmrProject
     public static BaseCurve Curve(string name, float value) =>
         new BaseCurve(name, "", Top, Top + (Levels - 1) * Step, Step, Levels, 1, Enumerable.Repeat(value, Levels).ToArray());
 
-    // Writes the project and starts as Main's module branch does (flag 1 runs from the parameter file).
-    public static void Start(string module, int flag = 0)
+    // Writes the project for a tool kind and starts as Main's module branch does (flag 1 runs from the parameter file).
+    public static void Start(string module, int flag = 0, string kind = "MRILP")
     {
         Dir = Path.Combine(Path.GetTempPath(), "nmrmod_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Dir);
@@ -57,7 +57,7 @@ static class NmrProject
         w.CreateFile(Wis, "Bravitix");
         w.CloseFile();
         string sign = Path.Combine(Dir, "NMR.sign");
-        File.WriteAllLines(sign, new[] { Cifp, "", Wis, "", "MRILP" });
+        File.WriteAllLines(sign, new[] { Cifp, "", Wis, "", kind });
         TelvaNor.Arguments.StartupArgs.ParseArguments(new[] { Dir + "/report.rtf?" + sign + "?f?r?rec?" + flag + "?help?" + module });
         File.WriteAllText(GlobalParameters.CallBackFilePath, "");
         Assert.Equal(module, GlobalParameters.ModuleName);
