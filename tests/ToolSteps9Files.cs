@@ -151,7 +151,7 @@ static class Steps9
     // RP66 pieces, big-endian: IDENT, object name (origin, copy, identifier), FSINGL.
     static byte[] Ident(string s) => new[] { (byte)s.Length }.Concat(Encoding.ASCII.GetBytes(s)).ToArray();
     static byte[] ObName(string s) => new byte[] { 2, 0 }.Concat(Ident(s)).ToArray();
-    static byte[] FSingl(float v) => BitConverter.GetBytes(v).Reverse().ToArray();
+    static byte[] FSingl(float v) => Enumerable.Reverse(BitConverter.GetBytes(v)).ToArray();
     static byte[] Cat(params object[] parts) =>
         parts.SelectMany(p => p is byte[] a ? a : p is string t ? Ident(t) : new[] { Convert.ToByte(p) }).ToArray();
 
