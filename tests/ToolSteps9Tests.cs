@@ -1,10 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
-using Bravitix.LoggingDataIO;
-using Bravitix.LoggingDataIO.CIFP_CIFLog;
 using TelvaNor;
 using Xunit;
 
@@ -27,6 +24,8 @@ public class ToolSteps9Tests
         Assert.Equal(new[] { "True,GR,API,1,100,102,0.5", "False,ECHO,pu,3,100,102,0.5" },
             File.ReadAllLines(GlobalParameters.ParaFile));
 
+        // The refused file takes no channel entries, so every selected curve is still read from
+        // the CLIS file; the header stream is the first write that throws (one message box).
         Steps9.Start("MRILP", "RawDataLoad", true, clis + "\nECHO", "CURVES\n&END\n");
         Assert.Equal(1, Steps9.Run());
         Assert.Equal("Loading curve ECHO\tProcess:30.00", Steps9.Progress());
