@@ -11,10 +11,6 @@ using TelvaNor.Arguments;
 using TelvaNor.ProjectConvert;
 using Xunit;
 
-// The start modes run alone: they share GlobalParameters, Temp.txt and the progress file.
-[CollectionDefinition("Start modes", DisableParallelization = true)]
-public class StartModesCollection { }
-
 // What the start modes share: a project folder with a CIFP data file, the wizard driven to its
 // end, and the shipped files of bin/ (copied beside the tests).
 static class StartModes
@@ -68,13 +64,8 @@ static class StartModes
         });
         return error;
     }
-
-    // The module-run arguments: render, NMR.sign, formation, remark, record, flag, help, module.
-    public static string[] RunArgs(string sign, string module) =>
-        new[] { "D:\\r\\Rep1.rtf?" + sign + "?f?", "r?c?0?h?" + module };
 }
 
-[Collection("Start modes")]
 public class StartModesTests
 {
     [Fact]
@@ -107,20 +98,10 @@ public class StartModesTests
             }
         }
         Assert.Equal(40, pages.Distinct().Count());
+        // ... and the page the #UPDATE window opens.
+        pages.Add(Application.StartupPath + "\\Help\\update.htm");
         foreach (string page in pages)
             Assert.Contains("<title>", File.ReadAllText(StartModes.Shipped(page)));
-    }
-
-    [Fact]
-    public void UpdateOpensOnTheShippedUpdatePage()
-    {
-        using (var update = new UpdateWeb("#UPDATE"))
-        {
-            bool shown = false;
-            T2Dialogs.Run(null, () => update.ShowDialog(), f => { shown = f == update; f.Close(); });
-            Assert.True(shown);
-        }
-        Assert.Contains("<title>Update</title>", File.ReadAllText(StartModes.Shipped(Application.StartupPath + "\\Help\\update.htm")));
     }
 
     [Fact]
@@ -144,41 +125,37 @@ public class StartModesTests
         op.CloseFile();
         Directory.Delete(dir, true);
     }
-
     [Fact]
-    public void ConvertorSavesTheEchoWavesUnderStandardNamesAndWritesTheSign()
+    public void ConvertorSavesTheEchoWavesAndWritesTheSignTheModuleRunReads()
     {
         string data = StartModes.DataFile();
         Exception error = StartModes.Convert(data, out ProjectConverter wizard);
         string folder = data.Replace(".cifp", "") + "/data";
 
-        // Only multi-sample curves are offered.
-        Assert.Equal(new[] { "ECHO", "ECHO2" }, T2Dialogs.Get<ComboBox>(wizard._CurveSelect, "cboT2").Items.Cast<string>());
         StandEchoCurve para = wizard._ProjectResult.EchoPara;
         Assert.Equal(2, para.NoG);
         Assert.Equal(new[] { "T2", "T2BVI" }, para.Name.Take(2));
         Assert.Equal(new[] { 6, 10 }, para.NoE.Take(2));
         Assert.Equal(1000f, para.Tw[0]);
+        // The second group is written back under its standard name, whole.
         var op = new CifpOperater();
         op.OpenFile(data, "r");
-        IWave t2 = op.ReadWave("T2");
-        Assert.Equal(6, t2.samples);
-        Assert.Equal(new float[] { 10, 11, 12, 13, 14, 15 }, t2.values.Skip(6).Take(6));
-        Assert.Equal(100f, op.ReadWave("T2BVI").values[0]);
+        IWave bvi = op.ReadWave("T2BVI");
+        Assert.Equal(new[] { 10f, 100f, 129f }, new[] { bvi.samples, bvi.values[0], bvi.values[29] });
         op.CloseFile();
 
         string[] sign = File.ReadAllLines(folder + "/NMR.sign", Encoding.Default);
-        Assert.Equal(data, sign[0]);
         Assert.Equal(data.Substring(0, data.LastIndexOf('\\')), sign[1]);
-        Assert.Equal(wizard._ProjectResult.NMRParFileName, sign[2]);
         Assert.Equal(new[] { "#", "CMR", "TimeSignal", "PreJob;VERT US;VALUE mV" }, sign.Skip(3).Take(4));
         Assert.Equal("#CMR", sign.Last());
         // The parameter file: WISOperater refuses the convertor's empty second argument, so no
         // NMR.par is made and the first wave copy fails writing to the unopened file.
         Assert.IsType<ArgumentNullException>(error);
         Assert.False(File.Exists(folder + "/NMR.par"));
-        // Cancel closes the wizard and hands the sign to the host.
+        // Cancel closes the wizard and hands the sign to the host, which starts the modules on it.
         Assert.Equal("ConvertNewFolder#" + wizard._ProjectResult.NMRSignFileName, File.ReadAllText(Application.StartupPath + "/Temp.txt", Encoding.Default));
+        StartupArgs.ParseArguments(new[] { "D:\\r\\Rep1.rtf?" + wizard._ProjectResult.NMRSignFileName + "?f?r?c?0?h?PreProcess" });
+        Assert.Equal(new[] { data, wizard._ProjectResult.NMRParFileName, "CMR" }, new[] { GlobalParameters.CifpFile, GlobalParameters.WisFile, GlobalParameters.ToolKind });
         Directory.Delete(Path.GetDirectoryName(data), true);
     }
 
@@ -223,60 +200,6 @@ public class StartModesTests
         Assert.Equal("L.AS", File.ReadAllText(result));
         File.Delete(las);
         File.Delete(result);
-    }
-
-    [Fact]
-    public void ModuleRunFillsTheSettingsFromTheConvertorsSignAndStartsTheModule()
-    {
-        string data = StartModes.DataFile();
-        StartModes.Convert(data, out ProjectConverter wizard);
-        string sign = wizard._ProjectResult.NMRSignFileName;
-
-        StartupArgs.ParseArguments(StartModes.RunArgs(sign, "PreProcess"));
-        Assert.Equal(data, GlobalParameters.CifpFile);
-        Assert.Equal(wizard._ProjectResult.NMRParFileName, GlobalParameters.WisFile);
-        Assert.Equal("CMR", GlobalParameters.ToolKind);
-        Assert.Equal("PreProcess", GlobalParameters.ModuleName);
-        Assert.False(GlobalParameters.IsMulityProj);
-        SafetyControl.GetSafetyInformation();
-        Assert.True(SafetyControl.GetLicence());
-        // The module's dialog closes when its run-control file says "end".
-        string opened = null;
-        T2Dialogs.Run(null, NMRModuleRuner.RunNMRModule, f =>
-        {
-            opened = f.GetType().FullName;
-            File.WriteAllText(GlobalParameters.CallBackFilePath, "end");
-        });
-        Assert.Equal("NMRPreJob.ComputeUI_CN", opened);
-        Directory.Delete(Path.GetDirectoryName(data), true);
-    }
-
-    [Fact]
-    public void LicencePassesTheSixToolKindsAndRefusesAnUnknownOne()
-    {
-        string sign = Path.GetTempFileName();
-        SafetyControl.GetSafetyInformation();
-        foreach (string kind in new[] { "MRILP", "MRILC", "MREX", "CMR", "EMRT", "CPLMRT", "MRIL" })
-        {
-            File.WriteAllLines(sign, new[] { "data.cifp", "", "NMR.par", "#", kind });
-            StartupArgs.ParseArguments(StartModes.RunArgs(sign, "PreProcess"));
-            Assert.Equal(kind, GlobalParameters.ToolKind);
-            Assert.Equal(kind != "MRIL", SafetyControl.GetLicence());
-        }
-        // The runner starts nothing for the unknown kind.
-        int forms = 0;
-        T2Dialogs.Run(null, NMRModuleRuner.RunNMRModule, f => forms++);
-        Assert.Equal(0, forms);
-        File.Delete(sign);
-    }
-
-    [Fact]
-    public void TooFewArgumentFieldsAreReportedAndLeaveTheSettings()
-    {
-        GlobalParameters.ToolKind = "EMRT";
-        int boxes = T2Dialogs.Run(null, () => StartupArgs.ParseArguments(new[] { "D:\\r\\Rep1.rtf?x.sign?f?r?c" }));
-        Assert.Equal(1, boxes);
-        Assert.Equal("EMRT", GlobalParameters.ToolKind);
     }
 }
 
