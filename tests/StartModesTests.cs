@@ -11,15 +11,12 @@ using TelvaNor.Arguments;
 using TelvaNor.ProjectConvert;
 using Xunit;
 
-// What the start modes share: a project folder with a CIFP data file, the wizard driven to its
-// end, and the shipped files of bin/ (copied beside the tests).
+// The shipped files of bin/ (copied beside the tests), a CIFP data file and the convertor
+// wizard driven to its end.
 static class StartModes
 {
     public static string Shipped(string path) =>
         Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.Substring(Application.StartupPath.Length + 1).Replace('\\', '/'));
-
-    public static object Call(object o, string method, params object[] args) =>
-        o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Invoke(o, args);
 
     // A data file <dir>\data.cifp holding two echo waves (3 levels of 10 echoes) and a curve.
     public static string DataFile()
