@@ -32,7 +32,7 @@ namespace TelvaNor.NMR1D_EMRT
             Int32 StreamLength = 0;
 
             Int32 ReturnStatus;
-            ReturnStatus = m_WisOper.ReadStream("RAW_ECHO_CURVE", ref BufferStr, ref StreamLength);
+            ReturnStatus = m_WisOper.ReadStream("RAWECHOCURVE", ref BufferStr, ref StreamLength);
             if (ReturnStatus == 0) return 0;
 
             System.Xml.Serialization.XmlSerializer Ser1 = new System.Xml.Serialization.XmlSerializer(typeof(RawEchoCurve));

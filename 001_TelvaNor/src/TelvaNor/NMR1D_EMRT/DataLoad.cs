@@ -129,8 +129,8 @@ namespace TelvaNor.NMR1D_EMRT
 
         /// <summary>
         /// Writes the selected CFF curves as float channels (code 4) into the open work file and
-        /// the raw echo description as the streams that NoiseRemoval ("RAWECHOCURVE") and
-        /// TimeDepthTransform ("RAW_ECHO_CURVE") read.
+        /// the raw echo description as the stream "RAWECHOCURVE" that NoiseRemoval and
+        /// TimeDepthTransform read.
         /// </summary>
         public void CffToWis(CffIO cffIO, List<string> CurveCh, WISOperater writeWIS)
         {
@@ -178,7 +178,6 @@ namespace TelvaNor.NMR1D_EMRT
             string text = streamReader.ReadToEnd();
             streamReader.Close();
             writeWIS.WriteStream("RAWECHOCURVE", text, text.Length, 1);
-            writeWIS.WriteStream("RAW_ECHO_CURVE", text, text.Length, 1);
         }
 
         /// <summary>

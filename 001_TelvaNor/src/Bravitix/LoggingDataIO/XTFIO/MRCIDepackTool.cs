@@ -167,7 +167,7 @@ namespace Bravitix.LoggingDataIO.XTFIO
             string s = "";
             int NumOfChar = 0;
             // The file is already open when this returns false, so WorkOver must still be called.
-            if (this.wisOperater.ReadStream("PackSignature", ref s, ref NumOfChar) <= 0)
+            if (this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27192), ref s, ref NumOfChar) <= 0)
             {
                 return false;
             }

@@ -764,28 +764,28 @@ namespace Bravitix.LoggingDataIO.XTFIO
         {
             int tmpLength = 0;
 
-            this.WellInfShow = "信息读入成功: \n ";
+            this.WellInfShow = "信息读入成功:        \n ";
 
             this.WellInfShow = this.WellInfShow.Insert(tmpLength + 15, this.mFileName);
             this.WellInfShow = this.WellInfShow.Trim() + " \n";
             tmpLength = this.WellInfShow.Length;
 
-            this.WellInfShow += "井     号: \n";
+            this.WellInfShow += "井     号:       \n";
             this.WellInfShow = this.WellInfShow.Insert(tmpLength + 15, this.xtfWellSite.Well);
             this.WellInfShow = this.WellInfShow.Trim() + " \n";
             tmpLength = this.WellInfShow.Length;
 
-            this.WellInfShow += "油     田: \n";
+            this.WellInfShow += "油     田:       \n";
             this.WellInfShow = this.WellInfShow.Insert(tmpLength + 15, this.xtfWellSite.Field);
             this.WellInfShow = this.WellInfShow.Trim() + " \n";
             tmpLength = this.WellInfShow.Length;
 
-            this.WellInfShow += "测井公司： \n";
+            this.WellInfShow += "测井公司：          \n";
             this.WellInfShow = this.WellInfShow.Insert(tmpLength + 15, this.xtfWellSite.Company);
             this.WellInfShow = this.WellInfShow.Trim() + " \n";
             tmpLength = this.WellInfShow.Length;
 
-            this.WellInfShow += "仪     器: \n";
+            this.WellInfShow += "仪     器:       \n";
             this.WellInfShow = this.WellInfShow.Insert(tmpLength + 15, this.xtfWellSite.OperTable);
             this.WellInfShow = this.WellInfShow.Trim() + " \n";
         }
@@ -799,12 +799,12 @@ namespace Bravitix.LoggingDataIO.XTFIO
             // This appends to the text built by XTFScan, so XTFScan must run first.
             int tmpLength = this.WellInfShow.Length;
 
-            this.WellInfShow += "曲线总数: \n";
+            this.WellInfShow += "曲线总数:          \n";
             this.WellInfShow = this.WellInfShow.Insert(tmpLength + 15, this.NumOfCurve.ToString());
             this.WellInfShow = this.WellInfShow.Trim() + " \n";
             tmpLength = this.WellInfShow.Length;
 
-            this.WellInfShow += "已选曲线数: \n";
+            this.WellInfShow += "已选曲线数:         \n";
             this.WellInfShow = this.WellInfShow.Insert(tmpLength + 15, this.NumSelectCurve.ToString());
             this.WellInfShow = this.WellInfShow.Trim() + " \n";
 
