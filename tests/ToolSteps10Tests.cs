@@ -98,6 +98,57 @@ static class Steps10
         return file;
     }
 
+    // An MREX packet header in the v1 layout (byte 0 the XTF curve type, "XTF" at bytes 1-3,
+    // six tables of 4096 bytes): table 0 the packet curves (128-byte records: name, type word at
+    // byte 20, element count at 24, unit at 36), table 3 the units of the parameters (rows of a
+    // NAME and a UNIT column), table 5 the parameter values (16-byte descriptors at 92: name, type
+    // word at +10, length word at +12; the values follow).
+    public static byte[] MrexPacketHeader(int noE)
+    {
+        const int B = 4096;
+        var h = new byte[1 + 6 * B];
+        h[0] = 5;
+        var curves = new[] { ("XTFFLAG", 3, 1, ""), ("DEPTH", 4, 1, "M"), ("EX", 2, noE, ""), ("EY", 2, noE, "") };
+        for (int j = 0; j < curves.Length; j++)
+        {
+            Put(h, 1 + 128 * j, curves[j].Item1);
+            Put(h, 1 + 128 * j + 20, (short)curves[j].Item2);
+            Put(h, 1 + 128 * j + 24, (short)curves[j].Item3);
+            Put(h, 1 + 128 * j + 36, curves[j].Item4);
+        }
+        int t3 = 1 + 3 * B;
+        Put(h, t3 + 2, (short)3);
+        Put(h, t3 + 4, (short)18);
+        Put(h, t3 + 6, (short)2);
+        Put(h, t3 + 92, "NAME"); Put(h, t3 + 102, (short)3); Put(h, t3 + 104, (short)10);
+        Put(h, t3 + 108, "UNIT"); Put(h, t3 + 118, (short)3); Put(h, t3 + 120, (short)8);
+        string[] rows = { "DESPACE", "US", "NOSEXAMP", "", "RUNFREQ", "HZ" };
+        for (int r = 0; r < 3; r++)
+        {
+            Put(h, t3 + 124 + 18 * r, rows[2 * r]);
+            Put(h, t3 + 124 + 18 * r + 10, rows[2 * r + 1]);
+        }
+        int t5 = 1 + 5 * B;
+        var pars = new[] { ("DESPACE", 600f), ("NOSEXAMP", (float)noE), ("RUNFREQ", 500f), ("BINDIST", 0.2f) };
+        Put(h, t5 + 4, (short)16);
+        Put(h, t5 + 6, (short)pars.Length);
+        for (int j = 0; j < pars.Length; j++)
+        {
+            Put(h, t5 + 92 + 16 * j, pars[j].Item1);
+            Put(h, t5 + 102 + 16 * j, (short)4);
+            Put(h, t5 + 104 + 16 * j, (short)4);
+            Put(h, t5 + 92 + 16 * pars.Length + 4 * j, pars[j].Item2);
+        }
+        return h;
+    }
+
+    // One level of that packet: the flag byte, the depth float, then EX and EY as 16-bit words.
+    public static byte[] MrexPacketLevel(float depth, short[] ex, short[] ey)
+    {
+        return new byte[] { 1 }.Concat(BitConverter.GetBytes(depth))
+            .Concat(ex.SelectMany(BitConverter.GetBytes)).Concat(ey.SelectMany(BitConverter.GetBytes)).ToArray();
+    }
+
     public static byte[] Floats(params float[] v)
     {
         return v.SelectMany(BitConverter.GetBytes).ToArray();
@@ -194,5 +245,115 @@ public class ToolSteps10Tests
         Assert.Equal(1, Run(null, null, "").boxes);
         Assert.StartsWith(Steps10.S(27962) + "\tProcess:100", Steps10.Progress());
         Assert.False(File.Exists(GlobalParameters.WisFile));
+    }
+
+    // The unpacker's work file as the loader leaves it for a packet curve KDF100AA of 12 levels:
+    // the curve-header list (stream 27172, comma fields from the eleventh on), the packet header
+    // stream named after the packet and the packet channel, one float per byte. Each level holds
+    // 20 echoes of amplitude 200 - 5e at phase atan(3/4) = 36.87 degrees.
+    static string UnpackedMrexWorkFile()
+    {
+        string wis = Path.Combine(Steps10.Dir(), "NMR.par");
+        var levels = Enumerable.Range(0, 12).SelectMany(l => Steps10.MrexPacketLevel(100f + 0.5f * l, Enumerable.Range(0, 20).Select(e => (short)(160 - 4 * e)).ToArray(), Enumerable.Range(0, 20).Select(e => (short)(120 - 3 * e)).ToArray())).ToArray();
+        var op = new WISOperater();
+        Assert.True(op.CreateFile(wis, "Bravitix"));
+        string wellInf = string.Join(",", Enumerable.Repeat("x", 10)) + ",KDF100AA  ,END";
+        op.WriteStream(Steps10.S(27172), wellInf, wellInf.Length, 1);
+        byte[] header = Steps10.MrexPacketHeader(20);
+        op.WriteStreamBytes("KDF100AA,", header, header.Length, 2);
+        op.SetNewOrUpdateChanObjEntry("KDF100AA", "", 4, 100f, 105.5f, 0.5f, 85, 12);
+        op.WriteChannelValueToDataPointOffset("KDF100AA", levels.Select(b => (float)b).ToArray(), levels.Length, 0);
+        op.CloseFile();
+
+        // The unpacker's own WorkStart opens the file with its own value, which the WIS check
+        // refuses; its work runs on the file opened with the value the check holds.
+        var unpack = new Bravitix.LoggingDataIO.XTFIO.MRExUnPackMD();
+        unpack.mrexDePackAL = new Bravitix.LoggingDataIO.XTFIO.MREXDePack();
+        unpack.mrexDePackAL.mrexDePackFacePar.PackNameHeader = new[] { "KDF1" };
+        unpack.mrexDePackAL.GetCodeSystem("1 ");
+        op = new WISOperater();
+        Assert.True(op.OpenFile(wis, "Bravitix"));
+        typeof(Bravitix.LoggingDataIO.XTFIO.MRExUnPackMD).GetField("wisOperater", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(unpack, op);
+        Assert.True(unpack.UnpackProcess());
+        unpack.WorkOver();
+        return wis;
+    }
+
+    static float[] Channel(WISOperater op, string name, out int samples)
+    {
+        float top, bot, rlev;
+        int levels, count = 0;
+        Assert.True(op.GetChannelAttr(name, out top, out bot, out rlev, out samples, out levels) > 0, name);
+        var v = new float[samples * levels];
+        op.ReadChannelValue(name, 1, levels, ref v, ref count);
+        return v;
+    }
+
+    [Fact]
+    public void MrexUnpackDecodesAKnownPacketIntoDepthEchoChannelsAndTheRawEchoDescription()
+    {
+        string wis = UnpackedMrexWorkFile();
+        var op = new WISOperater();
+        Assert.True(op.OpenFile(wis, "Bravitix"));
+        string xml = "";
+        int len = 0;
+        Assert.True(op.ReadStream(Steps10.S(27970), ref xml, ref len) > 0);
+        var raw = (RawEchoCurve)new System.Xml.Serialization.XmlSerializer(typeof(RawEchoCurve)).Deserialize(new StringReader(xml));
+        int samples;
+        float[] depth = Channel(op, "A00", out samples);
+        float[] ex = Channel(op, Steps10.S(22102) + "00", out samples);
+        float[] ey = Channel(op, Steps10.S(22110) + "00", out samples);
+        op.CloseFile();
+
+        Assert.Equal(1, raw.NoG);
+        Assert.Equal("00", raw.NameNo[0]);
+        Assert.Equal(1, raw.IsPackOk[0]);
+        Assert.Equal(20, raw.NoE[0]);
+        Assert.Equal(0.6f, raw.Tw[0], 4);
+        Assert.Equal(0.2f, raw.Te[0], 4);
+        Assert.Equal(500f, raw.Freq[0]);
+        Assert.Equal(12, raw.NumLev[0]);
+        Assert.Equal(1, raw.DepthDir[0]);
+        Assert.Equal(100f, raw.DepthMin[0]);
+        Assert.Equal(105.5f, raw.DepthMax[0]);
+        Assert.Equal(Enumerable.Range(0, 12).Select(l => 100f + 0.5f * l), depth);
+        Assert.Equal(20, samples);
+        Assert.Equal(new float[] { 160, 156, 152 }, ex.Take(3));
+        Assert.Equal(new float[] { 160, 156 }, ex.Skip(220).Take(2));
+        Assert.Equal(new float[] { 66, 63 }, ey.Skip(238));
+    }
+
+    // The noise-removal computation on the unpacked group: the phase found over echoes 2..20 is
+    // turned away, so the real channel holds the echo amplitudes and the imaginary one nothing.
+    [Fact]
+    public void MrexEchoFormRotatesTheUnpackedEchoesOntoTheRealAxis()
+    {
+        string wis = UnpackedMrexWorkFile();
+        var md = new TelvaNor.NMR1D_MREX.MRExEchoFormMD();
+        Assert.True(md.WorkStart(wis, 1));
+        var op = new WISOperater();
+        Assert.True(op.OpenFile(wis, "Bravitix"));
+        typeof(TelvaNor.NMR1D_MREX.MRExEchoFormMD).GetField("WISOp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(md, op);
+        var list = new List<string>();
+        Assert.True(md.MRExEchoFormPrecess(list));
+        md.WorkOver();
+
+        Assert.Equal(new[] { Steps10.S(22138) + "00", Steps10.S(22146) + "00", Steps10.S(27278) + "00" }, list);
+        op = new WISOperater();
+        Assert.True(op.OpenFile(wis, "Bravitix"));
+        int samples;
+        float[] real = Channel(op, list[0], out samples);
+        float[] imaginary = Channel(op, list[1], out samples);
+        float[] phase = Channel(op, list[2], out samples);
+        op.CloseFile();
+        for (int lev = 0; lev < 12; lev++)
+        {
+            Assert.Equal(36.87f, phase[lev], 2);
+            for (int e = 0; e < 20; e++)
+            {
+                Assert.Equal(200f - 5 * e, real[lev * 20 + e], 2);
+                Assert.Equal(0f, imaginary[lev * 20 + e], 2);
+            }
+        }
     }
 }
