@@ -356,4 +356,75 @@ public class ToolSteps10Tests
             }
         }
     }
+
+    // MREX noise removal as the runner starts it: the window opens with the defaults (its work
+    // file is refused, so no stored parameters are read); Run stores the parameters into the
+    // refused work file, whose first write throws; the host's end marker closes the window, which
+    // writes the finish file.
+    [Fact]
+    public void MrexNoiseRemovalWindowRunStopsAtItsFirstWriteToTheRefusedWorkFile()
+    {
+        Steps10.Start(Steps10.Dir(), "MREX", "NoiseRemoval", true);
+        File.WriteAllText(GlobalParameters.FinishFile, "");
+        var run = Run(null, f => T2Dialogs.Click(f, "btnOk_Click"), Steps10.S(822));
+        Assert.IsType<ArgumentNullException>(run.thrown);
+        Assert.Contains("WISOperater.WriteStream", run.thrown.StackTrace);
+        Assert.Contains("MRExEchoFormPrecess", run.thrown.StackTrace);
+        Assert.EndsWith(Steps10.S(19838), File.ReadAllText(GlobalParameters.FinishFile));
+        Assert.False(File.Exists(GlobalParameters.CifpFile));
+    }
+
+    // MREX time-depth transform as the runner starts it: building its window reads the raw echo
+    // description from the work file, which the WIS check refuses, so the empty text fails to
+    // deserialize and the runner call throws before any window shows.
+    [Fact]
+    public void MrexTimeDepthTransformFailsBuildingItsWindowOnTheRefusedWorkFile()
+    {
+        Steps10.Start(Steps10.Dir(), "MREX", "TimeDepthTransform", true);
+        var ex = Assert.Throws<InvalidOperationException>(() => NMRModuleRuner.RunNMRModule());
+        Assert.Contains("MRExT2DMD.WorkStart", ex.StackTrace);
+    }
+
+    // The combination rule of the MREX time-depth step: each combined echo is the weighted sum of
+    // its raw groups divided by the sum of the weights; a difference whose weights sum to zero is
+    // not divided.
+    [Fact]
+    public void MrexEchoCombinationAveragesByTheWeightsAndKeepsDifferencesUnscaled()
+    {
+        var t2d = new TelvaNor.NMR1D_MREX.MREXT2D();
+        t2d.rawEchoCurve.NoG = 2;
+        for (int g = 0; g < 2; g++)
+        {
+            t2d.rawEchoCurve.IsPackOk[g] = 1;
+            t2d.rawEchoCurve.NoE[g] = 2;
+        }
+        t2d.mrexT2DFacePar.topDep = 100f;
+        t2d.mrexT2DFacePar.botDep = 100.5f;
+        t2d.mrexT2DFacePar.rLev = 0.5f;
+        for (int i = 0; i < 6; i++)
+            t2d.listEchoCombinePara[i] = new EchoCombinePara { NoE = 2 };
+        var average = t2d.listEchoCombinePara[3];
+        average.NumCoGrp = 2;
+        average.IdGroup[0] = 1; average.Weight[0] = 1f;
+        average.IdGroup[1] = 2; average.Weight[1] = 3f;
+        var difference = t2d.listEchoCombinePara[5];
+        difference.NumCoGrp = 2;
+        difference.IdGroup[0] = 2; difference.Weight[0] = 1f;
+        difference.IdGroup[1] = 1; difference.Weight[1] = -1f;
+        t2d.SetStandEchoCurvePara();
+        Assert.Equal(2, t2d.standEchoCurve.NumLev);
+        Assert.Equal(new[] { "BFV", "Dlg" }, t2d.standEchoCurve.Name.Take(2));
+
+        var toPool = typeof(TelvaNor.NMR1D_MREX.MREXT2D).GetMethod("SetEchoDepToPool", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        t2d.NoPackNow = 0;
+        toPool.Invoke(t2d, new object[] { new float[] { 10, 20, 30, 40 }, 2, 2 });
+        t2d.NoPackNow = 1;
+        toPool.Invoke(t2d, new object[] { new float[] { 2, 4, 6, 8 }, 2, 2 });
+
+        float[] bfv, dlg;
+        t2d.CombineStandGroupEcho(0, out bfv);
+        t2d.CombineStandGroupEcho(1, out dlg);
+        Assert.Equal(new[] { 4f, 8f, 12f, 16f }, bfv);
+        Assert.Equal(new[] { -8f, -16f, -24f, -32f }, dlg);
+    }
 }
