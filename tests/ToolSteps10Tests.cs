@@ -207,7 +207,7 @@ public class ToolSteps10Tests
             f.BeginInvoke(new Action(() =>
             {
                 try { drive?.Invoke(f); }
-                catch (System.Reflection.TargetInvocationException ex) { thrown = ex.InnerException; }
+                catch (Exception ex) { thrown = ex is System.Reflection.TargetInvocationException ? ex.InnerException : ex; }
                 File.WriteAllText(GlobalParameters.CallBackFilePath, endMarker);
             }));
         });
@@ -426,5 +426,85 @@ public class ToolSteps10Tests
         t2d.CombineStandGroupEcho(1, out dlg);
         Assert.Equal(new[] { 4f, 8f, 12f, 16f }, bfv);
         Assert.Equal(new[] { -8f, -16f, -24f, -32f }, dlg);
+    }
+
+    // A CFF file as CffIO reads it (curve count at 0x10c0, first curve block at 0x2004): one
+    // echo curve NMR_D01 of 2 points by 3 levels from 100 to 101.
+    static string EmrtCff(string dir)
+    {
+        byte[] b = new byte[0x2004 + 1024 + 6 * 4];
+        Array.Copy(BitConverter.GetBytes(1), 0, b, 0x10c0, 4);
+        Array.Copy(BitConverter.GetBytes(0x2004), 0, b, 0x2000, 4);
+        Array.Copy(Encoding.ASCII.GetBytes("NMR_D01"), 0, b, 0x2004, 7);
+        int p = 0x2004 + 64;
+        foreach (var v in new object[] { 0, 1, 2, 0.5f, 100f, 101f })
+            Array.Copy(v is int ? BitConverter.GetBytes((int)v) : BitConverter.GetBytes((float)v), 0, b, (p += 4) - 4, 4);
+        string file = Path.Combine(dir, "raw.cff");
+        File.WriteAllBytes(file, b);
+        return file;
+    }
+
+    // EMRT raw data load in convert mode as the runner starts it: the CFF file is read, the work
+    // file is refused by the WIS password, so the first channel written to it throws, which the
+    // step shows and reports as failed.
+    [Fact]
+    public void EmrtRawDataLoadConvertStopsAtTheFirstChannelWrittenToTheRefusedWorkFile()
+    {
+        string dir = Steps10.Dir();
+        Steps10.Start(dir, "EMRT", "RawDataLoad", true);
+        File.WriteAllLines(GlobalParameters.ParaFile, new[] { EmrtCff(dir), "NMR_D01" });
+        Assert.Equal(1, Run(null, null, "").boxes);
+        Assert.StartsWith(Steps10.S(27962) + "\tProcess:100", Steps10.Progress());
+        Assert.False(File.Exists(GlobalParameters.WisFile));
+        Assert.False(File.Exists(GlobalParameters.CifpFile));
+    }
+
+    // EMRT noise removal as the runner starts it: the window lists the calibration files of the
+    // processing folder; Run finds no raw echo description in the refused work file and returns
+    // at once; the host's end marker closes the window, which writes the finish file. With no
+    // calibration file the window cannot be built.
+    [Fact]
+    public void EmrtNoiseRemovalListsTheCalibrationFilesAndRunStopsWithoutTheRawEchoDescription()
+    {
+        Steps10.Start(Steps10.Dir(), "EMRT", "NoiseRemoval", true);
+        foreach (string f in Directory.GetFiles(GlobalParameters.ProcessPath))
+            File.Delete(f);
+        Assert.Throws<ArgumentOutOfRangeException>(() => NMRModuleRuner.RunNMRModule());
+
+        string cal = "tool" + Steps10.S(28670) + ".txt";
+        File.WriteAllText(Path.Combine(GlobalParameters.ProcessPath, cal), "calibration");
+        File.WriteAllText(GlobalParameters.FinishFile, "");
+        object[] listed = null;
+        var run = Run(null, f =>
+        {
+            listed = Get<ComboBox>(f, "CalFileName_comboBox").Items.Cast<object>().ToArray();
+            T2Dialogs.Click(f, "runCalculation_Button_Click");
+            Assert.StartsWith(Steps10.S(22352) + "\tProcess:10.00", Steps10.Progress());
+        }, "结束");
+        Assert.Null(run.thrown);
+        Assert.Equal(new object[] { cal }, listed);
+        Assert.EndsWith(Steps10.S(19838), File.ReadAllText(GlobalParameters.FinishFile));
+        Assert.False(File.Exists(GlobalParameters.CifpFile));
+    }
+
+    // EMRT time-depth transform as the runner starts it: opening finds no raw echo description in
+    // the refused work file, so the window keeps its defaults; Enter returns at the same point and
+    // closes the window, which writes the finish file.
+    [Fact]
+    public void EmrtTimeDepthTransformEnterStopsWithoutTheRawEchoDescription()
+    {
+        Steps10.Start(Steps10.Dir(), "EMRT", "TimeDepthTransform", true);
+        File.WriteAllText(GlobalParameters.FinishFile, "");
+        string progress = null;
+        var run = Run(null, f =>
+        {
+            T2Dialogs.Click(f, "Enter_Click");
+            Assert.False(f.Visible);
+            progress = Steps10.Progress();
+        }, "");
+        Assert.Null(run.thrown);
+        Assert.StartsWith("\tProcess:100.00", progress);
+        Assert.EndsWith("完成", File.ReadAllText(GlobalParameters.FinishFile));
+        Assert.False(File.Exists(GlobalParameters.CifpFile));
     }
 }
