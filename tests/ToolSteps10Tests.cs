@@ -216,7 +216,7 @@ public class ToolSteps10Tests
 
     static T Get<T>(Form f, string name) where T : Control
     {
-        return (T)f.Controls.Find(name, true).Single();
+        return T2Dialogs.Get<T>(f, name);
     }
 
     // MREX raw data load, both modes: the list mode lists the XTF curves with the selection of
@@ -506,5 +506,96 @@ public class ToolSteps10Tests
         Assert.StartsWith("\tProcess:100.00", progress);
         Assert.EndsWith("完成", File.ReadAllText(GlobalParameters.FinishFile));
         Assert.False(File.Exists(GlobalParameters.CifpFile));
+    }
+
+    // CPLMRT raw data load as the runner starts it: the file button reads the chosen LDF file into
+    // the grid (depth range from the index channel, every channel ticked); Convert writes the
+    // ticked channels into the work file, which the WIS password refuses, so nothing is written
+    // and nothing is read back: the project file is created empty, the run counted and the window
+    // closed.
+    [Fact]
+    public void CplmrtRawDataLoadListsTheLdfChannelsAndConvertCopiesNothingThroughTheRefusedWorkFile()
+    {
+        string dir = Steps10.Dir();
+        string ldf = Steps10.Ldf(dir, 3, ("DEPT", "m", 1, (l, k) => 100f + 0.5f * l), ("GR", "API", 1, (l, k) => 50f + l), ("ECHO", "mv", 4, (l, k) => 10f * l + k));
+        Steps10.Start(dir, "CPLMRT", "RawDataLoad", true);
+        var rows = new List<object[]>();
+        string[] counts = null;
+        bool closed = false;
+        var run = Run(ldf, f =>
+        {
+            T2Dialogs.Click(f, "buttonFileSelect_Click");
+            var grid = Get<DataGridView>(f, "gridViewLdfChannel");
+            rows.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray()));
+            grid.Rows[1].Cells[1].Value = false;
+            counts = new[] { Get<Label>(f, "label_ChannelSumAll").Text, Get<Label>(f, "label_sumSelectedChannel").Text };
+            T2Dialogs.Click(f, "buttonConvert_Click");
+            closed = !f.Visible;
+        }, "stop");
+        Assert.Null(run.thrown);
+        Assert.Equal(3, rows.Count);
+        Assert.Equal(new object[] { 2, true, "GR", 100f, 101f, 0.5f, 1 }, rows[1]);
+        Assert.Equal(new object[] { 3, true, "ECHO", 100f, 101f, 0.5f, 4 }, rows[2]);
+        Assert.Equal(new[] { "3", "2" }, counts);
+        Assert.Equal(0, run.boxes);
+        Assert.True(closed);
+        Assert.StartsWith("正在转换...\tProcess:100", Steps10.Progress());
+        Assert.False(File.Exists(GlobalParameters.WisFile));
+        var cifp = new CifpOperater();
+        Assert.True(cifp.OpenFile(GlobalParameters.CifpFile, ""));
+        Assert.Empty(cifp.GetCurvsName());
+        cifp.CloseFile();
+    }
+
+    // CPLMRT noise removal as the runner starts it: the window lists the project's waves; Build
+    // trims each chosen wave to the given length (at most its own sample count) and writes it back
+    // to the project file under its group name; the copies into the work file, which the WIS
+    // password refuses, write nothing, and the group description stream written after them throws.
+    [Fact]
+    public void CplmrtNoiseRemovalTrimsTheChosenWavesToTheGivenLengths()
+    {
+        string dir = Steps10.Dir();
+        Steps10.Start(dir, "CPLMRT", "NoiseRemoval", true);
+        var cifp = new CifpOperater();
+        Assert.True(cifp.OpenFile(GlobalParameters.CifpFile, "rw"));
+        cifp.WriteWaveValue("ECHOA", "mv", Enumerable.Range(0, 18).Select(i => (float)i).ToArray(), 6, 100f, 101f);
+        cifp.WriteWaveValue("ECHOB", "mv", Enumerable.Range(0, 18).Select(i => 100f + i).ToArray(), 6, 100f, 101f);
+        cifp.WriteCurveValue("GR", "API", new float[] { 1, 2, 3 }, 100f, 101f);
+        cifp.CloseFile();
+
+        string[] listed = null;
+        string defaultLength = null;
+        var run = Run(null, f =>
+        {
+            var cif = Get<ComboBox>(f, "cboCif");
+            listed = cif.Items.Cast<string>().ToArray();
+            cif.SelectedItem = "ECHOA";
+            defaultLength = Get<TextBox>(f, "txtCifLength").Text;
+            Get<TextBox>(f, "txtCifLength").Text = "4";
+            Get<TextBox>(f, "txtCifTw").Text = "1000";
+            Get<TextBox>(f, "txtCifTe").Text = "0.6";
+            Get<CheckBox>(f, "chkDiffMax").Checked = true;
+            Get<ComboBox>(f, "cboDiffMax").SelectedItem = "ECHOB";
+            Get<TextBox>(f, "txtDiffMaxLength").Text = "10";
+            Get<TextBox>(f, "txtDiffMaxTw").Text = "3000";
+            Get<TextBox>(f, "txtDiffMaxTe").Text = "0.9";
+            T2Dialogs.Click(f, "btnBuild_Click");
+        }, "meas_end!");
+        Assert.Equal(new[] { "ECHOA", "ECHOB" }, listed);
+        Assert.Equal("6", defaultLength);
+        Assert.IsType<ArgumentNullException>(run.thrown);
+        Assert.Contains("WISOperater.WriteStream", run.thrown.StackTrace);
+
+        cifp = new CifpOperater();
+        Assert.True(cifp.OpenFile(GlobalParameters.CifpFile, "rw"));
+        IWave standard = cifp.ReadWave("Standard");
+        IWave diffMax = cifp.ReadWave("DiffMax");
+        cifp.CloseFile();
+        Assert.Equal(4, standard.samples);
+        Assert.Equal(new float[] { 0, 1, 2, 3, 6, 7, 8, 9, 12, 13, 14, 15 }, standard.values);
+        Assert.Equal(100f, standard.topdep);
+        Assert.Equal(101f, standard.botdep);
+        Assert.Equal(6, diffMax.samples);
+        Assert.Equal(Enumerable.Range(0, 18).Select(i => 100f + i), diffMax.values);
     }
 }
