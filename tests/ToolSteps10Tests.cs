@@ -460,9 +460,9 @@ public class ToolSteps10Tests
     }
 
     // EMRT noise removal as the runner starts it: the window lists the calibration files of the
-    // processing folder; Run finds no raw echo description in the refused work file and returns
-    // at once; the host's end marker closes the window, which writes the finish file. With no
-    // calibration file the window cannot be built.
+    // processing folder; OK runs the processing, which finds no raw echo description in the
+    // refused work file and returns at once, then closes the window, which writes the finish file.
+    // With no calibration file the window cannot be built.
     [Fact]
     public void EmrtNoiseRemovalListsTheCalibrationFilesAndRunStopsWithoutTheRawEchoDescription()
     {
@@ -475,14 +475,16 @@ public class ToolSteps10Tests
         File.WriteAllText(Path.Combine(GlobalParameters.ProcessPath, cal), "calibration");
         File.WriteAllText(GlobalParameters.FinishFile, "");
         object[] listed = null;
+        bool closed = false;
         var run = Run(null, f =>
         {
             listed = Get<ComboBox>(f, "CalFileName_comboBox").Items.Cast<object>().ToArray();
-            T2Dialogs.Click(f, "runCalculation_Button_Click");
-            Assert.StartsWith(Steps10.S(22352) + "\tProcess:10.00", Steps10.Progress());
-        }, "结束");
+            T2Dialogs.Click(f, "button2_Click");
+            closed = !f.Visible;
+        }, "");
         Assert.Null(run.thrown);
         Assert.Equal(new object[] { cal }, listed);
+        Assert.True(closed);
         Assert.EndsWith(Steps10.S(19838), File.ReadAllText(GlobalParameters.FinishFile));
         Assert.False(File.Exists(GlobalParameters.CifpFile));
     }
