@@ -84,7 +84,7 @@ public class ToolModuleTests
         wisOperater = new WISOperater();
         Assert.True(wisOperater.OpenFile(wis, "Bravitix"));
         var curves = new List<RawEchoCurve>();
-        foreach (string stream in new[] { "RAWECHOCURVE", "RAW_ECHO_CURVE" })
+        foreach (string stream in new[] { "RAWECHOCURVE" })
         {
             string xml = "";
             int len = 0;

@@ -270,7 +270,7 @@ public class ToolSteps10Tests
         var unpack = new Bravitix.LoggingDataIO.XTFIO.MRExUnPackMD();
         unpack.mrexDePackAL = new Bravitix.LoggingDataIO.XTFIO.MREXDePack();
         unpack.mrexDePackAL.mrexDePackFacePar.PackNameHeader = new[] { "KDF1" };
-        unpack.mrexDePackAL.GetCodeSystem("1 ");
+        unpack.mrexDePackAL.GetCodeSystem("1_1_100");
         op = new WISOperater();
         Assert.True(op.OpenFile(wis, "Bravitix"));
         typeof(Bravitix.LoggingDataIO.XTFIO.MRExUnPackMD).GetField("wisOperater", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(unpack, op);
@@ -290,7 +290,7 @@ public class ToolSteps10Tests
     }
 
     [Fact]
-    public void MrexUnpackDecodesAKnownPacketIntoDepthEchoChannelsAndTheRawEchoDescription()
+    public void MrexUnpackDecodesAKnownV1PacketIntoDepthEchoChannelsAndTheRawEchoDescription()
     {
         string wis = UnpackedMrexWorkFile();
         var op = new WISOperater();
