@@ -467,7 +467,7 @@ public class ToolSteps10Tests
     public void EmrtNoiseRemovalListsTheCalibrationFilesAndRunStopsWithoutTheRawEchoDescription()
     {
         Steps10.Start(Steps10.Dir(), "EMRT", "NoiseRemoval", true);
-        foreach (string f in Directory.GetFiles(GlobalParameters.ProcessPath))
+        foreach (string f in Directory.GetFiles(GlobalParameters.ProcessPath).Where(f => f.Contains(Steps10.S(28670)) || f.Contains(Steps10.S(28682))))
             File.Delete(f);
         Assert.Throws<ArgumentOutOfRangeException>(() => NMRModuleRuner.RunNMRModule());
 
