@@ -10,7 +10,6 @@ using Bravitix.LoggingDataIO.WIS;
 using TelvaNor;
 using TelvaNor.Arguments;
 using Xunit;
-using Xunit.Abstractions;
 
 // Helpers of the MREX, EMRT and CPLMRT step tests: the start as Main runs it behind the licence
 // check, and the raw files (XTF with an MREX packet curve, LDF) built byte by byte.
@@ -230,9 +229,11 @@ public class ToolSteps10Tests
             ("XT00", "", 3, 5, 8, Enumerable.Range(0, 24).Select(i => (byte)i).ToArray(), new byte[6 * 4096]));
         Steps10.Start(dir, "MREX", "RawDataLoad", false);
         File.WriteAllText(GlobalParameters.ParaFile, xtf + Environment.NewLine);
+        // The curve-select file is shared by the loaders; it is put back after the run.
+        string selection = File.ReadAllText(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
         File.WriteAllText(GlobalParameters.NMRXTFCurvesSelConfigurationFile, "curves\nGR\n");
-
-        NMRModuleRuner.RunNMRModule();
+        try { NMRModuleRuner.RunNMRModule(); }
+        finally { File.WriteAllText(GlobalParameters.NMRXTFCurvesSelConfigurationFile, selection); }
 
         string sep = Steps10.S(210);
         string[] lines = File.ReadAllLines(GlobalParameters.ParaFile);
