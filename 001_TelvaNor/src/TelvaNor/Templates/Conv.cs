@@ -204,8 +204,8 @@ namespace TelvaNor.Startup
 		}
 
 		/// <summary>
-		/// This shows the values set by ParseArguments, so the paths are empty until parsing has
-		/// succeeded.
+		/// This shows the values set by ParseArguments, so the paths other than the progress file
+		/// are empty until parsing has succeeded.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void ShowArguments()
@@ -360,7 +360,7 @@ namespace TelvaNor.Arguments
 					percent = 1f;
 				}
 				// The file is overwritten rather than appended, so it holds only the latest
-				// progress line. SystemArgPath is set only by InitPaths.
+				// progress line.
 				StreamWriter streamWriter = new StreamWriter(StartupArgs.SystemArgPath, false, Encoding.Default);
 				// "F2" uses the current culture, which this program does not change, so the
 				// decimal separator follows the system settings.
@@ -384,7 +384,7 @@ namespace TelvaNor.Arguments
 
 		public static string FormationPath = "";
 
-		public static string SystemArgPath = "";
+		public static string SystemArgPath = Application.StartupPath + "\\ConfigFiles\\SystemArg.ini";
 
 		public static bool IsProcessEnable;
 
