@@ -198,6 +198,15 @@ public class NmrModulesRuleTests
         Assert.Equal(new[] { 1010f, 1090f, 1100f }, p.BotDepSeg);
         Assert.Equal(new[] { 10f, 60f, 33f }, p.T2C);
         Assert.Equal(3, p.KTIMC.Count);
+        // Inside one segment: old values above and below the new part.
+        EditSegment(p, 1030f, 1040f, 70f);
+        Assert.Equal(new[] { 1000f, 1010f, 1030f, 1040f, 1090f }, p.TopDepSeg);
+        Assert.Equal(new[] { 10f, 60f, 70f, 60f, 33f }, p.T2C);
+        // From inside a segment to its bottom: the lower part takes the new value.
+        EditSegment(p, 1095f, 1100f, 80f);
+        Assert.Equal(new[] { 1000f, 1010f, 1030f, 1040f, 1090f, 1095f }, p.TopDepSeg);
+        Assert.Equal(new[] { 10f, 60f, 70f, 60f, 33f, 80f }, p.T2C);
+        Assert.Equal(6, p.KTIMC.Count);
     }
 
     [Fact]

@@ -205,7 +205,7 @@ namespace TelvaNor.NMR1D_Common
                 }
                 else if (Math.Abs(SegStart - _ParanFacePar.TopDepSeg[SegStartIndex]) >= 0.001 && Math.Abs(SegEnd - _ParanFacePar.BotDepSeg[SegStartIndex]) < 0.001)
                 {
-                    Insert(_ParanFacePar, SegEndIndex);
+                    Insert(_ParanFacePar, SegEndIndex + 1);
                 }
                 else if (Math.Abs(SegStart - _ParanFacePar.TopDepSeg[SegStartIndex]) < 0.001 && Math.Abs(SegEnd - _ParanFacePar.BotDepSeg[SegStartIndex]) >= 0.001)
                 {
@@ -213,8 +213,8 @@ namespace TelvaNor.NMR1D_Common
                 }
                 else
                 {
-                    Insert(_ParanFacePar, SegEndIndex);
                     Insert(_ParanFacePar, SegEndIndex + 1);
+                    InsertCopy(_ParanFacePar, SegEndIndex + 2, SegEndIndex);
                 }
             }
             ModifyLayerBoundary(_ParanFacePar);
@@ -303,6 +303,22 @@ namespace TelvaNor.NMR1D_Common
             paranfacepar.KTIMC.Insert(id, (float)num_KTIMC.Value);
         }
 
+        /// <summary>
+        /// Inserts a copy of the entry at from, so a split segment keeps its values below the new part.
+        /// </summary>
+        private void InsertCopy(ParanFacePar paranfacepar, int id, int from)
+        {
+            paranfacepar.HINDEX.Insert(id, paranfacepar.HINDEX[from]);
+            paranfacepar.SBVIFA.Insert(id, paranfacepar.SBVIFA[from]);
+            paranfacepar.T2C.Insert(id, paranfacepar.T2C[from]);
+            paranfacepar.T2CC.Insert(id, paranfacepar.T2CC[from]);
+            paranfacepar.KSDRA.Insert(id, paranfacepar.KSDRA[from]);
+            paranfacepar.KSDRB.Insert(id, paranfacepar.KSDRB[from]);
+            paranfacepar.KSDRC.Insert(id, paranfacepar.KSDRC[from]);
+            paranfacepar.KTIMA.Insert(id, paranfacepar.KTIMA[from]);
+            paranfacepar.KTIMB.Insert(id, paranfacepar.KTIMB[from]);
+            paranfacepar.KTIMC.Insert(id, paranfacepar.KTIMC[from]);
+        }
         /// <summary>
         /// Unlike Insert, removes from all twelve parallel lists, depths included.
         /// </summary>
