@@ -46,10 +46,10 @@ public class LoggingDataIOMrexTests
         string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wis");
         var wis = new WISOperater();
         wis.CreateFile(file, "Bravitix");
-        string sig = string.Join(",", Enumerable.Repeat("x", 10)) + ",XTNM00AA  ,END";
+        string sig = string.Concat(Enumerable.Repeat("x\n", 10)) + "XTNM00AA  \n";
         wis.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27172), sig, sig.Length, 1);
         byte[] header = PackHeader();
-        wis.WriteStreamBytes("XTNM00AA,", header, header.Length, 1);
+        wis.WriteStreamBytes("XTNM00AA.ipcHeadload", header, header.Length, 1);
         // Two levels of 28 bytes (depth, 3 EX, 3 EY floats), each byte stored as one value.
         byte[] pack = new[] { 100f, 1, 2, 3, 4, 5, 6, 100.5f, 7, 8, 9, 10, 11, 12 }.SelectMany(BitConverter.GetBytes).ToArray();
         wis.SetNewOrUpdateChanObjEntry("XTNM00AA", "", 4, 100f, 100.5f, 0.5f, 28, 2);

@@ -248,32 +248,54 @@ public class ToolSteps10Tests
         Assert.False(File.Exists(GlobalParameters.WisFile));
     }
 
-    // The unpacker's work file as the loader leaves it for a packet curve KDF100AA of 12 levels:
-    // the curve-header list (stream 27172, comma fields from the eleventh on), the packet header
-    // stream named after the packet and the packet channel, one float per byte. Each level holds
-    // 20 echoes of amplitude 200 - 5e at phase atan(3/4) = 36.87 degrees.
+    // The unpacker's work file as the loader leaves it: an XTF file with GR and the packet curve
+    // KDF100AA of 12 levels goes through the loader's steps (the well-info text under 27172, the
+    // data-system code under 27192, each selected curve as floats, the packet header under
+    // <curve>.ipcHeadload) into a work file opened with the value the WIS check holds; the unpacker
+    // then runs on it behind its refused WorkStart. Each level holds 20 echoes of amplitude
+    // 200 - 5e at phase atan(3/4) = 36.87 degrees.
     static string UnpackedMrexWorkFile()
     {
-        string wis = Path.Combine(Steps10.Dir(), "NMR.par");
+        string dir = Steps10.Dir();
+        string wis = Path.Combine(dir, "NMR.par");
         var levels = Enumerable.Range(0, 12).SelectMany(l => Steps10.MrexPacketLevel(100f + 0.5f * l, Enumerable.Range(0, 20).Select(e => (short)(160 - 4 * e)).ToArray(), Enumerable.Range(0, 20).Select(e => (short)(120 - 3 * e)).ToArray())).ToArray();
+        string xtf = Steps10.Xtf(dir, ("GR", "API", 4, 1, 1, Steps10.Floats(50f, 60f, 70f), null), ("KDF100AA", "", 3, 5, 85, levels, Steps10.MrexPacketHeader(20).Skip(1).ToArray()));
+        var xtfIO = new Bravitix.LoggingDataIO.XTFIO.XTFIO();
+        xtfIO.XTFWorkInit(xtf);
+        xtfIO.XTFScan();
+        xtfIO.xtfCurveList[0].IsSelect = xtfIO.xtfCurveList[1].IsSelect = 1;
+        xtfIO.GetDecodeCurveShowInf();
         var op = new WISOperater();
         Assert.True(op.CreateFile(wis, "Bravitix"));
-        string wellInf = string.Join(",", Enumerable.Repeat("x", 10)) + ",KDF100AA  ,END";
-        op.WriteStream(Steps10.S(27172), wellInf, wellInf.Length, 1);
-        byte[] header = Steps10.MrexPacketHeader(20);
-        op.WriteStreamBytes("KDF100AA,", header, header.Length, 2);
-        op.SetNewOrUpdateChanObjEntry("KDF100AA", "", 4, 100f, 105.5f, 0.5f, 85, 12);
-        op.WriteChannelValueToDataPointOffset("KDF100AA", levels.Select(b => (float)b).ToArray(), levels.Length, 0);
+        op.WriteStream(Steps10.S(27172), xtfIO.WellInfShow, xtfIO.WellInfShow.Length, 1);
+        op.WriteStream(Steps10.S(27192), xtfIO.DataSystemCode, xtfIO.DataSystemCode.Length, 1);
+        for (int i = 0; i < xtfIO.NumOfCurve; i++)
+        {
+            var c = xtfIO.xtfCurveList[i];
+            op.SetNewOrUpdateChanObjEntry(c.Name, c.Unit, 4, c.IndexStart, c.IndexEnd, c.IndexSpacing, c.Samples, c.NumLev);
+            int count = c.NumLev * c.Samples;
+            var values = new float[count];
+            xtfIO.GetCurveFloatValue(i, ref values, ref count);
+            op.WriteChannelValueToDataPointOffset(c.Name, values, count, 0);
+            byte[] header;
+            int length;
+            xtfIO.GetPacketCurveHeaderBytes(i, out header, out length);
+            if (length > 0)
+                op.WriteStreamBytes(c.Name + ".ipcHeadload", header, length, 2);
+        }
+        xtfIO.XTFWorkOver();
         op.CloseFile();
 
-        // The unpacker's own WorkStart opens the file with its own value, which the WIS check
-        // refuses; its work runs on the file opened with the value the check holds.
         var unpack = new Bravitix.LoggingDataIO.XTFIO.MRExUnPackMD();
-        unpack.mrexDePackAL = new Bravitix.LoggingDataIO.XTFIO.MREXDePack();
+        Assert.False(unpack.WorkStart(wis, 1));
+        unpack.WorkOver();
         unpack.mrexDePackAL.mrexDePackFacePar.PackNameHeader = new[] { "KDF1" };
-        unpack.mrexDePackAL.GetCodeSystem("1_1_100");
         op = new WISOperater();
         Assert.True(op.OpenFile(wis, "Bravitix"));
+        string code = "";
+        int len = 0;
+        Assert.True(op.ReadStream(Steps10.S(27192), ref code, ref len) > 0);
+        unpack.mrexDePackAL.GetCodeSystem(code);
         typeof(Bravitix.LoggingDataIO.XTFIO.MRExUnPackMD).GetField("wisOperater", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(unpack, op);
         Assert.True(unpack.UnpackProcess());
         unpack.WorkOver();

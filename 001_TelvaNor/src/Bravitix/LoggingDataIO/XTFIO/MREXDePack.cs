@@ -51,9 +51,9 @@ namespace Bravitix.LoggingDataIO.XTFIO
             int Nh = WellInf.Length;
 
             string[] HeaderName;
-            HeaderName = WellInf.Split(',');
-            // Fields 0 to 9 are skipped and the last field is dropped. 15 fields give NH = 4
-            // names, fields 10 to 13.
+            HeaderName = WellInf.Split((char)10);
+            // The well-info text XTFIO writes: lines 0 to 9 are skipped and the last field is
+            // dropped. 15 fields give NH = 4 names, lines 10 to 13.
             int NH = HeaderName.Length - 10 - 1;
             string[] ch = new string[NH];
             for (int i = 0; i < NH; i++)
@@ -91,7 +91,7 @@ namespace Bravitix.LoggingDataIO.XTFIO
                     if (ch[p] == S2 && NumOfPack < PackName.Length)
                     {
                         PackName[NumOfPack] = S2;
-                        PackHeaderName[NumOfPack] = S2 + ",";
+                        PackHeaderName[NumOfPack] = S2 + ".ipcHeadload";
                         IsPackCurve[NumOfPack] = 1;
                         NumOfPack++;
                     }

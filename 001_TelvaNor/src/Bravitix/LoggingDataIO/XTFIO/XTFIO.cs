@@ -836,7 +836,6 @@ namespace Bravitix.LoggingDataIO.XTFIO
                     this.WellInfShow = this.WellInfShow.Trim() + " \n";
                 }
             }
-            this.WellInfShow += " \n";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
