@@ -16,7 +16,7 @@ public class LoggingDataIOFormTests
             T2Dialogs.Run(file, () => T2Dialogs.Click(form, "button1_Click"));
         var op = new CifpOperater();
         Assert.True(op.OpenFile(file, "r"));
-        Assert.Equal(@"E:\TestFiles\NMR asign\T2logCon.ini", op.ReadDoc("CONFIG_FILE_PATH"));
+        Assert.Equal(@"E:\TestFiles\NMR asign\T2logCon.ini", LoggingDataIOTests.Doc(op, "CONFIG_FILE_PATH"));
         op.CloseFile();
         File.Delete(file);
     }

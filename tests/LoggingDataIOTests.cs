@@ -8,6 +8,13 @@ using Xunit;
 
 public class LoggingDataIOTests
 {
+    // The program only writes docs; the test reads the stored record back through the file's object table.
+    internal static string Doc(CifpOperater op, string key)
+    {
+        object o = typeof(CifpOperater).GetMethod("FindObject", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(op, new object[] { key });
+        return (string)o.GetType().GetField("Doc").GetValue(o);
+    }
+
     static string TempFile(string ext)
     {
         return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ext);
@@ -39,7 +46,7 @@ public class LoggingDataIOTests
         Assert.Equal(0.3f, w.TimeBegin);
         Assert.Equal(0.6f, w.TimeSpacing);
         Assert.Equal(6f, w.values[5]);
-        Assert.Equal("a.ini", op.ReadDoc("CONFIG_FILE_PATH"));
+        Assert.Equal("a.ini", Doc(op, "CONFIG_FILE_PATH"));
         Assert.Null(op.ReadCurve("CifLog_NMR1DCommon_T1"));
         Assert.Null(op.ReadCurve("CONFIG_FILE_PATH"));
         var info = op.GetALLCurvesInfo();

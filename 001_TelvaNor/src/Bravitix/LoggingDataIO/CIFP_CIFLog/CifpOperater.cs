@@ -412,17 +412,6 @@ namespace Bravitix.LoggingDataIO.CIFP_CIFLog
             return WriteObject(obj, null);
         }
 
-        /// <summary>
-        /// 读取文档项内容,不存在时返回null
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public string ReadDoc(string key)
-        {
-            CifpObject obj = FindObject(key);
-            if (obj == null || obj.Kind != CIFP_DOC)
-                return null;
-            return obj.Doc;
-        }
         #endregion
 
         #region 文件信息
