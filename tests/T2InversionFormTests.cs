@@ -372,4 +372,17 @@ public class T2AnalysisTestButtonTests
         });
         Assert.IsType<T2AnalysisTest>(shown);
     }
+
+    [Fact]
+    public void MainProgramOpensMainForm()
+    {
+        Form shown = null;
+        MethodInfo main = Type.GetType("Bravitix.T2Inversion.Program, Bravitix.T2Inversion.Main", true).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+        T2Dialogs.Run(null, () => main.Invoke(null, null), f =>
+        {
+            shown = f;
+            f.Close();
+        });
+        Assert.IsType<MainForm>(shown);
+    }
 }
