@@ -168,10 +168,10 @@ namespace Bravitix.LoggingDataIO
         {
             // Eight ASCII digit bytes; the year fills bytes 4-7 as four digits, zero-padded.
             byte[] bys = new byte[8];
-            bys[0]=(byte)value.Day.ToString().PadLeft(4,'0')[0];
-            bys[1] = (byte)value.Day.ToString().PadLeft(4, '0')[1];
-            bys[2] = (byte)value.Month.ToString().PadLeft(4, '0')[0];
-            bys[3] = (byte)value.Month.ToString().PadLeft(4, '0')[1];
+            bys[0] = (byte)value.Month.ToString().PadLeft(2, '0')[0];
+            bys[1] = (byte)value.Month.ToString().PadLeft(2, '0')[1];
+            bys[2] = (byte)value.Day.ToString().PadLeft(2, '0')[0];
+            bys[3] = (byte)value.Day.ToString().PadLeft(2, '0')[1];
             bys[4] = (byte)value.Year.ToString().PadLeft(4, '0')[0];
             bys[5] = (byte)value.Year.ToString().PadLeft(4, '0')[1];
             bys[6] = (byte)value.Year.ToString().PadLeft(4, '0')[2];
