@@ -211,8 +211,8 @@ namespace Bravitix.LoggingDataIO.HYWDZ
                 for (int i = 0; i < infile.BaseStream.Length / 4096; i++)
                 {
                     // Each record's header is kept as text in Fileinfos but is not returned.
-                    char[] charinfos =infile.ReadChars(96);
-                    Fileinfos.Add(new string(charinfos));
+                    byte[] charinfos =infile.ReadBytes(96);
+                    Fileinfos.Add(System.Text.Encoding.UTF8.GetString(charinfos));
 
                     for (int j = 0; j < 1000; j++)
                     {
