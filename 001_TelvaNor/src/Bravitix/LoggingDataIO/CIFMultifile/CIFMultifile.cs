@@ -212,8 +212,7 @@ namespace Bravitix.LoggingDataIO.CIFMultifile
             {
                 CIFFileName = fileName;
                 CIFFileDir = CIFFileName.Remove(CIFFileName.LastIndexOf("\\"));
-                AnalysisCIFFile();
-                return true;
+                return AnalysisCIFFile();
             }
             else
             {
@@ -239,7 +238,7 @@ namespace Bravitix.LoggingDataIO.CIFMultifile
             int p = -1;
             for (int i = 0; i < CIFCurveInfoArray.Length; i++)
             {
-                if (CIFCurveInfoArray[i].CurveName.ToUpper().Equals(curveName))
+                if (CIFCurveInfoArray[i].CurveName.ToUpper().Equals(curveName.ToUpper()))
                 {
                     p = i;
                     break;
