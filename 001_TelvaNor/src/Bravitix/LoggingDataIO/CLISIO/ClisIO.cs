@@ -402,6 +402,8 @@ namespace Bravitix.LoggingDataIO.CLISIO
             if (IndexDataBlock == cw.DataBlockNum - 1)
             {
                 sampleOfBlock = cw.NumLev * cw.Sample + cw.DataOffset / cw.DataTypeLength - (cw.DataBlockNum - 1) * BLOCKLENGTH / cw.DataTypeLength;
+                if (IndexDataBlock == 0)
+                    sampleOfBlock -= cw.DataOffset / cw.DataTypeLength;
             }
 
             return 1;
@@ -439,6 +441,8 @@ namespace Bravitix.LoggingDataIO.CLISIO
             if (IndexDataBlock == cw.DataBlockNum - 1)
             {
                 NumBytes = cw.NumLev * cw.Sample * cw.DataTypeLength + cw.DataOffset - (cw.DataBlockNum - 1) * BLOCKLENGTH;
+                if (IndexDataBlock == 0)
+                    NumBytes -= cw.DataOffset;
             }
             return 1;
         }
