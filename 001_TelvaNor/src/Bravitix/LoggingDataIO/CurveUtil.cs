@@ -42,7 +42,7 @@ namespace Bravitix.LoggingDataIO
             float[] outdata = new float[newcout];
 
             // The curve sample nearest topdep; output positions outside the curve get nullvalue.
-            int targetindex = (int)((topdep - curve.topdep + spacing / 2) / spacing);
+            int targetindex = (int)System.Math.Floor((topdep - curve.topdep + spacing / 2) / spacing);
             for (int i = 0, j = targetindex; i < newcout; i++, j++)
             {
                 if (j >= 0 && j < readdata.Length)
