@@ -58,7 +58,7 @@ namespace Bravitix.LoggingDataIO.LA716
             // A second open while a stream is held is ignored, and the old stream stays in use;
             // call La716WorkOver first.
             if (fs != null) return;
-            fs = new FileStream(a, FileMode.Open, FileAccess.ReadWrite);
+            fs = new FileStream(a, FileMode.Open, FileAccess.Read);
         }
 
         /// 写LA716文件初始化
@@ -260,12 +260,17 @@ namespace Bravitix.LoggingDataIO.LA716
             f.Write(this.ECC);
 
 			//写Company
-            f.Write(this.Company);
+            byte[] nameField = new byte[80];
+            nBlock = Encoding.Default.GetBytes(this.Company);
+            Array.Copy(nBlock, nameField, Math.Min(nBlock.Length, 80));
+            f.Write(nameField);
 			//写Well	
             f.BaseStream.Position = 84;
-            // Write(string) emits a length prefix followed by UTF-8 bytes, not a zero-padded fixed
-            // field.
-            f.Write(this.Well);
+            // Written as a zero-padded fixed 80-byte field, matching how ReadHeader decodes it.
+            nameField = new byte[80];
+            nBlock = Encoding.Default.GetBytes(this.Well);
+            Array.Copy(nBlock, nameField, Math.Min(nBlock.Length, 80));
+            f.Write(nameField);
 
 			//写曲线个数	
             f.BaseStream.Position = la716SetInit.CURVE_NUM_POSITION;
