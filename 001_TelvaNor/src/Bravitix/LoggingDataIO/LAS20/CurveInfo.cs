@@ -66,6 +66,10 @@ namespace Bravitix.LoggingDataIO.LAS20
                     // words keeps just its final word.
                     CurveDes.Add(temLine.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).Last());
                 }
+                else
+                {
+                    CurveDes.Add("");
+                }
             }
             // With isReadValue false, DataDic stays null until ReadValue is called.
             if (isReadValue) ReadValue();
@@ -208,9 +212,9 @@ namespace Bravitix.LoggingDataIO.LAS20
                 }
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    // Unwrapped rows are split on tab characters only. TryParse leaves 0 for a
+                    // Unwrapped rows are split on spaces and tab characters. TryParse leaves 0 for a
                     // value it cannot read.
-                    string[] temValues = lines[i].Split("\t".ToArray(), StringSplitOptions.RemoveEmptyEntries);
+                    string[] temValues = lines[i].Split(" \t".ToArray(), StringSplitOptions.RemoveEmptyEntries);
                     for (int k = 0; k < CurveName.Count; k++)
                     {
                         if (k < temValues.Length)
