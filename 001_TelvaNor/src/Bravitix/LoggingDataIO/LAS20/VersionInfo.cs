@@ -6,7 +6,8 @@ namespace Bravitix.LoggingDataIO.LAS20
 {
     /// <summary>
     /// Reads the ~VERSION section: line one is VERS, line two WRAP, and an optional line three DLM.
-    /// Each value is the second ':'-separated part.
+    /// VERS and DLM values are the second ':'-separated part; the WRAP value is the word after the mnemonic,
+    /// or, when none stands there, the text after ':'.
     /// </summary>
     public class VersionInfo
     {
@@ -27,7 +28,8 @@ namespace Bravitix.LoggingDataIO.LAS20
             Version = lines[0].Split(":".ToArray(), StringSplitOptions.RemoveEmptyEntries)[1];
             // Any value other than "no", in any case, means wrapped. Fewer than two lines make
             // this throw.
-            IsWrap = !lines[1].Split(":".ToArray(), StringSplitOptions.RemoveEmptyEntries)[1].ToLower().Equals("no", StringComparison.OrdinalIgnoreCase);
+            string[] wrapParts = lines[1].Split(':');
+            IsWrap = !string.Equals(wrapParts[0].Split(" .\t".ToArray(), StringSplitOptions.RemoveEmptyEntries).ElementAtOrDefault(1) ?? wrapParts.ElementAtOrDefault(1)?.Trim(), "no", StringComparison.OrdinalIgnoreCase);
             if (lines.Count > 2)
             {
                 string temLine = lines[2].Split(":".ToArray(), StringSplitOptions.RemoveEmptyEntries)[1];
