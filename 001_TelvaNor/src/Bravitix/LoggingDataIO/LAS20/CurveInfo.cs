@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 namespace Bravitix.LoggingDataIO.LAS20
@@ -200,7 +201,7 @@ namespace Bravitix.LoggingDataIO.LAS20
                         // Token i fills the i-th DataDic entry. A token count above the curve
                         // count throws from ElementAt, and a non-numeric token throws from
                         // float.Parse.
-                        dataDic.ElementAt(i).Value[count / (wrapLen + 1)] = float.Parse(temValues[i]);
+                        dataDic.ElementAt(i).Value[count / (wrapLen + 1)] = float.Parse(temValues[i], CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -219,7 +220,7 @@ namespace Bravitix.LoggingDataIO.LAS20
                     {
                         if (k < temValues.Length)
                         {
-                            float.TryParse(temValues[k], out dataDic.ElementAt(k).Value[i]);
+                            float.TryParse(temValues[k], NumberStyles.Float, CultureInfo.InvariantCulture, out dataDic.ElementAt(k).Value[i]);
                         }
                         else
                         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -183,13 +184,13 @@ namespace Bravitix.LoggingDataIO.LAS20
 
             // float.TryParse writes 0 to the field whenever parsing fails, so an absent or
             // unreadable value replaces the initialiser default (0.125 for STEP, -9999 for NULL)
-            // with 0. Parsing follows the current culture's decimal separator.
-            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "STRT"), out STRT);
-            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "STOP"),  out STOP);
-            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "STEP"), out STEP);
-            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "NULL"), out NULL);
-            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "MUDDEN"), out MUDDEN);
-            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "MUDRES"), out MUDRES);
+            // with 0. Parsing uses the invariant culture's '.' decimal separator.
+            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "STRT"), NumberStyles.Float, CultureInfo.InvariantCulture, out STRT);
+            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "STOP"), NumberStyles.Float, CultureInfo.InvariantCulture, out STOP);
+            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "STEP"), NumberStyles.Float, CultureInfo.InvariantCulture, out STEP);
+            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "NULL"), NumberStyles.Float, CultureInfo.InvariantCulture, out NULL);
+            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "MUDDEN"), NumberStyles.Float, CultureInfo.InvariantCulture, out MUDDEN);
+            float.TryParse(CommonMethod.GetValueString(wellInfwList, wellSignInfo, "MUDRES"), NumberStyles.Float, CultureInfo.InvariantCulture, out MUDRES);
 
             // Text fields keep whatever string GetValueString returns, with no parsing or trimming
             // here.
