@@ -642,14 +642,12 @@ namespace Bravitix.LoggingDataIO.LDF
                     if (ChannelList[i].Array > 1)
                     {
                         allCurvesInfo.Add(ChannelList[i].Name, LoggingDataType.Curve);
-                        break;
                     }
                     else
                     {
                         if (ChannelList[i].Sample > 1)
                         {
                             allCurvesInfo.Add(ChannelList[i].Name, LoggingDataType.Curve);
-                            break;
                         }
                         else
                         {
