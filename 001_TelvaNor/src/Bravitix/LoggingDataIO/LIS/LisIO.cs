@@ -69,7 +69,7 @@ namespace Bravitix.LoggingDataIO.LIS
         void CreateFilestream(String path)
         {
             if (this.fLis != null) return;
-            this.fLis = new System.IO.FileStream(path, FileMode.Open, FileAccess.ReadWrite);
+            this.fLis = new System.IO.FileStream(path, FileMode.Open, FileAccess.Read);
         }
 
         void CloseFilestream()
@@ -310,9 +310,9 @@ namespace Bravitix.LoggingDataIO.LIS
                         break;
                 }
             }
-            dis_curves();
+            bool state = dis_curves();
             Set_chansParams();
-            return true;
+            return state;
         }
 
         public void LisWorkOver()
@@ -1188,7 +1188,7 @@ namespace Bravitix.LoggingDataIO.LIS
                             break;
                         default:
                             string tt2 = "";
-                            strUnit = Encoding.Default.GetString(LisRecordData, ptr + 12, NumofBlock).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                            tt2 = Encoding.Default.GetString(LisRecordData, ptr + 12, NumofBlock).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
                             if ((i == 0))
                             {
                                 tem1 = BlockType.ToString().PadRight(6, ' ') + k1.ToString().PadRight(6, ' ') + NumofBlock.ToString().PadRight(6, ' ') + k2.ToString().PadRight(6, ' ') + strMnem.PadRight(6, ' ') + strUnit.PadRight(6, ' ') + tt2 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
