@@ -296,7 +296,7 @@ namespace Bravitix.LoggingDataIO
             if (ClsCode == 449) WholeCode = 2; //16-bit int = short (INT16)
             if (ClsCode == 833) WholeCode = 7; //sint16 unsigned 16-bit int = ushort (UINT16)   
             if (ClsCode == 897) WholeCode = 6; //uint8 unsigned byte (SINT8)    //----------------------Byte
-            if (ClsCode == 897) WholeCode = 6; //uint8 unsigned byte (UNIT8)     //--------------------Byte
+            if (ClsCode == 961) WholeCode = 6; //uint8 unsigned byte (UNIT8)     //--------------------Byte
             if (ClsCode == 1025) WholeCode = 6; //uint8 unsigned byte
             if (ClsCode == 1089) WholeCode = 6; //uint8 unsigned byte
 
@@ -839,11 +839,11 @@ namespace Bravitix.LoggingDataIO
         public static double MeterUnitFactor(string units)
         {
             double mFactor = 1;
-            if (units == "cm" || units == "centimeter") mFactor = 0.00254;
+            if (units == "cm" || units == "centimeter") mFactor = 0.01;
             if (units == "in" || units == "inch") mFactor = 0.0254;
             if (units == "ft" || units == "foot") mFactor = 0.3048;
             if (units == "dm" || units == "decimetr") mFactor = 0.1;
-            if (units == "dam" || units == "decametr") mFactor = 0.01;
+            if (units == "dam" || units == "decametr") mFactor = 10;
             if (units == "mm" || units == "millimeter") mFactor = 0.001;
             return mFactor;
         }
@@ -856,7 +856,7 @@ namespace Bravitix.LoggingDataIO
         {
             double mFactor = 1;
             if (units == "s" || units == "seconds") mFactor = 1000;
-            if (units == "ms" || units == "msec") mFactor = 0.001;
+            if (units == "ms" || units == "msec") mFactor = 1;
             return mFactor;
         }
 
@@ -871,6 +871,7 @@ namespace Bravitix.LoggingDataIO
             if (XtfCode == 3) WholeCode = 6; //8-bit signed char: неотрицательное целое=unsigned char
             if (XtfCode == 4) WholeCode = 4; //32-bit IEEE float
             if (XtfCode == 7) WholeCode = 6; //8-bit signed char: неотрицательное целое=unsigned char
+            if (XtfCode == 8) WholeCode = 5; //64-bit IEEE double (DOUBL)
             if (XtfCode == 9) WholeCode = 7; //  с размером 2 байта
             if (XtfCode == 10) WholeCode = 3; // с размером 4 байта
             if (XtfCode == 11) WholeCode = 8; // с размером 4 байта
