@@ -48,11 +48,11 @@ namespace Bravitix.LoggingDataIO.PNN
         {
             Dictionary<string, BaseCurve> resultDictionaryCurve = new Dictionary<string, BaseCurve>();
 
-            FileStream fsRead = File.Open(FileName, FileMode.Open);
+            FileStream fsRead = File.Open(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             BinaryReader binReader = new BinaryReader(fsRead);
             binReader.BaseStream.Position = 0;//从0开始
 
-            nBottomDepth = binReader.ReadUInt16() / 10;
+            nBottomDepth = binReader.ReadUInt16() / 10f;
             // Block 0 is the header, and integer division drops a trailing partial block. For
             // example, 2600 bytes gives 10 - 1 = 9 data blocks.
             iNumBlock = (int)(binReader.BaseStream.Length / blocklength-1);
