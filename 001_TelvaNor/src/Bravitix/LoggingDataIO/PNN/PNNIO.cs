@@ -77,7 +77,7 @@ namespace Bravitix.LoggingDataIO.PNN
             // filename.
             if (fsRead == null)
             {
-                fsRead = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite);
+                fsRead = new FileStream(filename, FileMode.Open, FileAccess.Read);
             }
         }
 
@@ -306,6 +306,7 @@ namespace Bravitix.LoggingDataIO.PNN
             // rows 1 and 2. Rows whose first two channels are both null markers are left out of
             // the count. If every row in the window is left out, the level is kept as it is.
             float[] sum = new float[NumOfChannels];
+            float[] src = (float[])v.Clone();
 
             for (int j = 0; j < num_of_row; j++)
             {
@@ -327,14 +328,14 @@ namespace Bravitix.LoggingDataIO.PNN
                         i0 = num_of_row - 1;
                     }
 
-                    float vtl = v[i0 * NumOfChannels];
-                    float vtr = v[1 + i0 * NumOfChannels];
+                    float vtl = src[i0 * NumOfChannels];
+                    float vtr = src[1 + i0 * NumOfChannels];
                     if (isTrueZero(vtl, vtr))
                     {
                         i1++;
                         for (int k = 0; k < NumOfChannels; k++)
                         {
-                            sum[k] += v[k + i0 * NumOfChannels];
+                            sum[k] += src[k + i0 * NumOfChannels];
                         }
                     }
                 }
