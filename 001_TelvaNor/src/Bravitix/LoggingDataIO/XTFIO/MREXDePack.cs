@@ -115,6 +115,7 @@ namespace Bravitix.LoggingDataIO.XTFIO
         {
             // Byte 0 is the layout version: 4 selects the v4 layout and every other value falls to
             // v1. PackHeader must hold at least one byte.
+            IsRawEchoData = 1;
             int VersionNo = PackHeader[0];
             if (VersionNo == 4)
                 MRExDePackHeader_v4(NoPack, PackHeader);
