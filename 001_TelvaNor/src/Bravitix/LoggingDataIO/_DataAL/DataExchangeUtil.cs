@@ -122,7 +122,7 @@ namespace Bravitix.LoggingDataIO._DataAL
             int num = lbycls(ircd);
             // A trailing partial value is not read. For example, lbuf 10 with the 4-byte code 1
             // gives nfp 2.
-            nfp = lbuf / num;
+            nfp = (num > 0) ? lbuf / num : 0;
             switch (ircd)
             {
                 case 1:
