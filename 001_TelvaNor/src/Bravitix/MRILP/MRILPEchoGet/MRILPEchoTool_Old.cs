@@ -277,6 +277,11 @@ namespace Bravitix.MRILP.MRILPEchoGet
                 nlev = nlev + nMaxAv;
             }
 
+            if (nlev < (nMaxAv / 2) * 7)
+            {
+                nlev = nlev + nMaxAv;
+            }
+
             // Halving comes after the start shift, so the start is aligned on quarter steps while
             // the stacking uses eighth steps. For example, a period of 40 gives a stacking step of
             // 5.
@@ -305,6 +310,7 @@ namespace Bravitix.MRILP.MRILPEchoGet
                     float tempreal = realT2d[i * ngate + j] * imagRef[i * ngate + j] - realRef[i * ngate + j] * imagT2d[i * ngate + j],
                     tempimag = realRef[i * ngate + j] * realRef[i * ngate + j] + imagRef[i * ngate + j] * imagRef[i * ngate + j];
                     temp1Lev[j] = tempreal / tempimag;
+                    t2dRank2[i] += temp1Lev[j] / ngate;
                 }
             }
             return t2dRank2;
