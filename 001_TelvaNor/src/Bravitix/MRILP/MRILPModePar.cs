@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -132,16 +133,16 @@ namespace Bravitix.MRILP
                 sb.Append(MnStk[i].ToString() + ",");
             sb.Append(" ");
             for (int i = 0; i < TE.Length; i++)
-                sb.Append(TE[i].ToString() + ",");
+                sb.Append(TE[i].ToString(CultureInfo.InvariantCulture) + ",");
             sb.Append(" ");
             for (int i = 0; i < TW.Length; i++)
-                sb.Append(TW[i].ToString() + ",");
+                sb.Append(TW[i].ToString(CultureInfo.InvariantCulture) + ",");
             sb.Append(" ");
             for (int i = 0; i < Smooth.Length; i++)
-                sb.Append(Smooth[i].ToString() + ",");
+                sb.Append(Smooth[i].ToString(CultureInfo.InvariantCulture) + ",");
             sb.Append(" ");
             for (int i = 0; i < CFreq.Length; i++)
-                sb.Append(CFreq[i].ToString() + ",");
+                sb.Append(CFreq[i].ToString(CultureInfo.InvariantCulture) + ",");
             sb.Append(" ");
             for (int i = 0; i < Nbin.Length; i++)
                 sb.Append(Nbin[i].ToString() + ",");
@@ -151,14 +152,14 @@ namespace Bravitix.MRILP
             for (int i = 0; i < T2Map.Length; i++)
             {
                 for (int j = 0; j < T2Map[i].Count; j++)
-                    sb.Append(T2Map[i][j].ToString() + ";");
+                    sb.Append(T2Map[i][j].ToString(CultureInfo.InvariantCulture) + ";");
                 sb.Append(",");
             }
             sb.Append(" ");
 
-            sb.Append(WF06.ToString() + " ");
-            sb.Append(WF7260.ToString() + " ");
-            sb.Append(WF612.ToString() + " ");
+            sb.Append(WF06.ToString(CultureInfo.InvariantCulture) + " ");
+            sb.Append(WF7260.ToString(CultureInfo.InvariantCulture) + " ");
+            sb.Append(WF612.ToString(CultureInfo.InvariantCulture) + " ");
             return sb.ToString();
         }
 
@@ -229,9 +230,9 @@ namespace Bravitix.MRILP
 
             // Fields are read only by position, so this order must match ToString exactly: name,
             // four integers, the band list, ten fixed comma lists, the T2 map, then the three WF
-            // values. RemoveEmptyEntries drops empty tokens, so an empty band list leaves no token
-            // and every later field shifts down by one.
-            string[] strs = valuestr.Split(" ".ToArray(), StringSplitOptions.RemoveEmptyEntries); ;
+            // values. Empty tokens are kept, so an empty name or an empty band list still holds
+            // its position.
+            string[] strs = valuestr.Split(" ".ToArray(), StringSplitOptions.None); ;
             // The name must be a single token, because a name containing spaces would misalign
             // every following field.
             modepar.Name = strs[0];
@@ -262,40 +263,39 @@ namespace Bravitix.MRILP
             for (int i = 0; i < modepar.MnStk.Length; i++)
                 modepar.MnStk[i] = int.Parse(strs1[i]);
             strs1 = strs[11].Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries);
-            // float.Parse here and float.ToString in ToString both use the current culture. With a
-            // comma decimal separator, the numbers would mix with the comma list separator, so
-            // write and read under the same culture.
+            // float.Parse here and float.ToString in ToString both use the invariant culture, so
+            // the decimal point never mixes with the comma list separator.
             for (int i = 0; i < modepar.TE.Length; i++)
-                modepar.TE[i] = float.Parse(strs1[i]);
+                modepar.TE[i] = float.Parse(strs1[i], CultureInfo.InvariantCulture);
             strs1 = strs[12].Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < modepar.TW.Length; i++)
-                modepar.TW[i] = float.Parse(strs1[i]);
+                modepar.TW[i] = float.Parse(strs1[i], CultureInfo.InvariantCulture);
             strs1 = strs[13].Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < modepar.Smooth.Length; i++)
-                modepar.Smooth[i] = float.Parse(strs1[i]);
+                modepar.Smooth[i] = float.Parse(strs1[i], CultureInfo.InvariantCulture);
             strs1 = strs[14].Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < modepar.CFreq.Length; i++)
-                modepar.CFreq[i] = float.Parse(strs1[i]);
+                modepar.CFreq[i] = float.Parse(strs1[i], CultureInfo.InvariantCulture);
             strs1 = strs[15].Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < modepar.Nbin.Length; i++)
                 modepar.Nbin[i] = int.Parse(strs1[i]);
 
-            // RemoveEmptyEntries also drops empty sub-lists, so a T2 list with no values shifts
-            // later lists into lower slots and leaves the trailing slots null. More than seven
-            // lists throws IndexOutOfRangeException.
-            strs1 = strs[16].Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries);
+            // Empty sub-lists are kept as empty lists in their own slots, and the empty entry after
+            // the closing comma is skipped. More than seven lists throws IndexOutOfRangeException.
+            strs1 = strs[16].Split(",".ToArray(), StringSplitOptions.None);
             for (int i = 0; i < strs1.Length; i++)
             {
+                if (i == strs1.Length - 1 && strs1[i].Length == 0) break;
                 modepar.T2Map[i] = new List<float>();
                 string[] strs2 = strs1[i].Split(";".ToArray(), StringSplitOptions.RemoveEmptyEntries);
                 for (int j = 0; j < strs2.Length; j++)
-                    modepar.T2Map[i].Add(float.Parse(strs2[j]));
+                    modepar.T2Map[i].Add(float.Parse(strs2[j], CultureInfo.InvariantCulture));
 
             }
 
-            modepar.WF06 = float.Parse(strs[17]);
-            modepar.WF7260 = float.Parse(strs[18]);
-            modepar.WF612 = float.Parse(strs[19]);
+            modepar.WF06 = float.Parse(strs[17], CultureInfo.InvariantCulture);
+            modepar.WF7260 = float.Parse(strs[18], CultureInfo.InvariantCulture);
+            modepar.WF612 = float.Parse(strs[19], CultureInfo.InvariantCulture);
 
             return modepar;
         }
