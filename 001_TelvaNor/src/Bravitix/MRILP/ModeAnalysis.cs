@@ -218,10 +218,13 @@ namespace Bravitix.MRILP
 
         public List<MRILPModePar> GetMode(float[] GRP, float[] CECH, float[] CACT, FileInfo clsfile)
         {
-            BinaryReader recfile = new BinaryReader(File.OpenRead(clsfile.FullName));
-            // Only the first 2048 characters of the file are taken as the header text.
-            char[] GeoBCERecord = recfile.ReadChars(2048);
-            string ClsText = new string(GeoBCERecord);
+            string ClsText;
+            using (BinaryReader recfile = new BinaryReader(File.OpenRead(clsfile.FullName)))
+            {
+                // Only the first 2048 characters of the file are taken as the header text.
+                char[] GeoBCERecord = recfile.ReadChars(2048);
+                ClsText = new string(GeoBCERecord);
+            }
             return GetMode(GRP, CECH, CACT, ClsText);
         }
 
