@@ -67,7 +67,7 @@ namespace Bravitix.MathMethod
             // the accumulated squares of every sample and by arraycont.
             float Ves = 0.0f;
             float sum1 = 0.0f;
-            float sum2 = 1.0f;
+            float sum2 = 0.0f;
             for (int j = 0; j < recount; j++)
             {
                 float aves = 0.0f;
