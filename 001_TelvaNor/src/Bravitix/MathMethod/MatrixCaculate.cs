@@ -551,7 +551,7 @@ namespace Bravitix.MathMethod
             return OriginalMataix;
         }
         /// <summary>
-        /// Inverts a in place and returns the same array. The size is taken from the row count, and
+        /// Inverts a in place and returns the same array, or null on a near-zero pivot. The size is taken from the row count, and
         /// the steps shown read only entries on or below the diagonal.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -569,6 +569,7 @@ namespace Bravitix.MathMethod
                 if (Math.Abs(temp) + 1d == 1d)
                 {
                     Console.WriteLine("没有逆阵1\n");
+                    return null;
                 }
                 s = n - k - 1;
                 for (int b = 1; b < n; b++)
@@ -590,7 +591,7 @@ namespace Bravitix.MathMethod
             }
             for (int g = 0; g < n - 1; g++)
             {
-                for (j = g + 1; j < n - 1; j++)
+                for (j = g + 1; j < n; j++)
                 {
                     a[g, j] = a[j, g];
                 }
