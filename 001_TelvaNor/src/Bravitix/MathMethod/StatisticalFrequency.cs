@@ -40,7 +40,7 @@ namespace Bravitix.MathMethod
 			float num2 = (data.Max() - data.Min()) / (float)num;
 			this.frequency = new float[num];
 			this.location = new float[num];
-			this.ComputeFrequency(data, this.frequency, this.location, data.Min(), num2);
+			this.ComputeFrequency(data, this.frequency, this.location, data.Min(), num2, data.Max());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,7 +49,7 @@ namespace Bravitix.MathMethod
 			float num = (data.Max() - data.Min()) / (float)count;
 			this.frequency = new float[count];
 			this.location = new float[count];
-			this.ComputeFrequency(data, this.frequency, this.location, data.Min(), num);
+			this.ComputeFrequency(data, this.frequency, this.location, data.Min(), num, data.Max());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -59,7 +59,7 @@ namespace Bravitix.MathMethod
 			float num2 = (max - min) / (float)num;
 			this.frequency = new float[num];
 			this.location = new float[num];
-			this.ComputeFrequency(data, this.frequency, this.location, min, num2);
+			this.ComputeFrequency(data, this.frequency, this.location, min, num2, max);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,11 +68,11 @@ namespace Bravitix.MathMethod
 			float num2 = (max - min) / (float)num;
 			this.frequency = new float[num];
 			this.location = new float[num];
-			this.ComputeFrequency(data, this.frequency, this.location, min, num2);
+			this.ComputeFrequency(data, this.frequency, this.location, min, num2, max);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ComputeFrequency(float[] data, float[] frequency, float[] location, float start, float width)
+		private void ComputeFrequency(float[] data, float[] frequency, float[] location, float start, float width, float end)
 		{
 			for (int i = 0; i < location.Length; i++)
 			{
@@ -86,9 +86,9 @@ namespace Bravitix.MathMethod
 				{
 					float lower = location[j] - width / 2f;
 					float upper = location[j] + width / 2f;
-					// Bins are half-open, so a value on the last bin's top edge is not counted,
-					// and zero width counts nothing.
-					if (value >= lower && value < upper)
+					// Bins are half-open, except the last bin, which also counts a value up to end, the
+					// range's top edge.
+					if (value >= lower && (value < upper || (j == location.Length - 1 && value <= end)))
 					{
 						frequency[j] += 1f / data.Length;
 					}
@@ -126,10 +126,11 @@ namespace Bravitix.MathMethod
 			for (int i = 0; i < Points.Length; i++)
 			{
 				float num3 = Points[i];
+				array3[i] = array.Length - 1;
 				for (int j = 0; j < array.Length; j++)
 				{
 					// Picks the first bin whose cumulative share reaches the level; if none does,
-					// the index stays 0.
+					// the index stays at the last bin.
 					if (num3 <= array[j])
 					{
 						array3[i] = j;
