@@ -109,7 +109,7 @@ namespace Bravitix.OtherDataIO
             cnlines = File.ReadAllLines(CNfilename, Encoding.Unicode);
             cnlines = File.ReadAllLines(CNfilename, Encoding.Unicode);
             cnlines = File.ReadAllLines(CNfilename, Encoding.Unicode);
-            cnlines = File.ReadAllLines(CNfilename, Encoding.Unicode);
+            cnlines = File.ReadAllLines(CNfilename, Encoding.UTF8);
             for (int i = 0; i < cnlines.Length; i++)
             {
                 if (cnlines[i].Contains('=') && (!cnlines[i].Contains('#')))
