@@ -31,9 +31,9 @@ namespace Bravitix.OtherDataIO
         /// <returns></returns>
         public static Object DeSerializeFromFile(string filepath, Type objtype, Encoding encoding)
         {
-            // The file text is decoded with the system default code page; the encoding argument
-            // only controls how that text is turned back into bytes below.
-            string context = File.ReadAllText(filepath, System.Text.Encoding.Default);
+            // The file text is decoded with the given encoding, unless a byte order mark
+            // indicates another.
+            string context = File.ReadAllText(filepath, encoding);
             return DeSerializeFromString(context, objtype, encoding);
         }
         /// <summary>
@@ -48,9 +48,9 @@ namespace Bravitix.OtherDataIO
             // objtype must be a public type XmlSerializer can handle, such as one with a
             // parameterless constructor; callers cast the returned Object.
             XmlSerializer xser = new XmlSerializer(objtype);
-            // XmlReader picks the byte decoding from a byte order mark or the XML declaration,
-            // falling back to UTF-8, so these bytes must match what the declaration says.
-            MemoryStream mem = new MemoryStream(encoding.GetBytes(content));
+            // The string is read as characters, so an encoding named in the XML declaration
+            // does not affect how it is decoded.
+            StringReader mem = new StringReader(content);
             XmlReaderSettings settings = new XmlReaderSettings();
             // A DOCTYPE is skipped instead of causing an exception, and with no resolver nothing
             // outside the document is loaded while reading.
@@ -100,8 +100,10 @@ namespace Bravitix.OtherDataIO
             // throws NullReferenceException here.
             XmlSerializer ser = new XmlSerializer(objtype.GetType());
             MemoryStream mem = new MemoryStream();
-            ser.Serialize(mem, objtype);
-            StreamReader sr = new StreamReader(mem);
+            StreamWriter sw = new StreamWriter(mem, encoding);
+            ser.Serialize(sw, objtype);
+            sw.Flush();
+            StreamReader sr = new StreamReader(mem, encoding);
             // Serialize leaves the stream at its end, so without rewinding ReadToEnd would return
             // an empty string.
             sr.BaseStream.Position = 0;
