@@ -184,8 +184,8 @@ namespace Bravitix.T2Inversion
             {
                 // Rescales each recovered amplitude by the ratio of output bins to input points.
                 // With 100 loaded values and T2C = 24, an amplitude of 2.0 shows as 2.0 / 100 * 24
-                // = 0.48. The division needs T2StructureData to be loaded, which the disabled tab
-                // page enforces.
+                // = 0.48. The division needs T2StructureData to be loaded, which the menu
+                // handlers enforce.
                 float Amp = ((Result.T2Amp[i] / T2StructureData.Length) * Result.T2Amp.Length);
                 s.AppendLine(Result.T2Time[i].ToString().PadLeft(15, ' ') +
                     "\t" + Amp.ToString().PadLeft(15, ' '));
@@ -263,7 +263,7 @@ namespace Bravitix.T2Inversion
                             case 3:
                                 GMARTSpectMethod gmart3 = new GMARTSpectMethod();
                                 gmart3.Inversion_SVD(Param.ECHO, Param.TW, Param.TE, Param.T2Min,
-                                    Param.T2Max, Param.T2C, Param.ALFA, 10, 5,true);
+                                    Param.T2Max, Param.T2C, Param.ALFA, Param.SNR, 5,true);
                                 result.CHI = gmart3.CHI;
                                 result.T2Amp = gmart3.DIST;
                                 result.FECHO = gmart3.FECHO;
@@ -292,7 +292,7 @@ namespace Bravitix.T2Inversion
         {
             // This returns early when no sweep has run or the sweep produced nothing, so
             // ResultList[0] below is never read from an empty list.
-            if (xValueList == null || ResultList.Count == 0)
+            if (xValueList == null || ResultList.Count == 0 || ResultList[0].T2Time == null)
             {
                 return;
             }
@@ -353,6 +353,7 @@ namespace Bravitix.T2Inversion
         {
             // The order matters: GetParam creates Param, CreatStructureData fills ECHO from
             // Param.SNR, and RunSingle reads both.
+            if (T2StructureData == null || RunWorker.IsBusy) return;
             GetParam();
             CreatStructureData();
             RunSingle();
@@ -363,8 +364,9 @@ namespace Bravitix.T2Inversion
         private void ListTestMenu_Click(object sender, EventArgs e)
         {
             // The controls are read here on the UI thread before the worker starts. RunList itself
-            // builds the echo data on the worker thread. Starting again while the worker is busy
-            // throws InvalidOperationException.
+            // builds the echo data on the worker thread. A start while the worker is busy is
+            // ignored.
+            if (T2StructureData == null || RunWorker.IsBusy) return;
             GetParam();
             RunWorker.RunWorkerAsync();
         }
