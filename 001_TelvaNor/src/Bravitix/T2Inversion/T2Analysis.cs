@@ -297,17 +297,21 @@ public class T2Analysis
 		}
 		for (int i = 0; i < xaxes.Length; i++)
 		{
-			if (xaxesL[i] > T2Min && xaxesR[i] < T2Max)
+			if (xaxesL[i] >= T2Min && xaxesR[i] <= T2Max)
 			{
 				intArea += (xaxesR[i] - xaxesL[i]) * T2Amp[i];
 			}
-			if (xaxesL[i] > T2Min && xaxesL[i] < T2Max && xaxesR[i] > T2Max)
+			if (xaxesL[i] >= T2Min && xaxesL[i] < T2Max && xaxesR[i] > T2Max)
 			{
 				intArea += (T2Max - xaxesL[i]) * (yAmpL[i] + (T2Max - xaxesL[i]) / (xaxesR[i] - xaxesL[i]) * (yAmpR[i] - yAmpL[i]) / 2f);
 			}
-			if (xaxesR[i] > T2Min && xaxesR[i] < T2Max && xaxesL[i] < T2Min)
+			if (xaxesR[i] > T2Min && xaxesR[i] <= T2Max && xaxesL[i] < T2Min)
 			{
 				intArea += ((T2Min - xaxesL[i]) / (xaxesR[i] - xaxesL[i]) * (yAmpR[i] - yAmpL[i]) + yAmpL[i] + yAmpR[i]) * (xaxesR[i] - T2Min) / 2f;
+			}
+			if (xaxesL[i] < T2Min && xaxesR[i] > T2Max)
+			{
+				intArea += (2f * yAmpL[i] + (T2Min + T2Max - 2f * xaxesL[i]) / (xaxesR[i] - xaxesL[i]) * (yAmpR[i] - yAmpL[i])) * (T2Max - T2Min) / 2f;
 			}
 		}
 		if (totalarea > 0f && intArea <= totalarea)
