@@ -49,15 +49,20 @@ namespace Bravitix.T2Inversion
             {
                 if (Math.Abs(v2) < Math.Abs(v1))
                 {
-                    sw1 = sw1 + (sw2 - sw1) * step;
+                    float sw = sw1 + (sw2 - sw1) * step;
+                    if (sw == sw1) break;
+                    sw1 = sw;
                     v1 = (float)(2.2 * ((1 - Math.Pow(sw1, 6.8)) * Math.Pow(sw1, -0.85)) + 1 - rate);
                 }
                 else
                 {
-                    v2 = (float)(2.2 * ((1 - Math.Pow(sw1, 6.8)) * Math.Pow(sw1, -0.85)) + 1 - rate);
+                    float sw = sw2 - (sw2 - sw1) * step;
+                    if (sw == sw2) break;
+                    sw2 = sw;
+                    v2 = (float)(2.2 * ((1 - Math.Pow(sw2, 6.8)) * Math.Pow(sw2, -0.85)) + 1 - rate);
                 }
             }
-            return Math.Abs(v1) > Math.Abs(v2) ? v2 : v1;
+            return Math.Abs(v1) > Math.Abs(v2) ? sw2 : sw1;
         }
         public int abc = 0;
         public void test()
