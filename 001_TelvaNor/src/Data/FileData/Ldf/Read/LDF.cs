@@ -99,12 +99,12 @@ namespace Data.FileData.Ldf.Read
         private bool OpenFile()
         {
             // A second open while a stream is held fails, so LdfWorkInit returns false; call
-            // LdfWorkOver before loading another file. ReadWrite access needs a writable file.
+            // LdfWorkOver before loading another file. The file is opened for reading only.
             if (RWFS != null)
             {
                 return false;
             }
-            RWFS = new FileStream(FileName, FileMode.Open, FileAccess.ReadWrite);
+            RWFS = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             return true;
         }
 
@@ -136,6 +136,8 @@ namespace Data.FileData.Ldf.Read
             bool state = true;
             state = OpenFile();
             if (!state) return state;
+            try
+            {
             state = LdfFileHeaderInfo();
             state = LdfTitleInfo();
             // Reset so that a repeated init does not append the new file's objects to the old
@@ -146,8 +148,16 @@ namespace Data.FileData.Ldf.Read
             ldfChannelList = new List<LdfChannel>();
             state = LdfObjectInfo();
             // Uses channel IndexCurveNu, which is 0 by default. A value chosen by
-            // SetIndexChanenlName is kept for later LdfWorkInit calls.
+            // SetIndexChanenlName is kept for later LdfWorkInit calls while it is within the
+            // new channel list.
+            if (IndexCurveNu >= NumOfChannel) IndexCurveNu = 0;
             setDefauleIndex();
+            }
+            catch
+            {
+                CloseFile();
+                throw;
+            }
             return state;
         }
 
