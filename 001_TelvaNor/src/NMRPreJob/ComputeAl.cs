@@ -381,9 +381,9 @@ namespace NMRPreJob
                     builder.Append("【双等待时间模式】集成的短等待时间的最小值设置为：" + shortWaitTimeMin + " 毫秒" + Environment.NewLine);
                     builder.Append("【双等待时间模式】回波间隔的设置为：" + doubleTWEchoCount + " 毫秒" + Environment.NewLine);
                     Result.SuggestionResult.DoubleTW_TE = model.TE;
-                    Result.SuggestionResult.DoubleTW_TWSmin = longWaitTime;
+                    Result.SuggestionResult.DoubleTW_TWSmin = shortWaitTimeMin;
                     Result.SuggestionResult.DoubleTW_TWSmax = shortWaitTimeMax;
-                    Result.SuggestionResult.DoubleTW_TWL = shortWaitTimeMin;
+                    Result.SuggestionResult.DoubleTW_TWL = longWaitTime;
                     Result.SuggestionResult.DoubleTW_NoEcho = doubleTWEchoCount;
                     break;
                 case ModeTpype.Double_TE:
@@ -423,7 +423,7 @@ namespace NMRPreJob
                     if (model.FLGS == 1) relaxTimes.Add(Result.T1GS);
                     if (model.FLOL == 1) relaxTimes.Add(Result.T1OL);
                     if (model.FLWT == 1) relaxTimes.Add(Result.T1WT);
-                    if (model.FLMF == 1) relaxTimes.Add(Result.T2MF);
+                    if (model.FLMF == 1) relaxTimes.Add(Result.T1MF);
 
                     float doubleTEWaitTime = MaxOf(relaxTimes) * 3.3f;
 
