@@ -63,7 +63,7 @@ namespace TelvaNor.Global
             if (DataFileStream != null) return;
 
             DataFileStream = new System.IO.FileStream(TmpStr, System.IO.FileMode.Open,
-                System.IO.FileAccess.ReadWrite);
+                System.IO.FileAccess.Read);
 
         }
 
