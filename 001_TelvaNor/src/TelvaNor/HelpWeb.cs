@@ -135,9 +135,25 @@ namespace TelvaNor
 
         private void FollowTimer_Tick(object a, EventArgs d)
         {
-            // Reads the context file on every tick. The file must hold at least two lines, because
-            // array[0] and array[1] are indexed with no length check.
-            string[] array = File.ReadAllLines(Application.StartupPath + JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7802), Encoding.Default);
+            // Reads the context file on every tick. A file that cannot be read, or that holds fewer
+            // than two lines, is skipped until a later tick.
+            string[] array;
+            try
+            {
+                array = File.ReadAllLines(Application.StartupPath + JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7802), Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return;
+            }
+            if (array.Length < 2)
+            {
+                return;
+            }
             // The comparison ignores letter case and joins the two lines without a separator.
             // After lines "Ab" and "c" (stored "Abc"), a later "aB" and "C" counts as unchanged,
             // and so does "A" and "bc".
@@ -381,6 +397,11 @@ namespace TelvaNor
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
+            }
+            if (disposing)
+            {
+                this.followTimer.Stop();
+                this.followTimer.Dispose();
             }
             base.Dispose(disposing);
         }
