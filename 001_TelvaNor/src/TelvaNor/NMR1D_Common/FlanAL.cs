@@ -438,6 +438,12 @@ namespace TelvaNor.NMR1D_Common
 					GSOATDA = 1 - GSWATDA;
 					GSGATDA = 0;
 				}
+				else
+				{
+					GSWATDA = 1;
+					GSOATDA = 0;
+					GSGATDA = 0;
+				}
 
 				GWA = 0;
 
@@ -923,13 +929,13 @@ namespace TelvaNor.NMR1D_Common
             // divisor.
             if (IJ > PMEMn)
             {
-                WaterVol /= IJ;
+                WaterPart = WaterVol / IJ;
                 OilPart = OilVol / IJ;
                 GasPart = GasVol / IJ;
             }
             else
             {
-                WaterVol = 1.0F;
+                WaterPart = 1.0F;
                 OilPart = 0;
                 GasPart = 0;
             }
