@@ -319,8 +319,8 @@ namespace TelvaNor.NMR1D_Common
                     break;
             }
 
-            if (i == 0) i = 1;
-            if (i > NoC) i = NoC - 1;
+            if (i == 0) return;
+            if (i >= NoC) return;
 
             int N = i - 1;
             BINARY[N + 1] = (float)(Math.Log(T2C / X[N]) / Math.Log(X[N + 1] / X[N]));
