@@ -409,9 +409,9 @@ namespace TelvaNor.NMR1D_Common
         {
             // Scans StartBin to EndBin-3 with a three-point window. Counts start at 1, so slot 0
             // of each array stays 0, and only the first three valleys reach Partition.
-            float[] PeakNo = new float[10];
-            float[] ValleyNo = new float[10];
-            float[] ValleyT2 = new float[10];
+            float[] PeakNo = new float[Math.Max(10, number + 1)];
+            float[] ValleyNo = new float[Math.Max(10, number + 1)];
+            float[] ValleyT2 = new float[Math.Max(10, number + 1)];
             float Threshold = 0f;
             float Slope = 0f;
             float LastSlope = 0f;
@@ -1060,7 +1060,7 @@ namespace TelvaNor.NMR1D_Common
                         for (int j = 0; j < NumBin20; j++)
                         {
                             T2ampLog[NumBin20 - 1 - j] = 0;
-                            cdataoutput[29][20 * i + j] = T2ampLog[j];
+                            cdataoutput[29][20 * i + j] = T2ampLog[NumBin20 - 1 - j];
                         }
                     }
                     else
@@ -1077,7 +1077,7 @@ namespace TelvaNor.NMR1D_Common
                         for (int i1 = 0; i1 < NumBin20; i1++)
                         {
                             T2ampLog[NumBin20 - 1 - i1] = Detafrequence[BinNum + i1];
-                            cdataoutput[29][DimOutput[29] * i + i1] = T2ampLog[i1];
+                            cdataoutput[29][DimOutput[29] * i + i1] = Detafrequence[BinNum + NumBin20 - 1 - i1];
                         }
 
                     }
