@@ -699,7 +699,7 @@ namespace TelvaNor.NMR1D_Common
 			// 
 			// bfvmnUpDown
 			// 
-			this.bfvmnUpDown.Hexadecimal = true;
+			this.bfvmnUpDown.Hexadecimal = false;
 			resources.ApplyResources(this.bfvmnUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40628));
 			this.bfvmnUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
 			this.bfvmnUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40628);
