@@ -325,26 +325,31 @@ namespace TelvaNor.NMR1D_Common
 
             cifpOpr.OpenFile(GlobalParameters.CifpFile, "³âÊ㵘");
             Bravitix.LoggingDataIO.IWave t2wave = cifpOpr.ReadWave(T2distName);
+            if (t2wave == null)
+            {
+                cifpOpr.CloseFile();
+                return;
+            }
 
             float[] t2dist = t2wave.values;
-            // Index 0 describes the T2 wave, 1 the PME curve, 2 the K curve; dim holds samples per
-            // depth, which is 1 for curves.
-            dim2[0] = t2wave.numlev;
-            dim[0] = t2wave.samples;
-            depRange[0] = t2wave.spacing;
+            // Index 0 describes the PME curve, 1 the K curve, 2 the T2 wave, as in indata; dim holds
+            // samples per depth, which is 1 for curves.
+            dim2[2] = t2wave.numlev;
+            dim[2] = t2wave.samples;
+            depRange[2] = t2wave.spacing;
 
             Bravitix.LoggingDataIO.ICurve curve = cifpOpr.ReadCurve(PMEName);
             float[] pmecurve = curve.values;
-            dim2[1] = curve.numlev;
-            dim[1] = 1;
-            depRange[1] = curve.spacing;
+            dim2[0] = curve.numlev;
+            dim[0] = 1;
+            depRange[0] = curve.spacing;
 
 
             curve = cifpOpr.ReadCurve(KTIMName);
             float[] ktimedata = curve.values;
-            dim2[2] = curve.numlev;
-            dim[2] = 1;
-            depRange[2] = curve.spacing;
+            dim2[1] = curve.numlev;
+            dim[1] = 1;
+            depRange[1] = curve.spacing;
 
             float[][] indata = new float[][] { pmecurve, ktimedata, t2dist };
 
