@@ -203,6 +203,7 @@ namespace TelvaNor.NMR1D_Common
                 return;
             }
             if (facePar.MethodSpect == 0) facePar.WeighFactor = 1f;
+            BuildEchoWeights(NoE);
             // Unlike SpectSingleGroup, NoEStart is passed on unclamped, so it must be at least 1.
             int NoEStart = facePar.NoEStart;
             int NoEEnd = NoE;
@@ -285,7 +286,7 @@ namespace TelvaNor.NMR1D_Common
                 }
                 for (int i = 0; i < NoE; i++)
                 {
-                    for (int j = 0; j < NoC; j++) XV[i] -= weightP[j]*DISTOP[j]*fullKernel[i, j];
+                    for (int j = 0; j < NoC; j++) XV[i] -= DISTOP[j]*fullKernel[i, j];
                 }
                 alfa = facePar.AlfaA;
                 if ((double) alfa < 0.01) alfa = 0.01f;
@@ -303,7 +304,7 @@ namespace TelvaNor.NMR1D_Common
                 {
                     // Adds the removed short-T2 response back so FECHOS and DISTS describe the
                     // whole train. CHIS holds only the last pass's misfit.
-                    for (int j = 0; j < NoC; j++) fitEcho[i] += weightP[j]*DISTOP[j]*fullKernel[i, j];
+                    for (int j = 0; j < NoC; j++) fitEcho[i] += DISTOP[j]*fullKernel[i, j];
                     FECHOS[i + lev*NoE] = fitEcho[i];
                 }
                 for (int j = 0; j < facePar.NoC; j++)
@@ -740,7 +741,7 @@ namespace TelvaNor.NMR1D_Common
                 {
                     FECHO[j] = FECHO[j] + DIST[k] * fullMatrix[j, k];
                 }
-                CHI = CHI + (fitEchoes[j] - FECHO[j]) * (fitEchoes[j] - FECHO[j]);
+                if (j >= skipped) CHI = CHI + (ECHOS[j] - FECHO[j]) * (ECHOS[j] - FECHO[j]);
             }
             CHI = (float)Math.Sqrt((double)(CHI / (float)(fitCount - 1)));
         }
