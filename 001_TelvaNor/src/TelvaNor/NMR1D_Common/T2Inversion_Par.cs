@@ -169,8 +169,8 @@ namespace TelvaNor.NMR1D_Common
             string xmlStr = ""; int maxLen = 0; string key = DBWellTableName.StandEcho;
             // Substring throws if the selected group name is shorter than three characters. Any
             // other prefix keeps the StandEcho key.
-            if (spectAL.facePar.SpectGroupName[spectAL.facePar.ISelectSpectGroup].Substring(0, 3) == "严格标") key = DBWellTableName.WellTable_StandEcho1;
-            if (spectAL.facePar.SpectGroupName[spectAL.facePar.ISelectSpectGroup].Substring(0, 3) == "非均质") key = DBWellTableName.WellTable_StandEcho2;
+            if (spectAL.facePar.SpectGroupName[spectAL.facePar.ISelectSpectGroup].Substring(0, 3) == "一维层") key = DBWellTableName.WellTable_StandEcho1;
+            if (spectAL.facePar.SpectGroupName[spectAL.facePar.ISelectSpectGroup].Substring(0, 3) == "NML") key = DBWellTableName.WellTable_StandEcho2;
             WIS.ReadStream(key, ref xmlStr, ref maxLen);
             XmlSerializer xml = new XmlSerializer(typeof(StandEchoCurve));
             System.IO.MemoryStream stream = new System.IO.MemoryStream(Encoding.Default.GetBytes((string)xmlStr));
@@ -205,8 +205,8 @@ namespace TelvaNor.NMR1D_Common
             //读取标准团块
             StandEchoCurve EchoVal = new StandEchoCurve();
             xmlStr = ""; maxLen = 0; string key = DBWellTableName.StandEcho;
-            if (spectAL.facePar.SpectGroupName[spectAL.facePar.ISelectSpectGroup].Substring(0, 3) == "严格标") key = DBWellTableName.WellTable_StandEcho1;
-            if (spectAL.facePar.SpectGroupName[spectAL.facePar.ISelectSpectGroup].Substring(0, 3) == "非均质") key = DBWellTableName.WellTable_StandEcho2;
+            if (spectAL.facePar.SpectGroupName[spectAL.facePar.ISelectSpectGroup].Substring(0, 3) == "一维层") key = DBWellTableName.WellTable_StandEcho1;
+            if (spectAL.facePar.SpectGroupName[spectAL.facePar.ISelectSpectGroup].Substring(0, 3) == "NML") key = DBWellTableName.WellTable_StandEcho2;
             WIS.ReadStream(key, ref xmlStr, ref maxLen);
             XmlSerializer xml1 = new XmlSerializer(typeof(StandEchoCurve));
             System.IO.MemoryStream stream1 = new System.IO.MemoryStream(Encoding.Default.GetBytes((string)xmlStr));
