@@ -163,6 +163,7 @@ namespace TelvaNor.NMR1D_EMRT
                 string strGainkkName = "SPECTRAWECHORAWGAINKKFI" + idx.ToString();
 
                 int ret2 = wisOperater.GetChannelAttr(strGainkkName, out STARTT, out dTotal, out DELTAT, out lSubType, out cnt);
+                float gainSTARTT = STARTT, gainDELTAT = DELTAT; int gainCnt = cnt;
                 // The channel stores lSubType values for each depth level, one level after
                 // another.
                 int csAll = lSubType * cnt;
@@ -229,7 +230,10 @@ namespace TelvaNor.NMR1D_EMRT
                     int id1 = (int)((STARTT + j * DELTAT - inpSTARTT) / inpDELTAT + 0.5f);
                     if (id1 < 0) id1 = 0;
                     if (id1 > (inpcnt - 1)) id1 = inpcnt - 1;
-                    tempConv[j] *= tempCurve_Now[id1] * reciveGainCorrectCurve[id1];
+                    int id2 = (int)((STARTT + j * DELTAT - gainSTARTT) / gainDELTAT + 0.5f);
+                    if (id2 < 0) id2 = 0;
+                    if (id2 > (gainCnt - 1)) id2 = gainCnt - 1;
+                    tempConv[j] *= tempCurve_Now[id1] * reciveGainCorrectCurve[id2];
                 }
                 // The algorithm reads these arrays and the output arrays below. All of them must
                 // be assigned before EchoFormProcessAL runs.
