@@ -589,9 +589,9 @@ namespace TelvaNor.NMR1D_EMRT
             k = 0;
             for (Int32 i = jjj + 1; i < j1; i++)
             {
-                // Only negative values are filled here. Each one steps linearly from the
-                // already-filled previous value toward the next positive value.
-                if (Value[i] < 0)
+                // Only values that are not positive are filled here. Each one steps linearly from
+                // the already-filled previous value toward the next positive value.
+                if (Value[i] <= 0)
                 {
                     for (Int32 j = i + 1; j < j1 + 1; j++)
                     {
