@@ -56,10 +56,17 @@ namespace TelvaNor.NMR1D_EMRT
             // Needs at least one matching file; with an empty list, setting index 0 throws and the
             // form cannot be built.
             CalFileName_comboBox.SelectedIndex = 0;
-            // FileName follows the entry selected here; later changes to the selection do not
-            // update it.
+            // FileName follows the entry selected here; later changes to the selection update it
+            // through CalFileName_comboBox_SelectedIndexChanged.
             FileName = GlobalParameters.ProcessPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15344)
                     + CalFileName_comboBox.SelectedItem.ToString(); //配置文件
+        }
+        //列表选择变化时更新文件名
+        private void CalFileName_comboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (CalFileName_comboBox.Enabled && CalFileName_comboBox.SelectedItem != null)
+                FileName = GlobalParameters.ProcessPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15344)
+                        + CalFileName_comboBox.SelectedItem.ToString();
         }
         //读取最近的界面配置文件
         private void ReadConfigPara(int readIndex)
@@ -333,6 +340,7 @@ namespace TelvaNor.NMR1D_EMRT
             this.CalFileName_comboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CalFileName_comboBox.FormattingEnabled = true;
             this.CalFileName_comboBox.Name = "CalFileName_comboBox";
+            this.CalFileName_comboBox.SelectedIndexChanged += new System.EventHandler(this.CalFileName_comboBox_SelectedIndexChanged);
             // 
             // CalFileName_label
             // 
