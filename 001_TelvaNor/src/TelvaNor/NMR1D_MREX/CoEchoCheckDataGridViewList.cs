@@ -67,8 +67,8 @@ namespace TelvaNor.NMR1D_MREX
         /// </summary>
         private void updateEchoCombinePara()
         {
-            // All six channels are processed, so every entry of the parameter array passed in must
-            // be non-null.
+            // Channels are processed up to the first null entry of the parameter array passed in,
+            // as far as the tables were loaded.
             dataGridList.dataGridConformButtonClick();
         }
 

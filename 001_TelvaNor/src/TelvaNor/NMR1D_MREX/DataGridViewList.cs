@@ -264,6 +264,8 @@ namespace TelvaNor.NMR1D_MREX
             //遍历6个通道
             for (int i = 0; i < 6; i++)
             {
+                //与装载一致：第i组参数未建立时，其后的表格均未装载
+                if (echoCombinePara[i] == null) break;
                 // Ticked groups are packed to the front. With rows 2 and 4 of five ticked, IdGroup
                 // becomes {2, 4, 0, 0, 0}, and Weight holds their two weights in the same order.
                 int tmpNumCoFlag = 0;//实际合并回波组数统计量
