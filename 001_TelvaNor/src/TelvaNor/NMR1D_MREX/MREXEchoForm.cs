@@ -245,7 +245,7 @@ namespace TelvaNor.NMR1D_MREX
             // This needs at least two of them.
             if (spikeNum > 0 && spikeNum <= 5)
             {
-                for (int k = 0; k < spikeNum; k++) train[k + count - spikeNum] = train[count - spikeNum - 1] + (train[count - spikeNum - 2] - train[count - spikeNum - 1]) * (k + 1);
+                for (int k = 0; k < spikeNum; k++) train[k + count - spikeNum] = train[count - spikeNum - 1] + (train[count - spikeNum - 1] - train[count - spikeNum - 2]) * (k + 1);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
