@@ -200,9 +200,8 @@ namespace TelvaNor.NMR1D_EMRT
 
             for (Int32 i = 0; i < NoGroup; i++)
             {
-                // Compares against the pack picked so far, starting from zero, so the result
-                // depends on pack order.
-                if ((Math.Abs(en[i] - twc[3]) > twc60) && (Math.Abs(tn[i] - tec[3]) < tec60))
+                // The reference is slot 0's Tw and Te. The last match wins.
+                if ((Math.Abs(en[i] - y2) > twc60) && (Math.Abs(tn[i] - y1) < tec60))
                 {
                     nEc[3] = nE1[i];
                     twc[3] = en[i];

@@ -163,10 +163,8 @@ namespace TelvaNor.NMR1D_MREX
             {
                 for (int i = 0; i < noTmp; i++)
                 {
-                    // The reference is the slot's own current values, starting at 0. The first
-                    // match therefore needs Te under 0.05, and each match becomes the reference
-                    // for the next.
-                    if (Math.Abs(tws[i] - oTws[3]) > whTol && Math.Abs(tes[i] - oTes[3]) < twTol)
+                    // The reference is slot 0's Tw and Te. The last match wins.
+                    if (Math.Abs(tws[i] - tWClay) > whTol && Math.Abs(tes[i] - tEClay) < twTol)
                     {
                         oNoEs[3] = noEs[i];
                         oTws[3] = tws[i];
