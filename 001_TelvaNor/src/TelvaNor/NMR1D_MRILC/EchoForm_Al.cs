@@ -207,8 +207,8 @@ namespace TelvaNor.NMR1D_MRILC
             {//BT-125k
                 if (ELTH2[i] > 1 && ELTH2[i] < 2000)
                     rawEchoCurve.NoE[1] = (int)ELTH2[i];
-                if (TE1[i] > 0 && TE1[i] < 2000)
-                    rawEchoCurve.Te[1] = TE1[i];
+                if (TE2[i] > 0 && TE2[i] < 2000)
+                    rawEchoCurve.Te[1] = TE2[i];
                 if (TWS[i] > 0 && TWS[i] < 10)
                     rawEchoCurve.Tw[1] = TWS[i] * 1000;
             }
@@ -449,7 +449,7 @@ namespace TelvaNor.NMR1D_MRILC
             if (NAB > 0 && NAB <= 5)
             {
                 // Needs at least two in-range samples before the tail run.
-                for (int m = 0; m < NAB; m++) lEX[m + NoE - NAB] = lEX[NoE - NAB - 1] + (lEX[NoE - NAB - 2] - lEX[NoE - NAB - 1]) * (m + 1);
+                for (int m = 0; m < NAB; m++) lEX[m + NoE - NAB] = lEX[NoE - NAB - 1] + (lEX[NoE - NAB - 1] - lEX[NoE - NAB - 2]) * (m + 1);
             }
         }
         #endregion
