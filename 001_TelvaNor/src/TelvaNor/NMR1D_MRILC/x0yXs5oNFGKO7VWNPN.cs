@@ -453,10 +453,10 @@ namespace TelvaNor.NMR1D_MRILC
 
                                 //New Buffer
                                 NewChannelPosition = 4;
-                                chanTopDep = mrilcT2D.mrilcRawEchoCurve.topDep[2];
-                                chanBotDep = mrilcT2D.mrilcRawEchoCurve.botDep[2];
-                                chanRLev = mrilcT2D.mrilcRawEchoCurve.rLev[2];
-                                ilen = mrilcT2D.mrilcRawEchoCurve.NumLev[2];
+                                chanTopDep = mrilcT2D.mrilcRawEchoCurve.topDep[1];
+                                chanBotDep = mrilcT2D.mrilcRawEchoCurve.botDep[1];
+                                chanRLev = mrilcT2D.mrilcRawEchoCurve.rLev[1];
+                                ilen = mrilcT2D.mrilcRawEchoCurve.NumLev[1];
                                 dataPostion = 0;
                                 Lev = 1;
                                 //new echo received buffer
