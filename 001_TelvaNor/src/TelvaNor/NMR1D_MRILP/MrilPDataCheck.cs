@@ -132,7 +132,7 @@ namespace TelvaNor.NMR1D_MRILP
             {
                 for (int i = 0; i < numsp; i++)
                 {
-                    a[i + nume - numsp] = a[nume - numsp - 1] + (a[nume - numsp - 2] - a[nume - numsp - 1]) * (i + 1);
+                    a[i + nume - numsp] = a[nume - numsp - 1] + (a[nume - numsp - 1] - a[nume - numsp - 2]) * (i + 1);
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace TelvaNor.NMR1D_MRILP
             }
             // With too few samples after nstart, no repair is done and the summary is not
             // rewritten.
-            if (NumLev + nstart + 1 < num)
+            if (NumLev - nstart < num)
                 return IsRevC;
             for (i = nstart; i < num + nstart; i++)
             {
