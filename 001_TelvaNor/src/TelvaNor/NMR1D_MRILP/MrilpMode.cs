@@ -70,8 +70,8 @@ namespace TelvaNor.NMR1D_MRILP
 	    int eNumGroup;  //eNumGroup
 	    int bNumBands;  //bNumBands
 	    /// <summary>
-	    /// Only entries whose group id appears in the data are written, so the others keep what an
-	    /// earlier call left in them.
+	    /// Cleared on each call, then only entries whose group id appears in the data are written,
+	    /// so the others stay 0.
 	    /// </summary>
 	    int[] eNoE;  //eNoE
 
@@ -380,6 +380,7 @@ namespace TelvaNor.NMR1D_MRILP
                 }
             }
 
+            for (int i = 0; i < eNoE.Length; i++) eNoE[i] = 0;
             for (int i = 0; i < bNumBands; i++  ) {
                 modePara.IdGrp[i] = (int)(grp[i + nTE] + 0.5);
                 if (modePara.IdGrp[i] == 65) eNoE[0] = (int)(cech[i + nTE] + 0.5);
