@@ -104,7 +104,7 @@ namespace TelvaNor.NMR_SpecialMethod
             {
                 echov[0] = (69 * echo[0] + 4 * (echo[1] + echo[3]) - 6 * echo[2] - echo[4]) / 70;
                 echov[1] = (2 * (echo[0] + echo[4]) + 27 * echo[1] + 12 * echo[2] - 8 * echo[3]) / 35;
-                echov[i] = (-3 * (echo[i + 2] + echo[i + 1]) + 12 * (echo[i - 2] + echo[i]) + 17 * echo[i - 1]) / 35;
+                echov[i] = (-3 * (echo[i + 2] + echo[i - 2]) + 12 * (echo[i - 1] + echo[i + 1]) + 17 * echo[i]) / 35;
                 echov[M - 2] = (2 * (echo[M - 1] + echo[M - 5]) + 27 * echo[M - 2] + 12 * echo[M - 3] - 8 * echo[M - 4]) / 35;
                 echov[M - 1] = (69 * echo[M - 1] + 4 * (echo[M - 2] + echo[M - 4]) - 6 * echo[M - 3] - echo[M - 5]) / 70;
             }
@@ -208,10 +208,11 @@ namespace TelvaNor.NMR_SpecialMethod
                 // zero or less leaves amp at zero.
                 while (Norm(r, M) * Norm(r, M) > eps && ke < km)
                 {
-                    MatrixMultiply(kernelt, r, N, M, 1, XYt);
+                    MatrixMultiply(kernelt, r, N, M, 1, yr);
+                    float sOld = Norm(yr, N) * Norm(yr, N);
                     MatrixMultiply(kernel, XYt, M, N, 1, Ye);
                     // A zero kernel product Ye makes this divisor zero.
-                    float alpha = Norm(XYt, N) * Norm(XYt, N) / (Norm(Ye, M) * Norm(Ye, M));
+                    float alpha = sOld / (Norm(Ye, M) * Norm(Ye, M));
                     for (int i = 0; i < N; i++)
                     {
                         amp[i] = amp[i] + alpha * XYt[i];
@@ -222,7 +223,7 @@ namespace TelvaNor.NMR_SpecialMethod
                         r[i] = r[i] - alpha * Ye[i];
                     }
                     MatrixMultiply(kernelt, r, N, M, 1, yr);
-                    float gamma = Norm(yr, N) * Norm(yr, N) / (Norm(XYt, N) * Norm(XYt, N));
+                    float gamma = Norm(yr, N) * Norm(yr, N) / sOld;
                     for (int i0 = 0; i0 < N; i0++)
                     {
                         yr[i0] = yr[i0] + gamma * XYt[i0];
