@@ -186,11 +186,11 @@ public class NmrModulesRunTests
     }
 
     [Fact]
-    public void SpecialCoreMethodStopsInItsWindowBuilderWithoutTheStandardEchoStream()
+    public void SpecialCoreMethodOpensWithADefaultStandardEchoWithoutItsStream()
     {
         NmrProject.Start("SpecialCoreMethod");
-        var e = Assert.Throws<InvalidOperationException>(() => NmrProject.Run(f => f.Close(), out _));
-        Assert.Contains("XML", e.Message);
+        var seen = NmrProject.Run(f => f.Close(), out _);
+        Assert.Equal(new[] { "TelvaNor.NMR_SpecialMethod.SCM_UI" }, seen);
     }
 
     [Fact]

@@ -132,9 +132,17 @@ namespace TelvaNor.NMR_SpecialMethod
             //读取标准回波
             XmlSerializer deserializer1 = new XmlSerializer(typeof(Bravitix.LoggingDataIO.StandEchoCurve));
             MemoryStream inOutputStream1 = new MemoryStream(System.Text.Encoding.Default.GetBytes(standString));
-            // Unlike the SCM stream above, a read or deserialization failure here is not caught.
-            // It propagates to the constructor or to L1Exit_Click.
-            standEcho = (Bravitix.LoggingDataIO.StandEchoCurve)deserializer1.Deserialize(inOutputStream1);
+            // As with the SCM stream above, a read or deserialization failure here falls back to
+            // a default standard echo.
+            try
+            {
+                standEcho = (Bravitix.LoggingDataIO.StandEchoCurve)deserializer1.Deserialize(inOutputStream1);
+            }
+            catch (System.Exception)
+            {
+                GlobalParameters.UpdateProcess("反序列化错误，可能文件丢失或者损坏", 0);
+                standEcho = new StandEchoCurve();
+            }
             inOutputStream1.Close();
 
             //关闭工程和文件
@@ -565,6 +573,12 @@ namespace TelvaNor.NMR_SpecialMethod
             // Parameters are saved to the project before the run. PrepareResultFile must then
             // create the result file before the worker reads it. RunWorkerAsync throws
             // InvalidOperationException if a run is still busy.
+            if (cb_Echo.SelectedItem == null)
+            {
+                System.Windows.Forms.MessageBox.Show("Please select an echo");
+                return;
+            }
+
             GetParameters();
 
             PrepareResultFile();
