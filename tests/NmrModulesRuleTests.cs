@@ -225,7 +225,7 @@ public class NmrModulesRuleTests
     }
 
     [Fact]
-    public void BandFractionsLeaveOutTheTopEndAndGradeByTheLargestBand()
+    public void BandFractionsCountTheTopEndAndGradeByTheLargestBand()
     {
         // Points 3, 15 and 25 lie at 0.78, 35 and 840 ms on 0.3-3000 ms.
         float[] amp = new float[30];
@@ -234,12 +234,12 @@ public class NmrModulesRuleTests
         StranP3Analysis_Method.Calculate(amp, 0.3f, 3000f, 10f, 100f, out v1, out v2, out v3, out grade);
         Assert.Equal(new[] { 0.25f, 0.5f, 0.25f }, new[] { v1, v2, v3 });
         Assert.Equal(100f, grade);
-        // A point at 3000 ms counts in the total but in no band.
+        // A point at 3000 ms, the top end, counts in the top band.
         amp[29] = 4f;
         StranP3Analysis_Method.Calculate(amp, 0.3f, 3000f, 10f, 100f, out v1, out v2, out v3, out grade);
-        Assert.Equal(new[] { 0.125f, 0.25f, 0.125f }, new[] { v1, v2, v3 });
-        Assert.Equal(100f, grade);
-        amp[3] = 2f; amp[15] = 3f;
+        Assert.Equal(new[] { 0.125f, 0.25f, 0.625f }, new[] { v1, v2, v3 });
+        Assert.Equal(1000f, grade);
+        amp[29] = 0f; amp[3] = 2f; amp[15] = 3f;
         StranP3Analysis_Method.Calculate(amp, 0.3f, 3000f, 10f, 100f, out v1, out v2, out v3, out grade);
         Assert.Equal(10f, grade);
     }

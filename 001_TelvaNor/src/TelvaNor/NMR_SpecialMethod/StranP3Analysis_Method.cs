@@ -38,8 +38,8 @@ namespace TelvaNor.NMR_SpecialMethod
 
             for (i1 = 0; i1 < nterms; i1++)
             {
-                // Bands are half-open. A point at or above FittingAMax falls in no band, so
-                // v1+v2+v3 can be below 1.
+                // Bands are half-open except the top band, which includes FittingAMax. A point
+                // above FittingAMax falls in no band, so v1+v2+v3 can be below 1.
                 if (axis[i1] >= FittingAMin && axis[i1] < FittingAMin_1)
                 {
                     v1 += damp[i1];
@@ -48,7 +48,7 @@ namespace TelvaNor.NMR_SpecialMethod
                 {
                     v2 += damp[i1];
                 }
-                else if (axis[i1] >= FittingAMax_1 && axis[i1] < FittingAMax)
+                else if (axis[i1] >= FittingAMax_1 && axis[i1] <= FittingAMax)
                 {
                     v3 += damp[i1];
                 }
