@@ -105,6 +105,7 @@ namespace TelvaNor.NMR_SpecialMethod
 
             //--取得所有的Wave曲线
             Dictionary<string, LoggingDataType> DictionNameType = wav.GetALLCurvesInfo();
+            wav.CloseFile();
             List<string> lstWave = new List<string>();
             for (int i = 0; i < DictionNameType.Count; ++i)
             {
