@@ -172,7 +172,7 @@ namespace TelvaNor.NMR_SpecialMethod
                 // runs and E stays zero.
                 E[0] = (69.0f * echo[0] + 4.0f * (echo[1] + echo[3]) - 6.0f * echo[2] - echo[4]) / 70.0f;//0
                 E[1] = (2.0f * (echo[0] + echo[4]) + 27.0f * echo[1] + 12f * echo[2] - 8.0f * echo[3]) / 35.0f;//1
-                E[i] = (-3f * (echo[i + 2] + echo[i + 1]) + 12.0f * (echo[i - 2] + echo[i]) + 17.0f * echo[i - 1]) / 35.0f;//2
+                E[i] = (-3f * (echo[i + 2] + echo[i - 2]) + 12.0f * (echo[i - 1] + echo[i + 1]) + 17.0f * echo[i]) / 35.0f;//2
                 E[M - 2] = (2.0f * (echo[M - 1] + echo[M - 5]) + 27.0f * echo[M - 2] + 12.0f * echo[M - 3] - 8.0f * echo[M - 4]) / 35.0f;//t
                 E[M - 1] = (69.0f * echo[M - 1] + 4.0f * (echo[M - 2] + echo[M - 4]) - 6.0f * echo[M - 3] - echo[M - 5]) / 70.0f;//u
 
