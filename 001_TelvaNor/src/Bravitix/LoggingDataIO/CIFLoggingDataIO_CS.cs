@@ -192,7 +192,7 @@ namespace Bravitix.LoggingDataIO.HYWDZ
             Dictionary<string, float[]> re = new Dictionary<string, float[]>();
 
             // FileMode.Open throws if the file does not exist.
-            using (BinaryReader infile = new BinaryReader(File.Open(filename, FileMode.Open)))
+            using (BinaryReader infile = new BinaryReader(File.Open(filename, FileMode.Open, FileAccess.Read)))
             {
                 List<string> Fileinfos = new List<string>();
                 List<float> FileList = new List<float>();

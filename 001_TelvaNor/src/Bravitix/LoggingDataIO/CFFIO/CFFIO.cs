@@ -42,7 +42,7 @@ namespace Bravitix.LoggingDataIO.CFFIO
         {
             if (fileStream != null)
                 return;
-            fileStream = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite);
+            fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
         }
 
         private void CloseCffFile()

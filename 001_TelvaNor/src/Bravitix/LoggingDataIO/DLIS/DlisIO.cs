@@ -123,7 +123,7 @@ namespace Bravitix.LoggingDataIO.DLIS
             {
                 return;
             }
-            this.fileStream = new FileStream(str2, FileMode.Open, FileAccess.ReadWrite);
+            this.fileStream = new FileStream(str2, FileMode.Open, FileAccess.Read);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]

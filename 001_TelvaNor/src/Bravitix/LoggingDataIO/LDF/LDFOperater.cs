@@ -76,7 +76,7 @@ namespace Bravitix.LoggingDataIO.LDF
             if (this.CurFile != null)
                 return false;
 
-            this.CurFile = new FileStream(CurFileName, FileMode.Open, FileAccess.ReadWrite);
+            this.CurFile = new FileStream(CurFileName, FileMode.Open, FileAccess.Read);
             return true;
         }
 

@@ -132,7 +132,7 @@ namespace Bravitix.LoggingDataIO.XTFIO
             {
                 // The file is opened read-write. If a stream is already open, it is kept and this
                 // path is not opened.
-                mFileStream = new FileStream(a, System.IO.FileMode.Open, FileAccess.ReadWrite);
+                mFileStream = new FileStream(a, System.IO.FileMode.Open, FileAccess.Read);
             }
         }
 
