@@ -1225,7 +1225,7 @@ namespace Bravitix.LoggingDataIO._DataAL
             }
             if ((units == "ms") || (units == "[MS]"))
             {
-                num = 0.001;
+                num = 1.0;
             }
             return num;
         }
