@@ -40,6 +40,11 @@ public class LoggingDataIOFormatTests
         Assert.Equal("API", gr.unit);
         Assert.Equal(100.2f, gr.botdep);
         Assert.Equal(new[] { "DEPT", "GR" }, las.GetCurvsName().ToArray());
+        // The usual layout: values before the ':' and rows split by spaces.
+        File.WriteAllText(file, "~VERSION INFORMATION\nVERS.   2.0 : version\nWRAP.   NO : one line per depth step\n~WELL INFORMATION\nSTRT.M  100.0 : start\nSTOP.M  100.2 : stop\nSTEP.M  0.1 : step\n~CURVE INFORMATION\nDEPT.M  : depth\nGR.API  : gamma\n~A\n100.0  50\n100.1  60\n100.2  70\n");
+        las = new Bravitix.LoggingDataIO.LAS20.Las20Operater();
+        Assert.True(las.OpenFile(file, "<password>"));
+        Assert.Equal(new float[] { 50, 60, 70 }, las.ReadCurve("GR").values);
         File.Delete(file);
     }
 
@@ -191,6 +196,12 @@ public class LoggingDataIOFormatTests
         Assert.Equal(60, ssn.samples);
         Assert.Equal(101f, ssn.values[60 + 59]);
         Assert.Equal(LoggingDataType.Wave, op.GetALLCurvesInfo()["LSN"]);
+        // The header holds the bottom depth in tenths.
+        Put(buf, 0, BitConverter.GetBytes((ushort)10005));
+        File.WriteAllBytes(file, buf);
+        op = new Bravitix.LoggingDataIO.PNN.PNNOperater();
+        Assert.True(op.OpenFile(file, "PNN_PASSWORD_PLACEHOLDER"));
+        Assert.Equal(1000.5f, op.ReadCurve("GR").botdep, 3);
         File.Delete(file);
     }
 

@@ -22,8 +22,10 @@ public class NmrModulesRuleTests
         return w;
     }
 
-    [Fact]
-    public void T2InversionOfTheStandardEchoGroupRecoversItsT2Peak()
+    [Theory]
+    [InlineData(DBWellTableName.StandEcho, "标准团块")]
+    [InlineData(DBWellTableName.WellTable_StandEcho1, "一维层理性解释团块")]
+    public void T2InversionOfTheStandardEchoGroupRecoversItsT2Peak(string stream, string group)
     {
         NmrProject.Start("T2Inversion");
         var std = new StandEchoCurve { NoG = 1 };
@@ -31,12 +33,13 @@ public class NmrModulesRuleTests
         // Written the way the project wizard writes the standard echo groups.
         string xml = Bravitix.OtherDataIO.XMLDataOperater.SerializeObjecttoString(std);
         var wis = OpenWis(NmrProject.Wis);
-        wis.WriteStream(DBWellTableName.StandEcho, xml, xml.Length, 1);
+        wis.WriteStream(stream, xml, xml.Length, 1);
         var spect = new SpectCIF();
         Assert.Equal(0, spect.WorkStart(NmrProject.Cifp, 1));
         NmrProject.Set(spect, "WIS", wis);
         var par = spect.spectAL.facePar;
-        par.NumOfSpectGroup = 1; par.SpectGroupName[0] = "标准团块"; par.ISelectSpectGroup = 0; par.MethodSpect = 1;
+        // A group WorkStart names reads its own stream.
+        par.NumOfSpectGroup = 1; par.SpectGroupName[0] = group; par.ISelectSpectGroup = 0; par.MethodSpect = 1;
         spect.GetWellIndex(0);
         spect.SpectProcessMD();
         spect.WorkOver();
@@ -256,5 +259,10 @@ public class NmrModulesRuleTests
         Assert.Equal(1980f, r.SuggestionResult.StandardT2_TW, 1);
         Assert.Equal(774, r.SuggestionResult.StandardT2_NoEcho);
         Assert.Equal(0f, r.T1WT);
+        // Double wait time: the long wait follows water T1, the shortest short wait oil T1.
+        f.ModeType = NMRPreJob.ModeTpype.Double_TW; f.FLWT = 1f;
+        r = NMRPreJob.ComputeAl.Caculate(f);
+        Assert.Equal(3.3f * r.T1WT, r.SuggestionResult.DoubleTW_TWL, 1);
+        Assert.Equal(3.3f * r.T1OL, r.SuggestionResult.DoubleTW_TWSmin, 1);
     }
 }

@@ -80,6 +80,9 @@ public class T2InversionMainFormTests
         using (var form = new MainForm())
         {
             Assert.False(T2Dialogs.Get<TabControl>(form, "TestConditionTabControl").Enabled);
+            // The inversion menu runs nothing before a distribution is imported.
+            T2Dialogs.Click(form, "SingleTestMenu_Click");
+            Assert.Null(form.Result);
             T2Dialogs.Run(null, () => T2Dialogs.Click(form, "InputStrcutureDataButton_Click"));
             Assert.Null(form.T2StructureData);
             T2Dialogs.Run(file, () => T2Dialogs.Click(form, "InputStrcutureDataButton_Click"));

@@ -255,5 +255,17 @@ public class ToolSteps9RuleTests
         Assert.Equal(new[] { 6, 4 }, cmr.NoE);
         Assert.Equal(new[] { 1200f, 300f }, cmr.Tw);
         Assert.Equal(0.4, cmr.Te[0], 1e-5);
+        // An echo spacing given in milliseconds keeps its value.
+        Steps9.Dlis(dlis, 100f, 0.5f, 2, new[] { new Curve9("DEPT.M", "m", 1, 100, 100.5f) },
+            "NOG", "", "2", "NOE", "", "6 4", "TW", "s", "1.2 0.3", "TE", "ms", "0.2");
+        d = new DlisIO();
+        d.DlisWorkInit(dlis);
+        d.NoLogicalFileNow = 1;
+        d.DlisWellSiteInfScan();
+        d.SetCurveAndParamsSelectFlagByDefaultFile(sel);
+        d.DlisWorkOver();
+        cmr = new CMREchoForm();
+        Assert.Equal(0, T2Dialogs.Run(null, () => ok = cmr.GetEchoCMRPara(d.CMRParaStr)));
+        Assert.Equal(0.4, cmr.Te[0], 1e-5);
     }
 }
