@@ -1,737 +1,703 @@
 using System;
+using Bravitix.LoggingDataIO;
+using Bravitix.LoggingDataIO.CIFP_CIFLog;
+using Bravitix.LoggingDataIO.WIS;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using System.IO;
+using System.Windows.Forms;
+using System.Threading.Tasks;
+
 
 namespace TelvaNor.NMR_SpecialMethod
 {
     public partial class SCM_UI : System.Windows.Forms.Form
     {
-        #region 设计器支持所需的方法 - 不要使用代码编辑器修改
+        
+        #region 窗体初始化
+        
+        //成员
+        private SCM_Par scmPar;
         /// <summary>
-        /// 清理所有正在使用的资源。
+        /// Name and Te are parallel arrays matched by index when an echo is selected.
+        /// LoadParameters replaces this object.
         /// </summary>
-        protected override void Dispose( bool disposing )
+        private StandEchoCurve standEcho;
+
+        public SCM_UI()
         {
-            // Managed components are released only on the Dispose path. The finalizer path
-            // (disposing false) skips them.
-            if( disposing )
-            {
-                // The constructor sets components to null before InitializeComponent assigns a
-                // Container, so it can still be null here.
-                if(components != null)
-                {
-                    components.Dispose();
-                }
-            }
-            // The base call comes last so the form and its child controls are torn down after the
-            // container.
-            base.Dispose( disposing );
+            //初始化成员
+            scmPar = new SCM_Par();
+            standEcho = new StandEchoCurve();
+
+            // InitializeComponent assigns a new Container right after this.
+            components = null;
+
+            //初始化窗体项目
+            InitializeComponent();
+            // This must follow InitializeComponent, because it reads and sets controls.
+            this.InitForm();
         }
 
-        /// <summary>
-        /// Decimal literals here use {lo, mid, hi, flags}, with the scale in bits 16-23 of flags.
-        /// 65536 is scale 1, so {6,0,0,65536} is 0.6 and {3,0,0,65536} is 0.3. 262144 is scale 4,
-        /// so the T2MinNum increment is 0.0001.
-        /// </summary>
-        private void InitializeComponent()
+        //初始化窗体
+        private void InitForm()
         {
-            this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SCM_UI));
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.TENum = new System.Windows.Forms.NumericUpDown();
-            this.label3 = new System.Windows.Forms.Label();
-            this.label6 = new System.Windows.Forms.Label();
-            this.label18 = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
-            this.KMNud = new System.Windows.Forms.NumericUpDown();
-            this.label2 = new System.Windows.Forms.Label();
-            this.T2MaxNum = new System.Windows.Forms.NumericUpDown();
-            this.label12 = new System.Windows.Forms.Label();
-            this.T2MinNum = new System.Windows.Forms.NumericUpDown();
-            this.label5 = new System.Windows.Forms.Label();
-            this.L1Exit = new System.Windows.Forms.Button();
-            this.btnExit = new System.Windows.Forms.Button();
-            this.btnRun = new System.Windows.Forms.Button();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.button1 = new System.Windows.Forms.Button();
-            this.cb_Echo = new System.Windows.Forms.ComboBox();
-            this.label11 = new System.Windows.Forms.Label();
-            this.groupBox4 = new System.Windows.Forms.GroupBox();
-            this.txtChange = new System.Windows.Forms.TextBox();
-            this.label15 = new System.Windows.Forms.Label();
-            this.txtPtr = new System.Windows.Forms.TextBox();
-            this.txtCd = new System.Windows.Forms.TextBox();
-            this.txtBinset = new System.Windows.Forms.TextBox();
-            this.label16 = new System.Windows.Forms.Label();
-            this.label17 = new System.Windows.Forms.Label();
-            this.label19 = new System.Windows.Forms.Label();
-            this.txtKpc = new System.Windows.Forms.TextBox();
-            this.txtKps = new System.Windows.Forms.TextBox();
-            this.txtDmc = new System.Windows.Forms.TextBox();
-            this.txtDms = new System.Windows.Forms.TextBox();
-            this.label20 = new System.Windows.Forms.Label();
-            this.label21 = new System.Windows.Forms.Label();
-            this.label22 = new System.Windows.Forms.Label();
-            this.label23 = new System.Windows.Forms.Label();
-            this.txtSkpc = new System.Windows.Forms.TextBox();
-            this.txtSkps = new System.Windows.Forms.TextBox();
-            this.txtSpc = new System.Windows.Forms.TextBox();
-            this.txtSps = new System.Windows.Forms.TextBox();
-            this.label24 = new System.Windows.Forms.Label();
-            this.label25 = new System.Windows.Forms.Label();
-            this.label26 = new System.Windows.Forms.Label();
-            this.label27 = new System.Windows.Forms.Label();
-            this.txtDistc = new System.Windows.Forms.TextBox();
-            this.txtT2lm = new System.Windows.Forms.TextBox();
-            this.txtDists = new System.Windows.Forms.TextBox();
-            this.txtDistt = new System.Windows.Forms.TextBox();
-            this.label28 = new System.Windows.Forms.Label();
-            this.label29 = new System.Windows.Forms.Label();
-            this.label30 = new System.Windows.Forms.Label();
-            this.label31 = new System.Windows.Forms.Label();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.label8 = new System.Windows.Forms.Label();
-            this.label9 = new System.Windows.Forms.Label();
-            this.label10 = new System.Windows.Forms.Label();
-            this.label14 = new System.Windows.Forms.Label();
-            this.nudProcessingBot = new System.Windows.Forms.NumericUpDown();
-            this.nudProcessingTop = new System.Windows.Forms.NumericUpDown();
-            this.L1 = new System.Windows.Forms.TextBox();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.QFFErrorCheck = new System.Windows.Forms.ErrorProvider(this.components);
-            this.progressBar1 = new System.Windows.Forms.ProgressBar();
-            this.label4 = new System.Windows.Forms.Label();
-            this.bgWorkRun = new System.ComponentModel.BackgroundWorker();
-            this.label13 = new System.Windows.Forms.Label();
-            this.cb_EchoTrainType = new System.Windows.Forms.ComboBox();
-            this.btn_EchoType = new System.Windows.Forms.Button();
-            this.groupBox1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.TENum)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.KMNud)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.T2MaxNum)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.T2MinNum)).BeginInit();
-            this.groupBox3.SuspendLayout();
-            this.groupBox4.SuspendLayout();
-            this.groupBox2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.nudProcessingBot)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudProcessingTop)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.QFFErrorCheck)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // groupBox1
-            // 
-            this.groupBox1.Controls.Add(this.TENum);
-            this.groupBox1.Controls.Add(this.label3);
-            this.groupBox1.Controls.Add(this.label6);
-            this.groupBox1.Controls.Add(this.label18);
-            this.groupBox1.Controls.Add(this.label1);
-            this.groupBox1.Controls.Add(this.KMNud);
-            this.groupBox1.Controls.Add(this.label2);
-            this.groupBox1.Controls.Add(this.T2MaxNum);
-            this.groupBox1.Controls.Add(this.label12);
-            this.groupBox1.Controls.Add(this.T2MinNum);
-            this.groupBox1.Controls.Add(this.label5);
-            resources.ApplyResources(this.groupBox1, "groupBox1");
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.TabStop = false;
-            // 
-            // TENum
-            // 
-            this.TENum.DecimalPlaces = 2;
-            resources.ApplyResources(this.TENum, "TENum");
-            this.TENum.Maximum = new decimal(new int[] {
-            9999999,
-            0,
-            0,
-            0});
-            this.TENum.Name = "TENum";
-            this.TENum.Value = new decimal(new int[] {
-            6,
-            0,
-            0,
-            65536});
-            // 
-            // label3
-            // 
-            resources.ApplyResources(this.label3, "label3");
-            this.label3.Name = "label3";
-            // 
-            // label6
-            // 
-            resources.ApplyResources(this.label6, "label6");
-            this.label6.Name = "label6";
-            // 
-            // label18
-            // 
-            resources.ApplyResources(this.label18, "label18");
-            this.label18.Name = "label18";
-            // 
-            // label1
-            // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Name = "label1";
-            // 
-            // KMNud
-            // 
-            resources.ApplyResources(this.KMNud, "KMNud");
-            this.KMNud.Maximum = new decimal(new int[] {
-            1000000,
-            0,
-            0,
-            0});
-            this.KMNud.Minimum = new decimal(new int[] {
-            1,
-            0,
-            0,
-            0});
-            this.KMNud.Name = "KMNud";
-            this.KMNud.Value = new decimal(new int[] {
-            100,
-            0,
-            0,
-            0});
-            // 
-            // label2
-            // 
-            resources.ApplyResources(this.label2, "label2");
-            this.label2.Name = "label2";
-            // 
-            // T2MaxNum
-            // 
-            resources.ApplyResources(this.T2MaxNum, "T2MaxNum");
-            this.T2MaxNum.Maximum = new decimal(new int[] {
-            9999999,
-            0,
-            0,
-            0});
-            this.T2MaxNum.Name = "T2MaxNum";
-            this.T2MaxNum.Value = new decimal(new int[] {
-            3000,
-            0,
-            0,
-            0});
-            // 
-            // label12
-            // 
-            resources.ApplyResources(this.label12, "label12");
-            this.label12.Name = "label12";
-            // 
-            // T2MinNum
-            // 
-            this.T2MinNum.DecimalPlaces = 4;
-            this.T2MinNum.Increment = new decimal(new int[] {
-            1,
-            0,
-            0,
-            262144});
-            resources.ApplyResources(this.T2MinNum, "T2MinNum");
-            this.T2MinNum.Maximum = new decimal(new int[] {
-            9999999,
-            0,
-            0,
-            0});
-            this.T2MinNum.Name = "T2MinNum";
-            this.T2MinNum.Value = new decimal(new int[] {
-            3,
-            0,
-            0,
-            65536});
-            // 
-            // label5
-            // 
-            resources.ApplyResources(this.label5, "label5");
-            this.label5.Name = "label5";
-            // 
-            // L1Exit
-            // 
-            resources.ApplyResources(this.L1Exit, "L1Exit");
-            this.L1Exit.Name = "L1Exit";
-            this.L1Exit.UseVisualStyleBackColor = true;
-            this.L1Exit.Click += new System.EventHandler(this.L1Exit_Click);
-            // 
-            // btnExit
-            // 
-            resources.ApplyResources(this.btnExit, "btnExit");
-            this.btnExit.Name = "btnExit";
-            this.btnExit.UseVisualStyleBackColor = true;
-            this.btnExit.Click += new System.EventHandler(this.EventClickBtnExit);
-            // 
-            // btnRun
-            // 
-            resources.ApplyResources(this.btnRun, "btnRun");
-            this.btnRun.Name = "btnRun";
-            this.btnRun.UseVisualStyleBackColor = true;
-            this.btnRun.Click += new System.EventHandler(this.EventRunCalculate);
-            // 
-            // groupBox3
-            // 
-            this.groupBox3.Controls.Add(this.button1);
-            this.groupBox3.Controls.Add(this.cb_Echo);
-            this.groupBox3.Controls.Add(this.label11);
-            resources.ApplyResources(this.groupBox3, "groupBox3");
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.TabStop = false;
-            // 
-            // button1
-            // 
-            resources.ApplyResources(this.button1, "button1");
-            this.button1.Name = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.EventClickBtnReflashEchoType);
-            // 
-            // cb_Echo
-            // 
-            this.cb_Echo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cb_Echo.FormattingEnabled = true;
-            this.cb_Echo.Items.AddRange(new object[] {
-            resources.GetString("cb_Echo.Items"),
-            resources.GetString("cb_Echo.Items1"),
-            resources.GetString("cb_Echo.Items2"),
-            resources.GetString("cb_Echo.Items3"),
-            resources.GetString("cb_Echo.Items4")});
-            resources.ApplyResources(this.cb_Echo, "cb_Echo");
-            this.cb_Echo.Name = "cb_Echo";
-            this.cb_Echo.SelectedIndexChanged += new System.EventHandler(this.EventChangeCBEchoType);
-            // 
-            // label11
-            // 
-            resources.ApplyResources(this.label11, "label11");
-            this.label11.Name = "label11";
-            // 
-            // groupBox4
-            // 
-            this.groupBox4.Controls.Add(this.txtChange);
-            this.groupBox4.Controls.Add(this.label15);
-            this.groupBox4.Controls.Add(this.txtPtr);
-            this.groupBox4.Controls.Add(this.txtCd);
-            this.groupBox4.Controls.Add(this.txtBinset);
-            this.groupBox4.Controls.Add(this.label16);
-            this.groupBox4.Controls.Add(this.label17);
-            this.groupBox4.Controls.Add(this.label19);
-            this.groupBox4.Controls.Add(this.txtKpc);
-            this.groupBox4.Controls.Add(this.txtKps);
-            this.groupBox4.Controls.Add(this.txtDmc);
-            this.groupBox4.Controls.Add(this.txtDms);
-            this.groupBox4.Controls.Add(this.label20);
-            this.groupBox4.Controls.Add(this.label21);
-            this.groupBox4.Controls.Add(this.label22);
-            this.groupBox4.Controls.Add(this.label23);
-            this.groupBox4.Controls.Add(this.txtSkpc);
-            this.groupBox4.Controls.Add(this.txtSkps);
-            this.groupBox4.Controls.Add(this.txtSpc);
-            this.groupBox4.Controls.Add(this.txtSps);
-            this.groupBox4.Controls.Add(this.label24);
-            this.groupBox4.Controls.Add(this.label25);
-            this.groupBox4.Controls.Add(this.label26);
-            this.groupBox4.Controls.Add(this.label27);
-            this.groupBox4.Controls.Add(this.txtDistc);
-            this.groupBox4.Controls.Add(this.txtT2lm);
-            this.groupBox4.Controls.Add(this.txtDists);
-            this.groupBox4.Controls.Add(this.txtDistt);
-            this.groupBox4.Controls.Add(this.label28);
-            this.groupBox4.Controls.Add(this.label29);
-            this.groupBox4.Controls.Add(this.label30);
-            this.groupBox4.Controls.Add(this.label31);
-            resources.ApplyResources(this.groupBox4, "groupBox4");
-            this.groupBox4.Name = "groupBox4";
-            this.groupBox4.TabStop = false;
-            // 
-            // txtChange
-            // 
-            resources.ApplyResources(this.txtChange, "txtChange");
-            this.txtChange.Name = "txtChange";
-            // 
-            // label15
-            // 
-            resources.ApplyResources(this.label15, "label15");
-            this.label15.Name = "label15";
-            // 
-            // txtPtr
-            // 
-            resources.ApplyResources(this.txtPtr, "txtPtr");
-            this.txtPtr.Name = "txtPtr";
-            // 
-            // txtCd
-            // 
-            resources.ApplyResources(this.txtCd, "txtCd");
-            this.txtCd.Name = "txtCd";
-            // 
-            // txtBinset
-            // 
-            resources.ApplyResources(this.txtBinset, "txtBinset");
-            this.txtBinset.Name = "txtBinset";
-            // 
-            // label16
-            // 
-            resources.ApplyResources(this.label16, "label16");
-            this.label16.Name = "label16";
-            // 
-            // label17
-            // 
-            resources.ApplyResources(this.label17, "label17");
-            this.label17.Name = "label17";
-            // 
-            // label19
-            // 
-            resources.ApplyResources(this.label19, "label19");
-            this.label19.Name = "label19";
-            // 
-            // txtKpc
-            // 
-            resources.ApplyResources(this.txtKpc, "txtKpc");
-            this.txtKpc.Name = "txtKpc";
-            // 
-            // txtKps
-            // 
-            resources.ApplyResources(this.txtKps, "txtKps");
-            this.txtKps.Name = "txtKps";
-            // 
-            // txtDmc
-            // 
-            resources.ApplyResources(this.txtDmc, "txtDmc");
-            this.txtDmc.Name = "txtDmc";
-            // 
-            // txtDms
-            // 
-            resources.ApplyResources(this.txtDms, "txtDms");
-            this.txtDms.Name = "txtDms";
-            // 
-            // label20
-            // 
-            resources.ApplyResources(this.label20, "label20");
-            this.label20.Name = "label20";
-            // 
-            // label21
-            // 
-            resources.ApplyResources(this.label21, "label21");
-            this.label21.Name = "label21";
-            // 
-            // label22
-            // 
-            resources.ApplyResources(this.label22, "label22");
-            this.label22.Name = "label22";
-            // 
-            // label23
-            // 
-            resources.ApplyResources(this.label23, "label23");
-            this.label23.Name = "label23";
-            // 
-            // txtSkpc
-            // 
-            resources.ApplyResources(this.txtSkpc, "txtSkpc");
-            this.txtSkpc.Name = "txtSkpc";
-            // 
-            // txtSkps
-            // 
-            resources.ApplyResources(this.txtSkps, "txtSkps");
-            this.txtSkps.Name = "txtSkps";
-            // 
-            // txtSpc
-            // 
-            resources.ApplyResources(this.txtSpc, "txtSpc");
-            this.txtSpc.Name = "txtSpc";
-            // 
-            // txtSps
-            // 
-            resources.ApplyResources(this.txtSps, "txtSps");
-            this.txtSps.Name = "txtSps";
-            // 
-            // label24
-            // 
-            resources.ApplyResources(this.label24, "label24");
-            this.label24.Name = "label24";
-            // 
-            // label25
-            // 
-            resources.ApplyResources(this.label25, "label25");
-            this.label25.Name = "label25";
-            // 
-            // label26
-            // 
-            resources.ApplyResources(this.label26, "label26");
-            this.label26.Name = "label26";
-            // 
-            // label27
-            // 
-            resources.ApplyResources(this.label27, "label27");
-            this.label27.Name = "label27";
-            // 
-            // txtDistc
-            // 
-            resources.ApplyResources(this.txtDistc, "txtDistc");
-            this.txtDistc.Name = "txtDistc";
-            // 
-            // txtT2lm
-            // 
-            resources.ApplyResources(this.txtT2lm, "txtT2lm");
-            this.txtT2lm.Name = "txtT2lm";
-            // 
-            // txtDists
-            // 
-            resources.ApplyResources(this.txtDists, "txtDists");
-            this.txtDists.Name = "txtDists";
-            // 
-            // txtDistt
-            // 
-            resources.ApplyResources(this.txtDistt, "txtDistt");
-            this.txtDistt.Name = "txtDistt";
-            // 
-            // label28
-            // 
-            resources.ApplyResources(this.label28, "label28");
-            this.label28.Name = "label28";
-            // 
-            // label29
-            // 
-            resources.ApplyResources(this.label29, "label29");
-            this.label29.Name = "label29";
-            // 
-            // label30
-            // 
-            resources.ApplyResources(this.label30, "label30");
-            this.label30.Name = "label30";
-            // 
-            // label31
-            // 
-            resources.ApplyResources(this.label31, "label31");
-            this.label31.Name = "label31";
-            // 
-            // groupBox2
-            // 
-            this.groupBox2.Controls.Add(this.label8);
-            this.groupBox2.Controls.Add(this.label9);
-            this.groupBox2.Controls.Add(this.label10);
-            this.groupBox2.Controls.Add(this.label14);
-            this.groupBox2.Controls.Add(this.nudProcessingBot);
-            this.groupBox2.Controls.Add(this.nudProcessingTop);
-            resources.ApplyResources(this.groupBox2, "groupBox2");
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.TabStop = false;
-            // 
-            // label8
-            // 
-            resources.ApplyResources(this.label8, "label8");
-            this.label8.Name = "label8";
-            // 
-            // label9
-            // 
-            resources.ApplyResources(this.label9, "label9");
-            this.label9.Name = "label9";
-            // 
-            // label10
-            // 
-            resources.ApplyResources(this.label10, "label10");
-            this.label10.Name = "label10";
-            // 
-            // label14
-            // 
-            resources.ApplyResources(this.label14, "label14");
-            this.label14.Name = "label14";
-            // 
-            // nudProcessingBot
-            // 
-            this.nudProcessingBot.DecimalPlaces = 2;
-            resources.ApplyResources(this.nudProcessingBot, "nudProcessingBot");
-            this.nudProcessingBot.Maximum = new decimal(new int[] {
-            999999,
-            0,
-            0,
-            0});
-            this.nudProcessingBot.Name = "nudProcessingBot";
-            this.nudProcessingBot.Value = new decimal(new int[] {
-            1000,
-            0,
-            0,
-            0});
-            // 
-            // nudProcessingTop
-            // 
-            this.nudProcessingTop.DecimalPlaces = 2;
-            resources.ApplyResources(this.nudProcessingTop, "nudProcessingTop");
-            this.nudProcessingTop.Maximum = new decimal(new int[] {
-            999999,
-            0,
-            0,
-            0});
-            this.nudProcessingTop.Name = "nudProcessingTop";
-            // 
-            // L1
-            // 
-            resources.ApplyResources(this.L1, "L1");
-            this.L1.Name = "L1";
-            this.L1.ReadOnly = true;
-            // 
-            // pictureBox1
-            // 
-            resources.ApplyResources(this.pictureBox1, "pictureBox1");
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.TabStop = false;
-            // 
-            // QFFErrorCheck
-            // 
-            this.QFFErrorCheck.ContainerControl = this;
-            // 
-            // progressBar1
-            // 
-            resources.ApplyResources(this.progressBar1, "progressBar1");
-            this.progressBar1.Name = "progressBar1";
-            // 
-            // label4
-            // 
-            resources.ApplyResources(this.label4, "label4");
-            this.label4.Name = "label4";
-            // 
-            // bgWorkRun
-            // 
-            this.bgWorkRun.WorkerReportsProgress = true;
-            this.bgWorkRun.WorkerSupportsCancellation = true;
-            this.bgWorkRun.DoWork += new System.ComponentModel.DoWorkEventHandler(this.EventDoWorkBigSCMCalculate);
-            this.bgWorkRun.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.EventProgressChangedBigSCMCalculate);
-            this.bgWorkRun.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.EventRunWorkerCompletedBigSCMCalculate);
-            // 
-            // label13
-            // 
-            resources.ApplyResources(this.label13, "label13");
-            this.label13.Name = "label13";
-            // 
-            // cb_EchoTrainType
-            // 
-            this.cb_EchoTrainType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cb_EchoTrainType.FormattingEnabled = true;
-            this.cb_EchoTrainType.Items.AddRange(new object[] {
-            resources.GetString("cb_EchoTrainType.Items"),
-            resources.GetString("cb_EchoTrainType.Items1"),
-            resources.GetString("cb_EchoTrainType.Items2")});
-            resources.ApplyResources(this.cb_EchoTrainType, "cb_EchoTrainType");
-            this.cb_EchoTrainType.Name = "cb_EchoTrainType";
-            this.cb_EchoTrainType.SelectedIndexChanged += new System.EventHandler(this.cb_EchoTrainType_SelectedIndexChanged);
-            // 
-            // btn_EchoType
-            // 
-            resources.ApplyResources(this.btn_EchoType, "btn_EchoType");
-            this.btn_EchoType.Name = "btn_EchoType";
-            this.btn_EchoType.UseVisualStyleBackColor = true;
-            this.btn_EchoType.Click += new System.EventHandler(this.btn_EchoType_Click);
-            // 
-            // SCM_UI
-            // 
-            resources.ApplyResources(this, "$this");
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.btn_EchoType);
-            this.Controls.Add(this.cb_EchoTrainType);
-            this.Controls.Add(this.label13);
-            this.Controls.Add(this.label4);
-            this.Controls.Add(this.progressBar1);
-            this.Controls.Add(this.L1);
-            this.Controls.Add(this.pictureBox1);
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.groupBox4);
-            this.Controls.Add(this.groupBox1);
-            this.Controls.Add(this.L1Exit);
-            this.Controls.Add(this.btnExit);
-            this.Controls.Add(this.btnRun);
-            this.Controls.Add(this.groupBox3);
-            this.MaximizeBox = false;
-            this.Name = "SCM_UI";
-            this.TopMost = true;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.EventFormClosingSCM);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.TENum)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.KMNud)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.T2MaxNum)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.T2MinNum)).EndInit();
-            this.groupBox3.ResumeLayout(false);
-            this.groupBox3.PerformLayout();
-            this.groupBox4.ResumeLayout(false);
-            this.groupBox4.PerformLayout();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.nudProcessingBot)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudProcessingTop)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.QFFErrorCheck)).EndInit();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            //初始化窗体参数
+            LoadParameters();
 
+            //初始化回波串类型
+            cb_EchoTrainType.SelectedIndex = 0;
+
+            //禁用刷新回波列表的按钮
+            button1.Enabled = false;
+
+            //隐藏最小化按钮
+            btn_EchoType.Hide();
+        }
+
+
+        //初始化窗体数据参数
+        private void LoadParameters()
+        {            
+            //读取CIFP工程文件
+            WISOperater wis = new WISOperater();
+            CifpOperater cifp = new CifpOperater();            
+            cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
+            wis.OpenFile(GlobalParameters.WisFile, "GBK");
+
+            //第一步 首先读取参数
+            string standString = "";
+            int value = 0;
+            // A return of 0 is treated as no saved parameters, and defaults are used.
+            int num = wis.ReadStream("SCM", ref standString, ref value);
+
+            var itemNames = new List<string>();
+
+            //判断是否成功读取文件中的流文件
+            if (num != 0)
+            {
+                //期间可能发生反序列化的错误
+                try
+                {
+                    XmlSerializer deserializer = new XmlSerializer(typeof(SCM_Par));
+                    MemoryStream inOutputStream = new MemoryStream(System.Text.Encoding.Default.GetBytes(standString));
+                    scmPar = (SCM_Par)deserializer.Deserialize(inOutputStream);
+                    inOutputStream.Close();
+                }
+                catch (System.Exception)
+                {
+                    // A corrupt stream falls back to defaults instead of aborting the load.
+                    GlobalParameters.UpdateProcess("反序列化错误，可能文件丢失或者损坏", 0);
+                    scmPar = new SCM_Par();
+                }
+            }
+            else//否则为每个参数赋予初始值
+            {
+                scmPar = new SCM_Par();
+            }
+
+            //只列出工程中存在的回波
+            string[] echoCandidates =
+            {
+                "SCMISO",
+                "KPI4JvgPROac4Tb2QegI",
+                "UNZjIOMEqryAvMpcDyAm",
+                "XEdkTqzHOSQeKKhBdK3f",
+                "GInBicSeBY3BDunvhB5G",
+                "F0PhK4rvJexoKH9q0x1o",
+                "MYjjo4uovzQo6IdJZA8b",
+                "UyRcy4JFJbAHP8F9J7ru"
+            };
+
+            // Only candidates the project can return a wave for are offered, in the order of the
+            // array.
+            foreach(string name in echoCandidates)
+            {
+                if(cifp.ReadWave(name) != null)
+                    itemNames.Add(name);
+            }
+
+
+            //第二步 读取标准回波参数
+            standString = "";
+            value = 0; 
+            string skeyN = "EchoAndCylin3D0MT2Spectrum";
+
+
+            //通过skeyN 读取XML文件
+            num = wis.ReadStream(skeyN, ref standString, ref value);
+
+
+            //读取标准回波
+            XmlSerializer deserializer1 = new XmlSerializer(typeof(Bravitix.LoggingDataIO.StandEchoCurve));
+            MemoryStream inOutputStream1 = new MemoryStream(System.Text.Encoding.Default.GetBytes(standString));
+            // As with the SCM stream above, a read or deserialization failure here falls back to
+            // a default standard echo.
+            try
+            {
+                standEcho = (Bravitix.LoggingDataIO.StandEchoCurve)deserializer1.Deserialize(inOutputStream1);
+            }
+            catch (System.Exception)
+            {
+                GlobalParameters.UpdateProcess("反序列化错误，可能文件丢失或者损坏", 0);
+                standEcho = new StandEchoCurve();
+            }
+            inOutputStream1.Close();
+
+            //关闭工程和文件
+            wis.CloseFile();
+            cifp.CloseFile();
+
+
+            //开始将所有参数呈现到窗体
+            ShowParameters(itemNames);
         }
         #endregion
 
+        #region 窗体操作
+        //呈现参数到窗体
+        private void ShowParameters(List<string> echoNames)
+        {
+            //放到窗体中显示
+            T2MinNum.Value = (decimal)scmPar.T2min;
+            // Each cast value must lie within the control's Minimum..Maximum, or setting Value
+            // throws. For example, KMNud needs a saved KM of at least 1.
+            T2MaxNum.Value = (decimal)scmPar.T2max;
+            TENum.Value = (decimal)scmPar.TE;
+            KMNud.Value = (decimal)scmPar.KM;
+
+            nudProcessingTop.Value = (decimal)scmPar.ProcessingTop;
+            nudProcessingBot.Value = (decimal)scmPar.ProcessingBot;
+
+            //输出曲线名称
+            txtBinset.Text = scmPar.binset;
+            txtCd.Text = scmPar.cd;
+            txtDistc.Text = scmPar.distc;
+            txtDists.Text = scmPar.dists;
+            txtDistt.Text = scmPar.distt;
+            txtDms.Text = scmPar.dms;
+            txtKpc.Text = scmPar.kpc;
+            txtKps.Text = scmPar.kps;
+            txtPtr.Text = scmPar.ptr;
+            txtSkps.Text = scmPar.skps;
+            txtSkpc.Text = scmPar.skpc;
+            txtSpc.Text = scmPar.spc;
+            txtSps.Text = scmPar.sps;
+            txtT2lm.Text = scmPar.t2lm;
+            txtDmc.Text = scmPar.dmc;
+            txtChange.Text = scmPar.change;
+
+            // The data source must be detached first. Items cannot be cleared while the combo box
+            // is bound.
+            cb_Echo.DataSource = null;
+            if (cb_Echo.Items.Count > 0)
+                cb_Echo.Items.Clear();
+
+            //绑定回波列表
+            cb_Echo.DataSource = echoNames;
+            // Binding a non-empty list fires EventChangeCBEchoType. That handler overwrites the
+            // depth range and TE set above with the selected echo's range and its standard TE. If
+            // the saved echo is not in the list, IndexOf gives -1 and no echo is left selected.
+            if (echoNames.Count > 0)
+            {
+                //选中保存的回波
+                cb_Echo.SelectedIndex = echoNames.IndexOf(scmPar.ECHO);
+            }
+        }
+
+        #region 从窗体中获取参数
+        //从窗体中获取最新参数并保存
+        private void GetParameters()
+        {
+            // This requires an echo to be selected, because SelectedItem is dereferenced.
+            scmPar.ECHO = cb_Echo.SelectedItem.ToString();
+            scmPar.T2min = (float)T2MinNum.Value;
+            scmPar.T2max =(float)T2MaxNum.Value;
+            scmPar.TE = (float)TENum.Value;
+            scmPar.KM = (int)KMNud.Value;
+            scmPar.ProcessingTop = (float)nudProcessingTop.Value;
+            scmPar.ProcessingBot = (float)nudProcessingBot.Value;
+
+            //输出曲线名称
+            scmPar.binset = txtBinset.Text.Trim();
+            scmPar.cd = txtCd.Text.Trim();
+            scmPar.distc = txtDistc.Text.Trim();
+            scmPar.dists = txtDists.Text.Trim();
+            scmPar.distt = txtDistt.Text.Trim();
+            scmPar.dmc = txtDmc.Text.Trim();
+            scmPar.dms = txtDms.Text.Trim();
+            scmPar.kpc = txtKpc.Text.Trim();
+            scmPar.kps = txtKps.Text.Trim();
+            scmPar.ptr = txtPtr.Text.Trim();
+            scmPar.skpc = txtSkpc.Text.Trim();
+            scmPar.skps = txtSkps.Text.Trim();
+            scmPar.spc = txtSpc.Text.Trim();
+            scmPar.sps = txtSps.Text.Trim();
+            scmPar.t2lm = txtT2lm.Text.Trim();
+            scmPar.change = txtChange.Text.Trim();
+
+            // Index 0 runs the sequential loop in RunSCM and 1 runs Parallel.For. Index 2 is reset
+            // to 0 by its handler.
+            scmPar.pel = cb_EchoTrainType.SelectedIndex;
+
+            WISOperater wis = new WISOperater();
+            wis.OpenFile(GlobalParameters.WisFile, "GBK");
+
+            //存储参数
+            MemoryStream parStream = new MemoryStream();
+            XmlSerializer serializer = new XmlSerializer(typeof(SCM_Par));
+            serializer.Serialize(parStream, scmPar);
+
+            StreamReader sr = new StreamReader(parStream);
+            // Serialize leaves the stream at its end. Without rewinding, ReadToEnd would return an
+            // empty string.
+            sr.BaseStream.Position = 0;
+            string s = sr.ReadToEnd();
+            sr.Close();
+
+            // The length passed is the character count of the XML string.
+            int le = s.Length;
+            int writeResult = wis.WriteStream("SCM", s, le, 1);
+
+            wis.CloseFile();
+        }
+        #endregion
+
+        #endregion
+
+        #region 运行
+        //准备结果文件
+        private void PrepareResultFile()
+        {
+            // This copies the chosen echo into ResultIsInUI.wis under CifpPath. RunSCM reads the
+            // echo from that file and adds its results there, so this step must finish before the
+            // worker starts.
+            GlobalParameters.UpdateProcess("Outputting Data", 5);
+
+
+            CifpOperater cifp = new CifpOperater();
+            cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
+
+            IWave wave = cifp.ReadWave(scmPar.ECHO);
+
+
+            WISOperater wis = new WISOperater();
+            wis.CreateFile(GlobalParameters.CifpFile + @"/ResultIsInUI.wis", "GBK");
+            wis.WriteWave(wave);
+
+            wis.CloseFile();
+            cifp.CloseFile();
+
+        }
+
+        //将结果写回工程
+        private void WriteResultsToProject()
+        {
+            // The names read here must match the names RunSCM wrote into ResultIsInUI.wis. Both
+            // take them from scmPar.
+            GlobalParameters.UpdateProcess("Data output in progress", 95);
+
+            CifpOperater cifp = new CifpOperater();
+            cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
+            IWave echoWave = cifp.ReadWave(scmPar.ECHO);
+
+            WISOperater wis = new WISOperater();
+            wis.OpenFile(GlobalParameters.CifpFile+@"/ResultIsInUI.wis", "GBK");
+
+
+
+            cifp.WriteWave(wis.ReadWave(scmPar.distt));
+            cifp.WriteWave(wis.ReadWave(scmPar.distc));
+            cifp.WriteWave(wis.ReadWave(scmPar.dists));
+            cifp.WriteWave(wis.ReadWave(scmPar.binset));
+            cifp.WriteWave(wis.ReadWave(scmPar.cd));
+
+
+            cifp.WriteCurve(wis.ReadCurve(scmPar.t2lm));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.ptr));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.spc));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.sps));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.skps));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.skpc));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.dms));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.dmc));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.kps));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.kpc));
+            cifp.WriteCurve(wis.ReadCurve(scmPar.change));
+
+
+            wis.CloseFile();
+            cifp.CloseFile();
+
+
+        }
+
+        //逐深度计算
+        private void RunSCM(SCM_Par facePar)
+        {
+            // This runs on the worker thread. Inputs and outputs go only through ResultIsInUI.wis.
+            WISOperater wis = new WISOperater();
+            wis.OpenFile(GlobalParameters.CifpFile + "/ResultIsInUI.wis", "GBK");
+
+            //读取回波
+            IWave echo = wis.ReadWave(facePar.ECHO);
+
+            //分布
+            float[] distt = new float[echo.numlev * facePar.NoC];
+            float[] dists = new float[echo.numlev * facePar.NoC];
+            float[] distc = new float[echo.numlev * facePar.NoC];
+            float[] binset = new float[echo.numlev * facePar.NoC];
+            float[] cd = new float[echo.numlev * facePar.NoC];
+
+            //曲线
+            float[] t2lm = new float[echo.numlev];
+            float[] ptr = new float[echo.numlev];
+            float[] spc = new float[echo.numlev];
+            float[] sps = new float[echo.numlev];
+            float[] skps = new float[echo.numlev];
+            float[] skpc = new float[echo.numlev];
+            float[] dms = new float[echo.numlev];
+            float[] dmc = new float[echo.numlev];
+            float[] kps = new float[echo.numlev];
+            float[] kpc = new float[echo.numlev];
+            float[] change = new float[echo.numlev];
+
+            SCMMethod scm = new SCMMethod();
+
+            //计算的深度点数
+            int countnum = (int)((facePar.ProcessingBot - facePar.ProcessingTop) / echo.spacing + 1);
+            int indexnum = 0;
+
+            if (facePar.pel == 0)
+            {
+                for (int i = 0; i < echo.numlev; i++)
+                {
+                    // Depth is computed in float, so a level lying exactly on Top or Bottom can
+                    // fall either side after rounding.
+                    float depth = echo.topdep + i * echo.spacing;
+
+                    //超出处理深度范围的不处理
+                    if (depth < facePar.ProcessingTop || depth > facePar.ProcessingBot)
+                    {
+                        continue;
+                    }
+
+                    indexnum++;
+                    // Echo values are stored level by level: sample j of level i is at
+                    // i*samples+j.
+                    float[] echoA = new float[echo.samples];
+
+                    //将一个深度的幅度取出
+                    Array.Copy(echo.values, i * echo.samples, echoA, 0, echo.samples);
+
+                    // The shared scm object is overwritten on every call, so its results are
+                    // copied out before the next depth.
+                    scm.CGmethod(echoA, facePar.TE, echo.samples, facePar.NoC, facePar.KM, facePar.T2min, facePar.T2max);
+
+                    //将分布移进去
+                    Array.Copy(scm.T2, 0, distt, i * facePar.NoC, facePar.NoC);
+                    Array.Copy(scm.T2s, 0, dists, i * facePar.NoC, facePar.NoC);
+                    Array.Copy(scm.T2c, 0, distc, i * facePar.NoC, facePar.NoC);
+                    Array.Copy(scm.binset, 0, binset, i * facePar.NoC, facePar.NoC);
+                    Array.Copy(scm.Cd, 0, cd, i * facePar.NoC, facePar.NoC);
+
+                    t2lm[i] = scm.T2lm;
+                    ptr[i] = scm.PTR;
+                    spc[i] = scm.spc;
+                    sps[i] = scm.sps;
+                    skps[i] = scm.skps;
+                    skpc[i] = scm.skpc;
+                    dms[i] = scm.dms;
+                    dmc[i] = scm.dmc;
+                    kps[i] = scm.kps;
+                    kpc[i] = scm.kpc;
+                    change[i] = scm.change;
+
+                    bgWorkRun.ReportProgress(5 + (int)((float)indexnum / (float)countnum * 95f));
+                    GlobalParameters.UpdateProcess("Outputting Data", 5 + (int)((float)indexnum / (float)countnum * 95f));
+                }
+            }
+            else if (facePar.pel == 1)
+            {
+                // Each index writes only its own slice of the distribution arrays and its own
+                // element of each curve array.
+                Parallel.For(0, echo.numlev, (i) =>
+                {
+                    float depth = echo.topdep + i * echo.spacing;
+
+                    //超出处理深度范围的不处理
+                    if (depth < facePar.ProcessingTop || depth > facePar.ProcessingBot)
+                    {
+                        return;
+                    }
+
+                    indexnum++;
+                    float[] echoA = new float[echo.samples];
+                    Array.Copy(echo.values, i * echo.samples, echoA, 0, echo.samples);
+
+                    //每个深度使用独立的计算对象
+                    SCMMethod depthScm = new SCMMethod();
+                    depthScm.CGmethod(echoA, facePar.TE, echo.samples, facePar.NoC, facePar.KM, facePar.T2min, facePar.T2max);
+
+                    Array.Copy(depthScm.T2, 0, distt, i * facePar.NoC, facePar.NoC);
+                    Array.Copy(depthScm.T2s, 0, dists, i * facePar.NoC, facePar.NoC);
+                    Array.Copy(depthScm.T2c, 0, distc, i * facePar.NoC, facePar.NoC);
+                    Array.Copy(depthScm.binset, 0, binset, i * facePar.NoC, facePar.NoC);
+                    Array.Copy(depthScm.Cd, 0, cd, i * facePar.NoC, facePar.NoC);
+
+                    t2lm[i] = depthScm.T2lm;
+                    ptr[i] = depthScm.PTR;
+                    spc[i] = depthScm.spc;
+                    sps[i] = depthScm.sps;
+                    skps[i] = depthScm.skps;
+                    skpc[i] = depthScm.skpc;
+                    dms[i] = depthScm.dms;
+                    dmc[i] = depthScm.dmc;
+                    kps[i] = depthScm.kps;
+                    kpc[i] = depthScm.kpc;
+                    change[i] = depthScm.change;
+
+                    bgWorkRun.ReportProgress(5 + (int)((float)indexnum / (float)countnum * 95f));
+                });
+            }
+
+            //处理分布
+            echo.samples = facePar.NoC;
+
+
+            echo.name = facePar.distt;
+            echo.values = distt;
+            wis.WriteWave(echo);
+
+
+            echo.name = facePar.distc;
+            echo.values = distc;
+            wis.WriteWave(echo);
+
+            echo.name = facePar.dists;
+            echo.values = dists;
+            wis.WriteWave(echo);
+
+            echo.name = facePar.binset;
+            echo.values = binset;
+            wis.WriteWave(echo);
+
+            echo.name = facePar.cd;
+            echo.values = cd;
+            wis.WriteWave(echo);
+
+
+            //处理曲线数据
+            ICurve itCurve = new BaseCurve();
+            itCurve.botdep = echo.botdep;
+            itCurve.numlev = echo.numlev;
+            itCurve.spacing = echo.spacing;
+            itCurve.topdep = echo.topdep;
+
+
+            itCurve.values = t2lm;
+            itCurve.name = facePar.t2lm;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = t2lm;
+            itCurve.name = facePar.t2lm;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = ptr;
+            itCurve.name = facePar.ptr;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = spc;
+            itCurve.name = facePar.spc;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = sps;
+            itCurve.name = facePar.sps;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = skps;
+            itCurve.name = facePar.skps;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = skpc;
+            itCurve.name = facePar.skpc;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = dms;
+            itCurve.name = facePar.dms;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = dmc;
+            itCurve.name = facePar.dmc;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = kps;
+            itCurve.name = facePar.kps;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = kpc;
+            itCurve.name = facePar.kpc;
+            wis.WriteCurve(itCurve);
+
+            itCurve.values = change;
+            itCurve.name = facePar.change;
+            wis.WriteCurve(itCurve);
+
+            wis.CloseFile();
+        }
+
+        #endregion
+
+
+        #region 标准化窗体event
+        //关闭窗体
+        private void EventFormClosingSCM(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            GlobalParameters.UpdateProcess("计算完毕", 100);
+
+            // WriteAllText replaces the log's contents each time the form closes.
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + " Program Is Closed");
+        }
+
+        //重新读取参数
+        private void L1Exit_Click(object sender, EventArgs e)
+        {
+            // Reloading discards edits on the form that were not yet saved to the project.
+            LoadParameters();
+        }
+
+        //运行
+        private void EventRunCalculate(object sender, EventArgs e)
+        {
+            // Parameters are saved to the project before the run. PrepareResultFile must then
+            // create the result file before the worker reads it. RunWorkerAsync throws
+            // InvalidOperationException if a run is still busy.
+            if (cb_Echo.SelectedItem == null)
+            {
+                System.Windows.Forms.MessageBox.Show("Please select an echo");
+                return;
+            }
+
+            GetParameters();
+
+            PrepareResultFile();
+
+            //开启运行
+            bgWorkRun.RunWorkerAsync(scmPar);            
+        }
+
+        //退出
+        private void EventClickBtnExit(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        //更新回波选择后的深度范围和回波间隔
+        private void EventChangeCBEchoType(object sender, EventArgs e)
+        {
+            // Any exception here is swallowed, for example when SelectedItem is null while the
+            // list is being rebound.
+            try
+            {
+                CifpOperater cifp = new CifpOperater();
+                cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
+
+                IWave tmpW = cifp.ReadWave(cb_Echo.SelectedItem.ToString());
+                if (tmpW != null)
+                {
+                    // Setting Minimum above the current Maximum raises Maximum to match, so the
+                    // top-depth range updates without throwing.
+                    nudProcessingTop.Minimum = (decimal)tmpW.topdep;
+                    nudProcessingTop.Maximum = (decimal)tmpW.botdep;
+
+                    nudProcessingBot.Minimum = (decimal)tmpW.topdep;
+                    nudProcessingBot.Maximum = (decimal)tmpW.botdep;
+
+                    nudProcessingTop.Value = (decimal)tmpW.topdep;
+                    nudProcessingBot.Value = (decimal)tmpW.botdep;
+
+                    //根据标准回波设置回波间隔
+                    for (int i = 0; i < standEcho.Name.Length; i++)
+                    {
+                        // The match is by exact name. With no match, TE keeps its previous value.
+                        if (standEcho.Name[i].Equals(cb_Echo.SelectedItem.ToString()))
+                        {
+                            TENum.Value = (decimal)standEcho.Te[i];
+
+                            break;
+                        }
+                    }
+                }
+
+                cifp.CloseFile();
+            }
+            catch
+            {
+            }
+        }
+
+        //刷新回波列表
+        private void EventClickBtnReflashEchoType(object sender, EventArgs e)
+        {
+            CifpOperater cifp = new CifpOperater();
+            cifp.OpenFile(GlobalParameters.CifpFile, "GBK");
+
+            // This lists every curve name in the project, not only the echo candidates. It also
+            // redisplays the stored parameters.
+            List<string> itemNames = cifp.GetCurvsName();
+            ShowParameters(itemNames);
+
+            cifp.CloseFile();
+        }
+
+        private void EventDoWorkBigSCMCalculate(object sender, DoWorkEventArgs e)
+        {
+            RunSCM((SCM_Par)e.Argument);
+        }
+
+        private void EventProgressChangedBigSCMCalculate(object sender, ProgressChangedEventArgs e)
+        {
+            label4.Text = e.ProgressPercentage.ToString() + "%";
+            // Reported values run from 5 to 100, inside the bar's default 0..100 range.
+            progressBar1.Value = e.ProgressPercentage;
+        }
+
+        private void EventRunWorkerCompletedBigSCMCalculate(object sender, RunWorkerCompletedEventArgs e)
+        {
+            label4.Text = "";
+
+            // This runs on the UI thread after the worker has ended.
+            WriteResultsToProject();
+
+            System.Windows.Forms.MessageBox.Show("NMR Spectral Cut One Completed");
+        }
+
+        private void cb_EchoTrainType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 2 is not offered yet. Resetting it to 0 re-enters this handler once, and that
+            // pass does nothing.
+            if (cb_EchoTrainType.SelectedIndex == 2)
+            {
+                System.Windows.Forms.MessageBox.Show("It's being sourced, please wait");
+                cb_EchoTrainType.SelectedIndex = 0;
+            }
+        }
+
         /// <summary>
-        /// Owns QFFErrorCheck, which is created with this.components, so Dispose releases it
-        /// through this container.
+        /// Run without the window: like its sibling forms' headless methods, it does nothing.
         /// </summary>
-        private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.NumericUpDown TENum;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label label18;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.NumericUpDown KMNud;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.NumericUpDown T2MaxNum;
-        private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.NumericUpDown T2MinNum;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Button L1Exit;
-        private System.Windows.Forms.Button btnExit;
-        private System.Windows.Forms.Button btnRun;
-        private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.ComboBox cb_Echo;
-        private System.Windows.Forms.Label label11;
-        private System.Windows.Forms.GroupBox groupBox4;
-        private System.Windows.Forms.TextBox txtDistc;
-        private System.Windows.Forms.TextBox txtT2lm;
-        private System.Windows.Forms.TextBox txtDists;
-        private System.Windows.Forms.TextBox txtDistt;
-        private System.Windows.Forms.Label label28;
-        private System.Windows.Forms.Label label29;
-        private System.Windows.Forms.Label label30;
-        private System.Windows.Forms.Label label31;
-        private System.Windows.Forms.TextBox txtChange;
-        private System.Windows.Forms.Label label15;
-        private System.Windows.Forms.TextBox txtPtr;
-        private System.Windows.Forms.TextBox txtCd;
-        private System.Windows.Forms.TextBox txtBinset;
-        private System.Windows.Forms.Label label16;
-        private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.Label label19;
-        private System.Windows.Forms.TextBox txtKpc;
-        private System.Windows.Forms.TextBox txtKps;
-        private System.Windows.Forms.TextBox txtDmc;
-        private System.Windows.Forms.TextBox txtDms;
-        private System.Windows.Forms.Label label20;
-        private System.Windows.Forms.Label label21;
-        private System.Windows.Forms.Label label22;
-        private System.Windows.Forms.Label label23;
-        private System.Windows.Forms.TextBox txtSkpc;
-        private System.Windows.Forms.TextBox txtSkps;
-        private System.Windows.Forms.TextBox txtSpc;
-        private System.Windows.Forms.TextBox txtSps;
-        private System.Windows.Forms.Label label24;
-        private System.Windows.Forms.Label label25;
-        private System.Windows.Forms.Label label26;
-        private System.Windows.Forms.Label label27;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.Label label14;
-        private System.Windows.Forms.NumericUpDown nudProcessingBot;
-        private System.Windows.Forms.NumericUpDown nudProcessingTop;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.TextBox L1;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.ErrorProvider QFFErrorCheck;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.ProgressBar progressBar1;
-        /// <summary>
-        /// The form creates this worker on the UI thread, so ProgressChanged and RunWorkerCompleted
-        /// run on that thread and may touch controls.
-        /// </summary>
-        private System.ComponentModel.BackgroundWorker bgWorkRun;
-        private System.Windows.Forms.ComboBox cb_EchoTrainType;
-        private System.Windows.Forms.Label label13;
-        private System.Windows.Forms.Button btn_EchoType;
+        internal void RunSimplestMode()
+        {
+        }
+
+        private void btn_EchoType_Click(object sender, EventArgs e)
+        {
+            // InitForm hides this button, so this runs only if it is shown again.
+            WindowState = FormWindowState.Minimized;
+
+        }
+
+        #endregion
     }
 }
