@@ -13,11 +13,11 @@ using Xunit;
 
 // Helpers of the MREX, EMRT and CPLMRT step tests: the start as Main runs it behind the licence
 // check, and the raw files (XTF with an MREX packet curve, LDF) built byte by byte.
-static class Steps10
+static class MrexEmrtCplmrtSteps
 {
     public static string Dir()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "steps10_" + Guid.NewGuid().ToString("N"));
+        string dir = Path.Combine(Path.GetTempPath(), "mrex_steps_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
     }
@@ -191,7 +191,7 @@ static class Steps10
 }
 
 [Collection("GlobalParameters")]
-public class ToolSteps10Tests
+public class MrexEmrtCplmrtStepTests
 {
     // Runs the step as the runner starts it while T2Dialogs closes message boxes and fills file
     // dialogs; the step's own window is driven by 'drive' once it shows (after the runner's
@@ -224,10 +224,10 @@ public class ToolSteps10Tests
     [Fact]
     public void MrexRawDataLoadListsTheXtfCurvesAndStopsAtTheRefusedWorkFile()
     {
-        string dir = Steps10.Dir();
-        string xtf = Steps10.Xtf(dir, ("GR", "API", 4, 1, 1, Steps10.Floats(50f, 60f, 70f), null),
+        string dir = MrexEmrtCplmrtSteps.Dir();
+        string xtf = MrexEmrtCplmrtSteps.Xtf(dir, ("GR", "API", 4, 1, 1, MrexEmrtCplmrtSteps.Floats(50f, 60f, 70f), null),
             ("XT00", "", 3, 5, 8, Enumerable.Range(0, 24).Select(i => (byte)i).ToArray(), new byte[6 * 4096]));
-        Steps10.Start(dir, "MREX", "RawDataLoad", false);
+        MrexEmrtCplmrtSteps.Start(dir, "MREX", "RawDataLoad", false);
         File.WriteAllText(GlobalParameters.ParaFile, xtf + Environment.NewLine);
         // The curve-select file is shared by the loaders; it is put back after the run.
         string selection = File.ReadAllText(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
@@ -235,16 +235,16 @@ public class ToolSteps10Tests
         try { NMRModuleRuner.RunNMRModule(); }
         finally { File.WriteAllText(GlobalParameters.NMRXTFCurvesSelConfigurationFile, selection); }
 
-        string sep = Steps10.S(210);
+        string sep = MrexEmrtCplmrtSteps.S(210);
         string[] lines = File.ReadAllLines(GlobalParameters.ParaFile);
         Assert.Equal(new[] { "True", "GR", "API", "1", "100", "101", "0.5" }, lines[0].Split(new[] { sep }, StringSplitOptions.None));
         Assert.Equal(new[] { "False", "XT00", "", "8", "100", "101", "0.5" }, lines[1].Split(new[] { sep }, StringSplitOptions.None));
-        Assert.StartsWith(Steps10.S(21998) + "\tProcess:100", Steps10.Progress());
+        Assert.StartsWith(MrexEmrtCplmrtSteps.S(21998) + "\tProcess:100", MrexEmrtCplmrtSteps.Progress());
 
-        Steps10.Start(dir, "MREX", "RawDataLoad", true);
+        MrexEmrtCplmrtSteps.Start(dir, "MREX", "RawDataLoad", true);
         File.WriteAllLines(GlobalParameters.ParaFile, new[] { xtf, "GR", "XT00" });
         Assert.Equal(1, Run(null, null, "").boxes);
-        Assert.StartsWith(Steps10.S(27962) + "\tProcess:100", Steps10.Progress());
+        Assert.StartsWith(MrexEmrtCplmrtSteps.S(27962) + "\tProcess:100", MrexEmrtCplmrtSteps.Progress());
         Assert.False(File.Exists(GlobalParameters.WisFile));
     }
 
@@ -256,10 +256,10 @@ public class ToolSteps10Tests
     // 200 - 5e at phase atan(3/4) = 36.87 degrees.
     static string UnpackedMrexWorkFile()
     {
-        string dir = Steps10.Dir();
+        string dir = MrexEmrtCplmrtSteps.Dir();
         string wis = Path.Combine(dir, "NMR.par");
-        var levels = Enumerable.Range(0, 12).SelectMany(l => Steps10.MrexPacketLevel(100f + 0.5f * l, Enumerable.Range(0, 20).Select(e => (short)(160 - 4 * e)).ToArray(), Enumerable.Range(0, 20).Select(e => (short)(120 - 3 * e)).ToArray())).ToArray();
-        string xtf = Steps10.Xtf(dir, ("GR", "API", 4, 1, 1, Steps10.Floats(50f, 60f, 70f), null), ("KDF100AA", "", 3, 5, 85, levels, Steps10.MrexPacketHeader(20).Skip(1).ToArray()));
+        var levels = Enumerable.Range(0, 12).SelectMany(l => MrexEmrtCplmrtSteps.MrexPacketLevel(100f + 0.5f * l, Enumerable.Range(0, 20).Select(e => (short)(160 - 4 * e)).ToArray(), Enumerable.Range(0, 20).Select(e => (short)(120 - 3 * e)).ToArray())).ToArray();
+        string xtf = MrexEmrtCplmrtSteps.Xtf(dir, ("GR", "API", 4, 1, 1, MrexEmrtCplmrtSteps.Floats(50f, 60f, 70f), null), ("KDF100AA", "", 3, 5, 85, levels, MrexEmrtCplmrtSteps.MrexPacketHeader(20).Skip(1).ToArray()));
         var xtfIO = new Bravitix.LoggingDataIO.XTFIO.XTFIO();
         xtfIO.XTFWorkInit(xtf);
         xtfIO.XTFScan();
@@ -267,8 +267,8 @@ public class ToolSteps10Tests
         xtfIO.GetDecodeCurveShowInf();
         var op = new WISOperater();
         Assert.True(op.CreateFile(wis, "Bravitix"));
-        op.WriteStream(Steps10.S(27172), xtfIO.WellInfShow, xtfIO.WellInfShow.Length, 1);
-        op.WriteStream(Steps10.S(27192), xtfIO.DataSystemCode, xtfIO.DataSystemCode.Length, 1);
+        op.WriteStream(MrexEmrtCplmrtSteps.S(27172), xtfIO.WellInfShow, xtfIO.WellInfShow.Length, 1);
+        op.WriteStream(MrexEmrtCplmrtSteps.S(27192), xtfIO.DataSystemCode, xtfIO.DataSystemCode.Length, 1);
         for (int i = 0; i < xtfIO.NumOfCurve; i++)
         {
             var c = xtfIO.xtfCurveList[i];
@@ -294,7 +294,7 @@ public class ToolSteps10Tests
         Assert.True(op.OpenFile(wis, "Bravitix"));
         string code = "";
         int len = 0;
-        Assert.True(op.ReadStream(Steps10.S(27192), ref code, ref len) > 0);
+        Assert.True(op.ReadStream(MrexEmrtCplmrtSteps.S(27192), ref code, ref len) > 0);
         unpack.mrexDePackAL.GetCodeSystem(code);
         typeof(Bravitix.LoggingDataIO.XTFIO.MRExUnPackMD).GetField("wisOperater", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(unpack, op);
         Assert.True(unpack.UnpackProcess());
@@ -320,12 +320,12 @@ public class ToolSteps10Tests
         Assert.True(op.OpenFile(wis, "Bravitix"));
         string xml = "";
         int len = 0;
-        Assert.True(op.ReadStream(Steps10.S(27970), ref xml, ref len) > 0);
+        Assert.True(op.ReadStream(MrexEmrtCplmrtSteps.S(27970), ref xml, ref len) > 0);
         var raw = (RawEchoCurve)new System.Xml.Serialization.XmlSerializer(typeof(RawEchoCurve)).Deserialize(new StringReader(xml));
         int samples;
         float[] depth = Channel(op, "A00", out samples);
-        float[] ex = Channel(op, Steps10.S(22102) + "00", out samples);
-        float[] ey = Channel(op, Steps10.S(22110) + "00", out samples);
+        float[] ex = Channel(op, MrexEmrtCplmrtSteps.S(22102) + "00", out samples);
+        float[] ey = Channel(op, MrexEmrtCplmrtSteps.S(22110) + "00", out samples);
         op.CloseFile();
 
         Assert.Equal(1, raw.NoG);
@@ -361,7 +361,7 @@ public class ToolSteps10Tests
         Assert.True(md.MRExEchoFormPrecess(list));
         md.WorkOver();
 
-        Assert.Equal(new[] { Steps10.S(22138) + "00", Steps10.S(22146) + "00", Steps10.S(27278) + "00" }, list);
+        Assert.Equal(new[] { MrexEmrtCplmrtSteps.S(22138) + "00", MrexEmrtCplmrtSteps.S(22146) + "00", MrexEmrtCplmrtSteps.S(27278) + "00" }, list);
         op = new WISOperater();
         Assert.True(op.OpenFile(wis, "Bravitix"));
         int samples;
@@ -387,13 +387,13 @@ public class ToolSteps10Tests
     [Fact]
     public void MrexNoiseRemovalWindowRunStopsAtItsFirstWriteToTheRefusedWorkFile()
     {
-        Steps10.Start(Steps10.Dir(), "MREX", "NoiseRemoval", true);
+        MrexEmrtCplmrtSteps.Start(MrexEmrtCplmrtSteps.Dir(), "MREX", "NoiseRemoval", true);
         File.WriteAllText(GlobalParameters.FinishFile, "");
-        var run = Run(null, f => T2Dialogs.Click(f, "btnOk_Click"), Steps10.S(822));
+        var run = Run(null, f => T2Dialogs.Click(f, "btnOk_Click"), MrexEmrtCplmrtSteps.S(822));
         Assert.IsType<ArgumentNullException>(run.thrown);
         Assert.Contains("WISOperater.WriteStream", run.thrown.StackTrace);
         Assert.Contains("MRExEchoFormPrecess", run.thrown.StackTrace);
-        Assert.EndsWith(Steps10.S(19838), File.ReadAllText(GlobalParameters.FinishFile));
+        Assert.EndsWith(MrexEmrtCplmrtSteps.S(19838), File.ReadAllText(GlobalParameters.FinishFile));
         Assert.False(File.Exists(GlobalParameters.CifpFile));
     }
 
@@ -403,7 +403,7 @@ public class ToolSteps10Tests
     [Fact]
     public void MrexTimeDepthTransformFailsBuildingItsWindowOnTheRefusedWorkFile()
     {
-        Steps10.Start(Steps10.Dir(), "MREX", "TimeDepthTransform", true);
+        MrexEmrtCplmrtSteps.Start(MrexEmrtCplmrtSteps.Dir(), "MREX", "TimeDepthTransform", true);
         var ex = Assert.Throws<InvalidOperationException>(() => NMRModuleRuner.RunNMRModule());
         Assert.Contains("MRExT2DMD.WorkStart", ex.StackTrace);
     }
@@ -473,11 +473,11 @@ public class ToolSteps10Tests
     [Fact]
     public void EmrtRawDataLoadConvertStopsAtTheFirstChannelWrittenToTheRefusedWorkFile()
     {
-        string dir = Steps10.Dir();
-        Steps10.Start(dir, "EMRT", "RawDataLoad", true);
+        string dir = MrexEmrtCplmrtSteps.Dir();
+        MrexEmrtCplmrtSteps.Start(dir, "EMRT", "RawDataLoad", true);
         File.WriteAllLines(GlobalParameters.ParaFile, new[] { EmrtCff(dir), "NMR_D01" });
         Assert.Equal(1, Run(null, null, "").boxes);
-        Assert.StartsWith(Steps10.S(27962) + "\tProcess:100", Steps10.Progress());
+        Assert.StartsWith(MrexEmrtCplmrtSteps.S(27962) + "\tProcess:100", MrexEmrtCplmrtSteps.Progress());
         Assert.False(File.Exists(GlobalParameters.WisFile));
         Assert.False(File.Exists(GlobalParameters.CifpFile));
     }
@@ -489,12 +489,12 @@ public class ToolSteps10Tests
     [Fact]
     public void EmrtNoiseRemovalListsTheCalibrationFilesAndRunStopsWithoutTheRawEchoDescription()
     {
-        Steps10.Start(Steps10.Dir(), "EMRT", "NoiseRemoval", true);
-        foreach (string f in Directory.GetFiles(GlobalParameters.ProcessPath).Where(f => f.Contains(Steps10.S(28670)) || f.Contains(Steps10.S(28682))))
+        MrexEmrtCplmrtSteps.Start(MrexEmrtCplmrtSteps.Dir(), "EMRT", "NoiseRemoval", true);
+        foreach (string f in Directory.GetFiles(GlobalParameters.ProcessPath).Where(f => f.Contains(MrexEmrtCplmrtSteps.S(28670)) || f.Contains(MrexEmrtCplmrtSteps.S(28682))))
             File.Delete(f);
         Assert.Throws<ArgumentOutOfRangeException>(() => NMRModuleRuner.RunNMRModule());
 
-        string cal = "tool" + Steps10.S(28670) + ".txt";
+        string cal = "tool" + MrexEmrtCplmrtSteps.S(28670) + ".txt";
         File.WriteAllText(Path.Combine(GlobalParameters.ProcessPath, cal), "calibration");
         File.WriteAllText(GlobalParameters.FinishFile, "");
         object[] listed = null;
@@ -508,7 +508,7 @@ public class ToolSteps10Tests
         Assert.Null(run.thrown);
         Assert.Equal(new object[] { cal }, listed);
         Assert.True(closed);
-        Assert.EndsWith(Steps10.S(19838), File.ReadAllText(GlobalParameters.FinishFile));
+        Assert.EndsWith(MrexEmrtCplmrtSteps.S(19838), File.ReadAllText(GlobalParameters.FinishFile));
         Assert.False(File.Exists(GlobalParameters.CifpFile));
     }
 
@@ -518,14 +518,14 @@ public class ToolSteps10Tests
     [Fact]
     public void EmrtTimeDepthTransformEnterStopsWithoutTheRawEchoDescription()
     {
-        Steps10.Start(Steps10.Dir(), "EMRT", "TimeDepthTransform", true);
+        MrexEmrtCplmrtSteps.Start(MrexEmrtCplmrtSteps.Dir(), "EMRT", "TimeDepthTransform", true);
         File.WriteAllText(GlobalParameters.FinishFile, "");
         string progress = null;
         var run = Run(null, f =>
         {
             T2Dialogs.Click(f, "Enter_Click");
             Assert.False(f.Visible);
-            progress = Steps10.Progress();
+            progress = MrexEmrtCplmrtSteps.Progress();
         }, "");
         Assert.Null(run.thrown);
         Assert.StartsWith("\tProcess:100.00", progress);
@@ -541,9 +541,9 @@ public class ToolSteps10Tests
     [Fact]
     public void CplmrtRawDataLoadListsTheLdfChannelsAndConvertCopiesNothingThroughTheRefusedWorkFile()
     {
-        string dir = Steps10.Dir();
-        string ldf = Steps10.Ldf(dir, 3, ("DEPT", "m", 1, (l, k) => 100f + 0.5f * l), ("GR", "API", 1, (l, k) => 50f + l), ("ECHO", "mv", 4, (l, k) => 10f * l + k));
-        Steps10.Start(dir, "CPLMRT", "RawDataLoad", true);
+        string dir = MrexEmrtCplmrtSteps.Dir();
+        string ldf = MrexEmrtCplmrtSteps.Ldf(dir, 3, ("DEPT", "m", 1, (l, k) => 100f + 0.5f * l), ("GR", "API", 1, (l, k) => 50f + l), ("ECHO", "mv", 4, (l, k) => 10f * l + k));
+        MrexEmrtCplmrtSteps.Start(dir, "CPLMRT", "RawDataLoad", true);
         var rows = new List<object[]>();
         string[] counts = null;
         bool closed = false;
@@ -564,7 +564,7 @@ public class ToolSteps10Tests
         Assert.Equal(new[] { "3", "2" }, counts);
         Assert.Equal(0, run.boxes);
         Assert.True(closed);
-        Assert.StartsWith("正在转换...\tProcess:100", Steps10.Progress());
+        Assert.StartsWith("正在转换...\tProcess:100", MrexEmrtCplmrtSteps.Progress());
         Assert.False(File.Exists(GlobalParameters.WisFile));
         var cifp = new CifpOperater();
         Assert.True(cifp.OpenFile(GlobalParameters.CifpFile, ""));
@@ -579,8 +579,8 @@ public class ToolSteps10Tests
     [Fact]
     public void CplmrtNoiseRemovalTrimsTheChosenWavesToTheGivenLengths()
     {
-        string dir = Steps10.Dir();
-        Steps10.Start(dir, "CPLMRT", "NoiseRemoval", true);
+        string dir = MrexEmrtCplmrtSteps.Dir();
+        MrexEmrtCplmrtSteps.Start(dir, "CPLMRT", "NoiseRemoval", true);
         var cifp = new CifpOperater();
         Assert.True(cifp.OpenFile(GlobalParameters.CifpFile, "rw"));
         cifp.WriteWaveValue("ECHOA", "mv", Enumerable.Range(0, 18).Select(i => (float)i).ToArray(), 6, 100f, 101f);

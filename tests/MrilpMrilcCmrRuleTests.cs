@@ -12,7 +12,7 @@ using Xunit;
 
 // The rules the MRILP, MRILC and CMR steps rest on, called directly where the steps' own WIS calls
 // are refused.
-public class ToolSteps9RuleTests
+public class MrilpMrilcCmrRuleTests
 {
     // Echo trains of one phase with alternating noise across it: the phase comes out of the
     // stacked window and wraps into [0, 360); the signal is the window's mean amplitude along the
@@ -122,7 +122,7 @@ public class ToolSteps9RuleTests
     [Fact]
     public void MrilpModeSearchOfAKnownRamp()
     {
-        string dir = Steps9.TempDir();
+        string dir = MrilpMrilcCmrSteps.TempDir();
         string wisFile = Path.Combine(dir, "mode.wis");
         float[] cact = new float[] { 1, 1, 0, 2, 1 }.Concat(Enumerable.Range(0, 115).Select(i => (float)(i % 3))).ToArray();
         float[] grp = cact.Select(c => 65 + c).ToArray();
@@ -190,7 +190,7 @@ public class ToolSteps9RuleTests
     public void MrilpDataCheckRepairsSpikeAndCounterAfterBackingThemUp()
     {
         const int noE = 12, lev = 90;
-        string wisFile = Path.Combine(Steps9.TempDir(), "check.wis");
+        string wisFile = Path.Combine(MrilpMrilcCmrSteps.TempDir(), "check.wis");
         float[] ramp = new float[noE * lev];
         for (int i = 0; i < lev; i++)
             for (int j = 0; j < noE; j++)
@@ -234,9 +234,9 @@ public class ToolSteps9RuleTests
     [Fact]
     public void CmrAcquisitionParametersFromDlisRecords()
     {
-        string dir = Steps9.TempDir();
+        string dir = MrilpMrilcCmrSteps.TempDir();
         string dlis = Path.Combine(dir, "cmr.dlis");
-        Steps9.Dlis(dlis, 100f, 0.5f, 2, new[] { new Curve9("DEPT.M", "m", 1, 100, 100.5f) },
+        MrilpMrilcCmrSteps.Dlis(dlis, 100f, 0.5f, 2, new[] { new RawCurve("DEPT.M", "m", 1, 100, 100.5f) },
             "NOG", "", "2", "NOE", "", "6 4", "TW", "s", "1.2 0.3", "TE", "s", "0.0002");
         string sel = Path.Combine(dir, "sel.txt");
         File.WriteAllText(sel, "CURVES\n参\nNOG\nNOE\nTW\nTE\n");
@@ -256,7 +256,7 @@ public class ToolSteps9RuleTests
         Assert.Equal(new[] { 1200f, 300f }, cmr.Tw);
         Assert.Equal(0.4, cmr.Te[0], 1e-5);
         // An echo spacing given in milliseconds keeps its value.
-        Steps9.Dlis(dlis, 100f, 0.5f, 2, new[] { new Curve9("DEPT.M", "m", 1, 100, 100.5f) },
+        MrilpMrilcCmrSteps.Dlis(dlis, 100f, 0.5f, 2, new[] { new RawCurve("DEPT.M", "m", 1, 100, 100.5f) },
             "NOG", "", "2", "NOE", "", "6 4", "TW", "s", "1.2 0.3", "TE", "ms", "0.2");
         d = new DlisIO();
         d.DlisWorkInit(dlis);

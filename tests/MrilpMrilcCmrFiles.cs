@@ -10,23 +10,23 @@ using Xunit;
 
 // The MRILP, MRILC and CMR step tests share the start's settings and its files under the startup
 // folder, so they run alone.
-[CollectionDefinition("Tool steps 9", DisableParallelization = true)]
-public class ToolSteps9Collection { }
+[CollectionDefinition("MRILP, MRILC and CMR steps", DisableParallelization = true)]
+public class MrilpMrilcCmrCollection { }
 
 // A curve of a raw file the tests build: name, unit, samples per level and the values level by level.
-class Curve9
+class RawCurve
 {
     public string Name, Unit;
     public int Samples;
     public float[] Values;
-    public Curve9(string name, string unit, int samples, params float[] values) { Name = name; Unit = unit; Samples = samples; Values = values; }
+    public RawCurve(string name, string unit, int samples, params float[] values) { Name = name; Unit = unit; Samples = samples; Values = values; }
 }
 
-static class Steps9
+static class MrilpMrilcCmrSteps
 {
     public static string TempDir()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "steps9_" + Guid.NewGuid().ToString("N"));
+        string dir = Path.Combine(Path.GetTempPath(), "mrilp_steps_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
     }
@@ -60,7 +60,7 @@ static class Steps9
 
     // A CLIS archive in host byte order: 4096-byte header block, one header block per curve, then
     // each curve's float data in whole blocks that its header lists.
-    public static void Clis(string path, string header, float top, float lev, int n, params Curve9[] curves)
+    public static void Clis(string path, string header, float top, float lev, int n, params RawCurve[] curves)
     {
         var blocks = new List<byte[]>();
         byte[] h = new byte[4096];
@@ -74,7 +74,7 @@ static class Steps9
         blocks.Add(h);
         int next = 1 + curves.Length;
         var data = new List<byte[]>();
-        foreach (Curve9 c in curves)
+        foreach (RawCurve c in curves)
         {
             byte[] b = new byte[4096];
             Put(b, 0, c.Name.PadRight(14));
@@ -107,7 +107,7 @@ static class Steps9
     // An XTF file in host byte order: the eight index blocks (file header, mnemonics, header
     // block numbers and levels, dimensions, index ranges, spacing and data codes, well site), then
     // per curve one header block and its float data.
-    public static void Xtf(string path, float top, float lev, int n, params Curve9[] curves)
+    public static void Xtf(string path, float top, float lev, int n, params RawCurve[] curves)
     {
         byte[][] b = Enumerable.Range(0, 8).Select(i => new byte[4096]).ToArray();
         b[0][0x3B4] = 1;
@@ -118,7 +118,7 @@ static class Steps9
         int next = 9;
         for (int i = 0; i < curves.Length; i++)
         {
-            Curve9 c = curves[i];
+            RawCurve c = curves[i];
             int nb = (n * c.Samples * 4 - 1) / 4096 + 1;
             Put(b[2], 8 * i, c.Name.PadRight(8));
             Put(b[3], 8 * i, next);
@@ -166,17 +166,17 @@ static class Steps9
 
     // A DLIS file without storage label: one visible record per logical record. The channels of
     // one frame MAIN (first one the index) with their sample counts; parameters as name, unit, value.
-    public static void Dlis(string path, float top, float lev, int n, Curve9[] channels, params string[] parameters)
+    public static void Dlis(string path, float top, float lev, int n, RawCurve[] channels, params string[] parameters)
     {
         var records = new List<(int type, bool explicitRecord, byte[] body)>();
         records.Add((0, true, Cat(0xF0, "FILE-HEADER")));
         var ch = new List<byte>(Set("CHANNEL", "REPRESENTATION-CODE", 15, "UNITS", 19, "DIMENSION", 18));
-        foreach (Curve9 c in channels)
+        foreach (RawCurve c in channels)
             ch.AddRange(Cat(0x70, ObName(c.Name), 0x21, 2, 0x21, c.Unit, 0x29, 1, c.Samples));
         records.Add((3, true, ch.ToArray()));
         var fr = new List<byte>(Set("FRAME", "CHANNELS", 23, "INDEX-MIN", 2, "INDEX-MAX", 2));
         fr.AddRange(Cat(0x70, ObName("MAIN"), 0x29, channels.Length));
-        foreach (Curve9 c in channels)
+        foreach (RawCurve c in channels)
             fr.AddRange(ObName(c.Name));
         fr.AddRange(Cat(0x21, FSingl(top), 0x21, FSingl(top + (n - 1) * lev)));
         records.Add((4, true, fr.ToArray()));
@@ -187,7 +187,7 @@ static class Steps9
         for (int k = 0; k < n; k++)
         {
             var fd = new List<byte>(Cat(ObName("MAIN"), k + 1));
-            foreach (Curve9 c in channels)
+            foreach (RawCurve c in channels)
                 for (int j = 0; j < c.Samples; j++)
                     fd.AddRange(FSingl(c.Values[k * c.Samples + j]));
             records.Add((0, false, fd.ToArray()));
