@@ -2,11 +2,11 @@
 // numeric ids; the table itself is not part of the sources, and it is not decoded here. Every id
 // is answered with the placeholder "STR_<id>", the form XTFIO/MRCIDepackTool.cs writes for the
 // same objects, so names written under an id are found again under the same id.
-namespace t8yln3odyTcr2oUQBD
+namespace HiddenStrings
 {
-    public static class JIZUkdGA6BK2oeow2I
+    public static class HiddenString
     {
-        public static string TjS2nPDcOi(int id)
+        public static string Get(int id)
         {
             return "STR_" + id;
         }

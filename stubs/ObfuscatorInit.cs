@@ -1,10 +1,10 @@
 // Stand-in for the obfuscator's run-time start call; the constructors call it first with no
 // arguments and use no result, so it does nothing.
-namespace pNiwZMHP5eN4YssgAd
+namespace ObfuscatorInit
 {
-    public static class svqOagihGvjfmojPuw
+    public static class ObfuscatorRuntime
     {
-        public static void mJK6ZXUzHwruH()
+        public static void Initialize()
         {
         }
     }

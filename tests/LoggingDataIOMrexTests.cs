@@ -47,7 +47,7 @@ public class LoggingDataIOMrexTests
         var wis = new WISOperater();
         wis.CreateFile(file, "Bravitix");
         string sig = string.Concat(Enumerable.Repeat("x\n", 10)) + "XTNM00AA  \n";
-        wis.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27172), sig, sig.Length, 1);
+        wis.WriteStream(HiddenStrings.HiddenString.Get(27172), sig, sig.Length, 1);
         byte[] header = PackHeader();
         wis.WriteStreamBytes("XTNM00AA.ipcHeadload", header, header.Length, 1);
         // Two levels of 28 bytes (depth, 3 EX, 3 EY floats), each byte stored as one value.
@@ -73,7 +73,7 @@ public class LoggingDataIOMrexTests
         wis = new WISOperater();
         wis.OpenFile(file, "Bravitix");
         Assert.Equal(new[] { 100f, 100.5f }, wis.ReadCurveValue("A00"));
-        string ex = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102) + "00";
+        string ex = HiddenStrings.HiddenString.Get(22102) + "00";
         Assert.Equal(new float[] { 1, 2, 3, 7, 8, 9 }, wis.ReadWaveValue(ex));
         wis.CloseFile();
         File.Delete(file);

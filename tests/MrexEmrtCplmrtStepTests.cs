@@ -40,7 +40,7 @@ static class MrexEmrtCplmrtSteps
 
     public static string S(int id)
     {
-        return t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(id);
+        return HiddenStrings.HiddenString.Get(id);
     }
 
     static void Put(byte[] b, int pos, byte[] v) { Array.Copy(v, 0, b, pos, v.Length); }

@@ -131,7 +131,7 @@ public class MrilpMrilcCmrRuleTests
         Assert.True(w.CreateFile(wisFile, "Bravitix"));
         foreach (var (id, v) in new[] { (21988, grp), (22222, cact), (22234, cech) })
         {
-            string name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(id);
+            string name = HiddenStrings.HiddenString.Get(id);
             w.SetNewOrUpdateChanObjEntry(name, "", 4, 0, 119, 1, 1, 120);
             w.WriteChannelValue(name, v, 120, 0, 1);
         }
@@ -142,7 +142,7 @@ public class MrilpMrilcCmrRuleTests
         at(448, "0.6 0.6 0.9");
         at(498, "12000 1000 3000");
         at(1328, "1.5 3.0");
-        w.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21954), new string(head), 2048, 1);
+        w.WriteStream(HiddenStrings.HiddenString.Get(21954), new string(head), 2048, 1);
         w.CloseFile();
 
         var sb = new StringBuilder("library\nMTEGASWC15A\n");
@@ -176,9 +176,9 @@ public class MrilpMrilcCmrRuleTests
         r.OpenFile(wisFile, "Bravitix");
         string xml = "", report = "";
         int len = 0;
-        Assert.True(r.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22056), ref xml, ref len) > 0);
+        Assert.True(r.ReadStream(HiddenStrings.HiddenString.Get(22056), ref xml, ref len) > 0);
         Assert.Contains("MODEB", xml);
-        Assert.True(r.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22078), ref report, ref len) > 0);
+        Assert.True(r.ReadStream(HiddenStrings.HiddenString.Get(22078), ref report, ref len) > 0);
         Assert.Contains("[MODEB]", report);
         r.CloseFile();
     }
@@ -198,7 +198,7 @@ public class MrilpMrilcCmrRuleTests
         ramp[5 + 7 * noE] = 2000;
         float[] cact = Enumerable.Range(0, lev).Select(i => (float)(i % 3)).ToArray();
         cact[10] = 0;
-        Func<int, string> id = n => t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(n);
+        Func<int, string> id = n => HiddenStrings.HiddenString.Get(n);
         var w = new WISOperater();
         w.CreateFile(wisFile, "Bravitix");
         foreach (var (n, v, e) in new[] { (22044, ramp, noE), (21988, new float[lev], 1), (22222, cact, 1), (22234, new float[lev], 1) })

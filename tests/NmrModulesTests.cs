@@ -141,7 +141,7 @@ public class NmrModulesRunTests
     public void CalibrationWindowOpensWithoutStoredParametersAndClosesOnTheEndMarker()
     {
         NmrProject.Start("Calibration");
-        File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822));
+        File.WriteAllText(GlobalParameters.CallBackFilePath, HiddenStrings.HiddenString.Get(822));
         int boxes;
         var seen = NmrProject.Run(f => { }, out boxes);
         // The refused WIS file leaves no spectrum parameters: the window says so and opens empty.

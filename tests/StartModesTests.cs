@@ -226,7 +226,7 @@ public class DataFormatRulesTests
         string file = Path.GetTempFileName();
         File.WriteAllBytes(file, head);
         // Value types are named by the string table: index 0 text, 1 byte, 2 PC int16.
-        Func<int, string> type = id => t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(id);
+        Func<int, string> type = id => HiddenStrings.HiddenString.Get(id);
         Func<int, int, int, string, string, string, TelvaNor.Global.DataFormatIdentialBaseItem> item = (mode, start, end, t, min, max) =>
             new TelvaNor.Global.DataFormatIdentialBaseItem { SearchMode = mode, Start = start, End = end, ValueType = t, ValueMin = min, ValueMax = max };
         var groups = new[]

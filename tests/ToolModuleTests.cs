@@ -189,7 +189,7 @@ public class ToolModuleTests
             };
             host.Start();
             Assert.True(run());
-            Assert.Equal(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196), seeded);
+            Assert.Equal(HiddenStrings.HiddenString.Get(4196), seeded);
             Assert.NotEqual("", File.ReadAllText(GlobalParameters.FinishFile));
         }
     }

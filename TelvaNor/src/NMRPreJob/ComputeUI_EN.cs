@@ -137,12 +137,12 @@ namespace NMRPreJob
             // Each list is bound before its SelectedIndex is set, because the index must be below
             // the item count.
             porTypeComboBox.DataSource = Enum.GetNames(parameters.FS.GetType());
-            fltoComboBox.DataSource = new string[] { t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(510), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(538) };
-            fldoComboBox.DataSource = new string[] { t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(510), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(574) };
-            dgfgComboBox.DataSource = new string[] { t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(510), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(638) };
-            higfComboBox.DataSource = new string[] { t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(510), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(700), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(638) };
-            tufComboBox.DataSource = new string[] { t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(728), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(736), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(744) };
-            pupsComboBox.DataSource = new string[] { t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(750), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(760), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(768) };
+            fltoComboBox.DataSource = new string[] { HiddenStrings.HiddenString.Get(510), HiddenStrings.HiddenString.Get(538) };
+            fldoComboBox.DataSource = new string[] { HiddenStrings.HiddenString.Get(510), HiddenStrings.HiddenString.Get(574) };
+            dgfgComboBox.DataSource = new string[] { HiddenStrings.HiddenString.Get(510), HiddenStrings.HiddenString.Get(638) };
+            higfComboBox.DataSource = new string[] { HiddenStrings.HiddenString.Get(510), HiddenStrings.HiddenString.Get(700), HiddenStrings.HiddenString.Get(638) };
+            tufComboBox.DataSource = new string[] { HiddenStrings.HiddenString.Get(728), HiddenStrings.HiddenString.Get(736), HiddenStrings.HiddenString.Get(744) };
+            pupsComboBox.DataSource = new string[] { HiddenStrings.HiddenString.Get(750), HiddenStrings.HiddenString.Get(760), HiddenStrings.HiddenString.Get(768) };
             modeComboBox.DataSource = Enum.GetNames(parameters.ModeType.GetType());
             // The mode index equals the enum value, with no offset, unlike FS below.
             modeComboBox.SelectedIndex = (int)parameters.ModeType;
@@ -200,7 +200,7 @@ namespace NMRPreJob
         private void SelectDataFile()
         {
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(778);
+            dialog.Filter = HiddenStrings.HiddenString.Get(778);
 
             // On cancel the file name and the control state stay as they were.
             if (dialog.ShowDialog() == DialogResult.OK)
@@ -329,13 +329,13 @@ namespace NMRPreJob
         {
             // Nested controls pick this font up through their parent unless they set their own, as
             // resultTextBox does.
-            this.Font = new System.Drawing.Font(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2976), 9f);
+            this.Font = new System.Drawing.Font(HiddenStrings.HiddenString.Get(2976), 9f);
             for (var i = 0; i < this.Controls.Count; i++)
             {
                 this.Controls[i].Font = this.Font;
             }
             // Set after the loop so the grid keeps the smaller size.
-            fitDataGridView.Font = new System.Drawing.Font(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2976), 8f);
+            fitDataGridView.Font = new System.Drawing.Font(HiddenStrings.HiddenString.Get(2976), 8f);
         }
         private void saveImageButton_Click(object sender, EventArgs e)
         {

@@ -39,7 +39,7 @@ namespace TelvaNor.NMR_Special
                 return;
             }
             _LastMessage = text.Trim();
-            if (_LastMessage.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
+            if (_LastMessage.ToLower().Contains(HiddenStrings.HiddenString.Get(822)))
             {
                 // The timer is stopped before closing so it does not keep reading the file for a
                 // closed form.

@@ -1,8 +1,7 @@
-using qjgqXlS9ixK2OLKc6P;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using t8yln3odyTcr2oUQBD;
+using HiddenStrings;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -16,7 +15,7 @@ namespace TelvaNor
     public class HelpWeb : Form
     {
         private string startParameter;
-        private Mp17kfD5BU6xth41XF helpPages = new Mp17kfD5BU6xth41XF(true);
+        private HelpPages helpPages = new HelpPages(true);
         private Timer followTimer = new Timer();
         private string lastContext = "";
         private IContainer components = null;
@@ -114,7 +113,7 @@ namespace TelvaNor
         {
             this.InitializeComponent();
             // Opens the home page of the default page set as soon as the controls exist.
-            this.webBrowser.Navigate(this.helpPages.zHt8HabCeZ);
+            this.webBrowser.Navigate(this.helpPages.HomePage);
             this.followTimer.Tick += this.FollowTimer_Tick;
             this.followTimer.Enabled = false;
             // The timer stays off until the follow item turns it on. Because it is a Windows Forms
@@ -127,7 +126,7 @@ namespace TelvaNor
             this.InitializeComponent();
             this.startParameter = par;
             // Opens the home page of the default page set, as the parameterless constructor does.
-            this.webBrowser.Navigate(this.helpPages.zHt8HabCeZ);
+            this.webBrowser.Navigate(this.helpPages.HomePage);
             this.followTimer.Tick += this.FollowTimer_Tick;
             this.followTimer.Enabled = false;
             this.followTimer.Interval = 1000;
@@ -140,7 +139,7 @@ namespace TelvaNor
             string[] array;
             try
             {
-                array = File.ReadAllLines(Application.StartupPath + JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7802), Encoding.Default);
+                array = File.ReadAllLines(Application.StartupPath + HiddenString.Get(7802), Encoding.Default);
             }
             catch (IOException)
             {
@@ -165,40 +164,40 @@ namespace TelvaNor
             // does not match is therefore remembered and not tried again until the file changes.
             this.lastContext = array[0] + array[1];
             string text = array[0];
-            if (!(text == JIZUkdGA6BK2oeow2I.TjS2nPDcOi(6340)))
+            if (!(text == HiddenString.Get(6340)))
             {
                 return;
             }
             // Each recognised key opens the same page as one of topic items 4 to 10. An unknown
             // key leaves the current page as it is.
             string key = array[1];
-            if (key == JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7360))
+            if (key == HiddenString.Get(7360))
             {
-                this.webBrowser.Navigate(this.helpPages.Vi88iawhS6);
+                this.webBrowser.Navigate(this.helpPages.TopicPage4);
             }
-            else if (key == JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7380))
+            else if (key == HiddenString.Get(7380))
             {
-                this.webBrowser.Navigate(this.helpPages.gKK82QF9WS);
+                this.webBrowser.Navigate(this.helpPages.TopicPage5);
             }
-            else if (key == JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7402))
+            else if (key == HiddenString.Get(7402))
             {
-                this.webBrowser.Navigate(this.helpPages.Ker8xnQU7J);
+                this.webBrowser.Navigate(this.helpPages.TopicPage6);
             }
-            else if (key == JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7422))
+            else if (key == HiddenString.Get(7422))
             {
-                this.webBrowser.Navigate(this.helpPages.P4O8MerLGF);
+                this.webBrowser.Navigate(this.helpPages.TopicPage7);
             }
-            else if (key == JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7446))
+            else if (key == HiddenString.Get(7446))
             {
-                this.webBrowser.Navigate(this.helpPages.JHH8VWbu6j);
+                this.webBrowser.Navigate(this.helpPages.TopicPage8);
             }
-            else if (key == JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7472))
+            else if (key == HiddenString.Get(7472))
             {
-                this.webBrowser.Navigate(this.helpPages.Cxv8R5wF1D);
+                this.webBrowser.Navigate(this.helpPages.TopicPage9);
             }
-            else if (key == JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7538))
+            else if (key == HiddenString.Get(7538))
             {
-                this.webBrowser.Navigate(this.helpPages.WhN8EqdJR5);
+                this.webBrowser.Navigate(this.helpPages.TopicPage10);
             }
         }
 
@@ -248,12 +247,12 @@ namespace TelvaNor
 
         private void StartHomeItem_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.zHt8HabCeZ);
+            this.webBrowser.Navigate(this.helpPages.HomePage);
         }
 
         private void StartPageItem1_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.rUv87oZFtg);
+            this.webBrowser.Navigate(this.helpPages.StartPage1);
         }
 
         private void CloseItem_Click(object a, EventArgs d)
@@ -265,13 +264,13 @@ namespace TelvaNor
         {
             // Only later navigations use the new page set. The page already shown stays until the
             // next menu choice or context change.
-            this.helpPages = new Mp17kfD5BU6xth41XF(false);
+            this.helpPages = new HelpPages(false);
         }
 
         private void DefaultPagesItem_Click(object a, EventArgs d)
         {
             // Restores the page set built with true, the same one the field starts with.
-            this.helpPages = new Mp17kfD5BU6xth41XF(true);
+            this.helpPages = new HelpPages(true);
         }
 
         private void FollowItem_Click(object a, EventArgs d)
@@ -284,7 +283,7 @@ namespace TelvaNor
         private void OpenFileItem_Click(object a, EventArgs d)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Filter = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7844);
+            openFileDialog.Filter = HiddenString.Get(7844);
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Only a confirmed dialog navigates. The chosen file path is passed to the browser
@@ -295,12 +294,12 @@ namespace TelvaNor
 
         private void StartPageItem2_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.kiH8NpIYRK);
+            this.webBrowser.Navigate(this.helpPages.StartPage2);
         }
 
         private void StartPageItem3_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.TCE8mjFl1r);
+            this.webBrowser.Navigate(this.helpPages.StartPage3);
         }
 
         private void FileItem2_Click(object a, EventArgs d)
@@ -309,82 +308,82 @@ namespace TelvaNor
 
         private void TopicItem1_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.eiH8fmXbKx);
+            this.webBrowser.Navigate(this.helpPages.TopicPage1);
         }
 
         private void TopicItem2_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.lBc8CPNhwY);
+            this.webBrowser.Navigate(this.helpPages.TopicPage2);
         }
 
         private void TopicItem3_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.bvC8QrqO36);
+            this.webBrowser.Navigate(this.helpPages.TopicPage3);
         }
 
         private void TopicItem4_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.Vi88iawhS6);
+            this.webBrowser.Navigate(this.helpPages.TopicPage4);
         }
 
         private void TopicItem5_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.gKK82QF9WS);
+            this.webBrowser.Navigate(this.helpPages.TopicPage5);
         }
 
         private void TopicItem6_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.Ker8xnQU7J);
+            this.webBrowser.Navigate(this.helpPages.TopicPage6);
         }
 
         private void TopicItem7_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.P4O8MerLGF);
+            this.webBrowser.Navigate(this.helpPages.TopicPage7);
         }
 
         private void TopicItem8_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.JHH8VWbu6j);
+            this.webBrowser.Navigate(this.helpPages.TopicPage8);
         }
 
         private void TopicItem9_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.Cxv8R5wF1D);
+            this.webBrowser.Navigate(this.helpPages.TopicPage9);
         }
 
         private void TopicItem10_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.WhN8EqdJR5);
+            this.webBrowser.Navigate(this.helpPages.TopicPage10);
         }
 
         private void TopicItem11_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.QC88o7MUL3);
+            this.webBrowser.Navigate(this.helpPages.TopicPage11);
         }
 
         private void Menu3Item2_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.l2P8ghHJjx);
+            this.webBrowser.Navigate(this.helpPages.Menu3Page2);
         }
 
         private void Menu3Item1_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.Dlg8eHt51Q);
+            this.webBrowser.Navigate(this.helpPages.Menu3Page1);
         }
 
         private void Menu4Item2_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.Fe98aYx4qG);
+            this.webBrowser.Navigate(this.helpPages.Menu4Page2);
         }
 
         private void Menu5Item2_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.Lhb8Yh1m65);
+            this.webBrowser.Navigate(this.helpPages.Menu5Page2);
         }
 
         private void Menu6Item1_Click(object a, EventArgs d)
         {
-            this.webBrowser.Navigate(this.helpPages.YoM8Zis89d);
+            this.webBrowser.Navigate(this.helpPages.Menu6Page1);
         }
 
         private void Menu3Item4_Click(object a, EventArgs d)
@@ -503,7 +502,7 @@ namespace TelvaNor
             this.menuStrip.SuspendLayout();
             this.browserContextMenu.SuspendLayout();
             base.SuspendLayout();
-            componentResourceManager.ApplyResources(this.statusStrip, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7866));
+            componentResourceManager.ApplyResources(this.statusStrip, HiddenString.Get(7866));
             this.statusStrip.ImageScalingSize = new Size(20, 20);
             this.statusStrip.Items.AddRange(new ToolStripItem[]
             {
@@ -512,17 +511,17 @@ namespace TelvaNor
                 this.highlightLabel,
                 this.titleLabel
             });
-            this.statusStrip.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7866);
-            componentResourceManager.ApplyResources(this.statusLabel, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7894));
-            this.statusLabel.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7894);
-            componentResourceManager.ApplyResources(this.progressBar, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7940));
-            this.progressBar.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7940);
-            componentResourceManager.ApplyResources(this.highlightLabel, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7986));
+            this.statusStrip.Name = HiddenString.Get(7866);
+            componentResourceManager.ApplyResources(this.statusLabel, HiddenString.Get(7894));
+            this.statusLabel.Name = HiddenString.Get(7894);
+            componentResourceManager.ApplyResources(this.progressBar, HiddenString.Get(7940));
+            this.progressBar.Name = HiddenString.Get(7940);
+            componentResourceManager.ApplyResources(this.highlightLabel, HiddenString.Get(7986));
             this.highlightLabel.ForeColor = Color.FromArgb(192, 0, 192);
-            this.highlightLabel.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7986);
-            componentResourceManager.ApplyResources(this.titleLabel, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8032));
-            this.titleLabel.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8032);
-            componentResourceManager.ApplyResources(this.menuStrip, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8078));
+            this.highlightLabel.Name = HiddenString.Get(7986);
+            componentResourceManager.ApplyResources(this.titleLabel, HiddenString.Get(8032));
+            this.titleLabel.Name = HiddenString.Get(8032);
+            componentResourceManager.ApplyResources(this.menuStrip, HiddenString.Get(8078));
             this.menuStrip.ImageScalingSize = new Size(20, 20);
             this.menuStrip.Items.AddRange(new ToolStripItem[]
             {
@@ -535,8 +534,8 @@ namespace TelvaNor
                 this.browserMenu,
                 this.fileMenu
             });
-            this.menuStrip.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8078);
-            componentResourceManager.ApplyResources(this.startMenu, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8102));
+            this.menuStrip.Name = HiddenString.Get(8078);
+            componentResourceManager.ApplyResources(this.startMenu, HiddenString.Get(8102));
             this.startMenu.DropDownItems.AddRange(new ToolStripItem[]
             {
                 this.startHomeItem,
@@ -547,27 +546,27 @@ namespace TelvaNor
                 this.startSeparator2,
                 this.closeItem
             });
-            this.startMenu.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8102);
-            componentResourceManager.ApplyResources(this.startHomeItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8150));
-            this.startHomeItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8150);
+            this.startMenu.Name = HiddenString.Get(8102);
+            componentResourceManager.ApplyResources(this.startHomeItem, HiddenString.Get(8150));
+            this.startHomeItem.Name = HiddenString.Get(8150);
             this.startHomeItem.Click += this.StartHomeItem_Click;
-            componentResourceManager.ApplyResources(this.startPageItem1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8206));
-            this.startPageItem1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8206);
+            componentResourceManager.ApplyResources(this.startPageItem1, HiddenString.Get(8206));
+            this.startPageItem1.Name = HiddenString.Get(8206);
             this.startPageItem1.Click += this.StartPageItem1_Click;
-            componentResourceManager.ApplyResources(this.startSeparator1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8266));
-            this.startSeparator1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8266);
-            componentResourceManager.ApplyResources(this.startPageItem2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8310));
-            this.startPageItem2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8310);
+            componentResourceManager.ApplyResources(this.startSeparator1, HiddenString.Get(8266));
+            this.startSeparator1.Name = HiddenString.Get(8266);
+            componentResourceManager.ApplyResources(this.startPageItem2, HiddenString.Get(8310));
+            this.startPageItem2.Name = HiddenString.Get(8310);
             this.startPageItem2.Click += this.StartPageItem2_Click;
-            componentResourceManager.ApplyResources(this.startPageItem3, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8360));
-            this.startPageItem3.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8360);
+            componentResourceManager.ApplyResources(this.startPageItem3, HiddenString.Get(8360));
+            this.startPageItem3.Name = HiddenString.Get(8360);
             this.startPageItem3.Click += this.StartPageItem3_Click;
-            componentResourceManager.ApplyResources(this.startSeparator2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8412));
-            this.startSeparator2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8412);
-            componentResourceManager.ApplyResources(this.closeItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8456));
-            this.closeItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8456);
+            componentResourceManager.ApplyResources(this.startSeparator2, HiddenString.Get(8412));
+            this.startSeparator2.Name = HiddenString.Get(8412);
+            componentResourceManager.ApplyResources(this.closeItem, HiddenString.Get(8456));
+            this.closeItem.Name = HiddenString.Get(8456);
             this.closeItem.Click += this.CloseItem_Click;
-            componentResourceManager.ApplyResources(this.topicsMenu, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8504));
+            componentResourceManager.ApplyResources(this.topicsMenu, HiddenString.Get(8504));
             this.topicsMenu.DropDownItems.AddRange(new ToolStripItem[]
             {
                 this.topicItem1,
@@ -584,45 +583,45 @@ namespace TelvaNor
                 this.topicItem10,
                 this.topicItem11
             });
-            this.topicsMenu.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8504);
-            componentResourceManager.ApplyResources(this.topicItem1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8554));
-            this.topicItem1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8554);
+            this.topicsMenu.Name = HiddenString.Get(8504);
+            componentResourceManager.ApplyResources(this.topicItem1, HiddenString.Get(8554));
+            this.topicItem1.Name = HiddenString.Get(8554);
             this.topicItem1.Click += this.TopicItem1_Click;
-            componentResourceManager.ApplyResources(this.topicItem2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8612));
-            this.topicItem2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8612);
+            componentResourceManager.ApplyResources(this.topicItem2, HiddenString.Get(8612));
+            this.topicItem2.Name = HiddenString.Get(8612);
             this.topicItem2.Click += this.TopicItem2_Click;
-            componentResourceManager.ApplyResources(this.topicItem3, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8680));
-            this.topicItem3.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8680);
+            componentResourceManager.ApplyResources(this.topicItem3, HiddenString.Get(8680));
+            this.topicItem3.Name = HiddenString.Get(8680);
             this.topicItem3.Click += this.TopicItem3_Click;
-            componentResourceManager.ApplyResources(this.topicsSeparator1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8742));
-            this.topicsSeparator1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8742);
-            componentResourceManager.ApplyResources(this.topicItem4, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8782));
-            this.topicItem4.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8782);
+            componentResourceManager.ApplyResources(this.topicsSeparator1, HiddenString.Get(8742));
+            this.topicsSeparator1.Name = HiddenString.Get(8742);
+            componentResourceManager.ApplyResources(this.topicItem4, HiddenString.Get(8782));
+            this.topicItem4.Name = HiddenString.Get(8782);
             this.topicItem4.Click += this.TopicItem4_Click;
-            componentResourceManager.ApplyResources(this.topicItem5, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8850));
-            this.topicItem5.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8850);
+            componentResourceManager.ApplyResources(this.topicItem5, HiddenString.Get(8850));
+            this.topicItem5.Name = HiddenString.Get(8850);
             this.topicItem5.Click += this.TopicItem5_Click;
-            componentResourceManager.ApplyResources(this.topicItem6, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8920));
-            this.topicItem6.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8920);
+            componentResourceManager.ApplyResources(this.topicItem6, HiddenString.Get(8920));
+            this.topicItem6.Name = HiddenString.Get(8920);
             this.topicItem6.Click += this.TopicItem6_Click;
-            componentResourceManager.ApplyResources(this.topicItem7, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8988));
-            this.topicItem7.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(8988);
+            componentResourceManager.ApplyResources(this.topicItem7, HiddenString.Get(8988));
+            this.topicItem7.Name = HiddenString.Get(8988);
             this.topicItem7.Click += this.TopicItem7_Click;
-            componentResourceManager.ApplyResources(this.topicsSeparator2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9046));
-            this.topicsSeparator2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9046);
-            componentResourceManager.ApplyResources(this.topicItem8, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9088));
-            this.topicItem8.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9088);
+            componentResourceManager.ApplyResources(this.topicsSeparator2, HiddenString.Get(9046));
+            this.topicsSeparator2.Name = HiddenString.Get(9046);
+            componentResourceManager.ApplyResources(this.topicItem8, HiddenString.Get(9088));
+            this.topicItem8.Name = HiddenString.Get(9088);
             this.topicItem8.Click += this.TopicItem8_Click;
-            componentResourceManager.ApplyResources(this.topicItem9, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9154));
-            this.topicItem9.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9154);
+            componentResourceManager.ApplyResources(this.topicItem9, HiddenString.Get(9154));
+            this.topicItem9.Name = HiddenString.Get(9154);
             this.topicItem9.Click += this.TopicItem9_Click;
-            componentResourceManager.ApplyResources(this.topicItem10, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9212));
-            this.topicItem10.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9212);
+            componentResourceManager.ApplyResources(this.topicItem10, HiddenString.Get(9212));
+            this.topicItem10.Name = HiddenString.Get(9212);
             this.topicItem10.Click += this.TopicItem10_Click;
-            componentResourceManager.ApplyResources(this.topicItem11, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9272));
-            this.topicItem11.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9272);
+            componentResourceManager.ApplyResources(this.topicItem11, HiddenString.Get(9272));
+            this.topicItem11.Name = HiddenString.Get(9272);
             this.topicItem11.Click += this.TopicItem11_Click;
-            componentResourceManager.ApplyResources(this.menu3, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9334));
+            componentResourceManager.ApplyResources(this.menu3, HiddenString.Get(9334));
             this.menu3.DropDownItems.AddRange(new ToolStripItem[]
             {
                 this.menu3Item1,
@@ -634,27 +633,27 @@ namespace TelvaNor
                 this.menu3Item5,
                 this.menu3Item6
             });
-            this.menu3.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9334);
-            componentResourceManager.ApplyResources(this.menu3Item1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9384));
-            this.menu3Item1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9384);
+            this.menu3.Name = HiddenString.Get(9334);
+            componentResourceManager.ApplyResources(this.menu3Item1, HiddenString.Get(9384));
+            this.menu3Item1.Name = HiddenString.Get(9384);
             this.menu3Item1.Click += this.Menu3Item1_Click;
-            componentResourceManager.ApplyResources(this.menu3Item2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9430));
-            this.menu3Item2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9430);
+            componentResourceManager.ApplyResources(this.menu3Item2, HiddenString.Get(9430));
+            this.menu3Item2.Name = HiddenString.Get(9430);
             this.menu3Item2.Click += this.Menu3Item2_Click;
-            componentResourceManager.ApplyResources(this.menu3Separator1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9470));
-            this.menu3Separator1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9470);
-            componentResourceManager.ApplyResources(this.menu3Item3, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9512));
-            this.menu3Item3.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9512);
-            componentResourceManager.ApplyResources(this.menu3Item4, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9566));
-            this.menu3Item4.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9566);
+            componentResourceManager.ApplyResources(this.menu3Separator1, HiddenString.Get(9470));
+            this.menu3Separator1.Name = HiddenString.Get(9470);
+            componentResourceManager.ApplyResources(this.menu3Item3, HiddenString.Get(9512));
+            this.menu3Item3.Name = HiddenString.Get(9512);
+            componentResourceManager.ApplyResources(this.menu3Item4, HiddenString.Get(9566));
+            this.menu3Item4.Name = HiddenString.Get(9566);
             this.menu3Item4.Click += this.Menu3Item4_Click;
-            componentResourceManager.ApplyResources(this.menu3Separator2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9618));
-            this.menu3Separator2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9618);
-            componentResourceManager.ApplyResources(this.menu3Item5, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9660));
-            this.menu3Item5.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9660);
-            componentResourceManager.ApplyResources(this.menu3Item6, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9710));
-            this.menu3Item6.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9710);
-            componentResourceManager.ApplyResources(this.menu4, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9762));
+            componentResourceManager.ApplyResources(this.menu3Separator2, HiddenString.Get(9618));
+            this.menu3Separator2.Name = HiddenString.Get(9618);
+            componentResourceManager.ApplyResources(this.menu3Item5, HiddenString.Get(9660));
+            this.menu3Item5.Name = HiddenString.Get(9660);
+            componentResourceManager.ApplyResources(this.menu3Item6, HiddenString.Get(9710));
+            this.menu3Item6.Name = HiddenString.Get(9710);
+            componentResourceManager.ApplyResources(this.menu4, HiddenString.Get(9762));
             this.menu4.DropDownItems.AddRange(new ToolStripItem[]
             {
                 this.menu4Item1,
@@ -670,33 +669,33 @@ namespace TelvaNor
                 this.menu4Item9,
                 this.menu4Item10
             });
-            this.menu4.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9762);
-            componentResourceManager.ApplyResources(this.menu4Item1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9812));
-            this.menu4Item1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9812);
-            componentResourceManager.ApplyResources(this.menu4Item2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9874));
-            this.menu4Item2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9874);
+            this.menu4.Name = HiddenString.Get(9762);
+            componentResourceManager.ApplyResources(this.menu4Item1, HiddenString.Get(9812));
+            this.menu4Item1.Name = HiddenString.Get(9812);
+            componentResourceManager.ApplyResources(this.menu4Item2, HiddenString.Get(9874));
+            this.menu4Item2.Name = HiddenString.Get(9874);
             this.menu4Item2.Click += this.Menu4Item2_Click;
-            componentResourceManager.ApplyResources(this.menu4Item3, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9930));
-            this.menu4Item3.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9930);
-            componentResourceManager.ApplyResources(this.menu4Separator1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9976));
-            this.menu4Separator1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(9976);
-            componentResourceManager.ApplyResources(this.menu4Item4, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10018));
-            this.menu4Item4.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10018);
-            componentResourceManager.ApplyResources(this.menu4Item5, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10074));
-            this.menu4Item5.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10074);
-            componentResourceManager.ApplyResources(this.menu4Item6, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10126));
-            this.menu4Item6.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10126);
-            componentResourceManager.ApplyResources(this.menu4Separator2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10186));
-            this.menu4Separator2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10186);
-            componentResourceManager.ApplyResources(this.menu4Item7, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10228));
-            this.menu4Item7.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10228);
-            componentResourceManager.ApplyResources(this.menu4Item8, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10278));
-            this.menu4Item8.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10278);
-            componentResourceManager.ApplyResources(this.menu4Item9, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10330));
-            this.menu4Item9.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10330);
-            componentResourceManager.ApplyResources(this.menu4Item10, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10380));
-            this.menu4Item10.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10380);
-            componentResourceManager.ApplyResources(this.menu5, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10432));
+            componentResourceManager.ApplyResources(this.menu4Item3, HiddenString.Get(9930));
+            this.menu4Item3.Name = HiddenString.Get(9930);
+            componentResourceManager.ApplyResources(this.menu4Separator1, HiddenString.Get(9976));
+            this.menu4Separator1.Name = HiddenString.Get(9976);
+            componentResourceManager.ApplyResources(this.menu4Item4, HiddenString.Get(10018));
+            this.menu4Item4.Name = HiddenString.Get(10018);
+            componentResourceManager.ApplyResources(this.menu4Item5, HiddenString.Get(10074));
+            this.menu4Item5.Name = HiddenString.Get(10074);
+            componentResourceManager.ApplyResources(this.menu4Item6, HiddenString.Get(10126));
+            this.menu4Item6.Name = HiddenString.Get(10126);
+            componentResourceManager.ApplyResources(this.menu4Separator2, HiddenString.Get(10186));
+            this.menu4Separator2.Name = HiddenString.Get(10186);
+            componentResourceManager.ApplyResources(this.menu4Item7, HiddenString.Get(10228));
+            this.menu4Item7.Name = HiddenString.Get(10228);
+            componentResourceManager.ApplyResources(this.menu4Item8, HiddenString.Get(10278));
+            this.menu4Item8.Name = HiddenString.Get(10278);
+            componentResourceManager.ApplyResources(this.menu4Item9, HiddenString.Get(10330));
+            this.menu4Item9.Name = HiddenString.Get(10330);
+            componentResourceManager.ApplyResources(this.menu4Item10, HiddenString.Get(10380));
+            this.menu4Item10.Name = HiddenString.Get(10380);
+            componentResourceManager.ApplyResources(this.menu5, HiddenString.Get(10432));
             this.menu5.DropDownItems.AddRange(new ToolStripItem[]
             {
                 this.menu5Item1,
@@ -711,31 +710,31 @@ namespace TelvaNor
                 this.menu5Item8,
                 this.menu5Item9
             });
-            this.menu5.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10432);
-            componentResourceManager.ApplyResources(this.menu5Item1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10486));
-            this.menu5Item1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10486);
-            componentResourceManager.ApplyResources(this.menu5Item2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10534));
-            this.menu5Item2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10534);
+            this.menu5.Name = HiddenString.Get(10432);
+            componentResourceManager.ApplyResources(this.menu5Item1, HiddenString.Get(10486));
+            this.menu5Item1.Name = HiddenString.Get(10486);
+            componentResourceManager.ApplyResources(this.menu5Item2, HiddenString.Get(10534));
+            this.menu5Item2.Name = HiddenString.Get(10534);
             this.menu5Item2.Click += this.Menu5Item2_Click;
-            componentResourceManager.ApplyResources(this.menu5Separator1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10592));
-            this.menu5Separator1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10592);
-            componentResourceManager.ApplyResources(this.menu5Item3, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10634));
-            this.menu5Item3.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10634);
-            componentResourceManager.ApplyResources(this.menu5Item4, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10686));
-            this.menu5Item4.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10686);
-            componentResourceManager.ApplyResources(this.menu5Item5, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10738));
-            this.menu5Item5.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10738);
-            componentResourceManager.ApplyResources(this.menu5Separator2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10786));
-            this.menu5Separator2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10786);
-            componentResourceManager.ApplyResources(this.menu5Item6, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10828));
-            this.menu5Item6.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10828);
-            componentResourceManager.ApplyResources(this.menu5Item7, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10878));
-            this.menu5Item7.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10878);
-            componentResourceManager.ApplyResources(this.menu5Item8, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10930));
-            this.menu5Item8.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10930);
-            componentResourceManager.ApplyResources(this.menu5Item9, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10980));
-            this.menu5Item9.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(10980);
-            componentResourceManager.ApplyResources(this.menu6, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11032));
+            componentResourceManager.ApplyResources(this.menu5Separator1, HiddenString.Get(10592));
+            this.menu5Separator1.Name = HiddenString.Get(10592);
+            componentResourceManager.ApplyResources(this.menu5Item3, HiddenString.Get(10634));
+            this.menu5Item3.Name = HiddenString.Get(10634);
+            componentResourceManager.ApplyResources(this.menu5Item4, HiddenString.Get(10686));
+            this.menu5Item4.Name = HiddenString.Get(10686);
+            componentResourceManager.ApplyResources(this.menu5Item5, HiddenString.Get(10738));
+            this.menu5Item5.Name = HiddenString.Get(10738);
+            componentResourceManager.ApplyResources(this.menu5Separator2, HiddenString.Get(10786));
+            this.menu5Separator2.Name = HiddenString.Get(10786);
+            componentResourceManager.ApplyResources(this.menu5Item6, HiddenString.Get(10828));
+            this.menu5Item6.Name = HiddenString.Get(10828);
+            componentResourceManager.ApplyResources(this.menu5Item7, HiddenString.Get(10878));
+            this.menu5Item7.Name = HiddenString.Get(10878);
+            componentResourceManager.ApplyResources(this.menu5Item8, HiddenString.Get(10930));
+            this.menu5Item8.Name = HiddenString.Get(10930);
+            componentResourceManager.ApplyResources(this.menu5Item9, HiddenString.Get(10980));
+            this.menu5Item9.Name = HiddenString.Get(10980);
+            componentResourceManager.ApplyResources(this.menu6, HiddenString.Get(11032));
             this.menu6.DropDownItems.AddRange(new ToolStripItem[]
             {
                 this.menu6Item1,
@@ -751,33 +750,33 @@ namespace TelvaNor
                 this.menu6Item9,
                 this.menu6Item10
             });
-            this.menu6.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11032);
-            componentResourceManager.ApplyResources(this.menu6Item1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11072));
-            this.menu6Item1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11072);
+            this.menu6.Name = HiddenString.Get(11032);
+            componentResourceManager.ApplyResources(this.menu6Item1, HiddenString.Get(11072));
+            this.menu6Item1.Name = HiddenString.Get(11072);
             this.menu6Item1.Click += this.Menu6Item1_Click;
-            componentResourceManager.ApplyResources(this.menu6Item2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11120));
-            this.menu6Item2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11120);
-            componentResourceManager.ApplyResources(this.menu6Item3, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11176));
-            this.menu6Item3.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11176);
-            componentResourceManager.ApplyResources(this.menu6Separator1, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11232));
-            this.menu6Separator1.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11232);
-            componentResourceManager.ApplyResources(this.menu6Item4, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11274));
-            this.menu6Item4.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11274);
-            componentResourceManager.ApplyResources(this.menu6Item5, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11326));
-            this.menu6Item5.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11326);
-            componentResourceManager.ApplyResources(this.menu6Item6, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11378));
-            this.menu6Item6.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11378);
-            componentResourceManager.ApplyResources(this.menu6Separator2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11430));
-            this.menu6Separator2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11430);
-            componentResourceManager.ApplyResources(this.menu6Item7, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11474));
-            this.menu6Item7.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11474);
-            componentResourceManager.ApplyResources(this.menu6Item8, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11524));
-            this.menu6Item8.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11524);
-            componentResourceManager.ApplyResources(this.menu6Item9, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11576));
-            this.menu6Item9.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11576);
-            componentResourceManager.ApplyResources(this.menu6Item10, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11626));
-            this.menu6Item10.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11626);
-            componentResourceManager.ApplyResources(this.browserMenu, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11678));
+            componentResourceManager.ApplyResources(this.menu6Item2, HiddenString.Get(11120));
+            this.menu6Item2.Name = HiddenString.Get(11120);
+            componentResourceManager.ApplyResources(this.menu6Item3, HiddenString.Get(11176));
+            this.menu6Item3.Name = HiddenString.Get(11176);
+            componentResourceManager.ApplyResources(this.menu6Separator1, HiddenString.Get(11232));
+            this.menu6Separator1.Name = HiddenString.Get(11232);
+            componentResourceManager.ApplyResources(this.menu6Item4, HiddenString.Get(11274));
+            this.menu6Item4.Name = HiddenString.Get(11274);
+            componentResourceManager.ApplyResources(this.menu6Item5, HiddenString.Get(11326));
+            this.menu6Item5.Name = HiddenString.Get(11326);
+            componentResourceManager.ApplyResources(this.menu6Item6, HiddenString.Get(11378));
+            this.menu6Item6.Name = HiddenString.Get(11378);
+            componentResourceManager.ApplyResources(this.menu6Separator2, HiddenString.Get(11430));
+            this.menu6Separator2.Name = HiddenString.Get(11430);
+            componentResourceManager.ApplyResources(this.menu6Item7, HiddenString.Get(11474));
+            this.menu6Item7.Name = HiddenString.Get(11474);
+            componentResourceManager.ApplyResources(this.menu6Item8, HiddenString.Get(11524));
+            this.menu6Item8.Name = HiddenString.Get(11524);
+            componentResourceManager.ApplyResources(this.menu6Item9, HiddenString.Get(11576));
+            this.menu6Item9.Name = HiddenString.Get(11576);
+            componentResourceManager.ApplyResources(this.menu6Item10, HiddenString.Get(11626));
+            this.menu6Item10.Name = HiddenString.Get(11626);
+            componentResourceManager.ApplyResources(this.browserMenu, HiddenString.Get(11678));
             this.browserMenu.Alignment = ToolStripItemAlignment.Right;
             this.browserMenu.DropDownItems.AddRange(new ToolStripItem[]
             {
@@ -788,66 +787,66 @@ namespace TelvaNor
                 this.defaultPagesItem,
                 this.followItem
             });
-            this.browserMenu.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11678);
-            componentResourceManager.ApplyResources(this.forwardItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11724));
-            this.forwardItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11724);
+            this.browserMenu.Name = HiddenString.Get(11678);
+            componentResourceManager.ApplyResources(this.forwardItem, HiddenString.Get(11724));
+            this.forwardItem.Name = HiddenString.Get(11724);
             this.forwardItem.Click += this.ForwardItem_Click;
-            componentResourceManager.ApplyResources(this.backItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11770));
-            this.backItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11770);
+            componentResourceManager.ApplyResources(this.backItem, HiddenString.Get(11770));
+            this.backItem.Name = HiddenString.Get(11770);
             this.backItem.Click += this.BackItem_Click;
-            componentResourceManager.ApplyResources(this.browserSeparator, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11816));
-            this.browserSeparator.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11816);
-            componentResourceManager.ApplyResources(this.alternatePagesItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11860));
-            this.alternatePagesItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11860);
+            componentResourceManager.ApplyResources(this.browserSeparator, HiddenString.Get(11816));
+            this.browserSeparator.Name = HiddenString.Get(11816);
+            componentResourceManager.ApplyResources(this.alternatePagesItem, HiddenString.Get(11860));
+            this.alternatePagesItem.Name = HiddenString.Get(11860);
             this.alternatePagesItem.Click += this.AlternatePagesItem_Click;
-            componentResourceManager.ApplyResources(this.defaultPagesItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11902));
-            this.defaultPagesItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11902);
+            componentResourceManager.ApplyResources(this.defaultPagesItem, HiddenString.Get(11902));
+            this.defaultPagesItem.Name = HiddenString.Get(11902);
             this.defaultPagesItem.Click += this.DefaultPagesItem_Click;
-            componentResourceManager.ApplyResources(this.followItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11948));
-            this.followItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11948);
+            componentResourceManager.ApplyResources(this.followItem, HiddenString.Get(11948));
+            this.followItem.Name = HiddenString.Get(11948);
             this.followItem.Click += this.FollowItem_Click;
-            componentResourceManager.ApplyResources(this.fileMenu, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11994));
+            componentResourceManager.ApplyResources(this.fileMenu, HiddenString.Get(11994));
             this.fileMenu.DropDownItems.AddRange(new ToolStripItem[]
             {
                 this.openFileItem,
                 this.fileItem2
             });
-            this.fileMenu.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(11994);
-            componentResourceManager.ApplyResources(this.openFileItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12044));
-            this.openFileItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12044);
+            this.fileMenu.Name = HiddenString.Get(11994);
+            componentResourceManager.ApplyResources(this.openFileItem, HiddenString.Get(12044));
+            this.openFileItem.Name = HiddenString.Get(12044);
             this.openFileItem.Click += this.OpenFileItem_Click;
-            componentResourceManager.ApplyResources(this.fileItem2, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12092));
-            this.fileItem2.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12092);
+            componentResourceManager.ApplyResources(this.fileItem2, HiddenString.Get(12092));
+            this.fileItem2.Name = HiddenString.Get(12092);
             this.fileItem2.Click += this.FileItem2_Click;
-            componentResourceManager.ApplyResources(this.webBrowser, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12138));
+            componentResourceManager.ApplyResources(this.webBrowser, HiddenString.Get(12138));
             this.webBrowser.ContextMenuStrip = this.browserContextMenu;
             this.webBrowser.IsWebBrowserContextMenuEnabled = false;
-            this.webBrowser.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12138);
+            this.webBrowser.Name = HiddenString.Get(12138);
             this.webBrowser.ScriptErrorsSuppressed = true;
             this.webBrowser.Url = new Uri("", UriKind.Relative);
             this.webBrowser.DocumentCompleted += this.WebBrowser_DocumentCompleted;
             this.webBrowser.ProgressChanged += this.WebBrowser_ProgressChanged;
-            componentResourceManager.ApplyResources(this.browserContextMenu, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12170));
+            componentResourceManager.ApplyResources(this.browserContextMenu, HiddenString.Get(12170));
             this.browserContextMenu.ImageScalingSize = new Size(20, 20);
             this.browserContextMenu.Items.AddRange(new ToolStripItem[]
             {
                 this.contextForwardItem,
                 this.contextBackItem
             });
-            this.browserContextMenu.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12170);
-            componentResourceManager.ApplyResources(this.contextForwardItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12208));
-            this.contextForwardItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12208);
+            this.browserContextMenu.Name = HiddenString.Get(12170);
+            componentResourceManager.ApplyResources(this.contextForwardItem, HiddenString.Get(12208));
+            this.contextForwardItem.Name = HiddenString.Get(12208);
             this.contextForwardItem.Click += this.ContextForwardItem_Click;
-            componentResourceManager.ApplyResources(this.contextBackItem, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12250));
-            this.contextBackItem.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12250);
+            componentResourceManager.ApplyResources(this.contextBackItem, HiddenString.Get(12250));
+            this.contextBackItem.Name = HiddenString.Get(12250);
             this.contextBackItem.Click += this.ContextBackItem_Click;
-            componentResourceManager.ApplyResources(this, JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12292));
+            componentResourceManager.ApplyResources(this, HiddenString.Get(12292));
             this.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.webBrowser);
             base.Controls.Add(this.statusStrip);
             base.Controls.Add(this.menuStrip);
             base.MainMenuStrip = this.menuStrip;
-            base.Name = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12306);
+            base.Name = HiddenString.Get(12306);
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();
             this.menuStrip.ResumeLayout(false);

@@ -92,9 +92,9 @@ namespace TelvaNor.Global
             {
                 TmpStr = TxtFileStreamR.ReadLine();
                 // Empty entries are dropped, so runs of separators count as one.
-                string[] tmpAry = TmpStr.Split(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78).ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                string[] tmpAry = TmpStr.Split(HiddenStrings.HiddenString.Get(78).ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-                if (tmpAry[0] != t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42774))
+                if (tmpAry[0] != HiddenStrings.HiddenString.Get(42774))
                 {
                     NumOfFormat++;
 
@@ -119,7 +119,7 @@ namespace TelvaNor.Global
             for (int i = 0; i < NumOfFormat; i++)
             {
                 TmpStr = TxtFileStreamR.ReadLine();
-                string[] tmpAry = TmpStr.Split(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78).ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                string[] tmpAry = TmpStr.Split(HiddenStrings.HiddenString.Get(78).ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 DataFormatInf[i] = new DataFormMessageGroup();
                 DataFormatInf[i].FormatName = tmpAry[0];
                 DataFormatInf[i].NumOfItem = int.Parse(tmpAry[1].Trim());
@@ -127,7 +127,7 @@ namespace TelvaNor.Global
                 for (int j = 0; j < DataFormatInf[i].NumOfItem; j++)
                 {
                     TmpStr = TxtFileStreamR.ReadLine();
-                    string[] tmpAry2 = TmpStr.Split(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78).ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    string[] tmpAry2 = TmpStr.Split(HiddenStrings.HiddenString.Get(78).ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
                     // Item fields: description, search mode, start, end, value type, min, max.
                     // Value fields are upper-cased to compare with the upper-cased header.
@@ -218,16 +218,16 @@ namespace TelvaNor.Global
             // A rule's value type is looked up in this array. Its index selects the decoder in
             // getByte, and index 0 is matched as text.
             string[] TmpType = {
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27272),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27266),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42788),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42796),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42806),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42814),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42824),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42834),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42842),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42852)
+                HiddenStrings.HiddenString.Get(27272),
+                HiddenStrings.HiddenString.Get(27266),
+                HiddenStrings.HiddenString.Get(42788),
+                HiddenStrings.HiddenString.Get(42796),
+                HiddenStrings.HiddenString.Get(42806),
+                HiddenStrings.HiddenString.Get(42814),
+                HiddenStrings.HiddenString.Get(42824),
+                HiddenStrings.HiddenString.Get(42834),
+                HiddenStrings.HiddenString.Get(42842),
+                HiddenStrings.HiddenString.Get(42852)
             };
 
             //Get Base Offset 1Lable
@@ -269,7 +269,7 @@ namespace TelvaNor.Global
                 // most 9 alternatives fit.
                 if (ValueMin != ValueMax)
                 {
-                    string[] mMaxAry = ValueMax.Split(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42862).ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    string[] mMaxAry = ValueMax.Split(HiddenStrings.HiddenString.Get(42862).ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     ArrayMaxLength = mMaxAry.Length + 1;
                     for (int kp = 0; kp < mMaxAry.Length; kp++)
                         ArrayMax[kp + 1] = mMaxAry[kp];

@@ -18,14 +18,14 @@ namespace TelvaNor.Global
         static public string[] GetModuleList()
         {
             string[] ModuleList ={ 
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7344),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7360),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7402),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7422),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7446),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7472),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7538),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7586)
+                HiddenStrings.HiddenString.Get(7344),
+                HiddenStrings.HiddenString.Get(7360),
+                HiddenStrings.HiddenString.Get(7402),
+                HiddenStrings.HiddenString.Get(7422),
+                HiddenStrings.HiddenString.Get(7446),
+                HiddenStrings.HiddenString.Get(7472),
+                HiddenStrings.HiddenString.Get(7538),
+                HiddenStrings.HiddenString.Get(7586)
             };
             return ModuleList;
         }

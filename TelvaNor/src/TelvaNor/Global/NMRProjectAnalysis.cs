@@ -40,9 +40,9 @@ namespace TelvaNor.Global
 
             for (int i = 0; i < Lines.Length; i++)
             {
-                if (Lines[i].Contains(strinput) && Lines[i].Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42870)))
+                if (Lines[i].Contains(strinput) && Lines[i].Contains(HiddenStrings.HiddenString.Get(42870)))
                 {
-                    string TmpStr = Lines[i].Split(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42870).ToArray(),
+                    string TmpStr = Lines[i].Split(HiddenStrings.HiddenString.Get(42870).ToArray(),
                         StringSplitOptions.RemoveEmptyEntries).Last();
 
                     int tmpi = 0;
@@ -63,9 +63,9 @@ namespace TelvaNor.Global
 
             for (int i = 0; i < Lines2.Length; i++)
             {
-                if (Lines2[i].Contains(strinput) && Lines2[i].Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42870)))
+                if (Lines2[i].Contains(strinput) && Lines2[i].Contains(HiddenStrings.HiddenString.Get(42870)))
                 {
-                    Lines2[i] = strinput + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42870) + value.ToString();
+                    Lines2[i] = strinput + HiddenStrings.HiddenString.Get(42870) + value.ToString();
                     break;
                 }
             }

@@ -13,9 +13,9 @@ namespace TelvaNor.Global
         static public string[] GetModuleList()
         {
             string[] ModuleList ={
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7636),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7682),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7706)
+                HiddenStrings.HiddenString.Get(7636),
+                HiddenStrings.HiddenString.Get(7682),
+                HiddenStrings.HiddenString.Get(7706)
             };
             return ModuleList;
         }

@@ -76,7 +76,7 @@ namespace TelvaNor.NMR1D_CMR
             inwisfile.ReadStream("CMRParams", ref wmsstr, ref strlen);
             if (!cmrEchoFormAL.GetEchoCMRPara(wmsstr))
             {
-                MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42088));
+                MessageBox.Show(HiddenStrings.HiddenString.Get(42088));
 
                 UserParsSeter tmpuserparseter = new UserParsSeter(cmrEchoFormAL);
                 tmpuserparseter.ShowDialog();

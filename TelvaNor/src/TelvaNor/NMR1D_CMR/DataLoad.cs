@@ -35,7 +35,7 @@ namespace TelvaNor.NMR1D_CMR
                         curvelist.Add(curvelisttmp[i]);
                     }
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10f);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21932), 10f);
 
 
                     Bravitix.LoggingDataIO.DLIS.DlisIO dlsfile = new Bravitix.LoggingDataIO.DLIS.DlisIO();
@@ -173,7 +173,7 @@ namespace TelvaNor.NMR1D_CMR
                         }
 
                         // Progress runs from 10 to just under 50 across the decode loop.
-                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21944) + curvename, 10 + (int)(((float)(i) / (float)(dlsfile.NumOfDlisDecodeChannel)) * 40f));
+                        GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21944) + curvename, 10 + (int)(((float)(i) / (float)(dlsfile.NumOfDlisDecodeChannel)) * 40f));
                         
 
                         workfilems.WriteChannelValueToDataPointOffset(curvename, chanValue, datalen, 0);
@@ -188,7 +188,7 @@ namespace TelvaNor.NMR1D_CMR
 
 
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 50f);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21976), 50f);
 
                     //从WIS读数据到CIFLog
                     workfilems = new Bravitix.LoggingDataIO.WIS.WISOperater();
@@ -215,7 +215,7 @@ namespace TelvaNor.NMR1D_CMR
                             workfile.WriteWave(tmpwav_wis);
                         }
                         // Progress runs from 49 to just under 99 across the copy loop.
-                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 49 + (int)(((float)(i) / (float)(curvelist_wis.Count())) * 50f));
+                        GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21976), 49 + (int)(((float)(i) / (float)(curvelist_wis.Count())) * 50f));
 
                     }
 
@@ -223,14 +223,14 @@ namespace TelvaNor.NMR1D_CMR
 
                     workfilems.CloseFile();
 
-                    Bravitix.LoggingDataIO.ICurve incurve = workfile.ReadCurve(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988));
+                    Bravitix.LoggingDataIO.ICurve incurve = workfile.ReadCurve(HiddenStrings.HiddenString.Get(21988));
 
                     workfile.CloseFile();
 
                     // Run information is added only after both working files are closed.
                     Global.NMRProjectAnalysis.AddRuninfo();
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21976), 100f);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21976), 100f);
                 }
                 catch (Exception e)
                 {
@@ -247,7 +247,7 @@ namespace TelvaNor.NMR1D_CMR
                 {
 
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 10f);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21998), 10f);
 
 
 
@@ -265,7 +265,7 @@ namespace TelvaNor.NMR1D_CMR
 
 
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 90f);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21998), 90f);
 
                     //写textfile                
                     System.Text.StringBuilder textline = new StringBuilder();
@@ -299,7 +299,7 @@ namespace TelvaNor.NMR1D_CMR
 
                     if (outdlsfile != null) outdlsfile.DlisWorkOver();
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 100f);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21998), 100f);
                 }
                 else
                 {

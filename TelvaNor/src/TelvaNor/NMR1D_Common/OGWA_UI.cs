@@ -128,7 +128,7 @@ namespace TelvaNor.NMR1D_Common
       dgvDepSegs.Rows.Add(tmpFlanFacePar.TopDepSeg.Count);
       for (int i = 0; i < tmpFlanFacePar.TopDepSeg.Count; i++)
       {
-        dgvDepSegs.Rows[i].HeaderCell.Value = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32450) + (i + 1).ToString();
+        dgvDepSegs.Rows[i].HeaderCell.Value = HiddenStrings.HiddenString.Get(32450) + (i + 1).ToString();
         dgvDepSegs.Rows[i].Cells[0].Value = tmpFlanFacePar.TopDepSeg[i];
         dgvDepSegs.Rows[i].Cells[1].Value = tmpFlanFacePar.BotDepSeg[i];
       }
@@ -334,7 +334,7 @@ namespace TelvaNor.NMR1D_Common
 
     private void btnOk_Click(object sender, EventArgs e)
     {
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30740), 20.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(30740), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -358,22 +358,22 @@ namespace TelvaNor.NMR1D_Common
       // is reported at 20 and 80 here, then 90 and 100 while copying.
       perm.WorkOver();
 
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30740), 80.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(30740), 80.0F);
 
       List<String> outCurve = new List<string>();
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32468));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32478));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32488));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32502));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32518));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32534));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32468));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32478));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32488));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32502));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32518));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32534));
 
       WriteCurveToWELL(outCurve);
     }
 
     private void btnOkDTADTW_Click(object sender, EventArgs e)
     {
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30824), 20.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(30824), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -398,31 +398,31 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(30824), 80.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(30824), 80.0F);
 
       List<String> outCurve = new List<string>();
 
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32550));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32560));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32572));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32584));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32550));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32560));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32572));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32584));
 
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32594));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32606));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32618));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32594));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32606));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32618));
 
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32632));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32646));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32660));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32674));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32688));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32632));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32646));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32660));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32674));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32688));
 
       WriteCurveToWELL(outCurve);
     }
 
     private void btnOkDTADTE_Click(object sender, EventArgs e)
     {
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(31446), 20.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(31446), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -446,24 +446,24 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(31446), 80.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(31446), 80.0F);
 
       List<String> outCurve = new List<string>();
 
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32702));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32716));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32730));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32744));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32758));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32772));
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32786));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32702));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32716));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32730));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32744));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32758));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32772));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32786));
 
       WriteCurveToWELL(outCurve);
     }
 
     private void btnOkVis_Click(object sender, EventArgs e)
     {
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32800), 20.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(32800), 20.0F);
 
       FlanMD perm = new FlanMD();
       int num = perm.WorkStart(strProName, 1);
@@ -483,10 +483,10 @@ namespace TelvaNor.NMR1D_Common
 
       perm.WorkOver();
 
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32800), 80.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(32800), 80.0F);
 
       List<String> outCurve = new List<string>();
-      outCurve.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32810));
+      outCurve.Add(HiddenStrings.HiddenString.Get(32810));
 
       WriteCurveToWELL(outCurve);
     }
@@ -552,7 +552,7 @@ namespace TelvaNor.NMR1D_Common
       // has nothing to select.
       if (dgvDepSegs.Rows.Count == 1)
       {
-        MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32822));
+        MessageBox.Show(HiddenStrings.HiddenString.Get(32822));
         return;
       }
 
@@ -652,10 +652,10 @@ namespace TelvaNor.NMR1D_Common
       ICurve tmpiCurve;
 
       WISOperater wisOperater = new WISOperater();
-      wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+      wisOperater.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
 
       CifpOperater cifpOperater = new CifpOperater();
-      cifpOperater.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+      cifpOperater.OpenFile(GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330));
 
       for (n = 0; n < OutPutCurve.Count; n++)
       {
@@ -667,7 +667,7 @@ namespace TelvaNor.NMR1D_Common
       cifpOperater.CloseFile();
       wisOperater.CloseFile();
 
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32460), 90.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(32460), 90.0F);
 
       FinishRun();
     }
@@ -676,18 +676,18 @@ namespace TelvaNor.NMR1D_Common
     {
       TelvaNor.Global.NMRProjectAnalysis.AddRuninfo();
 
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32460), 100.0F);
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(32460), 100.0F);
       Thread.Sleep(200);
       // WriteAllText replaces the log file, so it holds only the last message.
-      File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368));
+      File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(25368));
     }
     /// <summary>
     /// Closing always reports 100 and overwrites the log, whether or not a run finished.
     /// </summary>
     private void OGWA_UI_FormClosing(object sender, FormClosingEventArgs e)
     {
-      GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100.0F);
-      File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+      GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(3756), 100.0F);
+      File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(19838));
     }
 
     private void btnCancel_Click(object sender, EventArgs e)

@@ -4,8 +4,8 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using pNiwZMHP5eN4YssgAd;
-using t8yln3odyTcr2oUQBD;
+using ObfuscatorInit;
+using HiddenStrings;
 namespace TelvaNor.NMR1D_Common
 {
 	public class OQWA
@@ -13,7 +13,7 @@ namespace TelvaNor.NMR1D_Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public OQWA()
 		{
-			svqOagihGvjfmojPuw.mJK6ZXUzHwruH();
+			ObfuscatorRuntime.Initialize();
 			statusTimer = new System.Windows.Forms.Timer();
 			dialog = new OGWA_UI();
 			lastStatus = "";
@@ -56,7 +56,7 @@ namespace TelvaNor.NMR1D_Common
 			if (text != null && !text.Trim().Equals("") && !text.Trim().Equals(lastStatus))
 			{
 				lastStatus = text.Trim();
-				if (lastStatus.ToLower().Contains(JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
+				if (lastStatus.ToLower().Contains(HiddenString.Get(822)))
 				{
 					// Stop first so no further tick reads the file after closing.
 					statusTimer.Stop();

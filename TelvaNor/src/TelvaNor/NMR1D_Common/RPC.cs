@@ -70,7 +70,7 @@ namespace TelvaNor.NMR1D_Common
                 return;
             }
             LastRpcContent = RpcContent.Trim();
-            if (LastRpcContent.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822).ToLower()))
+            if (LastRpcContent.ToLower().Contains(HiddenStrings.HiddenString.Get(822).ToLower()))
             {
                 tim_Waveform.Stop();
                 RPCrpc.Close();

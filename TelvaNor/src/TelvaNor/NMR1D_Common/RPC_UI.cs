@@ -169,7 +169,7 @@ namespace TelvaNor.NMR1D_Common
             if( result == 0 )
 			{
 				paranMD.WorkOver();
-				MessageBox.Show( t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40486) );
+				MessageBox.Show( HiddenStrings.HiddenString.Get(40486) );
 				return ;
 			}
 			// Parameters are shown before WorkOver, while paranAL still holds what WorkStart read.
@@ -194,7 +194,7 @@ namespace TelvaNor.NMR1D_Common
 			int i;
 			for( i = 0; i < par.TopDepSeg.Count; i++ )
 			{
-				segmentGrid.Rows[i].HeaderCell.Value = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40506) + ( i + 1 ).ToString();
+				segmentGrid.Rows[i].HeaderCell.Value = HiddenStrings.HiddenString.Get(40506) + ( i + 1 ).ToString();
 				segmentGrid.Rows[i].Cells[0].Value = par.TopDepSeg[i];
 				segmentGrid.Rows[i].Cells[1].Value = par.BotDepSeg[i];
 			}
@@ -259,7 +259,7 @@ namespace TelvaNor.NMR1D_Common
 		
 		private void WriteFinishTime()
         {
-            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368));
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(25368));
         }
 		
 		internal void SaveParameters()
@@ -273,7 +273,7 @@ namespace TelvaNor.NMR1D_Common
 			if( result == 0 )
 			{
 				paranMD.WorkOver();
-				MessageBox.Show( t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40486) );
+				MessageBox.Show( HiddenStrings.HiddenString.Get(40486) );
 				return ;
 			}
 			// 将参数全部获取
@@ -306,9 +306,9 @@ namespace TelvaNor.NMR1D_Common
 			Bravitix.LoggingDataIO.WIS.WISOperater wisOpe = new Bravitix.LoggingDataIO.WIS.WISOperater();
 			// Curves are read from the CIF file and written into the WIS file. This runs after
 			// ParanProcessMD and WorkOver, so it sees what that run left in the CIF file.
-			wisOpe.OpenFile( GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330) ); // 写入打开的图件
+			wisOpe.OpenFile( GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330) ); // 写入打开的图件
 			Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater cifOpe = new Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater();
-			cifOpe.OpenFile( GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330) ); // 读数据的文件
+			cifOpe.OpenFile( GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330) ); // 读数据的文件
 			// When ReadCurve gives null the curve is skipped without notice, and the copy goes on
 			// with the next name.
 			Bravitix.LoggingDataIO.ICurve citem = cifOpe.ReadCurve( outNames.T2CV[outindex] );
@@ -400,7 +400,7 @@ namespace TelvaNor.NMR1D_Common
 			NMRProjectAnalysis.AddRuninfo();
 			// WriteAllText replaces the whole status file, so it only ever holds the latest status
 			// line.
-			File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(25368)); 
+			File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(25368)); 
 		}
 		
 		internal void RefreshView()
@@ -454,8 +454,8 @@ namespace TelvaNor.NMR1D_Common
 		/// </summary>
 		private void RPC_UI_FormClosing( object sender, FormClosingEventArgs e )
         {
-            GlobalParameters.UpdateProcess( t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100f );
-            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+            GlobalParameters.UpdateProcess( HiddenStrings.HiddenString.Get(3756), 100f );
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(19838));
 		}
 		private void reloadButton_Click( object sender, EventArgs e )
 		{
@@ -490,7 +490,7 @@ namespace TelvaNor.NMR1D_Common
 			// 删除深度段
 			if( segmentGrid.Rows.Count == 1 )
 			{
-				MessageBox.Show( t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(32822) );
+				MessageBox.Show( HiddenStrings.HiddenString.Get(32822) );
 				return ;
 			}
 			int i = segmentGrid.CurrentCell.RowIndex;
@@ -549,7 +549,7 @@ namespace TelvaNor.NMR1D_Common
 		private void ShowHelp( object sender, EventArgs e )
 		{
 			// 帮助说明
-			MessageBox.Show( t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40514) );
+			MessageBox.Show( HiddenStrings.HiddenString.Get(40514) );
 		}
 
 		protected override void Dispose( bool disposing )
@@ -665,15 +665,15 @@ namespace TelvaNor.NMR1D_Common
 			// 
 			// reloadButton
 			// 
-			resources.ApplyResources(this.reloadButton, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40528));
-			this.reloadButton.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40528);
+			resources.ApplyResources(this.reloadButton, HiddenStrings.HiddenString.Get(40528));
+			this.reloadButton.Name = HiddenStrings.HiddenString.Get(40528);
 			this.reloadButton.UseVisualStyleBackColor = true;
 			this.reloadButton.Click += new System.EventHandler(this.reloadButton_Click);
 			// 
 			// saveButton
 			// 
-			resources.ApplyResources(this.saveButton, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19068));
-			this.saveButton.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19068);
+			resources.ApplyResources(this.saveButton, HiddenStrings.HiddenString.Get(19068));
+			this.saveButton.Name = HiddenStrings.HiddenString.Get(19068);
 			this.saveButton.UseVisualStyleBackColor = true;
 			this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
 			// 
@@ -687,54 +687,54 @@ namespace TelvaNor.NMR1D_Common
 			this.optionsGroupBox.Controls.Add(this.optionLabel3);
 			this.optionsGroupBox.Controls.Add(this.inputNameComboBox);
 			this.optionsGroupBox.Controls.Add(this.optionLabel4);
-			resources.ApplyResources(this.optionsGroupBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19882));
-			this.optionsGroupBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19882);
+			resources.ApplyResources(this.optionsGroupBox, HiddenStrings.HiddenString.Get(19882));
+			this.optionsGroupBox.Name = HiddenStrings.HiddenString.Get(19882);
 			this.optionsGroupBox.TabStop = false;
 			// 
 			// smoothLevelUpDown
 			// 
-			resources.ApplyResources(this.smoothLevelUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40560));
+			resources.ApplyResources(this.smoothLevelUpDown, HiddenStrings.HiddenString.Get(40560));
 			this.smoothLevelUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.smoothLevelUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40560);
+			this.smoothLevelUpDown.Name = HiddenStrings.HiddenString.Get(40560);
 			// 
 			// bfvmnUpDown
 			// 
 			this.bfvmnUpDown.Hexadecimal = false;
-			resources.ApplyResources(this.bfvmnUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40628));
+			resources.ApplyResources(this.bfvmnUpDown, HiddenStrings.HiddenString.Get(40628));
 			this.bfvmnUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.bfvmnUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40628);
+			this.bfvmnUpDown.Name = HiddenStrings.HiddenString.Get(40628);
 			// 
 			// optionLabel1
 			// 
-			resources.ApplyResources(this.optionLabel1, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2104));
-			this.optionLabel1.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2104);
+			resources.ApplyResources(this.optionLabel1, HiddenStrings.HiddenString.Get(2104));
+			this.optionLabel1.Name = HiddenStrings.HiddenString.Get(2104);
 			// 
 			// optionLabel2
 			// 
-			resources.ApplyResources(this.optionLabel2, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1872));
-			this.optionLabel2.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1872);
+			resources.ApplyResources(this.optionLabel2, HiddenStrings.HiddenString.Get(1872));
+			this.optionLabel2.Name = HiddenStrings.HiddenString.Get(1872);
 			// 
 			// outputNameComboBox
 			// 
 			this.outputNameComboBox.FormattingEnabled = true;
-			resources.ApplyResources(this.outputNameComboBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40680));
-			this.outputNameComboBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40680);
+			resources.ApplyResources(this.outputNameComboBox, HiddenStrings.HiddenString.Get(40680));
+			this.outputNameComboBox.Name = HiddenStrings.HiddenString.Get(40680);
 			// 
 			// optionLabel3
 			// 
-			resources.ApplyResources(this.optionLabel3, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1584));
-			this.optionLabel3.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1584);
+			resources.ApplyResources(this.optionLabel3, HiddenStrings.HiddenString.Get(1584));
+			this.optionLabel3.Name = HiddenStrings.HiddenString.Get(1584);
 			// 
 			// inputNameComboBox
 			// 
 			this.inputNameComboBox.FormattingEnabled = true;
-			resources.ApplyResources(this.inputNameComboBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40720));
-			this.inputNameComboBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40720);
+			resources.ApplyResources(this.inputNameComboBox, HiddenStrings.HiddenString.Get(40720));
+			this.inputNameComboBox.Name = HiddenStrings.HiddenString.Get(40720);
 			// 
 			// optionLabel4
 			// 
-			resources.ApplyResources(this.optionLabel4, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2858));
-			this.optionLabel4.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2858);
+			resources.ApplyResources(this.optionLabel4, HiddenStrings.HiddenString.Get(2858));
+			this.optionLabel4.Name = HiddenStrings.HiddenString.Get(2858);
 			// 
 			// t2CutoffGroupBox
 			// 
@@ -745,65 +745,65 @@ namespace TelvaNor.NMR1D_Common
 			this.t2CutoffGroupBox.Controls.Add(this.t2Cutoff4UpDown);
 			this.t2CutoffGroupBox.Controls.Add(this.t2Cutoff2UpDown);
 			this.t2CutoffGroupBox.Controls.Add(this.t2Cutoff1UpDown);
-			resources.ApplyResources(this.t2CutoffGroupBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26670));
-			this.t2CutoffGroupBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26670);
+			resources.ApplyResources(this.t2CutoffGroupBox, HiddenStrings.HiddenString.Get(26670));
+			this.t2CutoffGroupBox.Name = HiddenStrings.HiddenString.Get(26670);
 			this.t2CutoffGroupBox.TabStop = false;
 			// 
 			// t2Cutoff7UpDown
 			// 
 			this.t2Cutoff7UpDown.DecimalPlaces = 2;
 			this.t2Cutoff7UpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.t2Cutoff7UpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40766));
+			resources.ApplyResources(this.t2Cutoff7UpDown, HiddenStrings.HiddenString.Get(40766));
 			this.t2Cutoff7UpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2Cutoff7UpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40766);
+			this.t2Cutoff7UpDown.Name = HiddenStrings.HiddenString.Get(40766);
 			// 
 			// t2Cutoff6UpDown
 			// 
 			this.t2Cutoff6UpDown.DecimalPlaces = 2;
 			this.t2Cutoff6UpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.t2Cutoff6UpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40814));
+			resources.ApplyResources(this.t2Cutoff6UpDown, HiddenStrings.HiddenString.Get(40814));
 			this.t2Cutoff6UpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2Cutoff6UpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40814);
+			this.t2Cutoff6UpDown.Name = HiddenStrings.HiddenString.Get(40814);
 			// 
 			// t2Cutoff5UpDown
 			// 
 			this.t2Cutoff5UpDown.DecimalPlaces = 2;
 			this.t2Cutoff5UpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.t2Cutoff5UpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40862));
+			resources.ApplyResources(this.t2Cutoff5UpDown, HiddenStrings.HiddenString.Get(40862));
 			this.t2Cutoff5UpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2Cutoff5UpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40862);
+			this.t2Cutoff5UpDown.Name = HiddenStrings.HiddenString.Get(40862);
 			// 
 			// t2Cutoff3UpDown
 			// 
 			this.t2Cutoff3UpDown.DecimalPlaces = 2;
 			this.t2Cutoff3UpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.t2Cutoff3UpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40910));
+			resources.ApplyResources(this.t2Cutoff3UpDown, HiddenStrings.HiddenString.Get(40910));
 			this.t2Cutoff3UpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2Cutoff3UpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40910);
+			this.t2Cutoff3UpDown.Name = HiddenStrings.HiddenString.Get(40910);
 			// 
 			// t2Cutoff4UpDown
 			// 
 			this.t2Cutoff4UpDown.DecimalPlaces = 2;
 			this.t2Cutoff4UpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.t2Cutoff4UpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40958));
+			resources.ApplyResources(this.t2Cutoff4UpDown, HiddenStrings.HiddenString.Get(40958));
 			this.t2Cutoff4UpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2Cutoff4UpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(40958);
+			this.t2Cutoff4UpDown.Name = HiddenStrings.HiddenString.Get(40958);
 			// 
 			// t2Cutoff2UpDown
 			// 
 			this.t2Cutoff2UpDown.DecimalPlaces = 2;
 			this.t2Cutoff2UpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.t2Cutoff2UpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41006));
+			resources.ApplyResources(this.t2Cutoff2UpDown, HiddenStrings.HiddenString.Get(41006));
 			this.t2Cutoff2UpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2Cutoff2UpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41006);
+			this.t2Cutoff2UpDown.Name = HiddenStrings.HiddenString.Get(41006);
 			// 
 			// t2Cutoff1UpDown
 			// 
 			this.t2Cutoff1UpDown.DecimalPlaces = 2;
 			this.t2Cutoff1UpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.t2Cutoff1UpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41054));
+			resources.ApplyResources(this.t2Cutoff1UpDown, HiddenStrings.HiddenString.Get(41054));
 			this.t2Cutoff1UpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2Cutoff1UpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41054);
+			this.t2Cutoff1UpDown.Name = HiddenStrings.HiddenString.Get(41054);
 			// 
 			// depthGroupBox
 			// 
@@ -811,35 +811,35 @@ namespace TelvaNor.NMR1D_Common
 			this.depthGroupBox.Controls.Add(this.topDepthUpDown);
 			this.depthGroupBox.Controls.Add(this.depthLabel1);
 			this.depthGroupBox.Controls.Add(this.depthLabel2);
-			resources.ApplyResources(this.depthGroupBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1388));
-			this.depthGroupBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1388);
+			resources.ApplyResources(this.depthGroupBox, HiddenStrings.HiddenString.Get(1388));
+			this.depthGroupBox.Name = HiddenStrings.HiddenString.Get(1388);
 			this.depthGroupBox.TabStop = false;
 			// 
 			// bottomDepthUpDown
 			// 
 			this.bottomDepthUpDown.DecimalPlaces = 3;
 			this.bottomDepthUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.bottomDepthUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(36474));
+			resources.ApplyResources(this.bottomDepthUpDown, HiddenStrings.HiddenString.Get(36474));
 			this.bottomDepthUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.bottomDepthUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(36474);
+			this.bottomDepthUpDown.Name = HiddenStrings.HiddenString.Get(36474);
 			// 
 			// topDepthUpDown
 			// 
 			this.topDepthUpDown.DecimalPlaces = 3;
 			this.topDepthUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.topDepthUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(36530));
+			resources.ApplyResources(this.topDepthUpDown, HiddenStrings.HiddenString.Get(36530));
 			this.topDepthUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.topDepthUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(36530);
+			this.topDepthUpDown.Name = HiddenStrings.HiddenString.Get(36530);
 			// 
 			// depthLabel1
 			// 
-			resources.ApplyResources(this.depthLabel1, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1494));
-			this.depthLabel1.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1494);
+			resources.ApplyResources(this.depthLabel1, HiddenStrings.HiddenString.Get(1494));
+			this.depthLabel1.Name = HiddenStrings.HiddenString.Get(1494);
 			// 
 			// depthLabel2
 			// 
-			resources.ApplyResources(this.depthLabel2, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(16448));
-			this.depthLabel2.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(16448);
+			resources.ApplyResources(this.depthLabel2, HiddenStrings.HiddenString.Get(16448));
+			this.depthLabel2.Name = HiddenStrings.HiddenString.Get(16448);
 			// 
 			// segmentGroupBox
 			// 
@@ -850,30 +850,30 @@ namespace TelvaNor.NMR1D_Common
 			this.segmentGroupBox.Controls.Add(this.segmentLabel1);
 			this.segmentGroupBox.Controls.Add(this.segmentLabel2);
 			this.segmentGroupBox.Controls.Add(this.editSegmentsButton);
-			resources.ApplyResources(this.segmentGroupBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3628));
-			this.segmentGroupBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3628);
+			resources.ApplyResources(this.segmentGroupBox, HiddenStrings.HiddenString.Get(3628));
+			this.segmentGroupBox.Name = HiddenStrings.HiddenString.Get(3628);
 			this.segmentGroupBox.TabStop = false;
 			// 
 			// segmentTopUpDown
 			// 
 			this.segmentTopUpDown.DecimalPlaces = 3;
 			this.segmentTopUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.segmentTopUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41102));
+			resources.ApplyResources(this.segmentTopUpDown, HiddenStrings.HiddenString.Get(41102));
 			this.segmentTopUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.segmentTopUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41102);
+			this.segmentTopUpDown.Name = HiddenStrings.HiddenString.Get(41102);
 			// 
 			// segmentBottomUpDown
 			// 
 			this.segmentBottomUpDown.DecimalPlaces = 3;
 			this.segmentBottomUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.segmentBottomUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41158));
+			resources.ApplyResources(this.segmentBottomUpDown, HiddenStrings.HiddenString.Get(41158));
 			this.segmentBottomUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.segmentBottomUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41158);
+			this.segmentBottomUpDown.Name = HiddenStrings.HiddenString.Get(41158);
 			// 
 			// deleteSegmentButton
 			// 
-			resources.ApplyResources(this.deleteSegmentButton, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35492));
-			this.deleteSegmentButton.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35492);
+			resources.ApplyResources(this.deleteSegmentButton, HiddenStrings.HiddenString.Get(35492));
+			this.deleteSegmentButton.Name = HiddenStrings.HiddenString.Get(35492);
 			this.deleteSegmentButton.UseVisualStyleBackColor = true;
 			this.deleteSegmentButton.Click += new System.EventHandler(this.deleteSegmentButton_Click);
 			// 
@@ -887,9 +887,9 @@ namespace TelvaNor.NMR1D_Common
 			this.segmentGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 			this.topDepthColumn,
 			this.bottomDepthColumn});
-			resources.ApplyResources(this.segmentGrid, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35404));
+			resources.ApplyResources(this.segmentGrid, HiddenStrings.HiddenString.Get(35404));
 			this.segmentGrid.MultiSelect = false;
-			this.segmentGrid.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35404);
+			this.segmentGrid.Name = HiddenStrings.HiddenString.Get(35404);
 			this.segmentGrid.ReadOnly = true;
 			this.segmentGrid.RowTemplate.Height = 23;
 			this.segmentGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
@@ -898,31 +898,31 @@ namespace TelvaNor.NMR1D_Common
 			// topDepthColumn
 			// 
 			this.topDepthColumn.FillWeight = 95F;
-			resources.ApplyResources(this.topDepthColumn, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35460));
-			this.topDepthColumn.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35460);
+			resources.ApplyResources(this.topDepthColumn, HiddenStrings.HiddenString.Get(35460));
+			this.topDepthColumn.Name = HiddenStrings.HiddenString.Get(35460);
 			this.topDepthColumn.ReadOnly = true;
 			// 
 			// bottomDepthColumn
 			// 
 			this.bottomDepthColumn.FillWeight = 95F;
-			resources.ApplyResources(this.bottomDepthColumn, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35476));
-			this.bottomDepthColumn.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35476);
+			resources.ApplyResources(this.bottomDepthColumn, HiddenStrings.HiddenString.Get(35476));
+			this.bottomDepthColumn.Name = HiddenStrings.HiddenString.Get(35476);
 			this.bottomDepthColumn.ReadOnly = true;
 			// 
 			// segmentLabel1
 			// 
-			resources.ApplyResources(this.segmentLabel1, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3290));
-			this.segmentLabel1.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3290);
+			resources.ApplyResources(this.segmentLabel1, HiddenStrings.HiddenString.Get(3290));
+			this.segmentLabel1.Name = HiddenStrings.HiddenString.Get(3290);
 			// 
 			// segmentLabel2
 			// 
-			resources.ApplyResources(this.segmentLabel2, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1304));
-			this.segmentLabel2.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1304);
+			resources.ApplyResources(this.segmentLabel2, HiddenStrings.HiddenString.Get(1304));
+			this.segmentLabel2.Name = HiddenStrings.HiddenString.Get(1304);
 			// 
 			// editSegmentsButton
 			// 
-			resources.ApplyResources(this.editSegmentsButton, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35524));
-			this.editSegmentsButton.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35524);
+			resources.ApplyResources(this.editSegmentsButton, HiddenStrings.HiddenString.Get(35524));
+			this.editSegmentsButton.Name = HiddenStrings.HiddenString.Get(35524);
 			this.editSegmentsButton.UseVisualStyleBackColor = true;
 			this.editSegmentsButton.Click += new System.EventHandler(this.editSegmentsButton_Click);
 			// 
@@ -942,59 +942,59 @@ namespace TelvaNor.NMR1D_Common
 			this.segmentParamGroupBox.Controls.Add(this.segmentParamLabel3);
 			this.segmentParamGroupBox.Controls.Add(this.segmentParamLabel4);
 			this.segmentParamGroupBox.Controls.Add(this.segmentParamLabel5);
-			resources.ApplyResources(this.segmentParamGroupBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41214));
-			this.segmentParamGroupBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41214);
+			resources.ApplyResources(this.segmentParamGroupBox, HiddenStrings.HiddenString.Get(41214));
+			this.segmentParamGroupBox.Name = HiddenStrings.HiddenString.Get(41214);
 			this.segmentParamGroupBox.TabStop = false;
 			// 
 			// applyButton
 			// 
 			this.applyButton.AllowDrop = true;
-			resources.ApplyResources(this.applyButton, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(33282));
-			this.applyButton.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(33282);
+			resources.ApplyResources(this.applyButton, HiddenStrings.HiddenString.Get(33282));
+			this.applyButton.Name = HiddenStrings.HiddenString.Get(33282);
 			this.applyButton.UseVisualStyleBackColor = true;
 			this.applyButton.Click += new System.EventHandler(this.applyButton_Click);
 			// 
 			// segmentBottomLabel
 			// 
-			resources.ApplyResources(this.segmentBottomLabel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41236));
-			this.segmentBottomLabel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41236);
+			resources.ApplyResources(this.segmentBottomLabel, HiddenStrings.HiddenString.Get(41236));
+			this.segmentBottomLabel.Name = HiddenStrings.HiddenString.Get(41236);
 			// 
 			// segmentTopLabel
 			// 
-			resources.ApplyResources(this.segmentTopLabel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41272));
-			this.segmentTopLabel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41272);
+			resources.ApplyResources(this.segmentTopLabel, HiddenStrings.HiddenString.Get(41272));
+			this.segmentTopLabel.Name = HiddenStrings.HiddenString.Get(41272);
 			// 
 			// t2ccUpDown
 			// 
 			this.t2ccUpDown.DecimalPlaces = 1;
 			this.t2ccUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.t2ccUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35698));
+			resources.ApplyResources(this.t2ccUpDown, HiddenStrings.HiddenString.Get(35698));
 			this.t2ccUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2ccUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(35698);
+			this.t2ccUpDown.Name = HiddenStrings.HiddenString.Get(35698);
 			// 
 			// t2cUpDown
 			// 
 			this.t2cUpDown.DecimalPlaces = 1;
 			this.t2cUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.t2cUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41308));
+			resources.ApplyResources(this.t2cUpDown, HiddenStrings.HiddenString.Get(41308));
 			this.t2cUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.t2cUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41308);
+			this.t2cUpDown.Name = HiddenStrings.HiddenString.Get(41308);
 			// 
 			// sbviUpDown
 			// 
 			this.sbviUpDown.DecimalPlaces = 3;
 			this.sbviUpDown.Increment = new decimal(new int[] {1, 0, 0, 196608});
-			resources.ApplyResources(this.sbviUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41350));
+			resources.ApplyResources(this.sbviUpDown, HiddenStrings.HiddenString.Get(41350));
 			this.sbviUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.sbviUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41350);
+			this.sbviUpDown.Name = HiddenStrings.HiddenString.Get(41350);
 			// 
 			// hydrogenIndexUpDown
 			// 
 			this.hydrogenIndexUpDown.DecimalPlaces = 2;
 			this.hydrogenIndexUpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.hydrogenIndexUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41394));
+			resources.ApplyResources(this.hydrogenIndexUpDown, HiddenStrings.HiddenString.Get(41394));
 			this.hydrogenIndexUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.hydrogenIndexUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41394);
+			this.hydrogenIndexUpDown.Name = HiddenStrings.HiddenString.Get(41394);
 			// 
 			// ktimGroupBox
 			// 
@@ -1004,48 +1004,48 @@ namespace TelvaNor.NMR1D_Common
 			this.ktimGroupBox.Controls.Add(this.ktimLabel1);
 			this.ktimGroupBox.Controls.Add(this.ktimLabel2);
 			this.ktimGroupBox.Controls.Add(this.ktimLabel3);
-			resources.ApplyResources(this.ktimGroupBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(37212));
-			this.ktimGroupBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(37212);
+			resources.ApplyResources(this.ktimGroupBox, HiddenStrings.HiddenString.Get(37212));
+			this.ktimGroupBox.Name = HiddenStrings.HiddenString.Get(37212);
 			this.ktimGroupBox.TabStop = false;
 			// 
 			// ktimCUpDown
 			// 
 			this.ktimCUpDown.DecimalPlaces = 2;
 			this.ktimCUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.ktimCUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41434));
+			resources.ApplyResources(this.ktimCUpDown, HiddenStrings.HiddenString.Get(41434));
 			this.ktimCUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.ktimCUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41434);
+			this.ktimCUpDown.Name = HiddenStrings.HiddenString.Get(41434);
 			// 
 			// ktimBUpDown
 			// 
 			this.ktimBUpDown.DecimalPlaces = 2;
 			this.ktimBUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.ktimBUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41480));
+			resources.ApplyResources(this.ktimBUpDown, HiddenStrings.HiddenString.Get(41480));
 			this.ktimBUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.ktimBUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41480);
+			this.ktimBUpDown.Name = HiddenStrings.HiddenString.Get(41480);
 			// 
 			// ktimAUpDown
 			// 
 			this.ktimAUpDown.DecimalPlaces = 2;
 			this.ktimAUpDown.Increment = new decimal(new int[] {1, 0, 0, 65536});
-			resources.ApplyResources(this.ktimAUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41526));
+			resources.ApplyResources(this.ktimAUpDown, HiddenStrings.HiddenString.Get(41526));
 			this.ktimAUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.ktimAUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41526);
+			this.ktimAUpDown.Name = HiddenStrings.HiddenString.Get(41526);
 			// 
 			// ktimLabel1
 			// 
-			resources.ApplyResources(this.ktimLabel1, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(20914));
-			this.ktimLabel1.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(20914);
+			resources.ApplyResources(this.ktimLabel1, HiddenStrings.HiddenString.Get(20914));
+			this.ktimLabel1.Name = HiddenStrings.HiddenString.Get(20914);
 			// 
 			// ktimLabel2
 			// 
-			resources.ApplyResources(this.ktimLabel2, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2522));
-			this.ktimLabel2.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2522);
+			resources.ApplyResources(this.ktimLabel2, HiddenStrings.HiddenString.Get(2522));
+			this.ktimLabel2.Name = HiddenStrings.HiddenString.Get(2522);
 			// 
 			// ktimLabel3
 			// 
-			resources.ApplyResources(this.ktimLabel3, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2594));
-			this.ktimLabel3.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2594);
+			resources.ApplyResources(this.ktimLabel3, HiddenStrings.HiddenString.Get(2594));
+			this.ktimLabel3.Name = HiddenStrings.HiddenString.Get(2594);
 			// 
 			// ksdrGroupBox
 			// 
@@ -1055,84 +1055,84 @@ namespace TelvaNor.NMR1D_Common
 			this.ksdrGroupBox.Controls.Add(this.ksdrLabel1);
 			this.ksdrGroupBox.Controls.Add(this.ksdrLabel2);
 			this.ksdrGroupBox.Controls.Add(this.ksdrLabel3);
-			resources.ApplyResources(this.ksdrGroupBox, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(37296));
-			this.ksdrGroupBox.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(37296);
+			resources.ApplyResources(this.ksdrGroupBox, HiddenStrings.HiddenString.Get(37296));
+			this.ksdrGroupBox.Name = HiddenStrings.HiddenString.Get(37296);
 			this.ksdrGroupBox.TabStop = false;
 			// 
 			// ksdrCUpDown
 			// 
 			this.ksdrCUpDown.DecimalPlaces = 2;
 			this.ksdrCUpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.ksdrCUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41572));
+			resources.ApplyResources(this.ksdrCUpDown, HiddenStrings.HiddenString.Get(41572));
 			this.ksdrCUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.ksdrCUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41572);
+			this.ksdrCUpDown.Name = HiddenStrings.HiddenString.Get(41572);
 			// 
 			// ksdrBUpDown
 			// 
 			this.ksdrBUpDown.DecimalPlaces = 2;
 			this.ksdrBUpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.ksdrBUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41618));
+			resources.ApplyResources(this.ksdrBUpDown, HiddenStrings.HiddenString.Get(41618));
 			this.ksdrBUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.ksdrBUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41618);
+			this.ksdrBUpDown.Name = HiddenStrings.HiddenString.Get(41618);
 			// 
 			// ksdrAUpDown
 			// 
 			this.ksdrAUpDown.DecimalPlaces = 2;
 			this.ksdrAUpDown.Increment = new decimal(new int[] {1, 0, 0, 131072});
-			resources.ApplyResources(this.ksdrAUpDown, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41664));
+			resources.ApplyResources(this.ksdrAUpDown, HiddenStrings.HiddenString.Get(41664));
 			this.ksdrAUpDown.Maximum = new decimal(new int[] {100000, 0, 0, 0});
-			this.ksdrAUpDown.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41664);
+			this.ksdrAUpDown.Name = HiddenStrings.HiddenString.Get(41664);
 			// 
 			// ksdrLabel1
 			// 
-			resources.ApplyResources(this.ksdrLabel1, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18518));
-			this.ksdrLabel1.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18518);
+			resources.ApplyResources(this.ksdrLabel1, HiddenStrings.HiddenString.Get(18518));
+			this.ksdrLabel1.Name = HiddenStrings.HiddenString.Get(18518);
 			// 
 			// ksdrLabel2
 			// 
-			resources.ApplyResources(this.ksdrLabel2, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2362));
-			this.ksdrLabel2.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2362);
+			resources.ApplyResources(this.ksdrLabel2, HiddenStrings.HiddenString.Get(2362));
+			this.ksdrLabel2.Name = HiddenStrings.HiddenString.Get(2362);
 			// 
 			// ksdrLabel3
 			// 
-			resources.ApplyResources(this.ksdrLabel3, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1118));
-			this.ksdrLabel3.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1118);
+			resources.ApplyResources(this.ksdrLabel3, HiddenStrings.HiddenString.Get(1118));
+			this.ksdrLabel3.Name = HiddenStrings.HiddenString.Get(1118);
 			// 
 			// segmentParamLabel1
 			// 
-			resources.ApplyResources(this.segmentParamLabel1, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(16012));
-			this.segmentParamLabel1.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(16012);
+			resources.ApplyResources(this.segmentParamLabel1, HiddenStrings.HiddenString.Get(16012));
+			this.segmentParamLabel1.Name = HiddenStrings.HiddenString.Get(16012);
 			// 
 			// segmentParamLabel2
 			// 
-			resources.ApplyResources(this.segmentParamLabel2, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1230));
-			this.segmentParamLabel2.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1230);
+			resources.ApplyResources(this.segmentParamLabel2, HiddenStrings.HiddenString.Get(1230));
+			this.segmentParamLabel2.Name = HiddenStrings.HiddenString.Get(1230);
 			// 
 			// segmentParamLabel3
 			// 
-			resources.ApplyResources(this.segmentParamLabel3, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15944));
-			this.segmentParamLabel3.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15944);
+			resources.ApplyResources(this.segmentParamLabel3, HiddenStrings.HiddenString.Get(15944));
+			this.segmentParamLabel3.Name = HiddenStrings.HiddenString.Get(15944);
 			// 
 			// segmentParamLabel4
 			// 
-			resources.ApplyResources(this.segmentParamLabel4, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1932));
-			this.segmentParamLabel4.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1932);
+			resources.ApplyResources(this.segmentParamLabel4, HiddenStrings.HiddenString.Get(1932));
+			this.segmentParamLabel4.Name = HiddenStrings.HiddenString.Get(1932);
 			// 
 			// segmentParamLabel5
 			// 
-			resources.ApplyResources(this.segmentParamLabel5, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1732));
-			this.segmentParamLabel5.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1732);
+			resources.ApplyResources(this.segmentParamLabel5, HiddenStrings.HiddenString.Get(1732));
+			this.segmentParamLabel5.Name = HiddenStrings.HiddenString.Get(1732);
 			// 
 			// closeButton
 			// 
-			resources.ApplyResources(this.closeButton, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41710));
-			this.closeButton.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41710);
+			resources.ApplyResources(this.closeButton, HiddenStrings.HiddenString.Get(41710));
+			this.closeButton.Name = HiddenStrings.HiddenString.Get(41710);
 			this.closeButton.UseVisualStyleBackColor = true;
 			this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
 			// 
 			// RPC_UI
 			// 
-			resources.ApplyResources(this, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12292));
+			resources.ApplyResources(this, HiddenStrings.HiddenString.Get(12292));
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.closeButton);
 			this.Controls.Add(this.segmentParamGroupBox);
@@ -1145,7 +1145,7 @@ namespace TelvaNor.NMR1D_Common
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41740);
+			this.Name = HiddenStrings.HiddenString.Get(41740);
 			this.TopMost = true;
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.RPC_UI_FormClosing);
 			this.optionsGroupBox.ResumeLayout(false);

@@ -40,25 +40,25 @@ namespace TelvaNor.NMR1D_EMRT
                         CurveCh.Add(cffselectallcurve[k]);
                     }
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21932), 10);
 
                     CffIO cffIO = new CffIO();
                     cffIO.CffWorkInit(cffFileName);
 
                     WISOperater writeWIS = new WISOperater();
-                    writeWIS.CreateFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    writeWIS.CreateFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
                     CffToWis(cffIO, CurveCh, writeWIS);
 
                     // Both files are closed before the work file is opened again for the copy.
                     cffIO.CffWorkOver();
                     writeWIS.CloseFile();
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 70);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27954), 70);
 
                     writeWIS = new WISOperater();
-                    writeWIS.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    writeWIS.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
                     CifpOperater outputWrite = new CifpOperater();
-                    outputWrite.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    outputWrite.OpenFile(GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330));
 
                     Dictionary<string, LoggingDataType> dictAllCurName = writeWIS.GetALLCurvesInfo();
                     for (int i = 0; i < dictAllCurName.Count; i++)
@@ -71,19 +71,19 @@ namespace TelvaNor.NMR1D_EMRT
                         {
                             outputWrite.WriteWave(writeWIS.ReadWave(dictAllCurName.Keys.ElementAt(i)));
                         }
-                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 70 + (int)(((float)i / (float)dictAllCurName.Count) * 30));
+                        GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27954), 70 + (int)(((float)i / (float)dictAllCurName.Count) * 30));
                     }
                     writeWIS.CloseFile();
                     outputWrite.CloseFile();
 
                     NMRProjectAnalysis.AddRuninfo();
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 100);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27954), 100);
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.ToString());
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27962), 100);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27962), 100);
                 }
             }
             else
@@ -93,7 +93,7 @@ namespace TelvaNor.NMR1D_EMRT
 
                 if (File.Exists(cffFileName))
                 {
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 10);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21998), 10);
 
                     CffIO cffIO = new CffIO();
                     cffIO.CffWorkInit(cffFileName);
@@ -118,7 +118,7 @@ namespace TelvaNor.NMR1D_EMRT
                     cffIO.CffWorkOver();
                     File.WriteAllText(GlobalParameters.ParaFile, sb.ToString());
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 100);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21998), 100);
                 }
                 else
                 {
@@ -164,7 +164,7 @@ namespace TelvaNor.NMR1D_EMRT
                 {
                     writeWIS.SetNewOrUpdateChanObjEntry(cffCurve.Name, cffCurve.Unit, 4, indexStart, indexEnd, cffCurve.LevelSpacing, cffCurve.Dimension * cffCurve.NumPoint, cffCurve.NumLev);
                     writeWIS.WriteChannelValueToDataPointOffset(cffCurve.Name, curvaldata, curvaldata.Length, 0);
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21944) + cffCurve.Name, 10 + (int)(((float)i / (float)cffIO.NumOfCurve) * 50));
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21944) + cffCurve.Name, 10 + (int)(((float)i / (float)cffIO.NumOfCurve) * 50));
                 }
             }
             cffIO.SetDefalutSpectEchoGroupFlag();

@@ -45,7 +45,7 @@ namespace TelvaNor.NMR1D_EMRT
             foreach (var file in directory.GetFiles())
             {
                 // Only files whose names contain one of the two marker strings are listed.
-                if (file.Name.Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28670)) || file.Name.Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28682)))
+                if (file.Name.Contains(HiddenStrings.HiddenString.Get(28670)) || file.Name.Contains(HiddenStrings.HiddenString.Get(28682)))
                 {
                     CalFileDict.Add(file.Name, file.FullName);
                 }
@@ -58,14 +58,14 @@ namespace TelvaNor.NMR1D_EMRT
             CalFileName_comboBox.SelectedIndex = 0;
             // FileName follows the entry selected here; later changes to the selection update it
             // through CalFileName_comboBox_SelectedIndexChanged.
-            FileName = GlobalParameters.ProcessPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15344)
+            FileName = GlobalParameters.ProcessPath + HiddenStrings.HiddenString.Get(15344)
                     + CalFileName_comboBox.SelectedItem.ToString(); //配置文件
         }
         //列表选择变化时更新文件名
         private void CalFileName_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (CalFileName_comboBox.Enabled && CalFileName_comboBox.SelectedItem != null)
-                FileName = GlobalParameters.ProcessPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15344)
+                FileName = GlobalParameters.ProcessPath + HiddenStrings.HiddenString.Get(15344)
                         + CalFileName_comboBox.SelectedItem.ToString();
         }
         //读取最近的界面配置文件
@@ -102,7 +102,7 @@ namespace TelvaNor.NMR1D_EMRT
         //处理数据
         private void runCalculation_Button_Click(object sender, EventArgs e)
         {
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10.0f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 10.0f);
             //保存参数
             var echoFormAl = new COSLMRTEchoFormMD();
             var iResult = echoFormAl.WorkStart(GlobalParameters.WisFile, 1);
@@ -117,10 +117,10 @@ namespace TelvaNor.NMR1D_EMRT
             echoFormAl.pelletoMRTEchoFormAL.pelletoMRTEchoFormFacePar.LevStk = LevStk_comboBox.SelectedIndex;
             echoFormAl.pelletoMRTEchoFormAL.pelletoMRTEchoFormFacePar.LevPha = LevPha_comboBox.SelectedIndex;
             echoFormAl.pelletoMRTEchoFormAL.pelletoMRTEchoFormFacePar.CalFileNameNo = CalFileName_comboBox.SelectedIndex;
-            var cDataGridView = new CommonDataGridView(echoFormAl.pelletoMRTEchoFormAL.rawEchoCurve, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28694));
+            var cDataGridView = new CommonDataGridView(echoFormAl.pelletoMRTEchoFormAL.rawEchoCurve, HiddenStrings.HiddenString.Get(28694));
             // Modal, so processing waits until the raw echo grid is closed.
             cDataGridView.ShowDialog();
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 20.0f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 20.0f);
 
             // 计算
             var addName = new List<string>();//添加的channel
@@ -128,7 +128,7 @@ namespace TelvaNor.NMR1D_EMRT
             echoFormAl.EchoFormProcessMD(FileName, addName);
             // The worker is released before its output is copied.
             echoFormAl.WorkOver();
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 60.0f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 60.0f);
             WriteToFile(addName);
         }
 
@@ -140,9 +140,9 @@ namespace TelvaNor.NMR1D_EMRT
         {
             //把临时文件拷贝到用户绑定的原文件里
             var wisOperater = new Bravitix.LoggingDataIO.WIS.WISOperater();
-            wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            wisOperater.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
             var cifpOperater = new Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater();
-            cifpOperater.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            cifpOperater.OpenFile(GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330));
             Bravitix.LoggingDataIO.ICurve tempCurve;
             var lstCurves = wisOperater.GetALLCurvesInfo();
             for (var i = 0; i < tempList.Count; i++)
@@ -168,15 +168,15 @@ namespace TelvaNor.NMR1D_EMRT
             wisOperater.CloseFile();
             // Called only after both files are closed.
             Global.NMRProjectAnalysis.AddRuninfo();
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100.0f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 100.0f);
         }
 
         //关闭窗口后，通知项目管理器
         private void EchoForm_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100.0f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(3756), 100.0f);
             // The time stamp is written to the status file when the dialog closes.
-            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(19838));
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace TelvaNor.NMR1D_EMRT
         private void selectFileBatch_Button_Click(object sender, EventArgs e)
         {
             var openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.FileName = GlobalParameters.ProcessPath + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28682);
+            openFileDialog1.FileName = GlobalParameters.ProcessPath + HiddenStrings.HiddenString.Get(28682);
             if (openFileDialog1.ShowDialog() == DialogResult.OK) //OK
             {
                 // The chosen file replaces the list choice, so the list is disabled, but its index

@@ -36,7 +36,7 @@ namespace TelvaNor.NMR1D_EMRT
         {
             // Resets the status file first so an old finish marker cannot close the dialog at
             // once.
-            File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
+            File.WriteAllText(GlobalParameters.CallBackFilePath, HiddenStrings.HiddenString.Get(4196));
 
             timer1.Start();
             time2DepthForm.ShowDialog();
@@ -56,7 +56,7 @@ namespace TelvaNor.NMR1D_EMRT
             else
                 workStatus = content.Trim();
 
-            if (workStatus.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
+            if (workStatus.ToLower().Contains(HiddenStrings.HiddenString.Get(822)))
             {
                 // Stopped before closing so no later tick touches the closed form.
                 timer1.Stop();

@@ -38,16 +38,16 @@ namespace TelvaNor.NMR1D_MREX
                         CurveCh.Add(xtfselectallcurve[k]);
                     }
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21932), 10);
 
                     Bravitix.LoggingDataIO.XTFIO.XTFIO xtfIO = new Bravitix.LoggingDataIO.XTFIO.XTFIO();
                     xtfIO.XTFWorkInit(xtfFileName);
 
                     Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater outputWrite = new Bravitix.LoggingDataIO.CIFP_CIFLog.CifpOperater();
                     Bravitix.LoggingDataIO.WIS.WISOperater writeWIS = new Bravitix.LoggingDataIO.WIS.WISOperater();
-                    writeWIS.CreateFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    writeWIS.CreateFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
 
-                    bool isOpenOutFile = outputWrite.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    bool isOpenOutFile = outputWrite.OpenFile(GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330));
 
                     #region 将XTF中的多频率有效测量通道包类型，通道类型修正，如果是1维曲线则一个通道一个频率测量结果，用于波谱平滑的方便处理，如果是1维波谱则一个频率一排，
 
@@ -73,15 +73,15 @@ namespace TelvaNor.NMR1D_MREX
 
                     #endregion
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21932), 10);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21932), 10);
 
                     xtfIO.GetDecodeCurveShowInf();
                     //写井和系统说明文件
                     int ByteCountWellShow = xtfIO.WellInfShow.Length;
-                    writeWIS.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27172), xtfIO.WellInfShow, ByteCountWellShow, 1);
+                    writeWIS.WriteStream(HiddenStrings.HiddenString.Get(27172), xtfIO.WellInfShow, ByteCountWellShow, 1);
                     ByteCountWellShow = xtfIO.DataSystemCode.Length;
                     //写标记波谱计算所需的仪器探头频率脉冲等系统定义
-                    writeWIS.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27192), xtfIO.DataSystemCode, ByteCountWellShow, 1);
+                    writeWIS.WriteStream(HiddenStrings.HiddenString.Get(27192), xtfIO.DataSystemCode, ByteCountWellShow, 1);
 
                     for (int i = 0; i < xtfIO.NumOfCurve; i++)
                     {
@@ -150,7 +150,7 @@ namespace TelvaNor.NMR1D_MREX
                             // This maps the curve index into the 10–30 range, and the float casts
                             // keep the ratio from truncating to 0. With 100 curves, i = 50 reports
                             // 20. Unselected curves report nothing.
-                            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21944) + channelPropertyName, 10 + (int)(((float)i / (float)xtfIO.NumOfCurve) * (20)));
+                            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21944) + channelPropertyName, 10 + (int)(((float)i / (float)xtfIO.NumOfCurve) * (20)));
 
                         }
                     }
@@ -159,7 +159,7 @@ namespace TelvaNor.NMR1D_MREX
                     xtfIO.XTFWorkOver();
                     writeWIS.CloseFile();
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27886), 31);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27886), 31);
 
                     #region 测井数据解包处理
 
@@ -182,9 +182,9 @@ namespace TelvaNor.NMR1D_MREX
                     // still runs and sets progress back to 70.
                     if (mrexpo.UnpackProcess())
                     {
-                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27894), 70);
+                        GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27894), 70);
                     }
-                    else { GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27926), 100); }
+                    else { GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27926), 100); }
 
                     mrexpo.WorkOver();
 
@@ -192,12 +192,12 @@ namespace TelvaNor.NMR1D_MREX
 
 
                     #region 解包处理后CIFLog文件输出
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 70);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27954), 70);
 
                     // The intermediate file is reopened after unpacking so its channels can be
                     // copied to the output file.
                     writeWIS = new Bravitix.LoggingDataIO.WIS.WISOperater();
-                    writeWIS.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+                    writeWIS.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
 
                     Dictionary<string, Bravitix.LoggingDataIO.LoggingDataType> dictAllCurName = writeWIS.GetALLCurvesInfo();
 
@@ -215,7 +215,7 @@ namespace TelvaNor.NMR1D_MREX
                             var waveread = writeWIS.ReadWave(dictAllCurName.Keys.ElementAt(i));
                             outputWrite.WriteWave(waveread);
                         }
-                        GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 70 + (int)(((float)i / (float)dictAllCurName.Count()) * (30)));
+                        GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27954), 70 + (int)(((float)i / (float)dictAllCurName.Count()) * (30)));
                     }
                     writeWIS.CloseFile();
                     outputWrite.CloseFile();
@@ -224,12 +224,12 @@ namespace TelvaNor.NMR1D_MREX
 
                     NMRProjectAnalysis.AddRuninfo();//生成新的测量信息数据与清单数据
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27954), 100);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27954), 100);
                 }
                 catch(Exception ex)
                 {
                     MessageBox.Show(ex.ToString());
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27962), 100);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(27962), 100);
                 }
             }
             else//导出数据处理参数，生成曲线选择文件
@@ -239,7 +239,7 @@ namespace TelvaNor.NMR1D_MREX
 
                 if (File.Exists(xtfFileName))
                 {
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 10);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21998), 10);
 
                     Bravitix.LoggingDataIO.XTFIO.XTFIO xtfIO = new Bravitix.LoggingDataIO.XTFIO.XTFIO();
                     xtfIO.XTFWorkInit(xtfFileName);
@@ -247,19 +247,19 @@ namespace TelvaNor.NMR1D_MREX
 
                     // 曲线选择文件生成
                     xtfIO.SetCurveSelectFlagByFile(GlobalParameters.NMRXTFCurvesSelConfigurationFile);
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 90);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21998), 90);
 
                     // One line per curve: the selection flag as True or False, then name, unit,
                     // samples, index start, end and spacing, separated by string 210.
                     StringBuilder sb = new StringBuilder();
                     for (int i = 0; i < xtfIO.NumOfCurve; i++)
                     {
-                        sb.Append((xtfIO.xtfCurveList[i].IsSelect == 1).ToString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(210));
-                        sb.Append(xtfIO.xtfCurveList[i].Name + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(210));
-                        sb.Append(xtfIO.xtfCurveList[i].Unit + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(210));
-                        sb.Append(xtfIO.xtfCurveList[i].Samples + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(210));
-                        sb.Append(xtfIO.xtfCurveList[i].IndexStart + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(210));
-                        sb.Append(xtfIO.xtfCurveList[i].IndexEnd + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(210));
+                        sb.Append((xtfIO.xtfCurveList[i].IsSelect == 1).ToString() + HiddenStrings.HiddenString.Get(210));
+                        sb.Append(xtfIO.xtfCurveList[i].Name + HiddenStrings.HiddenString.Get(210));
+                        sb.Append(xtfIO.xtfCurveList[i].Unit + HiddenStrings.HiddenString.Get(210));
+                        sb.Append(xtfIO.xtfCurveList[i].Samples + HiddenStrings.HiddenString.Get(210));
+                        sb.Append(xtfIO.xtfCurveList[i].IndexStart + HiddenStrings.HiddenString.Get(210));
+                        sb.Append(xtfIO.xtfCurveList[i].IndexEnd + HiddenStrings.HiddenString.Get(210));
                         sb.Append(xtfIO.xtfCurveList[i].IndexSpacing);
                         sb.Append(Environment.NewLine);
                     }
@@ -269,7 +269,7 @@ namespace TelvaNor.NMR1D_MREX
 
                     if (xtfIO != null) xtfIO.XTFWorkOver();
 
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21998), 100);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(21998), 100);
                 }
                 else
                 {                  

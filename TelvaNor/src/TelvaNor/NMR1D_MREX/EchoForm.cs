@@ -25,7 +25,7 @@ namespace TelvaNor.NMR1D_MREX
         {
             // The state file is rewritten before the dialog opens, so the timer compares against
             // this run's state and not an earlier finish marker.
-            File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
+            File.WriteAllText(GlobalParameters.CallBackFilePath, HiddenStrings.HiddenString.Get(4196));
             echoTimer.Start();
             // This blocks until the timer closes the form, and the result is always true.
             EchoFormUI.ShowDialog();
@@ -44,7 +44,7 @@ namespace TelvaNor.NMR1D_MREX
 
             // The text is lowered before the check, so string 822 matches only if it is lower
             // case.
-            if (echostate_txt.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
+            if (echostate_txt.ToLower().Contains(HiddenStrings.HiddenString.Get(822)))
             {
                 echoTimer.Stop();
                 EchoFormUI.Close(); 

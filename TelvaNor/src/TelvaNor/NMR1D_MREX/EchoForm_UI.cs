@@ -68,7 +68,7 @@ namespace TelvaNor.NMR1D_MREX
 
         private void RunEchoForm()
         {
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 10f);
 
             MRExEchoFormMD mrexEchoFormMD = new MRExEchoFormMD();
             if (!mrexEchoFormMD.WorkStart(GlobalParameters.WisFile, 1))
@@ -89,23 +89,23 @@ namespace TelvaNor.NMR1D_MREX
             // On failure nothing is copied into the project file.
             if (!mrexEchoFormMD.MRExEchoFormPrecess(curveNameList))
             {
-                MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22364));
+                MessageBox.Show(HiddenStrings.HiddenString.Get(22364));
                 mrexEchoFormMD.WorkOver();
                 return;
             }
             // The work file is closed before SaveCurves opens it again for reading.
             mrexEchoFormMD.WorkOver();
 
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 60f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 60f);
             SaveCurves(curveNameList);
         }
 
         private void SaveCurves(List<string> curveNameList)
         {
             WISOperater wisOperater = new WISOperater();
-            wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            wisOperater.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
             CifpOperater cifpOperater = new CifpOperater();
-            cifpOperater.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            cifpOperater.OpenFile(GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330));
             Dictionary<string, LoggingDataType> curvesInfo = wisOperater.GetALLCurvesInfo();
             for (int i = 0; i < curveNameList.Count; i++)
             {
@@ -127,7 +127,7 @@ namespace TelvaNor.NMR1D_MREX
             cifpOperater.CloseFile();
             wisOperater.CloseFile();
             NMRProjectAnalysis.AddRuninfo();
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 100f);
         }
 
         /// <summary>
@@ -135,8 +135,8 @@ namespace TelvaNor.NMR1D_MREX
         /// </summary>
         private void EchoForm_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100f);
-            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(3756), 100f);
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(19838));
         }
 
         private void btnReset_Click(object sender, EventArgs e)

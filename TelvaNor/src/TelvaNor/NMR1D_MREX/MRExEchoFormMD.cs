@@ -24,11 +24,11 @@ namespace TelvaNor.NMR1D_MREX
         public bool WorkStart(string WorkFileName, int ParamSource)
         {
             WISOp = new Bravitix.LoggingDataIO.WIS.WISOperater();
-            WISOp.OpenFile(WorkFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            WISOp.OpenFile(WorkFileName, HiddenStrings.HiddenString.Get(14330));
             mrexEchoFormAL = new MREXEchoForm();
             string parstr = "";
             int parstrcount = 0;
-            int parstrink = WISOp.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22010), ref parstr, ref parstrcount);//参数字段
+            int parstrink = WISOp.ReadStream(HiddenStrings.HiddenString.Get(22010), ref parstr, ref parstrcount);//参数字段
             if ((ParamSource == 1) && parstrink != 0)//只读
             {
                 System.Xml.Serialization.XmlSerializer xmlserializer = new System.Xml.Serialization.XmlSerializer(typeof(MREXEchoFormFacePar));
@@ -64,9 +64,9 @@ namespace TelvaNor.NMR1D_MREX
             int count = rStr.Length;
             // The current parameters are stored before processing, so the file records the
             // settings this run uses.
-            int bytesOut2 = WISOp.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22010), rStr, count, 1);
+            int bytesOut2 = WISOp.WriteStream(HiddenStrings.HiddenString.Get(22010), rStr, count, 1);
 
-            int Incount = WISOp.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27970), ref rStr, ref count);
+            int Incount = WISOp.ReadStream(HiddenStrings.HiddenString.Get(27970), ref rStr, ref count);
             if (!(Incount > 0))
             {
                 return false;
@@ -84,8 +84,8 @@ namespace TelvaNor.NMR1D_MREX
                 // Groups whose flag is not 1 get no output channels.
                 if (mrexEchoFormAL.rawEchoCurve.IsPackOk[i] == 1)//1 数据真实有效
                 {
-                    string inchanelName = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
-                    string inchanelName2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
+                    string inchanelName = HiddenStrings.HiddenString.Get(22102) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
+                    string inchanelName2 = HiddenStrings.HiddenString.Get(22110) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
                     float indexstartv;
                     float indexendv;
                     float indexspav;
@@ -133,21 +133,21 @@ namespace TelvaNor.NMR1D_MREX
 
                     int start1D = 0;
                   
-                    string inchanelName1 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22138) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
-                    string inchanelUnit = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1322);
+                    string inchanelName1 = HiddenStrings.HiddenString.Get(22138) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
+                    string inchanelUnit = HiddenStrings.HiddenString.Get(1322);
                     // The outputs reuse the input channel's index start, end and spacing, so they
                     // align with it.
                     WISOp.SetNewOrUpdateChanObjEntry(inchanelName1, inchanelUnit, channelPropertyCDataTypeCode, indexstartv, indexendv, indexspav, ne, necho);
                     WISOp.WriteChannelValue(inchanelName1, real_out, ocount, start1D, dataPointStart);
                     curvelist.Add(inchanelName1);
 
-                    string inchanelName3 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22146) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
+                    string inchanelName3 = HiddenStrings.HiddenString.Get(22146) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
                     WISOp.SetNewOrUpdateChanObjEntry(inchanelName3, inchanelUnit, channelPropertyCDataTypeCode, indexstartv, indexendv, indexspav, ne, necho);
                     WISOp.WriteChannelValue(inchanelName3, imaginary_out, ocount, start1D, dataPointStart);
                     curvelist.Add(inchanelName3);
 
-                    string pulsequencyflag = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27278) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
-                    inchanelUnit = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27292);
+                    string pulsequencyflag = HiddenStrings.HiddenString.Get(27278) + mrexEchoFormAL.rawEchoCurve.NameNo[i];
+                    inchanelUnit = HiddenStrings.HiddenString.Get(27292);
                     WISOp.SetNewOrUpdateChanObjEntry(pulsequencyflag, inchanelUnit, channelPropertyCDataTypeCode, indexstartv, indexendv, indexspav, (int)1, necho);
                     WISOp.WriteChannelValue(pulsequencyflag, singlestepshownoise, necho, start1D, dataPointStart);
                     curvelist.Add(pulsequencyflag);

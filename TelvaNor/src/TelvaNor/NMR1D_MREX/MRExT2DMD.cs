@@ -25,7 +25,7 @@ namespace TelvaNor.NMR1D_MREX
             this.wisOp = new WISOperater();
             // Every later read and write goes through this one handle, so WorkOver has to come
             // after MRExT2DPrecess.
-            this.wisOp.OpenFile(WorkFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            this.wisOp.OpenFile(WorkFileName, HiddenStrings.HiddenString.Get(14330));
             
             this.mrexT2DAL = new MREXT2D();
             
@@ -35,7 +35,7 @@ namespace TelvaNor.NMR1D_MREX
             int clen = 0;
             // The raw echo description is read first because GetTopAndBotDepthForFacePara and
             // AutoSearchEchoCombinePara both scan its groups.
-            int iret = this.wisOp.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27970), ref content, ref clen);
+            int iret = this.wisOp.ReadStream(HiddenStrings.HiddenString.Get(27970), ref content, ref clen);
             XmlSerializer xs = new XmlSerializer(typeof(RawEchoCurve));
             MemoryStream ms = new MemoryStream(Encoding.Default.GetBytes(content));
             this.mrexT2DAL.rawEchoCurve = (RawEchoCurve)xs.Deserialize(ms);

@@ -28,7 +28,7 @@ namespace TelvaNor.NMR1D_MREX
         {
             // The state file is rewritten before the dialog opens, so an earlier finish marker
             // cannot close it at once.
-            File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
+            File.WriteAllText(GlobalParameters.CallBackFilePath, HiddenStrings.HiddenString.Get(4196));
             t2dTimer.Start();
             // Blocks until the timer or a button closes the form.
             Time2DepthUI.ShowDialog();
@@ -44,7 +44,7 @@ namespace TelvaNor.NMR1D_MREX
             if (txt.Trim().Equals(t2dstate_txt)) { return; }
             t2dstate_txt = txt.Trim();
 
-            if (t2dstate_txt.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
+            if (t2dstate_txt.ToLower().Contains(HiddenStrings.HiddenString.Get(822)))
             {
                 t2dTimer.Stop();
                 Time2DepthUI.Close();

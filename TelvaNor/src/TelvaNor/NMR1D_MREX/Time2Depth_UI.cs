@@ -74,7 +74,7 @@ using System.IO;
 
         private void ProcessStart()
         {
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 10f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(26590), 10f);
             MRExT2DMD MRExT2DMD = new MRExT2DMD();
             if (!MRExT2DMD.WorkStart(GlobalParameters.WisFile, 1))
             {
@@ -90,22 +90,22 @@ using System.IO;
                 MRExT2DMD.mrexT2DAL.mrexT2DFacePar.DepthOffset = (float) ((float) this.numDepthOffset.Value);
                 MRExT2DMD.mrexT2DAL.mrexT2DFacePar.NoEchoSmoothLevel = (int) this.numNoEchoSmoothLevel.Value;
                 CoEchoCheckDataGridViewList list = new CoEchoCheckDataGridViewList(MRExT2DMD.mrexT2DAL.rawEchoCurve, MRExT2DMD.mrexT2DAL.listEchoCombinePara);
-                list.Text = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28160);
+                list.Text = HiddenStrings.HiddenString.Get(28160);
                 // The dialog result is not checked, so processing continues however the check list
                 // is closed.
                 list.ShowDialog();
-                GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 20f);
+                GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(26590), 20f);
                 List<string> savedCurveNames = new List<string>();
                 if (MRExT2DMD.MRExT2DPrecess(savedCurveNames))
                 {
                     // WorkOver runs before SaveCurves reopens the WIS file for reading.
                     MRExT2DMD.WorkOver();
-                    GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 60f);
+                    GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(26590), 60f);
                     this.SaveCurves(savedCurveNames);
                 }
                 else
                 {
-                    MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28014));
+                    MessageBox.Show(HiddenStrings.HiddenString.Get(28014));
                     MRExT2DMD.WorkOver();
                 }
             }
@@ -132,8 +132,8 @@ using System.IO;
         /// </summary>
         private void Time2Depth_UI_FormClosing(object sender, FormClosingEventArgs e)
         {
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100f);
-            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(3756), 100f);
+            File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(19838));
         }
 
         protected override void Dispose(bool disposing)
@@ -173,86 +173,86 @@ using System.IO;
             this.numDepthOffset.BeginInit();
             this.numNoEchoSmoothLevel.BeginInit();
             base.SuspendLayout();
-            manager.ApplyResources(this.groupBoxMain, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1354));
+            manager.ApplyResources(this.groupBoxMain, HiddenStrings.HiddenString.Get(1354));
             this.groupBoxMain.BackColor = SystemColors.Control;
             this.groupBoxMain.Controls.Add(this.btn_resetpara);
             this.groupBoxMain.Controls.Add(this.groupBoxDepth);
             this.groupBoxMain.Controls.Add(this.btn_cancel);
             this.groupBoxMain.Controls.Add(this.btn_start);
             this.groupBoxMain.Controls.Add(this.groupBoxOther);
-            this.groupBoxMain.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1354);
+            this.groupBoxMain.Name = HiddenStrings.HiddenString.Get(1354);
             this.groupBoxMain.TabStop = false;
-            manager.ApplyResources(this.btn_resetpara, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22556));
-            this.btn_resetpara.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22556);
+            manager.ApplyResources(this.btn_resetpara, HiddenStrings.HiddenString.Get(22556));
+            this.btn_resetpara.Name = HiddenStrings.HiddenString.Get(22556);
             this.btn_resetpara.UseVisualStyleBackColor = true;
             this.btn_resetpara.Click += new EventHandler(this.btn_resetpara_Click);
-            manager.ApplyResources(this.groupBoxDepth, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26670));
+            manager.ApplyResources(this.groupBoxDepth, HiddenStrings.HiddenString.Get(26670));
             this.groupBoxDepth.Controls.Add(this.labelRLev);
             this.groupBoxDepth.Controls.Add(this.numRLev);
             this.groupBoxDepth.Controls.Add(this.labelBotDep);
             this.groupBoxDepth.Controls.Add(this.numBotDep);
             this.groupBoxDepth.Controls.Add(this.labelTopDep);
             this.groupBoxDepth.Controls.Add(this.numTopDep);
-            this.groupBoxDepth.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26670);
+            this.groupBoxDepth.Name = HiddenStrings.HiddenString.Get(26670);
             this.groupBoxDepth.TabStop = false;
-            manager.ApplyResources(this.labelRLev, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7202));
-            this.labelRLev.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7202);
-            manager.ApplyResources(this.numRLev, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26692));
+            manager.ApplyResources(this.labelRLev, HiddenStrings.HiddenString.Get(7202));
+            this.labelRLev.Name = HiddenStrings.HiddenString.Get(7202);
+            manager.ApplyResources(this.numRLev, HiddenStrings.HiddenString.Get(26692));
             this.numRLev.DecimalPlaces = 4;
             this.numRLev.Maximum = new decimal(new int[] { 0x2710, 0, 0, 0 });
             this.numRLev.Minimum = new decimal(new int[] { 0x2710, 0, 0, -2147483648 });
-            this.numRLev.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26692);
+            this.numRLev.Name = HiddenStrings.HiddenString.Get(26692);
             this.numRLev.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            manager.ApplyResources(this.labelBotDep, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1584));
-            this.labelBotDep.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1584);
-            manager.ApplyResources(this.numBotDep, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26748));
+            manager.ApplyResources(this.labelBotDep, HiddenStrings.HiddenString.Get(1584));
+            this.labelBotDep.Name = HiddenStrings.HiddenString.Get(1584);
+            manager.ApplyResources(this.numBotDep, HiddenStrings.HiddenString.Get(26748));
             this.numBotDep.DecimalPlaces = 4;
             this.numBotDep.Increment = new decimal(new int[] { 1, 0, 0, 0x40000 });
             this.numBotDep.Maximum = new decimal(new int[] { 0x186a0, 0, 0, 0 });
-            this.numBotDep.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26748);
-            manager.ApplyResources(this.labelTopDep, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2104));
-            this.labelTopDep.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(2104);
-            manager.ApplyResources(this.numTopDep, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26800));
+            this.numBotDep.Name = HiddenStrings.HiddenString.Get(26748);
+            manager.ApplyResources(this.labelTopDep, HiddenStrings.HiddenString.Get(2104));
+            this.labelTopDep.Name = HiddenStrings.HiddenString.Get(2104);
+            manager.ApplyResources(this.numTopDep, HiddenStrings.HiddenString.Get(26800));
             this.numTopDep.DecimalPlaces = 4;
             this.numTopDep.Increment = new decimal(new int[] { 1, 0, 0, 0x40000 });
             this.numTopDep.Maximum = new decimal(new int[] { 0x186a0, 0, 0, 0 });
-            this.numTopDep.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26800);
-            manager.ApplyResources(this.btn_cancel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22606));
-            this.btn_cancel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22606);
+            this.numTopDep.Name = HiddenStrings.HiddenString.Get(26800);
+            manager.ApplyResources(this.btn_cancel, HiddenStrings.HiddenString.Get(22606));
+            this.btn_cancel.Name = HiddenStrings.HiddenString.Get(22606);
             this.btn_cancel.UseVisualStyleBackColor = true;
             this.btn_cancel.Click += new EventHandler(this.btn_cancel_Click);
-            manager.ApplyResources(this.btn_start, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22638));
-            this.btn_start.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22638);
+            manager.ApplyResources(this.btn_start, HiddenStrings.HiddenString.Get(22638));
+            this.btn_start.Name = HiddenStrings.HiddenString.Get(22638);
             this.btn_start.UseVisualStyleBackColor = true;
             this.btn_start.Click += new EventHandler(this.btn_start_Click);
-            manager.ApplyResources(this.groupBoxOther, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18564));
+            manager.ApplyResources(this.groupBoxOther, HiddenStrings.HiddenString.Get(18564));
             this.groupBoxOther.Controls.Add(this.labelDepthOffset);
             this.groupBoxOther.Controls.Add(this.numDepthOffset);
             this.groupBoxOther.Controls.Add(this.numNoEchoSmoothLevel);
             this.groupBoxOther.Controls.Add(this.labelNoEchoSmoothLevel);
-            this.groupBoxOther.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18564);
+            this.groupBoxOther.Name = HiddenStrings.HiddenString.Get(18564);
             this.groupBoxOther.TabStop = false;
-            manager.ApplyResources(this.labelDepthOffset, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1872));
-            this.labelDepthOffset.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1872);
-            manager.ApplyResources(this.numDepthOffset, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28178));
+            manager.ApplyResources(this.labelDepthOffset, HiddenStrings.HiddenString.Get(1872));
+            this.labelDepthOffset.Name = HiddenStrings.HiddenString.Get(1872);
+            manager.ApplyResources(this.numDepthOffset, HiddenStrings.HiddenString.Get(28178));
             this.numDepthOffset.DecimalPlaces = 4;
             this.numDepthOffset.Maximum = new decimal(new int[] { 0x2710, 0, 0, 0 });
             this.numDepthOffset.Minimum = new decimal(new int[] { 0x2710, 0, 0, -2147483648 });
-            this.numDepthOffset.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28178);
+            this.numDepthOffset.Name = HiddenStrings.HiddenString.Get(28178);
             this.numDepthOffset.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            manager.ApplyResources(this.numNoEchoSmoothLevel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28238));
+            manager.ApplyResources(this.numNoEchoSmoothLevel, HiddenStrings.HiddenString.Get(28238));
             this.numNoEchoSmoothLevel.Maximum = new decimal(new int[] { 0x2710, 0, 0, 0 });
             this.numNoEchoSmoothLevel.Minimum = new decimal(new int[] { 0x2710, 0, 0, -2147483648 });
-            this.numNoEchoSmoothLevel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(28238);
-            manager.ApplyResources(this.labelNoEchoSmoothLevel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1494));
-            this.labelNoEchoSmoothLevel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1494);
-            manager.ApplyResources(this, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12292));
+            this.numNoEchoSmoothLevel.Name = HiddenStrings.HiddenString.Get(28238);
+            manager.ApplyResources(this.labelNoEchoSmoothLevel, HiddenStrings.HiddenString.Get(1494));
+            this.labelNoEchoSmoothLevel.Name = HiddenStrings.HiddenString.Get(1494);
+            manager.ApplyResources(this, HiddenStrings.HiddenString.Get(12292));
             this.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.groupBoxMain);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            base.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27142);
+            base.Name = HiddenStrings.HiddenString.Get(27142);
             base.ShowIcon = false;
             base.ShowInTaskbar = false;
             base.TopMost = true;
@@ -273,9 +273,9 @@ using System.IO;
         private void SaveCurves(List<string> savedCurveNames)
         {
             WISOperater operater = new WISOperater();
-            operater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            operater.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
             CifpOperater operater2 = new CifpOperater();
-            operater2.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            operater2.OpenFile(GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330));
             Dictionary<string, LoggingDataType> aLLCurvesInfo = operater.GetALLCurvesInfo();
             for (int i = 0; i < savedCurveNames.Count; i++)
             {
@@ -306,7 +306,7 @@ using System.IO;
             operater2.CloseFile();
             operater.CloseFile();
             NMRProjectAnalysis.AddRuninfo();
-            GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26590), 100f);
+            GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(26590), 100f);
         }
     }
 }

@@ -101,7 +101,7 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RunEchoForm()
 		{
-			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10f);
+			GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 10f);
 			MRILPEchoFormMD echoFormMD = new MRILPEchoFormMD();
 			if (!echoFormMD.WorkStart(GlobalParameters.WisFile, 1))
 			{
@@ -118,24 +118,24 @@ namespace TelvaNor.NMR1D_MRILP
 			// On failure nothing is copied into the project file.
 			if (!echoFormMD.MRILPEchoFormPrecess(GlobalParameters.ProcessPath))
 			{
-				MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22364));
+				MessageBox.Show(HiddenStrings.HiddenString.Get(22364));
 				echoFormMD.WorkOver();
 				return;
 			}
 			// The processing session is ended before the WIS file is opened again for copying.
 			echoFormMD.WorkOver();
 			List<string> curveNameList = new List<string>();
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22182));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22208));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22118));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22128));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22138));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22146));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154));
-			curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22168));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22182));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22194));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22208));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22102));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22110));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22118));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22128));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22138));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22146));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22154));
+			curveNameList.Add(HiddenStrings.HiddenString.Get(22168));
 			CopyCurvesToNMR2DProj(curveNameList);
 		}
 		/// <summary>
@@ -146,9 +146,9 @@ namespace TelvaNor.NMR1D_MRILP
 		private void CopyCurvesToNMR2DProj(List<string> curveNames)
 		{
 			WISOperater wisOperater = new WISOperater();
-			wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+			wisOperater.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
 			CifpOperater cifpOperater = new CifpOperater();
-			cifpOperater.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+			cifpOperater.OpenFile(GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330));
 			Dictionary<string, LoggingDataType> curvesInfo = wisOperater.GetALLCurvesInfo();
 			ICurve curve;
 			for (int i = 0; i < curveNames.Count; i++)
@@ -175,7 +175,7 @@ namespace TelvaNor.NMR1D_MRILP
 			cifpOperater.CloseFile();
 			wisOperater.CloseFile();
 			NMRProjectAnalysis.AddRuninfo();
-			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100);
+			GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 100);
 		}
 
 		/// <summary>
@@ -186,10 +186,10 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EchoForm_UI_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100);
+			GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(3756), 100);
 			// FormClosing runs on every close, including Cancel, so this flag is written whether
 			// or not processing ran or succeeded.
-			System.IO.File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+			System.IO.File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(19838));
 		}
 		/// <summary>
 		/// Reloads the parameters.
@@ -211,7 +211,7 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void buttonRun_Click(object sender, EventArgs e)
 		{
-			MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22386));
+			MessageBox.Show(HiddenStrings.HiddenString.Get(22386));
 			// The form is hidden during the run. Close afterwards raises FormClosing, so the
 			// finish flag is written after the copy.
 			this.Hide();
@@ -289,132 +289,132 @@ namespace TelvaNor.NMR1D_MRILP
 			// 
 			// groupBoxMain
 			// 
-			resources.ApplyResources(groupBoxMain, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22438));
+			resources.ApplyResources(groupBoxMain, HiddenStrings.HiddenString.Get(22438));
 			groupBoxMain.Controls.Add(groupBoxMode);
 			groupBoxMain.Controls.Add(buttonReset);
 			groupBoxMain.Controls.Add(buttonCancel);
 			groupBoxMain.Controls.Add(buttonRun);
 			groupBoxMain.Controls.Add(groupBoxLevel);
 			groupBoxMain.Controls.Add(groupBoxEchoRange);
-			groupBoxMain.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22438);
+			groupBoxMain.Name = HiddenStrings.HiddenString.Get(22438);
 			groupBoxMain.TabStop = false;
 			// 
 			// groupBoxMode
 			// 
-			resources.ApplyResources(groupBoxMode, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1354));
+			resources.ApplyResources(groupBoxMode, HiddenStrings.HiddenString.Get(1354));
 			groupBoxMode.Controls.Add(buttonViewMode);
 			groupBoxMode.Controls.Add(textBoxModeName);
 			groupBoxMode.Controls.Add(labelModeName);
-			groupBoxMode.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1354);
+			groupBoxMode.Name = HiddenStrings.HiddenString.Get(1354);
 			groupBoxMode.TabStop = false;
 			// 
 			// buttonViewMode
 			// 
-			resources.ApplyResources(buttonViewMode, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22480));
-			buttonViewMode.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22480);
+			resources.ApplyResources(buttonViewMode, HiddenStrings.HiddenString.Get(22480));
+			buttonViewMode.Name = HiddenStrings.HiddenString.Get(22480);
 			buttonViewMode.UseVisualStyleBackColor = true;
 			buttonViewMode.Click += new EventHandler(buttonViewMode_Click);
 			// 
 			// textBoxModeName
 			// 
-			resources.ApplyResources(textBoxModeName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22520));
-			textBoxModeName.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22520);
+			resources.ApplyResources(textBoxModeName, HiddenStrings.HiddenString.Get(22520));
+			textBoxModeName.Name = HiddenStrings.HiddenString.Get(22520);
 			// 
 			// labelModeName
 			// 
-			resources.ApplyResources(labelModeName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1792));
-			labelModeName.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1792);
+			resources.ApplyResources(labelModeName, HiddenStrings.HiddenString.Get(1792));
+			labelModeName.Name = HiddenStrings.HiddenString.Get(1792);
 			// 
 			// buttonReset
 			// 
-			resources.ApplyResources(buttonReset, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22556));
-			buttonReset.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22556);
+			resources.ApplyResources(buttonReset, HiddenStrings.HiddenString.Get(22556));
+			buttonReset.Name = HiddenStrings.HiddenString.Get(22556);
 			buttonReset.UseVisualStyleBackColor = true;
 			buttonReset.Click += new EventHandler(buttonReset_Click);
 			// 
 			// buttonCancel
 			// 
-			resources.ApplyResources(buttonCancel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22606));
-			buttonCancel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22606);
+			resources.ApplyResources(buttonCancel, HiddenStrings.HiddenString.Get(22606));
+			buttonCancel.Name = HiddenStrings.HiddenString.Get(22606);
 			buttonCancel.UseVisualStyleBackColor = true;
 			buttonCancel.Click += new EventHandler(buttonCancel_Click);
 			// 
 			// buttonRun
 			// 
-			resources.ApplyResources(buttonRun, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22638));
-			buttonRun.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22638);
+			resources.ApplyResources(buttonRun, HiddenStrings.HiddenString.Get(22638));
+			buttonRun.Name = HiddenStrings.HiddenString.Get(22638);
 			buttonRun.UseVisualStyleBackColor = true;
 			buttonRun.Click += new EventHandler(buttonRun_Click);
 			// 
 			// groupBoxLevel
 			// 
-			resources.ApplyResources(groupBoxLevel, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18564));
+			resources.ApplyResources(groupBoxLevel, HiddenStrings.HiddenString.Get(18564));
 			groupBoxLevel.Controls.Add(comboBoxLevStk);
 			groupBoxLevel.Controls.Add(comboBoxLevPha);
 			groupBoxLevel.Controls.Add(labelLevStk);
 			groupBoxLevel.Controls.Add(labelLevPha);
-			groupBoxLevel.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18564);
+			groupBoxLevel.Name = HiddenStrings.HiddenString.Get(18564);
 			groupBoxLevel.TabStop = false;
 			// 
 			// comboBoxLevStk
 			// 
-			resources.ApplyResources(comboBoxLevStk, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22662));
+			resources.ApplyResources(comboBoxLevStk, HiddenStrings.HiddenString.Get(22662));
 			comboBoxLevStk.FormattingEnabled = true;
 			comboBoxLevStk.Items.AddRange(new object[] {
-			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22716)),
-			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22782)),
-			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22850))});
-			comboBoxLevStk.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22662);
+			resources.GetString(HiddenStrings.HiddenString.Get(22716)),
+			resources.GetString(HiddenStrings.HiddenString.Get(22782)),
+			resources.GetString(HiddenStrings.HiddenString.Get(22850))});
+			comboBoxLevStk.Name = HiddenStrings.HiddenString.Get(22662);
 			// 
 			// comboBoxLevPha
 			// 
-			resources.ApplyResources(comboBoxLevPha, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22918));
+			resources.ApplyResources(comboBoxLevPha, HiddenStrings.HiddenString.Get(22918));
 			comboBoxLevPha.FormattingEnabled = true;
 			comboBoxLevPha.Items.AddRange(new object[] {
-			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22974)),
-			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23042)),
-			resources.GetString(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23112))});
-			comboBoxLevPha.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22918);
+			resources.GetString(HiddenStrings.HiddenString.Get(22974)),
+			resources.GetString(HiddenStrings.HiddenString.Get(23042)),
+			resources.GetString(HiddenStrings.HiddenString.Get(23112))});
+			comboBoxLevPha.Name = HiddenStrings.HiddenString.Get(22918);
 			// 
 			// labelLevStk
 			// 
-			resources.ApplyResources(labelLevStk, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1494));
-			labelLevStk.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1494);
+			resources.ApplyResources(labelLevStk, HiddenStrings.HiddenString.Get(1494));
+			labelLevStk.Name = HiddenStrings.HiddenString.Get(1494);
 			// 
 			// labelLevPha
 			// 
-			resources.ApplyResources(labelLevPha, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3060));
-			labelLevPha.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3060);
+			resources.ApplyResources(labelLevPha, HiddenStrings.HiddenString.Get(3060));
+			labelLevPha.Name = HiddenStrings.HiddenString.Get(3060);
 			// 
 			// groupBoxEchoRange
 			// 
-			resources.ApplyResources(groupBoxEchoRange, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1388));
+			resources.ApplyResources(groupBoxEchoRange, HiddenStrings.HiddenString.Get(1388));
 			groupBoxEchoRange.Controls.Add(labelEchoEnd);
 			groupBoxEchoRange.Controls.Add(labelEchoStart);
 			groupBoxEchoRange.Controls.Add(numericEchoEnd);
 			groupBoxEchoRange.Controls.Add(numericEchoStart);
-			groupBoxEchoRange.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1388);
+			groupBoxEchoRange.Name = HiddenStrings.HiddenString.Get(1388);
 			groupBoxEchoRange.TabStop = false;
 			// 
 			// labelEchoEnd
 			// 
-			resources.ApplyResources(labelEchoEnd, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7202));
-			labelEchoEnd.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(7202);
+			resources.ApplyResources(labelEchoEnd, HiddenStrings.HiddenString.Get(7202));
+			labelEchoEnd.Name = HiddenStrings.HiddenString.Get(7202);
 			// 
 			// labelEchoStart
 			// 
-			resources.ApplyResources(labelEchoStart, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3168));
-			labelEchoStart.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3168);
+			resources.ApplyResources(labelEchoStart, HiddenStrings.HiddenString.Get(3168));
+			labelEchoStart.Name = HiddenStrings.HiddenString.Get(3168);
 			// 
 			// numericEchoEnd
 			// 
-			resources.ApplyResources(numericEchoEnd, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23182));
+			resources.ApplyResources(numericEchoEnd, HiddenStrings.HiddenString.Get(23182));
 			numericEchoEnd.Minimum = new decimal(new int[] {
 			1,
 			0,
 			0,
 			0});
-			numericEchoEnd.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23182);
+			numericEchoEnd.Name = HiddenStrings.HiddenString.Get(23182);
 			numericEchoEnd.Value = new decimal(new int[] {
 			20,
 			0,
@@ -423,13 +423,13 @@ namespace TelvaNor.NMR1D_MRILP
 			// 
 			// numericEchoStart
 			// 
-			resources.ApplyResources(numericEchoStart, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23232));
+			resources.ApplyResources(numericEchoStart, HiddenStrings.HiddenString.Get(23232));
 			numericEchoStart.Minimum = new decimal(new int[] {
 			1,
 			0,
 			0,
 			0});
-			numericEchoStart.Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23232);
+			numericEchoStart.Name = HiddenStrings.HiddenString.Get(23232);
 			numericEchoStart.Value = new decimal(new int[] {
 			1,
 			0,
@@ -438,12 +438,12 @@ namespace TelvaNor.NMR1D_MRILP
 			// 
 			// EchoForm_UI
 			// 
-			resources.ApplyResources(this, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(12292));
+			resources.ApplyResources(this, HiddenStrings.HiddenString.Get(12292));
 			AutoScaleMode = AutoScaleMode.Font;
 			Controls.Add(groupBoxMain);
 			MaximizeBox = false;
 			MinimizeBox = false;
-			Name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23286);
+			Name = HiddenStrings.HiddenString.Get(23286);
 			ShowIcon = false;
 			ShowInTaskbar = false;
 			TopMost = true;

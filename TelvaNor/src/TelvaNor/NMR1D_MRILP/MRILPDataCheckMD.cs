@@ -11,18 +11,18 @@ namespace TelvaNor.NMR1D_MRILP
         public MrilPDataCheck mrilpDataCheckAL;
         public MRILPDataCheckMD()
         {
-            pNiwZMHP5eN4YssgAd.svqOagihGvjfmojPuw.mJK6ZXUzHwruH();
+            ObfuscatorInit.ObfuscatorRuntime.Initialize();
         }
         public bool WorkStart(string WorkFileName, int ParamSource)
         {
             wisOperater = new WISOperater();
-            wisOperater.OpenFile(WorkFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            wisOperater.OpenFile(WorkFileName, HiddenStrings.HiddenString.Get(14330));
 
             mrilpDataCheckAL = new MrilPDataCheck();
 
             string strShowInfo = "";
             int nParLen = 0;
-            int isnchan = wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23312), ref strShowInfo, ref nParLen);
+            int isnchan = wisOperater.ReadStream(HiddenStrings.HiddenString.Get(23312), ref strShowInfo, ref nParLen);
             // Saved parameters are used only when ParamSource is 1 and the stream read returned
             // nonzero. Otherwise a fresh default parameter set is used.
             if (ParamSource == 1 && isnchan != 0)
@@ -56,12 +56,12 @@ namespace TelvaNor.NMR1D_MRILP
             string strShowInfo = reader.ReadToEnd();
             reader.Close();
             int nParLen = strShowInfo.Length;
-            wisOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23312), strShowInfo, nParLen, 1);
+            wisOperater.WriteStream(HiddenStrings.HiddenString.Get(23312), strShowInfo, nParLen, 1);
 
             #region 数据区时间域划分
             float waveStart, deltWave, deltTime;
             int nSampleCount, nChanLen;
-            int nRetRes = wisOperater.GetChannelAttr(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), out waveStart, out deltWave, out deltTime, out nChanLen, out nSampleCount);
+            int nRetRes = wisOperater.GetChannelAttr(HiddenStrings.HiddenString.Get(22044), out waveStart, out deltWave, out deltTime, out nChanLen, out nSampleCount);
             if (nRetRes <= 0) IsSuccess = false;
             // The first channel holds nChanLen values per sample. For example, 1000 samples with a
             // length of 50 need 50000 floats.
@@ -75,13 +75,13 @@ namespace TelvaNor.NMR1D_MRILP
             int retLen = 0;
             int ChanInt = nChanLen;
 
-            nRetRes = wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), nLenStart, nSampleCount, ref fRamData, ref retLen);
+            nRetRes = wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22044), nLenStart, nSampleCount, ref fRamData, ref retLen);
             if (nRetRes <= 0) IsSuccess = false;
-            nRetRes = wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988), nLenStart, nSampleCount, ref fGPRData, ref retLen);
+            nRetRes = wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(21988), nLenStart, nSampleCount, ref fGPRData, ref retLen);
             if (nRetRes <= 0) IsSuccess = false;
-            nRetRes = wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), nLenStart, nSampleCount, ref fCAXData, ref retLen);
+            nRetRes = wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22222), nLenStart, nSampleCount, ref fCAXData, ref retLen);
             if (nRetRes <= 0) IsSuccess = false;
-            nRetRes = wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22234), nLenStart, nSampleCount, ref fCARData, ref retLen);
+            nRetRes = wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22234), nLenStart, nSampleCount, ref fCARData, ref retLen);
             if (nRetRes <= 0) IsSuccess = false;
             if (!IsSuccess) return IsSuccess;
             string strLine = "";
@@ -94,22 +94,22 @@ namespace TelvaNor.NMR1D_MRILP
             // arrays in place. Moving this after the correction would back up corrected data.
             if (mrilpDataCheckAL.facePar.IsRAMP == 1)
             {
-                wisOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23346), strLine, nChanType, waveStart, deltWave, deltTime, nChanLen, nSampleCount);
-                wisOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23346), fRamData, nSumSample, nStart, nLenStart);
+                wisOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(23346), strLine, nChanType, waveStart, deltWave, deltTime, nChanLen, nSampleCount);
+                wisOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(23346), fRamData, nSumSample, nStart, nLenStart);
             }
 
             if (mrilpDataCheckAL.facePar.IsGRP == 1)
             {
                 // Gain and calibration backups are written as single-value channels, unlike the
                 // multi-value echo backup.
-                wisOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23360), strLine, nChanType, waveStart, deltWave, deltTime, 1, nSampleCount);
-                wisOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23360), fGPRData, nSampleCount, nStart, nLenStart);
+                wisOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(23360), strLine, nChanType, waveStart, deltWave, deltTime, 1, nSampleCount);
+                wisOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(23360), fGPRData, nSampleCount, nStart, nLenStart);
             }
 
             if (mrilpDataCheckAL.facePar.IsCACT == 1)
             {
-                wisOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23372), strLine, nChanType, waveStart, deltWave, deltTime, 1, nSampleCount);
-                wisOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23372), fCAXData, nSampleCount, nStart, nLenStart);
+                wisOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(23372), strLine, nChanType, waveStart, deltWave, deltTime, 1, nSampleCount);
+                wisOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(23372), fCAXData, nSampleCount, nStart, nLenStart);
             }
 
             // Only the first three arrays are written back below. The fourth is passed without ref
@@ -118,9 +118,9 @@ namespace TelvaNor.NMR1D_MRILP
 
             // The same flags gate both the backup and the overwrite, so a channel is replaced only
             // when its original was copied first.
-            if (mrilpDataCheckAL.facePar.IsRAMP == 1) wisOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), fRamData, nSumSample, nStart, nLenStart);
-            if (mrilpDataCheckAL.facePar.IsGRP == 1) wisOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988), fGPRData, nSampleCount, nStart, nLenStart);
-            if (mrilpDataCheckAL.facePar.IsCACT == 1) wisOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), fCAXData, nSampleCount, nStart, nLenStart);
+            if (mrilpDataCheckAL.facePar.IsRAMP == 1) wisOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22044), fRamData, nSumSample, nStart, nLenStart);
+            if (mrilpDataCheckAL.facePar.IsGRP == 1) wisOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(21988), fGPRData, nSampleCount, nStart, nLenStart);
+            if (mrilpDataCheckAL.facePar.IsCACT == 1) wisOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22222), fCAXData, nSampleCount, nStart, nLenStart);
 
             return IsSuccess;
         }

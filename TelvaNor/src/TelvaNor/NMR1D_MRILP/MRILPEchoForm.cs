@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using t8yln3odyTcr2oUQBD;
+using HiddenStrings;
 
 namespace TelvaNor.NMR1D_MRILP
 {
@@ -527,16 +527,16 @@ namespace TelvaNor.NMR1D_MRILP
         {
             MRILPEchoForm.MRILPEchoFormOutCurveAttr curveAttr = new MRILPEchoForm.MRILPEchoFormOutCurveAttr();
             curveAttr.NumCrv = 10;
-            curveAttr.Name[0] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102);
-            curveAttr.Name[1] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110);
-            curveAttr.Name[2] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22118);
-            curveAttr.Name[3] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22128);
-            curveAttr.Name[4] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22138);
-            curveAttr.Name[5] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22146);
-            curveAttr.Name[6] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154);
-            curveAttr.Name[7] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22168);
-            curveAttr.Name[8] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22182);
-            curveAttr.Name[9] = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194);
+            curveAttr.Name[0] = HiddenString.Get(22102);
+            curveAttr.Name[1] = HiddenString.Get(22110);
+            curveAttr.Name[2] = HiddenString.Get(22118);
+            curveAttr.Name[3] = HiddenString.Get(22128);
+            curveAttr.Name[4] = HiddenString.Get(22138);
+            curveAttr.Name[5] = HiddenString.Get(22146);
+            curveAttr.Name[6] = HiddenString.Get(22154);
+            curveAttr.Name[7] = HiddenString.Get(22168);
+            curveAttr.Name[8] = HiddenString.Get(22182);
+            curveAttr.Name[9] = HiddenString.Get(22194);
             // The first eight curves hold noE samples per level; the last two hold one value per
             // level.
             for (int i = 0; i < 8; i++)

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using t8yln3odyTcr2oUQBD;
+using HiddenStrings;
 
 namespace TelvaNor.NMR1D_MRILP
 {
@@ -39,7 +39,7 @@ namespace TelvaNor.NMR1D_MRILP
             this.levIndexWell = 1f;
             this.TopIndexProc = 0f;
             this.BotIndexProc = 100000f;
-            this.ModeName = JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22344);
+            this.ModeName = HiddenString.Get(22344);
             this.NoEsta = 2;
             this.NoEend = 9;
             this.LevPha = 1;

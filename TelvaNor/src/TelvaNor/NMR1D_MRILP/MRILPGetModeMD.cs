@@ -11,12 +11,12 @@ namespace TelvaNor.NMR1D_MRILP
         public MrilpMode mrilpGetModeAL;
         public MRILPGetModeMD()
         {
-            pNiwZMHP5eN4YssgAd.svqOagihGvjfmojPuw.mJK6ZXUzHwruH();
+            ObfuscatorInit.ObfuscatorRuntime.Initialize();
         }
         public bool WorkStart(string WorkFileName)
         {
             wisOperater = new WISOperater();
-            wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            wisOperater.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
 
             return true;
         }
@@ -28,17 +28,17 @@ namespace TelvaNor.NMR1D_MRILP
 
             string strParamPar = "";
             int nParLen = 0;
-            int nRetRes = wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21954), ref strParamPar, ref nParLen);
+            int nRetRes = wisOperater.ReadStream(HiddenStrings.HiddenString.Get(21954), ref strParamPar, ref nParLen);
             if (nRetRes <= 0) IsSuccess = false;
 
             float waveStart, deltWave, deltTime;
             int nSampleCount, nChanLen;
-            nRetRes = wisOperater.GetChannelAttr(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), out waveStart, out deltWave, out deltTime, out nChanLen, out nSampleCount);
+            nRetRes = wisOperater.GetChannelAttr(HiddenStrings.HiddenString.Get(22222), out waveStart, out deltWave, out deltTime, out nChanLen, out nSampleCount);
             if (nRetRes <= 0) IsSuccess = false;
             float[] fData = new float[nSampleCount];
             int nLenStart = 1;
             int retLen = 0;
-            nRetRes = wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), nLenStart, nSampleCount, ref fData, ref retLen);
+            nRetRes = wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22222), nLenStart, nSampleCount, ref fData, ref retLen);
             if (nRetRes <= 0) IsSuccess = false;
             if (!IsSuccess) return IsSuccess;
 
@@ -85,13 +85,13 @@ namespace TelvaNor.NMR1D_MRILP
             // channels passed to the mode search.
             nSampleCount = 80;
 
-            nRetRes = wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988), nLenStart, nSampleCount, ref SearCax, ref retLen);
+            nRetRes = wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(21988), nLenStart, nSampleCount, ref SearCax, ref retLen);
             if (nRetRes <= 0) IsSuccess = false;
 
-            nRetRes = wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), nLenStart, nSampleCount, ref SearStep, ref retLen);
+            nRetRes = wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22222), nLenStart, nSampleCount, ref SearStep, ref retLen);
             if (nRetRes <= 0) IsSuccess = false;
 
-            nRetRes = wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22234), nLenStart, nSampleCount, ref SearCar, ref retLen);
+            nRetRes = wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22234), nLenStart, nSampleCount, ref SearCar, ref retLen);
             if (nRetRes <= 0) IsSuccess = false;
             #endregion
 
@@ -115,7 +115,7 @@ namespace TelvaNor.NMR1D_MRILP
             strShowInfo = reader.ReadToEnd();
             reader.Close();
             nParLen = strShowInfo.Length;
-            wisOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22056), strShowInfo, nParLen, 1);
+            wisOperater.WriteStream(HiddenStrings.HiddenString.Get(22056), strShowInfo, nParLen, 1);
 
             //Mode Data转换
             strShowInfo = "";
@@ -124,7 +124,7 @@ namespace TelvaNor.NMR1D_MRILP
             // stream must split them by content.
             strShowInfo = mrilpGetModeAL.DataStrShow + mrilpGetModeAL.ModeStrShow + mrilpGetModeAL.ParaStrShow;
             nParLen = nParLen = strShowInfo.Length;
-            wisOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22078), strShowInfo, nParLen, 1);
+            wisOperater.WriteStream(HiddenStrings.HiddenString.Get(22078), strShowInfo, nParLen, 1);
 
             #endregion
             return IsSuccess;

@@ -31,7 +31,7 @@ namespace TelvaNor.NMR1D_MRILP
 		{
 			// Seeding the file first means its text is recorded like any other content, so later
 			// ticks react only to text that differs from it.
-			System.IO.File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196)); //创建监测文件
+			System.IO.File.WriteAllText(GlobalParameters.CallBackFilePath, HiddenStrings.HiddenString.Get(4196)); //创建监测文件
 			checkTimer.Start(); //启动检测监测
 			// The Windows Forms timer keeps ticking during this modal wait and closes the dialog.
 			modeCheckUI.ShowDialog();
@@ -50,7 +50,7 @@ namespace TelvaNor.NMR1D_MRILP
 			}
 			lastContent = content.Trim();
 			// Content is lower-cased first, so the marker only matches if it is lower-case.
-			if (lastContent.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
+			if (lastContent.ToLower().Contains(HiddenStrings.HiddenString.Get(822)))
 			{
 				//完成模式判断
 				checkTimer.Stop();

@@ -80,7 +80,7 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RunModeCheck()
 		{
-			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 10f);
+			GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 10f);
 			MRILPDataCheckMD dataCheckMD = new MRILPDataCheckMD();
 			dataCheckMD.WorkStart(GlobalParameters.WisFile, 1);
 			DataCheckFacePar par = dataCheckMD.mrilpDataCheckAL.facePar;
@@ -99,10 +99,10 @@ namespace TelvaNor.NMR1D_MRILP
 			// On failure nothing is copied into the project file.
 			if (!isChecked)
 			{
-				MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22364));
+				MessageBox.Show(HiddenStrings.HiddenString.Get(22364));
 				return;
 			}
-			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 40f);
+			GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 40f);
 
 			MRILPGetModeMD getModeMD = new MRILPGetModeMD();
 			getModeMD.WorkStart(GlobalParameters.WisFile);
@@ -111,29 +111,29 @@ namespace TelvaNor.NMR1D_MRILP
 			getModeMD.WorkOver();
 			if (!isFound)
 			{
-				MessageBox.Show(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22364));
+				MessageBox.Show(HiddenStrings.HiddenString.Get(22364));
 				return;
 			}
 			// The same report text the mode search stores in stream 22078.
 			textBoxModeInfo.Text = getModeMD.mrilpGetModeAL.DataStrShow + getModeMD.mrilpGetModeAL.ModeStrShow + getModeMD.mrilpGetModeAL.ParaStrShow;
-			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 60f);
+			GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 60f);
 
 			// The repaired channels and their backups, as the data check wrote them.
 			List<string> curveNameList = new List<string>();
 			if (par.IsRAMP == 1)
 			{
-				curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044));
-				curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23346));
+				curveNameList.Add(HiddenStrings.HiddenString.Get(22044));
+				curveNameList.Add(HiddenStrings.HiddenString.Get(23346));
 			}
 			if (par.IsGRP == 1)
 			{
-				curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988));
-				curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23360));
+				curveNameList.Add(HiddenStrings.HiddenString.Get(21988));
+				curveNameList.Add(HiddenStrings.HiddenString.Get(23360));
 			}
 			if (par.IsCACT == 1)
 			{
-				curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222));
-				curveNameList.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(23372));
+				curveNameList.Add(HiddenStrings.HiddenString.Get(22222));
+				curveNameList.Add(HiddenStrings.HiddenString.Get(23372));
 			}
 			CopyCurvesToNMR2DProj(curveNameList);
 		}
@@ -144,9 +144,9 @@ namespace TelvaNor.NMR1D_MRILP
 		private void CopyCurvesToNMR2DProj(List<string> curveNames)
 		{
 			WISOperater wisOperater = new WISOperater();
-			wisOperater.OpenFile(GlobalParameters.WisFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+			wisOperater.OpenFile(GlobalParameters.WisFile, HiddenStrings.HiddenString.Get(14330));
 			CifpOperater cifpOperater = new CifpOperater();
-			cifpOperater.OpenFile(GlobalParameters.CifpFile, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+			cifpOperater.OpenFile(GlobalParameters.CifpFile, HiddenStrings.HiddenString.Get(14330));
 			Dictionary<string, LoggingDataType> curvesInfo = wisOperater.GetALLCurvesInfo();
 			for (int i = 0; i < curveNames.Count; i++)
 			{
@@ -167,7 +167,7 @@ namespace TelvaNor.NMR1D_MRILP
 			cifpOperater.CloseFile();
 			wisOperater.CloseFile();
 			NMRProjectAnalysis.AddRuninfo();
-			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22352), 100);
+			GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(22352), 100);
 		}
 
 		/// <summary>
@@ -176,8 +176,8 @@ namespace TelvaNor.NMR1D_MRILP
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ModeCheck_UI_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			GlobalParameters.UpdateProcess(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(3756), 100);
-			System.IO.File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19838));
+			GlobalParameters.UpdateProcess(HiddenStrings.HiddenString.Get(3756), 100);
+			System.IO.File.WriteAllText(GlobalParameters.FinishFile, DateTime.Now.ToLongTimeString() + HiddenStrings.HiddenString.Get(19838));
 		}
 		/// <summary>
 		/// Runs the check; the form stays open with the mode report.

@@ -126,7 +126,7 @@ namespace TelvaNor.NMR1D_MRILP
                     {
                         // The 2048-byte file header block is kept in the working file as the
                         // header stream (id 21954).
-                        flagbw = wf.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21954), cf.header.FileHeaderInf, 2048, 1);
+                        flagbw = wf.WriteStream(HiddenStrings.HiddenString.Get(21954), cf.header.FileHeaderInf, 2048, 1);
                     }
                     cf.CloseFile();
                     wf.CloseFile();
@@ -159,7 +159,7 @@ namespace TelvaNor.NMR1D_MRILP
                     }
                     wf.CloseFile();
 
-                    ICurve C = cpf.ReadCurve(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988));
+                    ICurve C = cpf.ReadCurve(HiddenStrings.HiddenString.Get(21988));
                     cpf.CloseFile();
                     NMRProjectAnalysis.AddRuninfo();
                     GlobalParameters.UpdateProcess("Converting", 100f);
@@ -304,7 +304,7 @@ namespace TelvaNor.NMR1D_MRILP
 
                 int pnum, nlev;
                 float top, bot, lev;
-                outnum = wSOperater.GetChannelAttr(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), out top, out bot, out lev, out nlev,out pnum);
+                outnum = wSOperater.GetChannelAttr(HiddenStrings.HiddenString.Get(22044), out top, out bot, out lev, out nlev,out pnum);
                 if (outnum <= 0) return false;
 
                 // The saved depth range is reset from the current T1 channel, so the well and
@@ -321,7 +321,7 @@ namespace TelvaNor.NMR1D_MRILP
                 mrilpEchoFormAL.facePar =new MRILPEchoFormFacePar();
 
                 
-                int len = wSOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22056), ref str, ref nsetLen);
+                int len = wSOperater.ReadStream(HiddenStrings.HiddenString.Get(22056), ref str, ref nsetLen);
 
 
                 if (len!=0)
@@ -335,7 +335,7 @@ namespace TelvaNor.NMR1D_MRILP
                     mrilpEchoFormAL.facePar.ModeName = mayModer.NameMaybeMode[0];
                 }
             }
-            outnum = wSOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22078), ref str,ref nsetLen);
+            outnum = wSOperater.ReadStream(HiddenStrings.HiddenString.Get(22078), ref str,ref nsetLen);
             // A missing view-mode stream makes WorkStart fail even when the parameters loaded.
             if (outnum <= 0) return false;
 
@@ -365,7 +365,7 @@ namespace TelvaNor.NMR1D_MRILP
             //读取通道属性
             int pnum, nlev;
             float top, bot, lev;
-            int outnum = wSOperater.GetChannelAttr(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), out top, out bot, out lev, out nlev,out pnum);
+            int outnum = wSOperater.GetChannelAttr(HiddenStrings.HiddenString.Get(22044), out top, out bot, out lev, out nlev,out pnum);
             if (outnum <= 0) fal=false;
             if (fal== false) return fal;
 
@@ -389,19 +389,19 @@ namespace TelvaNor.NMR1D_MRILP
 
             //设置输出
             int wtypereal = 4;
-            int outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102), "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110), "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22118), "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22128), "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22138), "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22146), "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154), "", wtypereal, top, bot, lev, nlev, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22168), "", wtypereal, top, bot, lev, nlev, pnum);
+            int outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22102), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22110), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22118), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22128), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22138), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22146), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22154), "", wtypereal, top, bot, lev, nlev, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22168), "", wtypereal, top, bot, lev, nlev, pnum);
 
             // The nSum outputs hold one value per depth point.
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22182), "", wtypereal, top, bot, lev, 1, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), "", wtypereal, top, bot, lev, 1, pnum);
-            outnu = wSOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22208), "", wtypereal, top, bot, lev, 1, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22182), "", wtypereal, top, bot, lev, 1, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22194), "", wtypereal, top, bot, lev, 1, pnum);
+            outnu = wSOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(22208), "", wtypereal, top, bot, lev, 1, pnum);
 
 
             int offset = 1;
@@ -411,11 +411,11 @@ namespace TelvaNor.NMR1D_MRILP
             int outdnum = 0;
             // Channel offsets start at 1. Only the first 100 points of these channels are read,
             // and they are used to pick the mode parameters.
-            outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), offset, pntInSec, ref tcpmg, ref outdnum);
+            outnum = wSOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22222), offset, pntInSec, ref tcpmg, ref outdnum);
             if (outnum <= 0) fal = false;
-            outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(21988), offset, pntInSec, ref t2Dis, ref outdnum);
+            outnum = wSOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(21988), offset, pntInSec, ref t2Dis, ref outdnum);
             if (outnum <= 0) fal = false;
-            outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22234), offset, pntInSec, ref t2cutff, ref outdnum);
+            outnum = wSOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22234), offset, pntInSec, ref t2cutff, ref outdnum);
             if (outnum <= 0) fal = false;
             if (fal == false) return fal;
 
@@ -443,7 +443,7 @@ namespace TelvaNor.NMR1D_MRILP
                 sr.Close();
 
                 outlen = s_xml.Length;
-                wSOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22246), s_xml, outlen,1);
+                wSOperater.WriteStream(HiddenStrings.HiddenString.Get(22246), s_xml, outlen,1);
             }
 
             int tofset = 0;
@@ -466,11 +466,11 @@ namespace TelvaNor.NMR1D_MRILP
                 if (i == (looptime - 1)) pntInSec = pnum - i * (outPNUM - Npnt);
                 offset = 1 + i * (outPNUM - Npnt);
 
-                outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22044), offset, pntInSec, ref t1Values, ref outdnum);
+                outnum = wSOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22044), offset, pntInSec, ref t1Values, ref outdnum);
                 outnum = wSOperater.ReadChannelValue("fftr", offset, pntInSec, ref fftr, ref outdnum);
                 if (outnum <= 0) fal = false;
 
-                outnum = wSOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), offset, pntInSec, ref tcpmg, ref outdnum);                    
+                outnum = wSOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22222), offset, pntInSec, ref tcpmg, ref outdnum);                    
                 outnum = wSOperater.ReadChannelValue("AtG", offset, pntInSec, ref pDepthEcho, ref outdnum);
                 if (outnum <= 0) fal = false;
 
@@ -501,23 +501,23 @@ namespace TelvaNor.NMR1D_MRILP
                 offset = 1;
                 if (i != 0) offset = 1 + i * (outPNUM - Npnt) + fNpnt;
 
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22182), nSumh1arr, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), nSumt2arr, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22208), nSumdarr, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22182), nSumh1arr, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22194), nSumt2arr, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22208), nSumdarr, outdnum, tofset, offset);
 
                 // The skip is scaled by nlev because array outputs are laid out point by point
                 // with nlev values each.
                 tofset = tofset * nlev;
                 outdnum = pntInSec * nlev;
 
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102), t1Dis, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110), dsDis, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22118), t2DisOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22128), t2cutffOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22138), atgOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22146), atghOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154), cpmgoneTOut, outdnum, tofset, offset);
-                outnum = wSOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22168), phaseOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22102), t1Dis, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22110), dsDis, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22118), t2DisOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22128), t2cutffOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22138), atgOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22146), atghOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22154), cpmgoneTOut, outdnum, tofset, offset);
+                outnum = wSOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(22168), phaseOut, outdnum, tofset, offset);
             }
 
             //设置区的回波界面参数
@@ -533,7 +533,7 @@ namespace TelvaNor.NMR1D_MRILP
                 sr.Close();
 
                 outlen = s_xml.Length;
-                wSOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22326), s_xml, outlen,1);
+                wSOperater.WriteStream(HiddenStrings.HiddenString.Get(22326), s_xml, outlen,1);
             }
             return fal;
         }

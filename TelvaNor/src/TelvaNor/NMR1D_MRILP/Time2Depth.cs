@@ -56,7 +56,7 @@ namespace TelvaNor.NMR1D_MRILP
         {
             // The flag file is reset to the start text before the dialog opens, so earlier
             // completion text cannot close it at once.
-            System.IO.File.WriteAllText(GlobalParameters.CallBackFilePath, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(4196));
+            System.IO.File.WriteAllText(GlobalParameters.CallBackFilePath, HiddenStrings.HiddenString.Get(4196));
             this.flagTimer.Start();
             // This blocks until a timer tick closes the dialog. The method always returns true.
             this.time2DepthUI.ShowDialog();
@@ -88,7 +88,7 @@ namespace TelvaNor.NMR1D_MRILP
 
             // Only the file text is lowercased, so the completion marker must be lowercase to
             // match.
-            if (this.lastFlag.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
+            if (this.lastFlag.ToLower().Contains(HiddenStrings.HiddenString.Get(822)))
             {
                 this.flagTimer.Stop();
                 this.time2DepthUI.Close();
@@ -122,13 +122,13 @@ namespace TelvaNor.NMR1D_MRILP
         {
             bool retVal = true;
             this.wisOperater = new WISOperater();
-            this.wisOperater.OpenFile(WorkFileName, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(14330));
+            this.wisOperater.OpenFile(WorkFileName, HiddenStrings.HiddenString.Get(14330));
             this.mrilpT2DAL = new MrilpT2D();
 
             string txtStream = "";
             int strmSize = 0;
 
-            int iRC = this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26546), ref txtStream, ref strmSize);
+            int iRC = this.wisOperater.ReadStream(HiddenStrings.HiddenString.Get(26546), ref txtStream, ref strmSize);
             // Saved panel parameters are reused only when requested and the stream exists.
             // Otherwise they are rebuilt from the echo depth range and the mode.
             if (ParamSource == 1 && iRC != 0)
@@ -143,7 +143,7 @@ namespace TelvaNor.NMR1D_MRILP
             {
                 txtStream = "";
                 strmSize = 0;
-                iRC = this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22326), ref txtStream, ref strmSize);
+                iRC = this.wisOperater.ReadStream(HiddenStrings.HiddenString.Get(22326), ref txtStream, ref strmSize);
                 if (iRC <= 0)
                 {
                     retVal = false;
@@ -162,7 +162,7 @@ namespace TelvaNor.NMR1D_MRILP
                 this.mrilpT2DAL.facePar.topDep = echoDep.TopDep;
                 this.mrilpT2DAL.facePar.botDep = echoDep.BotDep;
 
-                iRC = this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22056), ref txtStream, ref strmSize);
+                iRC = this.wisOperater.ReadStream(HiddenStrings.HiddenString.Get(22056), ref txtStream, ref strmSize);
 
                 if (iRC != 0)
                 {
@@ -196,7 +196,7 @@ namespace TelvaNor.NMR1D_MRILP
             float bIndex = 0.0f;
             float lev = 0.0f;
 
-            string txtStream = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194);
+            string txtStream = HiddenStrings.HiddenString.Get(22194);
             int retVal = this.wisOperater.GetChannelAttr(txtStream, out tIndex, out bIndex, out lev, out size, out nums);
 
             if (retVal <= 0)
@@ -231,7 +231,7 @@ namespace TelvaNor.NMR1D_MRILP
             float bIndex = 0.0f;
             float lev = 0.0f;
 
-            string txtStream = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194);
+            string txtStream = HiddenStrings.HiddenString.Get(22194);
             int iRC = this.wisOperater.GetChannelAttr(txtStream, out tIndex, out bIndex, out lev, out size, out nums);
 
             if (iRC <= 0)
@@ -242,7 +242,7 @@ namespace TelvaNor.NMR1D_MRILP
             float[] depths = new float[nums];
             int filterId = 1;
             int errorCode = 0;
-            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), filterId, nums, ref depths, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22194), filterId, nums, ref depths, ref errorCode);
 
             // A failed depth read is reported through the return value, but the depths are still
             // taken from the array.
@@ -300,7 +300,7 @@ namespace TelvaNor.NMR1D_MRILP
             float bIndex = 0.0f;
             float lev = 0.0f;
 
-            string txtStream = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194);
+            string txtStream = HiddenStrings.HiddenString.Get(22194);
             int iRC = this.wisOperater.GetChannelAttr(txtStream, out tIndex, out bIndex, out lev, out size, out nums);
 
             if (iRC <= 0)
@@ -311,7 +311,7 @@ namespace TelvaNor.NMR1D_MRILP
             float[] depths = new float[nums];
             int filterId = 1;
             int errorCode = 0;
-            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), filterId, nums, ref depths, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22194), filterId, nums, ref depths, ref errorCode);
             if (iRC <= 0)
             {
                 retVal = false;
@@ -384,11 +384,11 @@ namespace TelvaNor.NMR1D_MRILP
             string txtStream = reader.ReadToEnd();
             reader.Close();
             int strmSize = txtStream.Length;
-            this.wisOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26546), txtStream, strmSize, 1);
+            this.wisOperater.WriteStream(HiddenStrings.HiddenString.Get(26546), txtStream, strmSize, 1);
 
             txtStream = "";
             strmSize = 0;
-            int iRC = this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22246), ref txtStream, ref strmSize);
+            int iRC = this.wisOperater.ReadStream(HiddenStrings.HiddenString.Get(22246), ref txtStream, ref strmSize);
             if (iRC <= 0)
             {
                 retVal = false;
@@ -415,14 +415,14 @@ namespace TelvaNor.NMR1D_MRILP
             txtStream = reader1.ReadToEnd();
             reader1.Close();
             strmSize = txtStream.Length;
-            this.wisOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(16712), txtStream, strmSize, 1);
+            this.wisOperater.WriteStream(HiddenStrings.HiddenString.Get(16712), txtStream, strmSize, 1);
 
             int nums;
             int size;
             float to;
             float ot;
             float levi;
-            iRC = this.wisOperater.GetChannelAttr(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154), out to, out ot, out levi, out size, out nums);
+            iRC = this.wisOperater.GetChannelAttr(HiddenStrings.HiddenString.Get(22154), out to, out ot, out levi, out size, out nums);
 
             if (iRC <= 0)
             {
@@ -453,35 +453,35 @@ namespace TelvaNor.NMR1D_MRILP
 
             int filterId = 1;
             int errorCode = 0;
-            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26570), filterId, ioup, ref GAMM, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(26570), filterId, ioup, ref GAMM, ref errorCode);
 
             if (iRC <= 0)
             {
                 retVal = false;
             }
 
-            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22222), filterId, ioup, ref DEPMR, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22222), filterId, ioup, ref DEPMR, ref errorCode);
 
             if (iRC <= 0)
             {
                 retVal = false;
             }
 
-            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22194), filterId, ioup, ref DEPGR, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22194), filterId, ioup, ref DEPGR, ref errorCode);
 
             if (iRC <= 0)
             {
                 retVal = false;
             }
 
-            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22208), filterId, ioup, ref CACT, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22208), filterId, ioup, ref CACT, ref errorCode);
 
             if (iRC <= 0)
             {
                 retVal = false;
             }
 
-            iRC = this.wisOperater.ReadChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22154), filterId, ioup, ref ECHOS, ref errorCode);
+            iRC = this.wisOperater.ReadChannelValue(HiddenStrings.HiddenString.Get(22154), filterId, ioup, ref ECHOS, ref errorCode);
 
             if (retVal == false)
             {
@@ -502,12 +502,12 @@ namespace TelvaNor.NMR1D_MRILP
             levi = this.mrilpT2DAL.facePar.rLev;
             int grSize = 1;
 
-            this.wisOperater.SetNewOrUpdateChanObjEntry(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26582), "", typeid, to, ot, levi, grSize, numDimEle);
+            this.wisOperater.SetNewOrUpdateChanObjEntry(HiddenStrings.HiddenString.Get(26582), "", typeid, to, ot, levi, grSize, numDimEle);
 
             int pos = 0;
             filterId = 1;
-            this.wisOperater.WriteChannelValue(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26582), GR, numDimEle, pos, filterId);
-            curvelist.Add(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(26582));
+            this.wisOperater.WriteChannelValue(HiddenStrings.HiddenString.Get(26582), GR, numDimEle, pos, filterId);
+            curvelist.Add(HiddenStrings.HiddenString.Get(26582));
 
             string EchoName = "";
             int NumEle = size;
@@ -1062,12 +1062,12 @@ namespace TelvaNor.NMR1D_MRILP
         {
             int IoDiffDetect = this.IDTwIs();
             // Name needs at least six slots, and the difference group may write one past NoG.
-            this.echoCurvePar.Name[0] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15670);
-            this.echoCurvePar.Name[1] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15684);
-            this.echoCurvePar.Name[2] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15712);
-            this.echoCurvePar.Name[3] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15698);
-            this.echoCurvePar.Name[4] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(19734);
-            this.echoCurvePar.Name[5] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15726);
+            this.echoCurvePar.Name[0] = HiddenStrings.HiddenString.Get(15670);
+            this.echoCurvePar.Name[1] = HiddenStrings.HiddenString.Get(15684);
+            this.echoCurvePar.Name[2] = HiddenStrings.HiddenString.Get(15712);
+            this.echoCurvePar.Name[3] = HiddenStrings.HiddenString.Get(15698);
+            this.echoCurvePar.Name[4] = HiddenStrings.HiddenString.Get(19734);
+            this.echoCurvePar.Name[5] = HiddenStrings.HiddenString.Get(15726);
             this.echoCurvePar.IoClay = 3;
             this.echoCurvePar.IoDiff = 0;
             this.echoCurvePar.NoG = this.modePar.NoG;
@@ -1085,7 +1085,7 @@ namespace TelvaNor.NMR1D_MRILP
             {
                 this.echoCurvePar.NoG = this.modePar.NoG + 1;
                 this.echoCurvePar.IoDiff = this.echoCurvePar.NoG;
-                this.echoCurvePar.Name[this.echoCurvePar.NoG - 1] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15726);
+                this.echoCurvePar.Name[this.echoCurvePar.NoG - 1] = HiddenStrings.HiddenString.Get(15726);
                 this.echoCurvePar.NoE[this.echoCurvePar.NoG - 1] = this.modePar.NoE[0];
                 this.echoCurvePar.Tw[this.echoCurvePar.NoG - 1] = this.modePar.Tw[0];
                 this.echoCurvePar.Te[this.echoCurvePar.NoG - 1] = this.modePar.Te[0];
@@ -1096,7 +1096,7 @@ namespace TelvaNor.NMR1D_MRILP
             {
                 if (this.modePar.NoG >= 3)
                 {
-                    this.echoCurvePar.Name[1] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15698);
+                    this.echoCurvePar.Name[1] = HiddenStrings.HiddenString.Get(15698);
                 }
 
                 else
@@ -1105,7 +1105,7 @@ namespace TelvaNor.NMR1D_MRILP
                     // settings. The mode arrays must therefore hold at least three entries.
                     if (this.modePar.NoE[1] == 0)
                     {
-                        this.echoCurvePar.Name[1] = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(15698);
+                        this.echoCurvePar.Name[1] = HiddenStrings.HiddenString.Get(15698);
                         this.echoCurvePar.NoE[1] = this.modePar.NoE[2];
                         this.echoCurvePar.Tw[1] = this.modePar.Tw[2];
                         this.echoCurvePar.Te[1] = this.modePar.Te[2];

@@ -71,7 +71,7 @@ namespace TelvaNor.NMR_SpecialMethod
             {
                 LastCustomizedCurveValue = text.Trim();
                 // ---------- C#写法 -------
-                if(LastCustomizedCurveValue.ToLower().Contains(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(822)))
+                if(LastCustomizedCurveValue.ToLower().Contains(HiddenStrings.HiddenString.Get(822)))
                 {
                     TimerScan.Stop();
                     UI.Close();

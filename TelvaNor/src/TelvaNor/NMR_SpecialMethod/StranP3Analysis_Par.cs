@@ -24,11 +24,11 @@ namespace TelvaNor.NMR_SpecialMethod
             T2CC = 10;     // ms
             T2C = 100;
 
-            T2DIST = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(20948);
-            S1 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(20966);
-            S2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(20974);
-            S3 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(20982);
-            PORCLA = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(20990);
+            T2DIST = HiddenStrings.HiddenString.Get(20948);
+            S1 = HiddenStrings.HiddenString.Get(20966);
+            S2 = HiddenStrings.HiddenString.Get(20974);
+            S3 = HiddenStrings.HiddenString.Get(20982);
+            PORCLA = HiddenStrings.HiddenString.Get(20990);
         }
     }
 }

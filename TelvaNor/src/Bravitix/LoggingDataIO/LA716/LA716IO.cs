@@ -450,41 +450,41 @@ namespace Bravitix.LoggingDataIO.LA716
             {
                 line = f.ReadLine();
                 line = line.Trim();
-                line = line.Replace(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24896), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78))
-                    .Replace(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24910), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78))
-                    .Replace(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24104), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78))
-                    .Replace(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22344), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78));
+                line = line.Replace(HiddenStrings.HiddenString.Get(24896), HiddenStrings.HiddenString.Get(78))
+                    .Replace(HiddenStrings.HiddenString.Get(24910), HiddenStrings.HiddenString.Get(78))
+                    .Replace(HiddenStrings.HiddenString.Get(24104), HiddenStrings.HiddenString.Get(78))
+                    .Replace(HiddenStrings.HiddenString.Get(22344), HiddenStrings.HiddenString.Get(78));
                 str = line.Split(new char[] { '=' });
                 // Keys are matched case-insensitively after trimming. A matching key with no '='
                 // throws at str[1], and a non-numeric value makes int.Parse or float.Parse throw.
                 temp = str[0].Trim().ToUpper();
 
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56574)) la716SetInit.LA716_HEAD_LENGTH = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56612)) la716SetInit.DEPTH_FACTOR = float.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56574)) la716SetInit.LA716_HEAD_LENGTH = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56612)) la716SetInit.DEPTH_FACTOR = float.Parse(str[1]);
 
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56640))
+                if (temp == HiddenStrings.HiddenString.Get(56640))
                 {
                     string value = str[1].Trim().ToUpper();
                     // Each float type code accepts two spellings; an unrecognised value leaves
                     // FLOAT_TYPE unchanged.
-                    if (value == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56664) || value == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56672)) 
+                    if (value == HiddenStrings.HiddenString.Get(56664) || value == HiddenStrings.HiddenString.Get(56672)) 
                         la716SetInit.FLOAT_TYPE = 0;
-                    if (value == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56678) || value == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18714)) 
+                    if (value == HiddenStrings.HiddenString.Get(56678) || value == HiddenStrings.HiddenString.Get(18714)) 
                         la716SetInit.FLOAT_TYPE = 1;
-                    if (value == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56688) || value == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(18720)) 
+                    if (value == HiddenStrings.HiddenString.Get(56688) || value == HiddenStrings.HiddenString.Get(18720)) 
                         la716SetInit.FLOAT_TYPE = 2;
                 }
 
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56696)) la716SetInit.START_DEPTH_POSITION = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56740)) la716SetInit.END_DEPTH_POSITION = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56780)) la716SetInit.DEPLEVEL_POSITION = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56818)) la716SetInit.SAMPLES_POSITION = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56854)) la716SetInit.CURVE_NUM_POSITION = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56894)) la716SetInit.CURVE_NAME_1_POSITION = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56940)) la716SetInit.CURVE_NAME_2_POSITION = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56986)) la716SetInit.MAX_CURVE_NUM_POSITION = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(57034)) la716SetInit.SAMPLES_NUMBER = int.Parse(str[1]);
-                if (temp == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(57066)) la716SetInit.BLOCK_GAP = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56696)) la716SetInit.START_DEPTH_POSITION = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56740)) la716SetInit.END_DEPTH_POSITION = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56780)) la716SetInit.DEPLEVEL_POSITION = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56818)) la716SetInit.SAMPLES_POSITION = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56854)) la716SetInit.CURVE_NUM_POSITION = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56894)) la716SetInit.CURVE_NAME_1_POSITION = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56940)) la716SetInit.CURVE_NAME_2_POSITION = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(56986)) la716SetInit.MAX_CURVE_NUM_POSITION = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(57034)) la716SetInit.SAMPLES_NUMBER = int.Parse(str[1]);
+                if (temp == HiddenStrings.HiddenString.Get(57066)) la716SetInit.BLOCK_GAP = int.Parse(str[1]);
                 
             }
             // Only the gap is copied into this object; the other settings are read from

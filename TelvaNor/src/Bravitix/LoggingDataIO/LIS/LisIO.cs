@@ -194,28 +194,28 @@ namespace Bravitix.LoggingDataIO.LIS
                         case 128:
                             iLisPosWellSite.Add(cntRecord - 1);
                             NumOfLogicalFile++;
-                            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50060);
-                            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50154) + NumOfLogicalFile.ToString();
-                            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50060);
-                            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                            WellSiteInf += HiddenStrings.HiddenString.Get(50060);
+                            WellSiteInf += HiddenStrings.HiddenString.Get(50154) + NumOfLogicalFile.ToString();
+                            WellSiteInf += HiddenStrings.HiddenString.Get(50060);
+                            WellSiteInf += HiddenStrings.HiddenString.Get(24114);
                             WellSiteInf += dis_head3();
                             break;
 
                         case 129:
                             iLisPosLogicalFile.Add(cntRecord);
-                            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                            WellSiteInf += HiddenStrings.HiddenString.Get(24114);
                             WellSiteInf += dis_head4();
                             IndexLisPos = IndexLisPos + iLisTailRecord;
                             break;
 
                         case 130:
-                            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                            WellSiteInf += HiddenStrings.HiddenString.Get(24114);
                             WellSiteInf += dis_head1();
                             IndexLisPos = IndexLisPos + iLisTailRecord;
                             break;
 
                         case 131:
-                            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                            WellSiteInf += HiddenStrings.HiddenString.Get(24114);
                             WellSiteInf += dis_head2();
                             break;
 
@@ -224,7 +224,7 @@ namespace Bravitix.LoggingDataIO.LIS
                             break;
 
                         case 133:
-                            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                            WellSiteInf += HiddenStrings.HiddenString.Get(24114);
                             WellSiteInf += MessageTail();
                             IndexLisPos = IndexLisPos + iLisTailRecord * 2;
                             isEnd = true;
@@ -234,13 +234,13 @@ namespace Bravitix.LoggingDataIO.LIS
                             if ((iRecordType == 0x22))//34
                             {
                                 int type0 = 0;
-                                WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                                WellSiteInf += HiddenStrings.HiddenString.Get(24114);
                                 WellSiteInf += dis_params(type0);
                             }
                             else if ((iRecordType == 0x40))//64
                             {
                                 int type0 = 1;
-                                WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                                WellSiteInf += HiddenStrings.HiddenString.Get(24114);
                                 WellSiteInf += dis_head0(type0);
                             }
                             break;
@@ -250,18 +250,18 @@ namespace Bravitix.LoggingDataIO.LIS
                 if (IndexLisPos == fLenL) break;
             }
             if (iLisPosLogicalFile.Count == 0) iLisPosLogicalFile.Add(cntRecord - 1);
-            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50176);
-            WellSiteInf = WellSiteInf + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50274) + NumOfLogicalFile.ToString();
-            WellSiteInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50344);
+            WellSiteInf += HiddenStrings.HiddenString.Get(50176);
+            WellSiteInf = WellSiteInf + HiddenStrings.HiddenString.Get(50274) + NumOfLogicalFile.ToString();
+            WellSiteInf += HiddenStrings.HiddenString.Get(50344);
         }
 
         public bool ScanLisLogicalFile(int LogicalFileNo)
         {
             LogicalFileInf = "";
-            LogicalFileInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50060);
-            LogicalFileInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50438) + LogicalFileNo.ToString();
-            LogicalFileInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50060);
-            LogicalFileInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50468);
+            LogicalFileInf += HiddenStrings.HiddenString.Get(50060);
+            LogicalFileInf += HiddenStrings.HiddenString.Get(50438) + LogicalFileNo.ToString();
+            LogicalFileInf += HiddenStrings.HiddenString.Get(50060);
+            LogicalFileInf += HiddenStrings.HiddenString.Get(50468);
 
             iLisDataBegin = 0;
             iLisDataEnd = 0;
@@ -282,14 +282,14 @@ namespace Bravitix.LoggingDataIO.LIS
                         break;
 
                     case 129:
-                        LogicalFileInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                        LogicalFileInf += HiddenStrings.HiddenString.Get(24114);
                         LogicalFileInf += dis_head4();
                         break;
 
                     case 0x22://34
                         {
                             int type0 = 0;
-                            LogicalFileInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                            LogicalFileInf += HiddenStrings.HiddenString.Get(24114);
                             LogicalFileInf += dis_params(type0);
                         }
                         break;
@@ -297,7 +297,7 @@ namespace Bravitix.LoggingDataIO.LIS
                     case 0x40://64
                         {
                             int type0 = 1;
-                            LogicalFileInf += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                            LogicalFileInf += HiddenStrings.HiddenString.Get(24114);
                             LogicalFileInf += dis_head0(type0);
                         }
                         break;
@@ -432,7 +432,7 @@ namespace Bravitix.LoggingDataIO.LIS
         string MessageHeader()
         {
             string txt = "";
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50482);
+            txt += HiddenStrings.HiddenString.Get(50482);
             string part2 = "";
             string part3 = "";
             string part4 = "";
@@ -451,20 +451,20 @@ namespace Bravitix.LoggingDataIO.LIS
             part6 = Encoding.Default.GetString(LisRecordData, 40, 2);
             part7 = Encoding.Default.GetString(LisRecordData, 44, 8);
             part8 = Encoding.Default.GetString(LisRecordData, 54, 74);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50606) + part2 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50640) + part3 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50674) + part4 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50708) + part5 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50742) + part6 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50776) + part7 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50810) + part8 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50606) + part2 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50640) + part3 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50674) + part4 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50708) + part5 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50742) + part6 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50776) + part7 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50810) + part8 + HiddenStrings.HiddenString.Get(24114);
             return txt;
         }
 
         string MessageTail()
         {
             string txt = "";
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50844);
+            txt += HiddenStrings.HiddenString.Get(50844);
             int reclen;
             for (int i = 0; i < LisRecordData.Length; i++)
             {
@@ -472,14 +472,14 @@ namespace Bravitix.LoggingDataIO.LIS
             }
             reclen = LisRecordData.Length - 2;
             txt += Encoding.Default.GetString(LisRecordData, 2, reclen);
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+            txt += HiddenStrings.HiddenString.Get(24114);
             return txt;
         }
 
         string dis_head1()
         {
             string txt = "";
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50966);
+            txt += HiddenStrings.HiddenString.Get(50966);
             string part2 = "";
             string part3 = "";
             string part4 = "";
@@ -498,20 +498,20 @@ namespace Bravitix.LoggingDataIO.LIS
             part6 = Encoding.Default.GetString(LisRecordData, 40, 2);
             part7 = Encoding.Default.GetString(LisRecordData, 44, 8);
             part8 = Encoding.Default.GetString(LisRecordData, 54, 74);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50606) + part2 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50640) + part3 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50674) + part4 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51090) + part5 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50742) + part6 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51124) + part7 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(50810) + part8 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50606) + part2 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50640) + part3 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50674) + part4 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51090) + part5 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50742) + part6 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51124) + part7 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(50810) + part8 + HiddenStrings.HiddenString.Get(24114);
             return txt;
         }
 
         string dis_head2()
         {
             string txt = "";
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51158);
+            txt += HiddenStrings.HiddenString.Get(51158);
             int reclen;
             for (int i = 0; i < LisRecordData.Length; i++)
             {
@@ -519,14 +519,14 @@ namespace Bravitix.LoggingDataIO.LIS
             }
             reclen = LisRecordData.Length - 2;
             txt += Encoding.Default.GetString(LisRecordData, 2, reclen);
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+            txt += HiddenStrings.HiddenString.Get(24114);
             return txt;
         }
 
         string dis_head3()
         {
             string txt = "";
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51280);
+            txt += HiddenStrings.HiddenString.Get(51280);
             string part2 = "";
             string part3 = "";
             string part4 = "";
@@ -545,13 +545,13 @@ namespace Bravitix.LoggingDataIO.LIS
             part6 = Encoding.Default.GetString(LisRecordData, 37, 5);
             part7 = Encoding.Default.GetString(LisRecordData, 44, 2);
             part8 = Encoding.Default.GetString(LisRecordData, 46, 10);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51404) + part2 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51452) + part3 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51500) + part4 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51548) + part5 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51596) + part6 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51644) + part7 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51692) + part8 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51404) + part2 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51452) + part3 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51500) + part4 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51548) + part5 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51596) + part6 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51644) + part7 + HiddenStrings.HiddenString.Get(24114);
+            txt = txt + HiddenStrings.HiddenString.Get(51692) + part8 + HiddenStrings.HiddenString.Get(24114);
             FrameLen = int.Parse(part6.Trim());
             return txt;
         }
@@ -559,7 +559,7 @@ namespace Bravitix.LoggingDataIO.LIS
         string dis_head4()
         {
             string txt = "";
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51740);
+            txt += HiddenStrings.HiddenString.Get(51740);
             int reclen;
             for (int i = 0; i < LisRecordData.Length; i++)
             {
@@ -567,7 +567,7 @@ namespace Bravitix.LoggingDataIO.LIS
             }
             reclen = LisRecordData.Length - 2;
             txt += Encoding.Default.GetString(LisRecordData, 2, reclen);
-            txt += t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+            txt += HiddenStrings.HiddenString.Get(24114);
             return txt;
         }
 
@@ -604,13 +604,13 @@ namespace Bravitix.LoggingDataIO.LIS
         {
             double tmp = 1;
             string ss = strUnit.Trim();
-            if ((ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51862)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51874))) tmp = 0.00254;
-            else if ((ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43420)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43428)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(41950)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51886))) tmp = 0.3048 * 1000 / 1000;
-            else if ((ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51892)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42876))) tmp = 1;
-            else if ((ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43436)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43444))) tmp = 0.1;
-            else if ((ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43452)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43460))) tmp = 0.01;
-            else if ((ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43468)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43476))) tmp = 0.001;
-            else if ((ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51898)) || (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51910))) tmp = 0.0005;
+            if ((ss == HiddenStrings.HiddenString.Get(51862)) || (ss == HiddenStrings.HiddenString.Get(51874))) tmp = 0.00254;
+            else if ((ss == HiddenStrings.HiddenString.Get(43420)) || (ss == HiddenStrings.HiddenString.Get(43428)) || (ss == HiddenStrings.HiddenString.Get(41950)) || (ss == HiddenStrings.HiddenString.Get(51886))) tmp = 0.3048 * 1000 / 1000;
+            else if ((ss == HiddenStrings.HiddenString.Get(51892)) || (ss == HiddenStrings.HiddenString.Get(42876))) tmp = 1;
+            else if ((ss == HiddenStrings.HiddenString.Get(43436)) || (ss == HiddenStrings.HiddenString.Get(43444))) tmp = 0.1;
+            else if ((ss == HiddenStrings.HiddenString.Get(43452)) || (ss == HiddenStrings.HiddenString.Get(43460))) tmp = 0.01;
+            else if ((ss == HiddenStrings.HiddenString.Get(43468)) || (ss == HiddenStrings.HiddenString.Get(43476))) tmp = 0.001;
+            else if ((ss == HiddenStrings.HiddenString.Get(51898)) || (ss == HiddenStrings.HiddenString.Get(51910))) tmp = 0.0005;
             else tmp = 1;
             return tmp;
         }
@@ -626,8 +626,8 @@ namespace Bravitix.LoggingDataIO.LIS
             iDirection = 0;
             iDepthCode = 0;
 
-            string txt = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(51922);
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52064);
+            string txt = HiddenStrings.HiddenString.Get(51922);
+            txt = txt + HiddenStrings.HiddenString.Get(52064);
             int ptr = 2;
             while (true)
             {
@@ -637,103 +637,103 @@ namespace Bravitix.LoggingDataIO.LIS
                 int p = ptr + 3;
                 int part3 = 1;
                 dataCaches = GetValue(p, j, part3);
-                string part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78);
+                string part2 = HiddenStrings.HiddenString.Get(78);
 
                 if ((BlockType == 0))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52142);
+                    part2 = HiddenStrings.HiddenString.Get(52142);
                 }
                 else if ((BlockType == 1))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52176);
+                    part2 = HiddenStrings.HiddenString.Get(52176);
                 }
                 else if ((BlockType == 2))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52234);
+                    part2 = HiddenStrings.HiddenString.Get(52234);
                 }
                 else if ((BlockType == 3))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52300);
+                    part2 = HiddenStrings.HiddenString.Get(52300);
                 }
                 else if ((BlockType == 4))
                 {
                     part2 = "";
                     if ((int)dataCaches[0] == 255)
                     {
-                        part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52370);
+                        part2 = HiddenStrings.HiddenString.Get(52370);
                         iDirection = 1;
                     }
                     else
                     {
-                        part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52448);
+                        part2 = HiddenStrings.HiddenString.Get(52448);
                         iDirection = -1;
                     }
                 }
                 else if ((BlockType == 5))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52520);
-                    strOpticalUnit = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43428);
+                    part2 = HiddenStrings.HiddenString.Get(52520);
+                    strOpticalUnit = HiddenStrings.HiddenString.Get(43428);
                     if ((int)dataCaches[0] == 0)
                     {
-                        strOpticalUnit = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52570);
+                        strOpticalUnit = HiddenStrings.HiddenString.Get(52570);
                     }
                     else if ((int)dataCaches[0] == 255)
                     {
-                        strOpticalUnit = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(42876);
+                        strOpticalUnit = HiddenStrings.HiddenString.Get(42876);
                     }
                     part2 = part2 + strOpticalUnit.ToString();
                 }
                 else if ((BlockType == 6))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52582);
+                    part2 = HiddenStrings.HiddenString.Get(52582);
                 }
                 else if ((BlockType == 7))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52634);
+                    part2 = HiddenStrings.HiddenString.Get(52634);
                 }
                 else if ((BlockType == 8))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52662);
+                    part2 = HiddenStrings.HiddenString.Get(52662);
                     reserve = dataCaches[0];
                 }
                 else if ((BlockType == 9))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52694);
+                    part2 = HiddenStrings.HiddenString.Get(52694);
                     strFrameUnit = "";
-                    strFrameUnit = Encoding.Default.GetString(LisRecordData, ptr + 3, NumofBlock).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                    strFrameUnit = Encoding.Default.GetString(LisRecordData, ptr + 3, NumofBlock).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                 }
                 else if ((BlockType == 10))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78);
+                    part2 = HiddenStrings.HiddenString.Get(78);
                 }
                 else if ((BlockType == 11))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52720);
+                    part2 = HiddenStrings.HiddenString.Get(52720);
                     iFramesPerRecord = (int)dataCaches[0];
                 }
                 else if ((BlockType == 12))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52786);
+                    part2 = HiddenStrings.HiddenString.Get(52786);
                 }
                 else if ((BlockType == 13))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52816);
+                    part2 = HiddenStrings.HiddenString.Get(52816);
                     iDepthMode = (int)dataCaches[0];
                 }
                 else if ((BlockType == 14))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52950);
+                    part2 = HiddenStrings.HiddenString.Get(52950);
                     strDepthUnit = "";
-                    strDepthUnit = Encoding.Default.GetString(LisRecordData, ptr + 3, NumofBlock).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                    strDepthUnit = Encoding.Default.GetString(LisRecordData, ptr + 3, NumofBlock).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                 }
                 else if ((BlockType == 15))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(52976);
+                    part2 = HiddenStrings.HiddenString.Get(52976);
                     iDepthCode = (int)dataCaches[0];
                 }
                 else if ((BlockType == 16))
                 {
-                    part2 = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(53012);
+                    part2 = HiddenStrings.HiddenString.Get(53012);
                 }
                 string part1;
                 if ((j == 49) || (j == 50) || (j == 68) || (j == 70))
@@ -747,11 +747,11 @@ namespace Bravitix.LoggingDataIO.LIS
                 else
                 {
                     string tem1 = "";
-                    tem1 = Encoding.Default.GetString(LisRecordData, ptr + 3, NumofBlock).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                    tem1 = Encoding.Default.GetString(LisRecordData, ptr + 3, NumofBlock).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                     part1 = BlockType.ToString().PadRight(6, ' ') + NumofBlock.ToString().PadRight(6, ' ') + j.ToString().PadRight(6, ' ') + tem1.PadRight(10, ' ');
                 }
                 part1 = part1 + part2;
-                txt = txt + part1 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                txt = txt + part1 + HiddenStrings.HiddenString.Get(24114);
                 ptr = ptr + 3 + NumofBlock;
                 if ((BlockType == 0))
                 {
@@ -762,25 +762,25 @@ namespace Bravitix.LoggingDataIO.LIS
                     break;
                 }
             }
-            txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(53086);
-            if (iOutType == 0) txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(53164);
-            else txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(53384);
+            txt = txt + HiddenStrings.HiddenString.Get(53086);
+            if (iOutType == 0) txt = txt + HiddenStrings.HiddenString.Get(53164);
+            else txt = txt + HiddenStrings.HiddenString.Get(53384);
             NumOfChans = 0;
             int offsetpos = 0;
 
             while (true)
             {
                 strMnem = "";
-                strMnem = Encoding.Default.GetString(LisRecordData, ptr, 4).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim().ToUpper();
+                strMnem = Encoding.Default.GetString(LisRecordData, ptr, 4).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim().ToUpper();
                 ptr = ptr + 4;
                 strServiceID = "";
-                strServiceID = Encoding.Default.GetString(LisRecordData, ptr, 6).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                strServiceID = Encoding.Default.GetString(LisRecordData, ptr, 6).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                 ptr = ptr + 6;
                 strServiceOrder = "";
-                strServiceOrder = Encoding.Default.GetString(LisRecordData, ptr, 8).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                strServiceOrder = Encoding.Default.GetString(LisRecordData, ptr, 8).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                 ptr = ptr + 8;
                 strUnit = "";
-                strUnit = Encoding.Default.GetString(LisRecordData, ptr, 4).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                strUnit = Encoding.Default.GetString(LisRecordData, ptr, 4).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                 ptr = ptr + 4;
                 int iLogType = LisRecordH[ptr];
                 int iCurveType = LisRecordH[ptr + 1];
@@ -837,7 +837,7 @@ namespace Bravitix.LoggingDataIO.LIS
                      + iPadding.ToString().PadRight(6, ' ') + iProcLevel.ToString().PadRight(6, ' ') + iSample.ToString().PadRight(6, ' ')
                     + iCode.ToString().PadRight(6, ' ') + iMark.ToString().PadRight(6, ' ') + iProcIndicator.ToString().PadRight(6, ' ')
                      + (iSize / GetCodeLength(iCode) / iSample).ToString().PadRight(6, ' ')
-                    + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                    + HiddenStrings.HiddenString.Get(24114);
                 }
                 else
                 {
@@ -848,7 +848,7 @@ namespace Bravitix.LoggingDataIO.LIS
                     {
                         line = line + (Marks[m]).ToString();
                     }
-                    line = line + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                    line = line + HiddenStrings.HiddenString.Get(24114);
                 }
 
                 LisChan chantemp = new LisChan();
@@ -875,19 +875,19 @@ namespace Bravitix.LoggingDataIO.LIS
             }
 
             string[] part4 = new string[]{
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(53536), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(53678),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(53820), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(53962),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(54104), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(54246),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(54388), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(54530),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(54672), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(54814),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(54956), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(55098),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(55240), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(55382),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(55524), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(55666),
-                t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(55808), t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(55950) };
+                HiddenStrings.HiddenString.Get(53536), HiddenStrings.HiddenString.Get(53678),
+                HiddenStrings.HiddenString.Get(53820), HiddenStrings.HiddenString.Get(53962),
+                HiddenStrings.HiddenString.Get(54104), HiddenStrings.HiddenString.Get(54246),
+                HiddenStrings.HiddenString.Get(54388), HiddenStrings.HiddenString.Get(54530),
+                HiddenStrings.HiddenString.Get(54672), HiddenStrings.HiddenString.Get(54814),
+                HiddenStrings.HiddenString.Get(54956), HiddenStrings.HiddenString.Get(55098),
+                HiddenStrings.HiddenString.Get(55240), HiddenStrings.HiddenString.Get(55382),
+                HiddenStrings.HiddenString.Get(55524), HiddenStrings.HiddenString.Get(55666),
+                HiddenStrings.HiddenString.Get(55808), HiddenStrings.HiddenString.Get(55950) };
             if (iOutType != 0)
             {
                 for (int i = 0; i < 18; i++)
-                    txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56092) + part4[i] + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                    txt = txt + HiddenStrings.HiddenString.Get(56092) + part4[i] + HiddenStrings.HiddenString.Get(24114);
             }
             fLevAbs = iDirection * Math.Abs(reserve);
             lensamp = offsetpos;
@@ -1055,19 +1055,19 @@ namespace Bravitix.LoggingDataIO.LIS
 
         string GetCodeTypeName(int code)
         {
-            string nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43360);
-            if ((code == 49)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56114);
-            else if ((code == 50)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56134);
-            else if ((code == 56)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56154);
-            else if ((code == 65)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56166);
-            else if ((code == 66)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43360);
-            else if ((code == 68)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43284);
-            else if ((code == 70)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56182);
-            else if ((code == 73)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43316);
-            else if ((code == 77)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56202);
-            else if ((code == 79)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43330);
-            else if ((code == 128)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43360);
-            else if ((code == 234)) nReturn = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43360);
+            string nReturn = HiddenStrings.HiddenString.Get(43360);
+            if ((code == 49)) nReturn = HiddenStrings.HiddenString.Get(56114);
+            else if ((code == 50)) nReturn = HiddenStrings.HiddenString.Get(56134);
+            else if ((code == 56)) nReturn = HiddenStrings.HiddenString.Get(56154);
+            else if ((code == 65)) nReturn = HiddenStrings.HiddenString.Get(56166);
+            else if ((code == 66)) nReturn = HiddenStrings.HiddenString.Get(43360);
+            else if ((code == 68)) nReturn = HiddenStrings.HiddenString.Get(43284);
+            else if ((code == 70)) nReturn = HiddenStrings.HiddenString.Get(56182);
+            else if ((code == 73)) nReturn = HiddenStrings.HiddenString.Get(43316);
+            else if ((code == 77)) nReturn = HiddenStrings.HiddenString.Get(56202);
+            else if ((code == 79)) nReturn = HiddenStrings.HiddenString.Get(43330);
+            else if ((code == 128)) nReturn = HiddenStrings.HiddenString.Get(43360);
+            else if ((code == 234)) nReturn = HiddenStrings.HiddenString.Get(43360);
             return nReturn;
         }
 
@@ -1081,7 +1081,7 @@ namespace Bravitix.LoggingDataIO.LIS
             string[] m_strTmp1 = new string[40];
             string[] m_strTmp2 = new string[40];
             float[] arrTempAry = new float[100];
-            txt = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56212);
+            txt = HiddenStrings.HiddenString.Get(56212);
             int ptr = 2;
             int k = 0;
             int j = 0;
@@ -1097,10 +1097,10 @@ namespace Bravitix.LoggingDataIO.LIS
                 if ((BlockType == 73))
                 {
                     strTable = "";
-                    strTable = Encoding.Default.GetString(LisRecordData, ptr + 12, NumofBlock).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
-                    txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56350) + strTable + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56378);
+                    strTable = Encoding.Default.GetString(LisRecordData, ptr + 12, NumofBlock).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
+                    txt = txt + HiddenStrings.HiddenString.Get(56350) + strTable + HiddenStrings.HiddenString.Get(56378);
                     if ((i == 0))
-                        txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56460);
+                        txt = txt + HiddenStrings.HiddenString.Get(56460);
                     j = 0;
                     ptr = ptr + 12 + NumofBlock;
                     i = tt;
@@ -1116,7 +1116,7 @@ namespace Bravitix.LoggingDataIO.LIS
                             {
                                 for (int rep = 0; rep < k; rep++)
                                 {
-                                    if ((m_strTmp1[rep] == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56550)))
+                                    if ((m_strTmp1[rep] == HiddenStrings.HiddenString.Get(56550)))
                                     {
                                         LisParam paratemp = new LisParam();
                                         paratemp.Name = m_strTmp2[0].Trim();
@@ -1144,7 +1144,7 @@ namespace Bravitix.LoggingDataIO.LIS
                                     tem1 = m_strTmp1[rep].PadRight(12, ' ');
                                     txt = txt + tem1;
                                 }
-                                txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                                txt = txt + HiddenStrings.HiddenString.Get(24114);
                             }
                             if ((j >= 2))
                             {
@@ -1153,7 +1153,7 @@ namespace Bravitix.LoggingDataIO.LIS
                                     tem1 = m_strTmp2[rep].PadRight(12, ' ');
                                     txt = txt + tem1;
                                 }
-                                txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                                txt = txt + HiddenStrings.HiddenString.Get(24114);
                             }
                         }
                         k = 1;
@@ -1161,11 +1161,11 @@ namespace Bravitix.LoggingDataIO.LIS
                     else if ((BlockType == 69))
                         k = k + 1;
                     strMnem = "";
-                    strMnem = Encoding.Default.GetString(LisRecordData, ptr + 4, 4).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                    strMnem = Encoding.Default.GetString(LisRecordData, ptr + 4, 4).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                     if ((j == 1))
                         m_strTmp1[k - 1] = strMnem;
                     strUnit = "";
-                    strUnit = Encoding.Default.GetString(LisRecordData, ptr + 8, 4).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                    strUnit = Encoding.Default.GetString(LisRecordData, ptr + 8, 4).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                     int part1 = ptr + 12;
                     int part2 = 1;
                     switch (k1)
@@ -1182,18 +1182,18 @@ namespace Bravitix.LoggingDataIO.LIS
                             if ((i == 0))
                             {
                                 tem1 = BlockType.ToString().PadRight(6, ' ') + k1.ToString().PadRight(6, ' ') + NumofBlock.ToString().PadRight(6, ' ') + k2.ToString().PadRight(6, ' ')
-                                + strMnem.PadRight(6, ' ') + strUnit.PadRight(6, ' ') + arrTempAry[0].ToString() + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                                + strMnem.PadRight(6, ' ') + strUnit.PadRight(6, ' ') + arrTempAry[0].ToString() + HiddenStrings.HiddenString.Get(24114);
                             }
                             m_strTmp2[k - 1] = arrTempAry[0].ToString();
                             break;
                         default:
                             string tt2 = "";
-                            tt2 = Encoding.Default.GetString(LisRecordData, ptr + 12, NumofBlock).Trim(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43518).ToCharArray()).Trim();
+                            tt2 = Encoding.Default.GetString(LisRecordData, ptr + 12, NumofBlock).Trim(HiddenStrings.HiddenString.Get(43518).ToCharArray()).Trim();
                             if ((i == 0))
                             {
-                                tem1 = BlockType.ToString().PadRight(6, ' ') + k1.ToString().PadRight(6, ' ') + NumofBlock.ToString().PadRight(6, ' ') + k2.ToString().PadRight(6, ' ') + strMnem.PadRight(6, ' ') + strUnit.PadRight(6, ' ') + tt2 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                                tem1 = BlockType.ToString().PadRight(6, ' ') + k1.ToString().PadRight(6, ' ') + NumofBlock.ToString().PadRight(6, ' ') + k2.ToString().PadRight(6, ' ') + strMnem.PadRight(6, ' ') + strUnit.PadRight(6, ' ') + tt2 + HiddenStrings.HiddenString.Get(24114);
                             }
-                            m_strTmp2[k - 1] = tt2 + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(78);
+                            m_strTmp2[k - 1] = tt2 + HiddenStrings.HiddenString.Get(78);
                             break;
                     }
                     ptr = ptr + 12 + NumofBlock;
@@ -1210,17 +1210,17 @@ namespace Bravitix.LoggingDataIO.LIS
                         tem1 = m_strTmp1[rep].PadRight(12, ' ');
                         txt = txt + tem1;
                     }
-                    txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                    txt = txt + HiddenStrings.HiddenString.Get(24114);
                 }
                 for (int rep = 0; rep < k; rep++)
                     txt = txt + m_strTmp2[rep].PadRight(12, ' ');
-                txt = txt + t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(24114);
+                txt = txt + HiddenStrings.HiddenString.Get(24114);
             }
             if ((k > 1))
             {
                 for (int rep = 0; rep < k; rep++)
                 {
-                    if ((m_strTmp1[rep] == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56550)))
+                    if ((m_strTmp1[rep] == HiddenStrings.HiddenString.Get(56550)))
                     {
                         LisParam paratemp = new LisParam();
                         paratemp.Name = m_strTmp2[0].Trim();
@@ -1255,7 +1255,7 @@ namespace Bravitix.LoggingDataIO.LIS
                 cntPR = -1;
                 for (int rep = 0; rep < NumOfChans; rep++)
                 {
-                    if (lisChans[rep].Name == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(56562))
+                    if (lisChans[rep].Name == HiddenStrings.HiddenString.Get(56562))
                     {
                         cntPR = rep;
                         break;
@@ -1396,7 +1396,7 @@ namespace Bravitix.LoggingDataIO.LIS
                 {
                     break;
                 }
-                if (ss == t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(49310)) NoneedFlag = 1;
+                if (ss == HiddenStrings.HiddenString.Get(49310)) NoneedFlag = 1;
                 if (NoneedFlag == 0)
                     NeedCurveCalcFromDefalutFile(ss);
                 else

@@ -83,7 +83,7 @@ namespace Bravitix.LoggingDataIO.XTFIO
             int faceParCount = faceParStr.Length;
             this.wisOperater.WriteStream("MREXDePackFacePar", faceParStr, faceParCount, 1);
             string packSignature = "";
-            if (this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27172), ref packSignature, ref faceParCount) <= 0)
+            if (this.wisOperater.ReadStream(HiddenStrings.HiddenString.Get(27172), ref packSignature, ref faceParCount) <= 0)
             {
                 return false;
             }
@@ -128,17 +128,17 @@ namespace Bravitix.LoggingDataIO.XTFIO
                 int count = numLevels;
                 // The output channels reuse the raw channel's index start, end and spacing, so
                 // their depths line up with the packet.
-                this.wisOperater.SetNewOrUpdateChanObjEntry(name, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(43694), curveType, indexStart, indexEnd, indexSpacing, numCurves, numLevels);
+                this.wisOperater.SetNewOrUpdateChanObjEntry(name, HiddenStrings.HiddenString.Get(43694), curveType, indexStart, indexEnd, indexSpacing, numCurves, numLevels);
                 this.wisOperater.WriteChannelValue(name, zDisplayValue, count, cOnChan, rOnChan);
-                name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22102) + this.mrexDePackAL.rawEchoCurve.NameNo[i];
+                name = HiddenStrings.HiddenString.Get(22102) + this.mrexDePackAL.rawEchoCurve.NameNo[i];
                 numCurves = this.mrexDePackAL.rawEchoCurve.NoE[i];
                 // Gain and amplitude carry NoE[i] elements per level, e.g. 10 elements by 500
                 // levels gives 5000 values.
                 count = numCurves * numLevels;
-                this.wisOperater.SetNewOrUpdateChanObjEntry(name, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1322), curveType, indexStart, indexEnd, indexSpacing, numCurves, numLevels);
+                this.wisOperater.SetNewOrUpdateChanObjEntry(name, HiddenStrings.HiddenString.Get(1322), curveType, indexStart, indexEnd, indexSpacing, numCurves, numLevels);
                 this.wisOperater.WriteChannelValue(name, bitGain, count, cOnChan, rOnChan);
-                name = t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(22110) + this.mrexDePackAL.rawEchoCurve.NameNo[i];
-                this.wisOperater.SetNewOrUpdateChanObjEntry(name, t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(1322), curveType, indexStart, indexEnd, indexSpacing, numCurves, numLevels);
+                name = HiddenStrings.HiddenString.Get(22110) + this.mrexDePackAL.rawEchoCurve.NameNo[i];
+                this.wisOperater.SetNewOrUpdateChanObjEntry(name, HiddenStrings.HiddenString.Get(1322), curveType, indexStart, indexEnd, indexSpacing, numCurves, numLevels);
                 this.wisOperater.WriteChannelValue(name, relativeAmplitude, count, cOnChan, rOnChan);
             }
             MemoryStream serializationStream = new MemoryStream();
@@ -149,7 +149,7 @@ namespace Bravitix.LoggingDataIO.XTFIO
             string signStr = reader.ReadToEnd();
             reader.Close();
             int charCount = signStr.Length;
-            this.wisOperater.WriteStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27970), signStr, charCount, 1);
+            this.wisOperater.WriteStream(HiddenStrings.HiddenString.Get(27970), signStr, charCount, 1);
             return true;
         }
 
@@ -167,7 +167,7 @@ namespace Bravitix.LoggingDataIO.XTFIO
             string s = "";
             int NumOfChar = 0;
             // The file is already open when this returns false, so WorkOver must still be called.
-            if (this.wisOperater.ReadStream(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(27192), ref s, ref NumOfChar) <= 0)
+            if (this.wisOperater.ReadStream(HiddenStrings.HiddenString.Get(27192), ref s, ref NumOfChar) <= 0)
             {
                 return false;
             }

@@ -541,7 +541,7 @@ namespace Bravitix.MRILP.ClisAnalysis
                     default:
                         // Codes that DataTypeLenght accepts, such as 0x040003C1 to 0x04000442,
                         // still throw here.
-                        throw new Exception(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(0x15800008) + SEG1DataType.ToString());
+                        throw new Exception(HiddenStrings.HiddenString.Get(0x15800008) + SEG1DataType.ToString());
                 }
                 return Value;
             }
@@ -618,7 +618,7 @@ namespace Bravitix.MRILP.ClisAnalysis
                     default:
                         // Unknown codes throw, and BeginIndexBlockIntialize uses this value, so
                         // construction fails for them too.
-                        throw new Exception(t8yln3odyTcr2oUQBD.JIZUkdGA6BK2oeow2I.TjS2nPDcOi(0x15800008) + SEG1DataType.ToString());
+                        throw new Exception(HiddenStrings.HiddenString.Get(0x15800008) + SEG1DataType.ToString());
                 }
                 return Value;
                 #endregion
