@@ -47,7 +47,7 @@ public class EchoStructure
 			float sum = 0f;
 			for (int j = 0; j < T2Spect.Length; j++)
 			{
-				sum += (float)((double)T2Spect[j] * Math.Exp(-EchoTime[i] / T2Time[j]));
+				sum += (float)(T2Spect[j] * Math.Exp(-EchoTime[i] / T2Time[j]));
 			}
 			// Uniform noise within ±sum(spectrum)/SNR.
 			float noise = (float)(ran.NextDouble() - 0.5) * 2f * signalSum / SNR;

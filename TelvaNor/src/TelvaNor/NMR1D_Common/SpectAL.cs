@@ -324,7 +324,7 @@ namespace TelvaNor.NMR1D_Common
                 // decades.
                 float logStep = (float) Math.Log10((double) (facePar.T2Max/facePar.T2Min))/(facePar.NoC - 1);
                 for (int i = 0; i < facePar.NoC; i++)
-                    t2Bins[i] = (float) ((double) facePar.T2Min*Math.Pow(10.0, (double) ((float) i*logStep)));
+                    t2Bins[i] = (float)(facePar.T2Min * Math.Pow(10.0, i * logStep));
                 return;
             }
             // Otherwise bins are powers of two. With T2BinMin -2 and step 0.5 they run 0.25,
@@ -617,7 +617,7 @@ namespace TelvaNor.NMR1D_Common
             float logStep = (float)Math.Log10((double)(T2Max / T2Min)) / (float)(NoC - 1);
             for (int i = 0; i < NoC; i++)
             {
-                T2[i] = (float)((double)T2Min * Math.Pow(10.0, (double)((float)i * logStep)));
+                T2[i] = (float)(T2Min * Math.Pow(10.0, i * logStep));
             }
             float[,] kernelProduct = new float[100, 100];
             float[,] fitMatrix = new float[3000, 100];
@@ -683,7 +683,7 @@ namespace TelvaNor.NMR1D_Common
             float snr = this.MeasureSignalToNoise(ECHOS, ECHON, NoE);
             // Regularisation scales as ALFA/snr*sqrt(NoE). For example, ALFA 0.5, snr 20 and NoE
             // 400 give 0.5.
-            ALFA = (float)((double)(ALFA / snr) * Math.Sqrt((double)NoE));
+            ALFA = (float)(ALFA / snr * Math.Sqrt(NoE));
             float[] fitEchoes = new float[5000];
             float[] work = new float[100];
             float[,] system = new float[100, 100];

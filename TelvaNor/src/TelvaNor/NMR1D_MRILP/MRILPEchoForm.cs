@@ -208,8 +208,8 @@ namespace TelvaNor.NMR1D_MRILP
                 {
                     int idx = i * noE + j;
                     double angle = (double)pha[idx] * degToRad;
-                    re[idx] = (float)((double)amp[idx] * Math.Cos(angle));
-                    im[idx] = (float)((double)amp[idx] * Math.Sin(angle));
+                    re[idx] = (float)(amp[idx] * Math.Cos(angle));
+                    im[idx] = (float)(amp[idx] * Math.Sin(angle));
                 }
             }
         }
@@ -403,10 +403,10 @@ namespace TelvaNor.NMR1D_MRILP
             // part becomes noise. For example, re 0, im 2 at 90° gives signal 2 and noise 0.
             for (int i = 0; i < numLev; i++)
             {
-                float angle = (float)((double)phase[i] * MRILPEchoForm.PAI / 180.0);
+                float angle = (float)(phase[i] * MRILPEchoForm.PAI / 180.0);
                 for (int j = 0; j < noE; j++)
                 {
-                    signal[j + i * noE] = (float)((double)re[j + i * noE] * Math.Cos((double)angle) + (double)im[j + i * noE] * Math.Sin((double)angle));
+                    signal[j + i * noE] = (float)(re[j + i * noE] * Math.Cos(angle) + im[j + i * noE] * Math.Sin(angle));
                     noise[j + i * noE] = (float)(-(double)re[j + i * noE] * Math.Sin((double)angle) + (double)im[j + i * noE] * Math.Cos((double)angle));
                 }
             }

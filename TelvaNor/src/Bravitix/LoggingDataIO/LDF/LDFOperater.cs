@@ -359,7 +359,7 @@ namespace Bravitix.LoggingDataIO.LDF
                         // The 0.01 absorbs float error before truncation. Example: 1000 to 1100 at
                         // 0.125 gives 800 + 1 = 801 levels, even when the quotient comes out as
                         // 799.9999.
-                        ChannelList[i].IndexCount = ((int)((int)((LdfVol.VOLOWND - LdfVol.VOLCLIT) / LdfVol.VOLCLNT + 0.01) + 1));
+                        ChannelList[i].IndexCount = (int)((LdfVol.VOLOWND - LdfVol.VOLCLIT) / LdfVol.VOLCLNT + 0.01) + 1;
                         if (ChannelList[i].IndexCount > LdfVol.VOLNREC) ChannelList[i].IndexCount = LdfVol.VOLNREC;
                         ChannelList[i].IndexUnit = LdfVol.VOLRUNT;
                         ChannelList[i].IndexStart = LdfVol.VOLCLIT;
