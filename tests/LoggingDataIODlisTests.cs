@@ -31,6 +31,13 @@ public class LoggingDataIODlisTests
     {
         var file = new List<byte>();
         Record(file, 0x80, 0, new byte[] { 0xF0 }.Concat(Ident("FILE-HEADER")));
+        // An origin whose label is short and whose attribute holds two values.
+        var or = new List<byte> { 0xF0 };
+        or.AddRange(Ident("ORIGIN"));
+        or.Add(0x3C); or.AddRange(Ident("FILE-ID")); or.AddRange(new byte[] { 2, 19 });
+        or.Add(0x70); or.AddRange(ObName("O1"));
+        or.Add(0x21); or.AddRange(Ident("A")); or.AddRange(Ident("B"));
+        Record(file, 0x80, 1, or);
         var ch = new List<byte> { 0xF0 };
         ch.AddRange(Ident("CHANNEL"));
         ch.Add(0x34); ch.AddRange(Ident("REPRESENTATION-CODE")); ch.Add(15);
@@ -62,6 +69,7 @@ public class LoggingDataIODlisTests
         dlis.NoLogicalFileNow = 1;
         dlis.DlisWellSiteInfScan();
         Assert.Equal(2, dlis.NumOfChannel);
+        Assert.Contains("FILE-ID".PadRight(30) + "A\r\n" + new string(' ', 30) + "B\r\n", dlis.OriginInfShow);
         Assert.Equal("mV", dlis.channelList[1].Units);
         Assert.Equal(2, dlis.frameList[0].NumOfChannels);
         dlis.SetDlisDecodeChannelByCurveName("AMP");
@@ -80,5 +88,12 @@ public class LoggingDataIODlisTests
         dlis = null;
         GC.Collect();
         File.Delete(path);
+    }
+
+    [Fact]
+    public void DlisLengthUnitsConvertToMetres()
+    {
+        Assert.Equal(0.0254, Bravitix.LoggingDataIO._DataAL.DlisDataExchange.MeterUnitFactor("[IN]"));
+        Assert.Equal(0.3048, Bravitix.LoggingDataIO._DataAL.DlisDataExchange.MeterUnitFactor("[FT]"));
     }
 }

@@ -48,6 +48,16 @@ public class LoggingDataIOFormatTests
         File.Delete(file);
     }
 
+    // A LAS well block read by its mnemonic words: each value is the text after the unit, up to the ':'.
+    [Fact]
+    public void LasWellBlockTakesTheValuesAfterTheUnits()
+    {
+        var well = new Bravitix.LoggingDataIO.LAS.WellSeg();
+        well.Parse(new[] { "STRT .M   100.5 : START DEPTH", "COMP .     ACME OIL : COMPANY" });
+        Assert.Equal(100.5f, well.STRT);
+        Assert.Equal("ACME OIL", well.COMP);
+    }
+
     [Fact]
     public void La716WrittenCurvesReadBack()
     {

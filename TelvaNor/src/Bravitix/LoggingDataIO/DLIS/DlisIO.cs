@@ -566,13 +566,13 @@ namespace Bravitix.LoggingDataIO.DLIS
                     if (this.setType == "ORIGIN")
                     {
                         int n = this.OriginInfShow.Length;
-                        this.OriginInfShow = this.OriginInfShow + this.attributeLabel + "            ";
+                        this.OriginInfShow = this.OriginInfShow + this.attributeLabel.PadRight(30);
                         this.OriginInfShow = this.OriginInfShow.Insert(n + 30, valueStrings[0]).Trim() + "\r\n";
                         for (int m = 1; m < this.attributeCount; m++)
                         {
                             
                             n = this.OriginInfShow.Length;
-                            this.OriginInfShow += "             ";
+                            this.OriginInfShow += new string(' ', 30);
                             this.OriginInfShow = this.OriginInfShow.Insert(n + 30, valueStrings[m]).Trim() + "\r\n";
                         }
                     }
@@ -722,6 +722,11 @@ namespace Bravitix.LoggingDataIO.DLIS
                 int countLength;
                 this.templateCounts[this.templateCount] = Bravitix.LoggingDataIO.DLIS.DlisDataTypeDecode.DecodeUVari(this.recordBuffer, index + num, out countLength);
                 num += countLength;
+            }
+            else
+            {
+                // No count here: none is kept from the set read before (0 reads as one value).
+                this.templateCounts[this.templateCount] = 0;
             }
             if (this.descriptorBits[5] == 1)
             {

@@ -83,22 +83,23 @@ namespace Bravitix.LoggingDataIO.LAS
 
                 // A key matches only when the whole first space-separated word equals the
                 // mnemonic, ignoring case. Lines that are not comments and match no key are
-                // dropped and will not appear in ToString output.
+                // dropped and will not appear in ToString output. The value is the text after
+                // the unit word (which starts at the first '.') up to the ':'.
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("STRT"))
                 {
                     // Single.Parse uses the current culture, so the decimal separator it expects
                     // depends on machine settings. A non-numeric value throws FormatException.
-                    STRT = Single.Parse(strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries).Last().Trim());
+                    STRT = Single.Parse(strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim());
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("STOP"))
                 {
-                    STOP = Single.Parse(strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries).Last().Trim());
+                    STOP = Single.Parse(strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim());
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("STEP"))
                 {
-                    STEP = Single.Parse(strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries).Last().Trim());
+                    STEP = Single.Parse(strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim());
                     // UNIT is the first word of the second non-empty piece after splitting on '#'.
                     // The STEP line must therefore carry a '#' followed by the unit text, or the
                     // [1] index throws IndexOutOfRangeException.
@@ -107,71 +108,71 @@ namespace Bravitix.LoggingDataIO.LAS
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("NULL"))
                 {
-                    NULL = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    NULL = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("COMP"))
                 {
-                    COMP = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    COMP = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 } if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("WELL"))
                 {
-                    WELL = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    WELL = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("FLD"))
                 {
-                    FLD = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    FLD = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("LOC"))
                 {
-                    LOC = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    LOC = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("SRVC"))
                 {
-                    SRVC = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    SRVC = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("DATE"))
                 {
-                    DATE = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    DATE = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("CTRY"))
                 {
-                    CTRY = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    CTRY = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("PROV"))
                 {
-                    PROV = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    PROV = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("UWI"))
                 {
-                    UWI = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    UWI = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("LIC"))
                 {
-                    LIC = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    LIC = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("LATI"))
                 {
-                    LATI = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    LATI = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("LONG"))
                 {
-                    LONG = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    LONG = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
                 if (strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().ToUpper().Equals("GDAT"))
                 {
-                    GDAT = strlist[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).First().Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries).Last().Trim();
+                    GDAT = strlist[i].Substring(strlist[i].IndexOf('.')).Split(new char[] { ' ' }, 2)[1].Split(':').First().Trim();
                     continue;
                 }
 

@@ -1186,11 +1186,11 @@ namespace Bravitix.LoggingDataIO._DataAL
             double num = 1.0;
             if ((units == "[IN]") || (units == "[INCH]"))
             {
-                num = 0.00254;
+                num = 0.0254;
             }
             if ((units == "[FT]") || (units == "[FOOT]"))
             {
-                num = 0.0254;
+                num = 0.3048;
             }
             if ((units == "[F]") || (units == "[FATHOM]"))
             {
