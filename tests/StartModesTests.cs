@@ -247,6 +247,11 @@ public class DataFormatRulesTests
         Assert.True(rules.ReadFileHeaderInf(file));
         Assert.True(rules.SeachDataFormat());
         Assert.Equal(new[] { "f0" }, rules.FormatNameNow.Take(rules.NumOfFormatNow));
+        // A next file that matches nothing reports nothing from the one before.
+        File.WriteAllBytes(file, new byte[1100]);
+        Assert.True(rules.ReadFileHeaderInf(file));
+        Assert.False(rules.SeachDataFormat());
+        Assert.Null(rules.FormatNameNow[0]);
         File.Delete(file);
     }
 }

@@ -233,7 +233,7 @@ namespace NMRPreJob
             strResult.Append("DGFG".PadRight(30, ' ') + new string[] { "No", "Yes" }[facepar.DGFG] + System.Environment.NewLine);
             strResult.Append("DG".PadRight(30, ' ') + facepar.DG.ToString() + "(1024μm^2/s)" + System.Environment.NewLine);
             strResult.Append("HIGF".PadRight(30, ' ') + new string[] { "No", "Yes", "AutoM" }[facepar.HIGF] + System.Environment.NewLine);
-            strResult.Append("HIG".PadRight(30, ' ') + facepar.T1OI.ToString() + System.Environment.NewLine);
+            strResult.Append("HIG".PadRight(30, ' ') + facepar.HIG.ToString() + System.Environment.NewLine);
             strResult.Append("".PadRight(75, '-') + System.Environment.NewLine);
 
             strResult.Append("RT12".PadRight(30, ' ') + facepar.RT12.ToString() + System.Environment.NewLine);

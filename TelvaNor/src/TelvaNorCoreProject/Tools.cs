@@ -135,7 +135,7 @@ namespace TelvaNorCoreProject
                     break;
                 case 897://Int8
                     for (int i = 0; i < nLen_Data; i++)
-                        pDataOut[i] = br.ReadByte();
+                        pDataOut[i] = br.ReadSByte();
                     break;
                 case 961://UInt8
                     for (int i = 0; i < nLen_Data; i++)

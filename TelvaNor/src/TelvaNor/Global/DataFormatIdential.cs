@@ -29,8 +29,7 @@ namespace TelvaNor.Global
         public DataFormatIdential()
         {
             NumOfFormatNow = 0;
-            // Holds up to 10 matched format names. NumOfFormatNow is set to zero only here, so
-            // matches add up across SeachDataFormat calls.
+            // Holds at least 10 matched format names; SeachDataFormat starts both afresh.
             FormatNameNow = new string[10];
 
             DataFileBufferLength = RecordLength;
@@ -170,10 +169,12 @@ namespace TelvaNor.Global
         }
 
         /// <summary>
-        /// Appends each matching format name. Returns true if any name has been recorded.
+        /// Records each format name that matches the file read last. Returns true if any matched.
         /// </summary>
         public bool SeachDataFormat()
         {
+            NumOfFormatNow = 0;
+            FormatNameNow = new string[Math.Max(10, NumOfFormat)];
             for (int i = 0; i < NumOfFormat; i++)
             {
                 if (IsMatchFormat(i))

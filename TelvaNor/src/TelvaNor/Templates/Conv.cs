@@ -134,8 +134,11 @@ namespace TelvaNor.Startup
 				CultureInfo cultureInfo = new CultureInfo("en-US");
 				Thread.CurrentThread.CurrentUICulture = cultureInfo;
 			}
-			CultureInfo cultureInfo2 = new CultureInfo("zh-CN");
-			Thread.CurrentThread.CurrentUICulture = cultureInfo2;
+			else
+			{
+				CultureInfo cultureInfo2 = new CultureInfo("zh-CN");
+				Thread.CurrentThread.CurrentUICulture = cultureInfo2;
+			}
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			// This runs before any mode is chosen, so every mode, help included, needs the licence
