@@ -572,6 +572,28 @@ public class MrexEmrtCplmrtStepTests
         cifp.CloseFile();
     }
 
+    // A second load on the same object closes on its own run's stop, even one written before
+    // the first tick (a guard closes the window if it does not).
+    [Fact]
+    public void CplmrtDataLoadWindowClosesOnEachRunsStop()
+    {
+        MrexEmrtCplmrtSteps.Start(MrexEmrtCplmrtSteps.Dir(), "CPLMRT", "RawDataLoad", false);
+        var load = new TelvaNor.NMR1D_CPLMRT.DataLoad();
+        for (int run = 0; run < 2; run++)
+        {
+            var guard = new System.Windows.Forms.Timer { Interval = 3000 };
+            bool forced = false;
+            T2Dialogs.Run(null, () => load.RunDataLoad(), f =>
+            {
+                File.WriteAllText(GlobalParameters.CallBackFilePath, "stop");
+                guard.Tick += (s, e) => { forced = true; f.Close(); };
+                guard.Start();
+            });
+            guard.Dispose();
+            Assert.False(forced);
+        }
+    }
+
     // CPLMRT noise removal as the runner starts it: the window lists the project's waves; Build
     // trims each chosen wave to the given length (at most its own sample count) and writes it back
     // to the project file under its group name; the copies into the work file, which the WIS

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Bravitix.LoggingDataIO;
 using Bravitix.LoggingDataIO.WIS;
@@ -264,5 +265,37 @@ public class NmrModulesRuleTests
         r = NMRPreJob.ComputeAl.Caculate(f);
         Assert.Equal(3.3f * r.T1WT, r.SuggestionResult.DoubleTW_TWL, 1);
         Assert.Equal(3.3f * r.T1OL, r.SuggestionResult.DoubleTW_TWSmin, 1);
+        // The saved report gives the gas hydrogen index on its HIG line.
+        f.HIG = 0.7f; f.T1OI = 1000f;
+        string report = Path.GetTempFileName();
+        Assert.Equal(1, T2Dialogs.Run(null, () => typeof(NMRPreJob.ShowAndSave).GetMethod("SaveToFile", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { f, r, report })));
+        Assert.Contains("HIG".PadRight(30) + 0.7f + Environment.NewLine, File.ReadAllText(report));
+        File.Delete(report);
+    }
+
+    [Fact]
+    public void SignedEightBitBuffersKeepTheirSign()
+    {
+        float[] v = new float[2];
+        int n = 0;
+        Assert.Equal(1, TelvaNorCoreProject.Tools.ConvertBufferToFloats(new byte[] { 0xFF, 0x02 }, 2, ref v, ref n, 897));
+        Assert.Equal(new float[] { -1, 2 }, v);
+    }
+
+    // The host holds the run-control file while it writes it: the module's tick reads it again
+    // on a later tick instead of failing.
+    [Theory]
+    [InlineData(typeof(OQWA), "OnStatusTimerTick")]
+    [InlineData(typeof(RPC), "timeWaveform_Tick")]
+    [InlineData(typeof(TelvaNor.NMR1D_EMRT.Time2Depth), "timer1_Tick")]
+    [InlineData(typeof(TelvaNor.NMR1D_MREX.EchoForm), "EchoTimer_Tick")]
+    [InlineData(typeof(SCM), "TimerScan_Tick")]
+    public void ModuleTicksWaitWhileTheHostHoldsTheRunControlFile(Type module, string tick)
+    {
+        NmrProject.Start("PreProcess");
+        object m = null;
+        T2Dialogs.Run(null, () => m = Activator.CreateInstance(module));
+        using (new FileStream(GlobalParameters.CallBackFilePath, FileMode.Open, FileAccess.Write, FileShare.None))
+            NmrProject.Call(m, tick, null, EventArgs.Empty);
     }
 }

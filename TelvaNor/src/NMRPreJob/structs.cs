@@ -113,7 +113,16 @@ namespace NMRPreJob
             }
             void timer_Tick(object sender, EventArgs e)
             {
-                string content=System.IO.File.ReadAllText(TelvaNor.GlobalParameters.CallBackFilePath,System.Text.Encoding.Default);
+                string content;
+                // A file that cannot be read now (the host writing it) is read again on the next tick.
+                try
+                {
+                    content = System.IO.File.ReadAllText(TelvaNor.GlobalParameters.CallBackFilePath,System.Text.Encoding.Default);
+                }
+                catch (System.IO.IOException)
+                {
+                    return;
+                }
                 // Empty text, or the same trimmed text as the last tick, is ignored, so only a
                 // change in the file is acted on.
                 if (content==null||content.Trim().Equals("")||content.Trim().Equals(result_Content))

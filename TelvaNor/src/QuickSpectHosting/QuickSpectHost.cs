@@ -32,7 +32,16 @@ namespace TelvaNor.NMR_Special
         }
         private void WatchTimer_Tick(object sender, EventArgs e)
         {
-            string text = System.IO.File.ReadAllText(TelvaNor.GlobalParameters.CallBackFilePath, Encoding.Default);
+            string text;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                text = System.IO.File.ReadAllText(TelvaNor.GlobalParameters.CallBackFilePath, Encoding.Default);
+            }
+            catch (System.IO.IOException)
+            {
+                return;
+            }
             // Blank or unchanged text is ignored, so each new message is handled once.
             if (text == null || text.Trim().Equals("") || text.Trim().Equals(_LastMessage))
             {

@@ -43,7 +43,16 @@ namespace TelvaNor.NMR1D_CMR
         //每个动作之前需要先判断相应的数据结果是否存在，存在才能操作
         private void timer1_Tick(object sender, EventArgs e)
         {
-            string coordtext = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            string coordtext;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                coordtext = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            }
+            catch (System.IO.IOException)
+            {
+                return;
+            }
             if (coordtext != null && !coordtext.Trim().Equals("") && !coordtext.Trim().Equals(filedabS))
             {
                 filedabS = coordtext.Trim();

@@ -19,8 +19,9 @@ namespace TelvaNor.NMR1D_CPLMRT
         public bool RunDataLoad()
         {
             // Overwrite the command file first, so a "stop" left from an earlier run cannot close
-            // the dialog on the first tick.
+            // the dialog on the first tick; forget that run's command, so a new "stop" is seen.
             File.WriteAllText(GlobalParameters.CallBackFilePath, "start");
+            lastCommand = "";
             this.commandTimer.Start();
             dataLoadUI.ShowDialog();
             return true;
@@ -28,7 +29,16 @@ namespace TelvaNor.NMR1D_CPLMRT
 
         private void CommandTimer_Tick(object sender, EventArgs e)
         {            
-            string strT = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            string strT;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                strT = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
             // Empty or unchanged file text is skipped; any new text containing "stop", in any
             // case, closes the dialog.
             if (strT == null || strT.Trim().Equals("") || strT.Trim().Equals(lastCommand))  return;

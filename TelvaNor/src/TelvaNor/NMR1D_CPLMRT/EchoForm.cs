@@ -34,7 +34,16 @@ namespace TelvaNor.NMR1D_CPLMRT
         }
         private void MonitorTimer_Handler()
         {
-            string tmpStr = File.ReadAllText(GlobalParameters.CallBackFilePath,Encoding.Default);
+            string tmpStr;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                tmpStr = File.ReadAllText(GlobalParameters.CallBackFilePath,Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
             if (tmpStr == null || tmpStr.Trim().Equals("") || tmpStr.Trim().Equals(TempStr))
                 return;
             this.TempStr = tmpStr.Trim();

@@ -51,7 +51,16 @@ namespace TelvaNor.NMR1D_Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnStatusTimerTick(object sender, EventArgs e)
 		{
-			string text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+			string text;
+			// A file that cannot be read now (the host writing it) is read again on the next tick.
+			try
+			{
+				text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+			}
+			catch (IOException)
+			{
+				return;
+			}
 			// Only non-empty text that differs from the last trimmed status is examined.
 			if (text != null && !text.Trim().Equals("") && !text.Trim().Equals(lastStatus))
 			{

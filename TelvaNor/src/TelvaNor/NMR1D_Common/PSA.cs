@@ -53,7 +53,15 @@ namespace TelvaNor.NMR1D_Common
         {
             String S1;
 
-            S1 = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                S1 = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
             // Text matching the last read is ignored, so each command is acted on once.
             if ((S1 == null) || (S1.Trim().Equals("")) || (S1.Trim().Equals(LastInput))) return;
             LastInput = S1.Trim();

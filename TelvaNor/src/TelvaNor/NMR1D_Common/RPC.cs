@@ -63,7 +63,16 @@ namespace TelvaNor.NMR1D_Common
         /// </summary>
         private void timeWaveform_Tick(object sender, System.EventArgs e)
         {
-            string RpcContent = File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
+            string RpcContent;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                RpcContent = File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
             if ((RpcContent == null) || (RpcContent.Trim().Equals("")) ||
                 (RpcContent.Trim().Equals(LastRpcContent)))
             {

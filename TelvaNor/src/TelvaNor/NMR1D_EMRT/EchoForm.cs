@@ -55,7 +55,16 @@ namespace TelvaNor.NMR1D_EMRT
         /// <param name="e">e</param>
         private void folwerTimer_Tick(object sender, EventArgs e)
         {
-            string text = File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
+            string text;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                text = File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
 
             // Empty text and text that matches the last seen trimmed content are ignored, so each
             // new status is handled once.

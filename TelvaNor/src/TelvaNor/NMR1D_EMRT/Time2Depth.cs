@@ -47,9 +47,18 @@ namespace TelvaNor.NMR1D_EMRT
         private void timer1_Tick(object sender, EventArgs e)
         {
             //判断是否有处理命令
-            var reader = new StreamReader(GlobalParameters.CallBackFilePath, Encoding.Default);
-            var content = reader.ReadToEnd();
-            reader.Close();
+            string content;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                var reader = new StreamReader(GlobalParameters.CallBackFilePath, Encoding.Default);
+                content = reader.ReadToEnd();
+                reader.Close();
+            }
+            catch (IOException)
+            {
+                return;
+            }
             // Empty or unchanged content is ignored; workStatus keeps the last content seen.
             if (content == null || content.Trim().Equals("") || content.Trim().Equals(workStatus))
                 return;

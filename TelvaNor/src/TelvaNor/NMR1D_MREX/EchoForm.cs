@@ -36,7 +36,16 @@ namespace TelvaNor.NMR1D_MREX
 
         void EchoTimer_Tick(object sender, EventArgs e)
         {
-            string txt = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            string txt;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                txt = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
 
             if (txt == null || txt.Trim().Equals("")) { return; }
             if (txt.Trim().Equals(echostate_txt)) { return; }

@@ -43,7 +43,16 @@ namespace TelvaNor.NMR1D_MRILP
 		private void checkTimer_Tick(object sender, EventArgs e)
 		{
 			//检查文件内容，当内容不为空且与上次不同时记录，含完成标志则退出监测窗口
-			string content = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+			string content;
+			// A file that cannot be read now (the host writing it) is read again on the next tick.
+			try
+			{
+				content = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+			}
+			catch (System.IO.IOException)
+			{
+				return;
+			}
 			if ((content == null) || (content.Trim().Equals("")) || content.Trim().Equals(lastContent))
 			{
 				return;

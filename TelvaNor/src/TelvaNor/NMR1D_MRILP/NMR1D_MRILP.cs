@@ -253,7 +253,16 @@ namespace TelvaNor.NMR1D_MRILP
 
         private void _timer_Tick(object sender, EventArgs e)
         {
-            string tString = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            string tString;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                tString = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
             // Empty or unchanged file text is ignored. The dialog closes only when new text
             // contains "over", in any letter case.
             if (tString == null || tString.Trim().Equals("") || tString.Trim().Equals(_text))

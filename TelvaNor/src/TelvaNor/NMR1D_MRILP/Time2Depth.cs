@@ -72,7 +72,16 @@ namespace TelvaNor.NMR1D_MRILP
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FlagTimer_Tick(object sender, EventArgs e)
         {
-            string endFlag = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
+            string endFlag;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                endFlag = System.IO.File.ReadAllText(GlobalParameters.CallBackFilePath, System.Text.Encoding.Default);
+            }
+            catch (System.IO.IOException)
+            {
+                return;
+            }
             if (endFlag == null || endFlag.Trim().Equals(""))
             {
                 return;

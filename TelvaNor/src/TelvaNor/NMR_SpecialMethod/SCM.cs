@@ -60,7 +60,16 @@ namespace TelvaNor.NMR_SpecialMethod
 
             // The whole file is re-read on each tick. Blank text or text equal to the last seen
             // content is ignored.
-            string text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            string text;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
             //--- C#写法 --
             if (text == null || text.Trim().Equals("") || text.Trim().Equals(LastCustomizedCurveValue))
             //--- C#写法 --

@@ -50,7 +50,16 @@ namespace TelvaNor.NMR_PoroCurve
 
             // This polls a different callback file from SCM. Unchanged or blank content is skipped
             // so each new text is examined once.
-            string text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            string text;
+            // A file that cannot be read now (the host writing it) is read again on the next tick.
+            try
+            {
+                text = File.ReadAllText(GlobalParameters.CallBackFilePath, Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return;
+            }
             //--- C#写法 --
             if (text == null || text.Trim().Equals("") || text.Trim().Equals(LastCustomizedCurveValue))
             //--- C#写法 --
