@@ -7,10 +7,11 @@ using Xunit;
 
 public class LoggingDataIOClisTests
 {
-    // Little-endian file: header block, one curve header block, one data block.
-    static string MakeClis()
+    // Little-endian file of `blocks` blocks: header block, one curve header block, one data
+    // block; edit may change bytes before the file is written.
+    static string MakeClis(int blocks = 3, Action<Action<int, byte[]>> edit = null)
     {
-        byte[] buf = new byte[3 * 4096];
+        byte[] buf = new byte[blocks * 4096];
         Action<int, byte[]> put = (p, v) => Array.Copy(v, 0, buf, p, v.Length);
         put(2048, BitConverter.GetBytes(1));          // curves
         put(2052, BitConverter.GetBytes(1));          // max curves
@@ -31,6 +32,7 @@ public class LoggingDataIOClisTests
         put(c + 720, BitConverter.GetBytes(100.0));
         put(c + 728, BitConverter.GetBytes(2 * 1024));          // data in block 3
         for (int i = 0; i < 3; i++) put(8192 + 4 * i, BitConverter.GetBytes(5f * (i + 1)));
+        if (edit != null) edit(put);
         string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cls");
         File.WriteAllBytes(file, buf);
         return file;
@@ -68,6 +70,41 @@ public class LoggingDataIOClisTests
         var gr = op.ReadCurve("GR");
         Assert.Equal(new float[] { 5, 10, 15 }, gr.values);
         Assert.Equal(100f, gr.topdep);
+        File.Delete(file);
+    }
+
+    // SEG2 curve (even type code), 100 to 101 m, whose 3 values start 1023 * 1024 + 1023 levels
+    // past the index start: the first is the last 4 bytes of block 3, the rest open block 4.
+    // SEG1 index numbers stay 0..0, the SEG2 ones are 0..1. Indexed, the header names index
+    // blocks 5 and 6, whose pointers 1023 and 0 name blocks 3 and 4; else it names 3 and 4.
+    static string MakeSeg2Clis(bool indexed)
+    {
+        return MakeClis(6, put =>
+        {
+            int c = 4096;
+            put(c + 652, BitConverter.GetBytes(67108864 + 2));
+            put(c + 656, BitConverter.GetBytes(200 - 1048575));
+            put(c + 664, BitConverter.GetBytes(indexed ? 1 : 0));
+            put(c + 736, BitConverter.GetBytes(1));
+            put(c + 740, BitConverter.GetBytes(101.0));
+            put(c + 748, BitConverter.GetBytes(100.0));
+            put(c + 756, BitConverter.GetBytes((indexed ? 4 : 2) * 1024));
+            put(c + 760, BitConverter.GetBytes((indexed ? 5 : 3) * 1024));
+            put(5 * 4096 - 4, BitConverter.GetBytes(2 * 1024));
+            put(5 * 4096, BitConverter.GetBytes(3 * 1024));
+            for (int i = 0; i < 3; i++) put(3 * 4096 - 4 + 4 * i, BitConverter.GetBytes(5f * (i + 1)));
+        });
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ClisOperaterReadsSeg2CurveAcrossBlocks(bool indexed)
+    {
+        string file = MakeSeg2Clis(indexed);
+        var op = new Bravitix.MRILP.ClisAnalysis.ClisOperater();
+        Assert.True(op.OpenFile(file, "ClisPassWord"));
+        Assert.Equal(new float[] { 5, 10, 15 }, op.ReadCurve("GR").values);
         File.Delete(file);
     }
 }

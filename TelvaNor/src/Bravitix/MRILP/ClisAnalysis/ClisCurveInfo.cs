@@ -1005,9 +1005,9 @@ namespace Bravitix.MRILP.ClisAnalysis
                 else
                 {
                     byte[] temp = new byte[4];
-                    // 0x2f4 is 732 + 24, the SEG2Num bytes of mCurveBediInfo. This branch still
-                    // takes its count from IndexStartBlockNum and IndexEndBlockNum.
-                    int count = Math.Min(IndexEndBlockNum - IndexStartBlockNum + 1, (mBuffer.Length - 0x2f4) / 4);
+                    // 0x2f4 is 732 + 24, the SEG2Num bytes of mCurveBediInfo. The count comes from
+                    // the SEG2 fields IndexBlockStartNum and IndexBlockEndNum.
+                    int count = Math.Min(IndexBlockEndNum - IndexBlockStartNum + 1, (mBuffer.Length - 0x2f4) / 4);
                     for (int i = 0; i < count; i++)
                     {
                         Array.Copy(mBuffer, 0x2f4 + i * 4, temp, 0, 4);
@@ -1077,11 +1077,11 @@ namespace Bravitix.MRILP.ClisAnalysis
                         //得到该INFO的起始BLOCK号
                         int blocknum =BitConverter.ToInt32(temp,0)/1024+1;
                         // The SEG2 branch takes its count from IndexBlockStartNum and
-                        // IndexBlockEndNum and reads at most DataBlockNum pointers from each index
-                        // block. The SEG1 branch reads all 1024.
+                        // IndexBlockEndNum. Like the SEG1 branch it reads all 1024 pointers of each
+                        // index block, so the list lines up with the ValidBlockNo skip below.
                         byte[] buffer = ClisControler.ReadCurveHeadInfoFrom(mFilename, (blocknum - 1) * 4096);
                         //从Index块中获取数据
-                        for (int k = 0; k < Math.Min(1024, DataBlockNum) && k < buffer.Length / 4; k++)
+                        for (int k = 0; k < 1024 && k < buffer.Length / 4; k++)
                         {
                             byte[] b = new byte[4];
 
