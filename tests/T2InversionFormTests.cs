@@ -199,7 +199,7 @@ public class T2AnalysisTestButtonTests
 
     static float[] Level(float[] wave, int i) => wave.Skip(i * 30).Take(30).ToArray();
 
-    static double Echo(int i) => 2 + Math.Cos(2 * Math.PI * i / 200) + 0.6 * Math.Cos(2 * Math.PI * 120 * i / 200);
+    static double Echo(int i) => Math.Sin(2 * Math.PI * 3 * i / 200) + 0.6 * Math.Cos(2 * Math.PI * 120 * i / 200);
 
     static string MakeFile(string path)
     {
@@ -304,13 +304,10 @@ public class T2AnalysisTestButtonTests
         var cifp = Open(file);
         float[] cc = cifp.ReadCurve("CC_Time_Echo").values;
         Assert.Equal(250, cc.Length);
-        // Bin 120 is zeroed and its mirror bin 80 kept, so the 120-cycle term leaves half of
-        // itself as a complex exponential; the curve holds the modulus.
+        // The 3-cycle sine passes with its phase and sign. Bin 120 is zeroed and its mirror bin 80
+        // kept, so the real part keeps half of the 120-cycle term.
         for (int i = 0; i < 200; i++)
-        {
-            double a = 2 + Math.Cos(2 * Math.PI * i / 200), phi = 2 * Math.PI * 80 * i / 200;
-            Assert.Equal(Math.Sqrt(Math.Pow(a + 0.3 * Math.Cos(phi), 2) + Math.Pow(0.3 * Math.Sin(phi), 2)), cc[i], 3);
-        }
+            Assert.Equal(Echo(i) - 0.3 * Math.Cos(2 * Math.PI * 120 * i / 200), cc[i], 3);
         for (int i = 200; i < 250; i++)
             Assert.Equal((float)Echo(i), cc[i]);
         cifp.CloseFile();

@@ -28,6 +28,27 @@ namespace Bravitix.MathMethod
         }
 
         /// <summary>
+        /// 逆变换 x[n] = (1/N)·Σ X[k]·e^(2πikn/N) of a complex spectrum
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ComplexD[] GmartIFFT(ComplexD[] c)
+        {
+            double[] re = new double[c.Length], im = new double[c.Length];
+            for (int i = 0; i < c.Length; i++)
+            {
+                re[i] = c[i].Real;
+                im[i] = c[i].Image;
+            }
+            // The inverse is linear: IFFT(re + i·im) = IFFT(re) + i·IFFT(im).
+            ComplexD[] result = GmartIFFT(re), imPart = GmartIFFT(im);
+            for (int i = 0; i < c.Length; i++)
+            {
+                result[i] = result[i] + new ComplexD(0, 1) * imPart[i];
+            }
+            return result;
+        }
+
+        /// <summary>
         /// 复数取模
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

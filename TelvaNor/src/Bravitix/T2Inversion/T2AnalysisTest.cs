@@ -305,22 +305,22 @@ namespace Bravitix.T2Inversion
                 curveV[i] = curve.values[i];
             }
             Bravitix.MathMethod.ComplexD[] curveFFT = analy.GmartFFT(curveV);
-            double[] mdlFFT = analy.Cmp2Mdl(curveFFT);
-            for (int i = 0; i < mdlFFT.Length; i++)
+            for (int i = 0; i < curveFFT.Length; i++)
             {
                 // Bins 101 to 154 inclusive (54 bins) are set to zero. Bins 0–100 and 155–199 pass
                 // unchanged.
                 if (i <= 100 || i >= 155)
-                    mdlFFT[i] = mdlFFT[i];
+                    curveFFT[i] = curveFFT[i];
                 else
-                    mdlFFT[i] = 0;
+                    curveFFT[i] = new Bravitix.MathMethod.ComplexD(0, 0);
             }
-            double[] mdlIFFT = analy.Cmp2Mdl(analy.GmartIFFT(mdlFFT));
+            Bravitix.MathMethod.ComplexD[] cmpIFFT = analy.GmartIFFT(curveFFT);
             // Only the first 200 values are replaced, and any later samples keep their original
-            // values. The modified curve is then written under a new name.
+            // values. The modified curve is then written under a new name. The echo is real and
+            // can go negative, so the real part of the inverse is written, not its modulus.
             for (int i = 0; i < curveV.Length; i++)
             {
-                curve.values[i] = (float)mdlIFFT[i];
+                curve.values[i] = (float)cmpIFFT[i].Real;
             }
             curve.name = "CC_Time_Echo";
             cifp_cifl.WriteCurve(curve);
