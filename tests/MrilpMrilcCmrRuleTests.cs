@@ -116,6 +116,33 @@ public class MrilpMrilcCmrRuleTests
         Assert.Equal(new float[] { 81, 82, 83, 122, 124, 126, 41, 42, 43, 42, 44, 46 }, dep);
     }
 
+    // Two echo trains whose tops differ: the difference overlaps from the deeper top, so its
+    // depths start there, and each level is A minus B at that same depth. Either train may be the
+    // shallower one.
+    [Fact]
+    public void MrilcEchoDifferenceIsLabelledFromTheDeeperTop()
+    {
+        foreach (var (topA, topB) in new[] { (100f, 100.5f), (100.5f, 100f) })
+        {
+            var t = new MRILCT2D();
+            var c = t.mrilcRawEchoCurve;
+            c.topDep[0] = topA; c.topDep[1] = topB;
+            c.rLev[0] = c.rLev[1] = 0.25f;
+            c.NumLev[0] = c.NumLev[1] = 8;
+            // Echo values are the level's depth, twice that in train B, so A - B is minus the depth.
+            float[] a = Enumerable.Range(0, 16).Select(k => topA + k / 2 * 0.25f).ToArray();
+            float[] b = Enumerable.Range(0, 16).Select(k => 2 * (topB + k / 2 * 0.25f)).ToArray();
+            float[] f = new float[16];
+            t.EchoDifference(a, b, 2, ref f);
+
+            Assert.Equal(6, c.NumLev[2]);
+            Assert.Equal(100.5f, c.topDep[2]);
+            Assert.Equal(101.75f, c.botDep[2]);
+            for (int i = 0; i < 6; i++)
+                Assert.Equal(-(c.topDep[2] + i * 0.25f), f[2 * i], 4);
+        }
+    }
+
     // A CACT ramp 0,1,2 whose start follows a false one; the three bands carry groups A, B, C with
     // 500, 400 and 100 echoes. Of the modes with that layout, the one agreeing with the header's TE
     // and TW is picked, and the pick and report go to the mode streams.
@@ -180,6 +207,60 @@ public class MrilpMrilcCmrRuleTests
         Assert.Contains("MODEB", xml);
         Assert.True(r.ReadStream(HiddenStrings.HiddenString.Get(22078), ref report, ref len) > 0);
         Assert.Contains("[MODEB]", report);
+        r.CloseFile();
+    }
+
+    // Time to depth reads the counter, MR depth and GR depth from the channels the echo step
+    // writes them to (CACT 22222 as in the tests above, its DEPMR to 22194 and DEPGR to 22208).
+    // Levels go into echo groups by counter; each output depth takes the group's nearest level by
+    // MR depth (the shallower on a tie), and GR the nearest level by GR depth.
+    [Fact]
+    public void MrilpTimeToDepthGroupsByCounterAndResamplesByDepth()
+    {
+        const int lev = 20;
+        string wisFile = Path.Combine(MrilpMrilcCmrSteps.TempDir(), "t2d.wis");
+        Func<int, string> id = n => HiddenStrings.HiddenString.Get(n);
+        float[] cact = Enumerable.Range(0, lev).Select(i => (float)(i % 2)).ToArray();
+        float[] depMr = Enumerable.Range(0, lev).Select(i => 100 + 0.25f * i).ToArray();
+        float[] depGr = depMr.Select(d => d - 0.75f).ToArray();
+        float[] gamm = Enumerable.Range(0, lev).Select(i => (float)i).ToArray();
+        float[] echos = Enumerable.Range(0, 2 * lev).Select(k => (float)((k / 2 + 1) * (k % 2 + 1))).ToArray();
+        var w = new WISOperater();
+        Assert.True(w.CreateFile(wisFile, "Bravitix"));
+        foreach (var (n, v, e) in new[] { (22222, cact, 1), (22194, depMr, 1), (22208, depGr, 1), (26570, gamm, 1), (22154, echos, 2) })
+        {
+            w.SetNewOrUpdateChanObjEntry(id(n), "", 4, 0, lev - 1, 1, e, lev);
+            w.WriteChannelValue(id(n), v, e * lev, 0, 1);
+        }
+        var mode = new ModePara { NoG = 2, NoB = 2 };
+        mode.NoE[0] = mode.NoE[1] = 2;
+        mode.IdGrp[0] = 65;
+        mode.IdGrp[1] = 66;
+        var ms = new MemoryStream();
+        new System.Xml.Serialization.XmlSerializer(typeof(ModePara)).Serialize(ms, mode);
+        string xml = Encoding.Default.GetString(ms.ToArray());
+        w.WriteStream(id(22246), xml, xml.Length, 1);
+        w.CloseFile();
+
+        var md = new MRILPT2DMD { mrilpT2DAL = new MrilpT2D() };
+        T2DFacePar fp = md.mrilpT2DAL.facePar;
+        fp.topDep = 100; fp.botDep = 104.75f; fp.rLev = 0.25f;
+        fp.NumStkGR = 1; fp.GRGain = 1; fp.depOffGr = 0;
+        var open = new WISOperater();
+        Assert.True(open.OpenFile(wisFile, "Bravitix"));
+        typeof(MRILPT2DMD).GetField("wisOperater", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(md, open);
+        Assert.True(md.MRILPT2DPrecess(new System.Collections.Generic.List<string>()));
+        md.WorkOver();
+
+        var r = new WISOperater();
+        r.OpenFile(wisFile, "Bravitix");
+        Func<string, int, float[]> read = (name, len) => { float[] v = new float[len]; int got = 0; r.ReadChannelValue(name, 1, lev, ref v, ref got); return v; };
+        // GR depth d - 0.75 puts level j + 3 at output j; past the data the last level repeats.
+        Assert.Equal(Enumerable.Range(0, lev).Select(j => (float)Math.Min(j + 3, lev - 1)), read(id(26582), lev));
+        // Group 0 holds the even levels, group 1 the odd ones; echo k of level i is (i + 1)(k + 1).
+        Func<int, float[]> echo = src => new float[] { src + 1, 2 * (src + 1) };
+        Assert.Equal(Enumerable.Range(0, lev).SelectMany(j => echo(j - j % 2)), read(id(15670), 2 * lev));
+        Assert.Equal(Enumerable.Range(0, lev).SelectMany(j => echo(j % 2 == 1 ? j : Math.Max(j - 1, 1))), read(id(15684), 2 * lev));
         r.CloseFile();
     }
 

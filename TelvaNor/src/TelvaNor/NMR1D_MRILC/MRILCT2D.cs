@@ -96,7 +96,7 @@ namespace TelvaNor.NMR1D_MRILC
             if (mrilcRawEchoCurve.NumLev[0] - IoffsetA > mrilcRawEchoCurve.NumLev[1] - IoffsetB)
                 mrilcRawEchoCurve.NumLev[2] = mrilcRawEchoCurve.NumLev[1] - IoffsetB;
 
-            if (IoffsetA > 0)
+            if (IoffsetB > 0)
             {
                 mrilcRawEchoCurve.topDep[2] = mrilcRawEchoCurve.topDep[0];
                 mrilcRawEchoCurve.rLev[2] = mrilcRawEchoCurve.rLev[0];
