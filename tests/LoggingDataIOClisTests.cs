@@ -75,7 +75,7 @@ public class LoggingDataIOClisTests
 
     // SEG2 curve (even type code), 100 to 101 m, whose 3 values start 1023 * 1024 + 1023 levels
     // past the index start: the first is the last 4 bytes of block 3, the rest open block 4.
-    // SEG1 index numbers stay 0..0, the SEG2 ones are 0..1. Indexed, the header names index
+    // SEG1 index numbers are 1..0, the SEG2 ones 0..1. Indexed, the header names index
     // blocks 5 and 6, whose pointers 1023 and 0 name blocks 3 and 4; else it names 3 and 4.
     static string MakeSeg2Clis(bool indexed)
     {
@@ -85,6 +85,7 @@ public class LoggingDataIOClisTests
             put(c + 652, BitConverter.GetBytes(67108864 + 2));
             put(c + 656, BitConverter.GetBytes(200 - 1048575));
             put(c + 664, BitConverter.GetBytes(indexed ? 1 : 0));
+            put(c + 704, BitConverter.GetBytes(1));
             put(c + 736, BitConverter.GetBytes(1));
             put(c + 740, BitConverter.GetBytes(101.0));
             put(c + 748, BitConverter.GetBytes(100.0));

@@ -1031,9 +1031,9 @@ namespace Bravitix.MRILP.ClisAnalysis
                 int MoveNum = (int)(TopDepth / Spacing + 0.5f) - IndexStartDepthNum;
                 // Number of leading pointers to skip in the list built below, measured in
                 // 4096-byte blocks from the start of the index. Example: MoveNum 10000, 100
-                // samples, 4 bytes gives 4000000 / 4096 = 976; with IndexStartBlockNum 0, 976
-                // entries are dropped.
-                int ValidBlockNo = (int)(MoveNum * Samples * DataTypeLenght / 4096 - IndexStartBlockNum* 1024);
+                // samples, 4 bytes gives 4000000 / 4096 = 976; with IndexStartBlockNum 0 (for SEG2
+                // IndexBlockStartNum), 976 entries are dropped.
+                int ValidBlockNo = (int)(MoveNum * Samples * DataTypeLenght / 4096 - (IsSeg2Active ? IndexBlockStartNum : IndexStartBlockNum) * 1024);
                 if (!IsSeg2Active)
                 {
 
