@@ -499,7 +499,8 @@ namespace TelvaNor.NMR1D_MRILP
 
             int numDimEle = 0;
             // The nearest-level table must be built before GRT2D and MRT2D, which both read it and
-            // numOutLev.
+            // numOutLev. The locals hold, by the channels read into them, the counter (DEPMR), the
+            // MR depth (DEPGR) and the GR depth (CACT): the order GetEqSpaceDepIp takes.
             this.mrilpT2DAL.GetEqSpaceDepIp(DEPMR, DEPGR, CACT, ioup);
             this.mrilpT2DAL.GRT2D(GAMM, ref GR, ref numDimEle);
 
