@@ -572,20 +572,24 @@ public class MrexEmrtCplmrtStepTests
         cifp.CloseFile();
     }
 
-    // A second load on the same object closes on its own run's stop, even one written before
-    // the first tick (a guard closes the window if it does not).
-    [Fact]
-    public void CplmrtDataLoadWindowClosesOnEachRunsStop()
+    // A second load (or EMRT echo forming) on the same object closes on its own run's stop,
+    // even one written before the first tick (a guard closes the window if it does not).
+    [Theory]
+    [InlineData("CPLMRT", "RawDataLoad", "stop")]
+    [InlineData("EMRT", "NoiseRemoval", "回波刻度结束")]
+    public void CplmrtLoadAndEmrtEchoWindowsCloseOnEachRunsStop(string tool, string module, string stop)
     {
-        MrexEmrtCplmrtSteps.Start(MrexEmrtCplmrtSteps.Dir(), "CPLMRT", "RawDataLoad", false);
-        var load = new TelvaNor.NMR1D_CPLMRT.DataLoad();
+        MrexEmrtCplmrtSteps.Start(MrexEmrtCplmrtSteps.Dir(), tool, module, false);
+        // EMRT's window is built on a calibration file of the processing folder.
+        File.WriteAllText(Path.Combine(GlobalParameters.ProcessPath, "tool" + MrexEmrtCplmrtSteps.S(28670) + ".txt"), "calibration");
+        Func<bool> runWindow = tool == "EMRT" ? (Func<bool>)new TelvaNor.NMR1D_EMRT.EchoForm().RunEchoForm : new TelvaNor.NMR1D_CPLMRT.DataLoad().RunDataLoad;
         for (int run = 0; run < 2; run++)
         {
             var guard = new System.Windows.Forms.Timer { Interval = 3000 };
             bool forced = false;
-            T2Dialogs.Run(null, () => load.RunDataLoad(), f =>
+            T2Dialogs.Run(null, () => runWindow(), f =>
             {
-                File.WriteAllText(GlobalParameters.CallBackFilePath, "stop");
+                File.WriteAllText(GlobalParameters.CallBackFilePath, stop);
                 guard.Tick += (s, e) => { forced = true; f.Close(); };
                 guard.Start();
             });

@@ -245,7 +245,8 @@ public class MrilpMrilcCmrRuleTests
         var md = new MRILPT2DMD { mrilpT2DAL = new MrilpT2D() };
         T2DFacePar fp = md.mrilpT2DAL.facePar;
         fp.topDep = 100; fp.botDep = 104.75f; fp.rLev = 0.25f;
-        fp.NumStkGR = 1; fp.GRGain = 1; fp.depOffGr = 0;
+        // A stack count of 0 is taken as 1: each level keeps its own GR and echoes.
+        fp.NumStkGR = 0; fp.GRGain = 1; fp.depOffGr = 0;
         var open = new WISOperater();
         Assert.True(open.OpenFile(wisFile, "Bravitix"));
         typeof(MRILPT2DMD).GetField("wisOperater", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(md, open);
@@ -348,5 +349,15 @@ public class MrilpMrilcCmrRuleTests
         cmr = new CMREchoForm();
         Assert.Equal(0, T2Dialogs.Run(null, () => ok = cmr.GetEchoCMRPara(d.CMRParaStr)));
         Assert.Equal(0.4, cmr.Te[0], 1e-5);
+    }
+
+    // A MRILP mode's parameter line reads back as written, also before any T2 list is given.
+    [Fact]
+    public void MrilpModeParameterLineReadsBackAsWritten()
+    {
+        var mode = new Bravitix.MRILP.MRILPModePar { Name = "M1" };
+        string line = mode.ToString();
+        Assert.Equal(line, Bravitix.MRILP.MRILPModePar.Parse(line).ToString());
+        Assert.Contains(",,,,,,,wf0-6us:", mode.ToShowString());
     }
 }

@@ -211,6 +211,10 @@ public class NmrModulesRuleTests
         Assert.Equal(new[] { 1000f, 1010f, 1030f, 1040f, 1090f, 1095f }, p.TopDepSeg);
         Assert.Equal(new[] { 10f, 60f, 70f, 60f, 33f, 80f }, p.T2C);
         Assert.Equal(6, p.KTIMC.Count);
+        // One whole segment: it takes the new value and the boundaries stay.
+        EditSegment(p, 1095f, 1100f, 90f);
+        Assert.Equal(new[] { 1000f, 1010f, 1030f, 1040f, 1090f, 1095f }, p.TopDepSeg);
+        Assert.Equal(new[] { 10f, 60f, 70f, 60f, 33f, 90f }, p.T2C);
     }
 
     [Fact]
@@ -280,6 +284,13 @@ public class NmrModulesRuleTests
         int n = 0;
         Assert.Equal(1, TelvaNorCoreProject.Tools.ConvertBufferToFloats(new byte[] { 0xFF, 0x02 }, 2, ref v, ref n, 897));
         Assert.Equal(new float[] { -1, 2 }, v);
+    }
+
+    [Fact]
+    public void LengthUnitsConvertToMetres()
+    {
+        Assert.Equal(new[] { 0.3048, 0.0254, 0.9144, 1e-10, 0.1, 0.01, 1.0 },
+            new[] { "ft", "in", "yd", "A", "dm", "cm", "m" }.Select(TelvaNorCoreProject.Tools.GetLengthUnitFactor));
     }
 
     // The host holds the run-control file while it writes it: the module's tick reads it again

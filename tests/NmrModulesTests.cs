@@ -218,8 +218,11 @@ public class NmrModulesRunTests
         Assert.Equal(1f, s1[0] + s2[0] + s3[0], 3);
     }
 
-    [Fact]
-    public void SpecialInvertsTheChosenEchoTrain()
+    // Either with the T2 bins the window spans or with the T2 times the user gives.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void SpecialInvertsTheChosenEchoTrain(bool givenT2)
     {
         NmrProject.Start("Special");
         int boxes;
@@ -227,6 +230,8 @@ public class NmrModulesRunTests
         var seen = NmrProject.Run(f => NmrProject.Later(f, () =>
         {
             chosen = T2Dialogs.Get<ComboBox>(f, "QuickSpect_Par_IPutA_Combox").Text;
+            T2Dialogs.Get<CheckBox>(f, "QuickSpect_Par_IPutB_Checkbox").Checked = givenT2;
+            T2Dialogs.Get<TextBox>(f, "QuickSpect_Par_T2TimeTri_Textbox").Text = "10 30 100 300 1000";
             T2Dialogs.Click(f, "QuickSpect_Par_ApplyBt_Click");
         }), out boxes);
         Assert.Equal(new[] { "TelvaNor.NMR_SpecialMethod.QuickSpect_UI" }, seen);
@@ -234,6 +239,16 @@ public class NmrModulesRunTests
         Assert.Equal("CMR_ECHO", chosen);
         Assert.Equal(1, boxes);
         IWave dist = NmrProject.Read("T2DIST");
+        // The fitted echo follows the measured one, and CHI is their small misfit.
+        Assert.InRange(NmrProject.Read("FECHO").values[0], 0.95f * NmrProject.EchoTrain()[0], 1.05f * NmrProject.EchoTrain()[0]);
+        Assert.All(NmrProject.Read("CHI").values, c => Assert.InRange(c, 1e-6f, 1f));
+        if (givenT2)
+        {
+            // Most of the amplitude goes to the given 100 ms.
+            Assert.Equal(dist.values[2], dist.values.Take(5).Max());
+            Assert.InRange(dist.values.Take(5).Sum(), 0.95f * NmrProject.Amp, 1.05f * NmrProject.Amp);
+            return;
+        }
         Assert.Equal(30, dist.samples);
         Assert.InRange(NmrProject.PeakT2(dist.values.Take(30).ToArray()), 60f, 160f);
         Assert.InRange(dist.values.Take(30).Sum(), 0.95f * NmrProject.Amp, 1.05f * NmrProject.Amp);

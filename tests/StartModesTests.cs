@@ -195,6 +195,10 @@ public class StartModesTests
             });
         }
         Assert.Equal("L.AS", File.ReadAllText(result));
+        // OK before any file is loaded records the unknown entry, the last item.
+        using (var unloaded = new AutoGetTpye(result))
+            T2Dialogs.Click(unloaded, "OKbt_Click");
+        Assert.Equal("未知", File.ReadAllText(result));
         File.Delete(las);
         File.Delete(result);
     }

@@ -118,4 +118,12 @@ public class T2InversionTests
         Assert.Equal(10000f * 0.04f * 9f, t2.CaculatePermTimCoa_CUT(0.2f, 0.15f, 0.05f, 1f, 2f, 2f), 1);
         Assert.InRange(t2.CaculatePermTimCoa_CUT(0.2f, 1f, 0f, 1f, 1f, 1f), 1.99e9f, 2.01e9f);
     }
+
+    // Rt/Rxo 10 has its root near sw 0.191, where the residual falls about 40 per unit of sw:
+    // the scan in steps of eps stops at the first step past the root.
+    [Fact]
+    public void HydrateSaturationScanStopsAtTheRoot()
+    {
+        Assert.InRange(new _天然气水合物饱和度计算测试().CaculateSw(10f, 1f, 0.001f), 0.190f, 0.192f);
+    }
 }

@@ -34,11 +34,12 @@ namespace TelvaNor
         {
             InitializeComponent();
             Filename = filename;
+            // The unknown entry, the last item, is chosen until a loaded file selects another.
+            LogType.SelectedIndex = LogType.Items.Count - 1;
         }
         private void OKbt_Click(object sender, System.EventArgs e)
         {
-            // Overwrites the result file with the selected item's text; a selection must exist
-            // before this runs.
+            // Overwrites the result file with the selected item's text.
             string LogName=LogType.SelectedItem.ToString(); 
             File.WriteAllText( Filename , LogName);
             this.Close();
@@ -164,6 +165,10 @@ namespace TelvaNor
                 if (Keyword.ToUpper().Contains("L.LIS"))
                 {
                     LogFormatName = "L.LIS";
+                }
+                if (Keyword.ToUpper().Contains("L.LOG"))
+                {
+                    LogFormatName = "L.LOG";
                 }
             }
             #endregion

@@ -868,25 +868,25 @@ namespace TelvaNorCoreProject
         }
 
         /// <summary>
-        /// Matches either the Chinese name or the abbreviation, exactly and case-sensitively. Any
-        /// other text, including "m", gives 1.0.
+        /// The factor to metres. Matches either the Chinese name or the abbreviation, exactly and
+        /// case-sensitively. Any other text, including "m", gives 1.0.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetLengthUnitFactor(string strUnit)//长度单位
         {
             double pT = 1.0;
             if (strUnit == "英尺" || strUnit == "ft")
-                pT = 0.00254;
+                pT = 0.3048;
             if (strUnit == "英寸" || strUnit == "in")
                 pT = 0.0254;
             if (strUnit == "码" || strUnit == "yd")
-                pT = 0.3048;
+                pT = 0.9144;
             if (strUnit == "埃" || strUnit == "A")
-                pT = 0.1;
+                pT = 1e-10;
             if (strUnit == "分米" || strUnit == "dm")
-                pT = 0.01;
+                pT = 0.1;
             if (strUnit == "厘米" || strUnit == "cm")
-                pT = 0.001;
+                pT = 0.01;
             return pT;
         }
 

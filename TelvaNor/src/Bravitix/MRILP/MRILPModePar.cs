@@ -92,8 +92,10 @@ namespace Bravitix.MRILP
             Smooth = new float[5];
             CFreq = new float[5];
             Nbin = new int[7];
-            // The T2Map slots start null and are filled only by Parse or by the caller.
+            // The T2Map slots start as empty lists; Parse or the caller fills them.
             T2Map = new List<float>[7];
+            for (int i = 0; i < T2Map.Length; i++)
+                T2Map[i] = new List<float>();
 
             WF06 = 1;
             WF7260 = 1;

@@ -14,14 +14,15 @@ namespace Bravitix.T2Inversion
         public float CaculateSw(float Rt, float Rxo, float eps)
         {
             // Scans sw upward from 0 in steps of eps and returns the first sw whose residual is
-            // within eps. eps must be positive or sw never advances. At sw = 0 the power -0.85 is
-            // infinite, so 0 is never returned.
+            // within eps, or the first past the root: the residual falls as sw grows, so it turns
+            // negative there. eps must be positive or sw never advances. At sw = 0 the power -0.85
+            // is infinite, so 0 is never returned.
             float rate = Rt / Rxo;
             float sw = 0f;
             while (sw < 1)
             {
                 double b = 2.2 * ((1 - Math.Pow(sw, 6.8)) * Math.Pow(sw, -0.85)) + 1 - rate;
-                if (Math.Abs(b) < eps)
+                if (Math.Abs(b) < eps || b < 0)
                     return sw;
                 sw = sw + eps;
             }

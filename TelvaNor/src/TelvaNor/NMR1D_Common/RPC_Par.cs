@@ -202,6 +202,7 @@ namespace TelvaNor.NMR1D_Common
             {
                 if (Math.Abs(SegStart - _ParanFacePar.TopDepSeg[SegStartIndex]) < 0.001 && Math.Abs(SegEnd - _ParanFacePar.BotDepSeg[SegStartIndex]) < 0.001)
                 {
+                    ChangeValue(_ParanFacePar, SegStartIndex);
                 }
                 else if (Math.Abs(SegStart - _ParanFacePar.TopDepSeg[SegStartIndex]) >= 0.001 && Math.Abs(SegEnd - _ParanFacePar.BotDepSeg[SegStartIndex]) < 0.001)
                 {

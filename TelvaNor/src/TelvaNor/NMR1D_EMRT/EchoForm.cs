@@ -35,8 +35,10 @@ namespace TelvaNor.NMR1D_EMRT
         public bool RunEchoForm()
         {
             // Overwriting the status file first means a completion marker left over from an
-            // earlier run cannot close the dialog straight away.
+            // earlier run cannot close the dialog straight away; forgetting that run's status
+            // means the same marker, written again for this run, is seen.
             File.WriteAllText(GlobalParameters.CallBackFilePath, "获取回波速率中…");
+            this.m_cycleLastStepContext = "";
 
             //启动轮询定时
             this.folwerTimer.Start();

@@ -773,14 +773,14 @@ namespace TelvaNor.NMR1D_MRILP
         {
             NumLev = this.numOutLev;
             int NumStkGR = this.facePar.NumStkGR;
-            if (NumStkGR < 0)
+            if (NumStkGR <= 0)
             {
                 NumStkGR = 1;
             }
 
             // Triangular weights peak at the centre. With NumStkGR 7, half is 3 and the weights
-            // are 1,2,3,4,3,2,1 with a sum of 16, so the centre counts 4/16. A negative count
-            // becomes 1.
+            // are 1,2,3,4,3,2,1 with a sum of 16, so the centre counts 4/16. A count of zero or
+            // less becomes 1.
             int half = NumStkGR / 2;
             float[] weight = new float[NumStkGR];
             weight[half] = half + 1;

@@ -284,6 +284,18 @@ namespace TelvaNor.NMR_SpecialMethod
                     // The distribution is stored level-major with T2Count values per level. The
                     // call must return at least that many values.
                     Array.Copy(array3, 0, array5, j * this.QuickSpect_Par.T2Count, this.QuickSpect_Par.T2Count);
+                    // The fitted echo is the sum of each bin's decay, exp(-t / T2), weighted by its
+                    // amplitude; CHI is its misfit to the measured echo.
+                    float[] array9 = new float[wave.samples];
+                    for (int k = 0; k < wave.samples; k++)
+                    {
+                        for (int m = 0; m < array2.Length; m++)
+                        {
+                            array9[k] += array3[m] * (float)Math.Exp(-array8[k] / array2[m]);
+                        }
+                    }
+                    Array.Copy(array9, 0, array4, j * wave.samples, wave.samples);
+                    array6[j] = NMRUtil.CalCHI(array9, array7);
                 }
                 wave.name = this.QuickSpect_Par.FECHO;
                 wave.values = array4;
