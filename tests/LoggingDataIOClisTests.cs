@@ -73,6 +73,25 @@ public class LoggingDataIOClisTests
         File.Delete(file);
     }
 
+    // No secondary index and the top 2048 levels (two blocks) past the index start: the header
+    // names blocks 0..2 from there, and only the last pointer names the data block.
+    [Fact]
+    public void ClisOperaterSkipsPointersBeforeTheCurveStart()
+    {
+        string file = MakeClis(3, put =>
+        {
+            put(4096 + 656, BitConverter.GetBytes(200 - 2048));
+            put(4096 + 708, BitConverter.GetBytes(2));
+            put(4096 + 728, BitConverter.GetBytes(0));
+            put(4096 + 732, BitConverter.GetBytes(1024));
+            put(4096 + 736, BitConverter.GetBytes(2 * 1024));
+        });
+        var op = new Bravitix.MRILP.ClisAnalysis.ClisOperater();
+        Assert.True(op.OpenFile(file, "ClisPassWord"));
+        Assert.Equal(new float[] { 5, 10, 15 }, op.ReadCurve("GR").values);
+        File.Delete(file);
+    }
+
     // SEG2 curve (even type code), 100 to 101 m, whose 3 values start 1023 * 1024 + 1023 levels
     // past the index start: the first is the last 4 bytes of block 3, the rest open block 4.
     // SEG1 index numbers are 1..0, the SEG2 ones 0..1. Indexed, the header names index

@@ -1015,12 +1015,11 @@ namespace Bravitix.MRILP.ClisAnalysis
                         DataBlockPointList.Add(BitConverter.ToInt32(temp, 0) / (int)1024 + 1);
                     }
                 }
-                //比较该数组和DATABLOCKNUM的大小  ，如果DataBlockNum小于数组实际的大小 则删除数组的第一个元素
                 if (DataBlockNum < DataBlockPointList.Count)
                 {
-                    // Drops at most one leading entry. A list longer than DataBlockNum by two or
-                    // more keeps the rest.
-                    DataBlockPointList.RemoveAt(0);
+                    // The list ends at the curve's last block, so the entries beyond DataBlockNum
+                    // are the blocks before the one holding TopDepth, and all of them are dropped.
+                    DataBlockPointList.RemoveRange(0, DataBlockPointList.Count - DataBlockNum);
                 }
 
             }
