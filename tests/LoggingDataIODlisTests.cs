@@ -26,10 +26,9 @@ public class LoggingDataIODlisTests
         file.AddRange(b);
     }
 
-    [Fact]
-    public void DlisDecodesFrameChannelsFromSetsAndFrameData()
+    // One logical file: a header, an origin, channels DEPT and the given one, frame F1 and three frames from the given top.
+    static void LogicalFile(List<byte> file, string curve, float top)
     {
-        var file = new List<byte>();
         Record(file, 0x80, 0, new byte[] { 0xF0 }.Concat(Ident("FILE-HEADER")));
         // An origin whose label is short and whose attribute holds two values.
         var or = new List<byte> { 0xF0 };
@@ -43,7 +42,7 @@ public class LoggingDataIODlisTests
         ch.Add(0x34); ch.AddRange(Ident("REPRESENTATION-CODE")); ch.Add(15);
         ch.Add(0x34); ch.AddRange(Ident("UNITS")); ch.Add(27);
         ch.Add(0x34); ch.AddRange(Ident("DIMENSION")); ch.Add(18);
-        foreach (var c in new[] { new { N = "DEPT", U = "m", D = 1 }, new { N = "AMP", U = "mV", D = 2 } })
+        foreach (var c in new[] { new { N = "DEPT", U = "m", D = 1 }, new { N = curve, U = "mV", D = 2 } })
         {
             ch.Add(0x70); ch.AddRange(ObName(c.N));
             ch.AddRange(new byte[] { 0x21, 2 });
@@ -55,11 +54,18 @@ public class LoggingDataIODlisTests
         fr.AddRange(Ident("FRAME"));
         fr.Add(0x34); fr.AddRange(Ident("CHANNELS")); fr.Add(23);
         fr.Add(0x70); fr.AddRange(ObName("F1"));
-        fr.AddRange(new byte[] { 0x29, 2 }); fr.AddRange(ObName("DEPT")); fr.AddRange(ObName("AMP"));
+        fr.AddRange(new byte[] { 0x29, 2 }); fr.AddRange(ObName("DEPT")); fr.AddRange(ObName(curve));
         Record(file, 0x80, 4, fr);
         for (int i = 0; i < 3; i++)
-            Record(file, 0x00, 0, ObName("F1").Concat(new[] { (byte)(i + 1) }).Concat(FSingl(100f + 0.5f * i))
+            Record(file, 0x00, 0, ObName("F1").Concat(new[] { (byte)(i + 1) }).Concat(FSingl(top + 0.5f * i))
                 .Concat(FSingl(10f * i)).Concat(FSingl(10f * i + 1)));
+    }
+
+    [Fact]
+    public void DlisDecodesFrameChannelsFromSetsAndFrameData()
+    {
+        var file = new List<byte>();
+        LogicalFile(file, "AMP", 100f);
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dlis");
         File.WriteAllBytes(path, file.ToArray());
 
@@ -91,9 +97,37 @@ public class LoggingDataIODlisTests
     }
 
     [Fact]
+    public void DlisSecondLogicalFileHoldsItsOwnSetsAndFrames()
+    {
+        var file = new List<byte>();
+        LogicalFile(file, "AMP", 100f);
+        LogicalFile(file, "BMP", 200f);
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dlis");
+        File.WriteAllBytes(path, file.ToArray());
+
+        var dlis = new DlisIO();
+        dlis.DlisWorkInit(path);
+        Assert.Equal(2, dlis.NumOfLogicalFile);
+        dlis.NoLogicalFileNow = 1;
+        dlis.DlisWellSiteInfScan();
+        Assert.Equal(2, dlis.NumOfChannel);
+        dlis.NoLogicalFileNow = 2;
+        dlis.DlisWellSiteInfScan();
+        dlis.SetDlisDecodeChannelByCurveName("BMP");
+        dlis.DlisDataDecodeInit();
+        Assert.Equal(3, dlis.decodeChannelList[0].NumLev);
+        Assert.Equal(200.0, dlis.decodeChannelList[0].IndexMin);
+        dlis.DlisWorkOver();
+        dlis = null;
+        GC.Collect();
+        File.Delete(path);
+    }
+
+    [Fact]
     public void DlisLengthUnitsConvertToMetres()
     {
         Assert.Equal(0.0254, Bravitix.LoggingDataIO._DataAL.DlisDataExchange.MeterUnitFactor("[IN]"));
         Assert.Equal(0.3048, Bravitix.LoggingDataIO._DataAL.DlisDataExchange.MeterUnitFactor("[FT]"));
+        Assert.Equal(1.8288, Bravitix.LoggingDataIO._DataAL.DlisDataExchange.MeterUnitFactor("[FATHOM]"));
     }
 }

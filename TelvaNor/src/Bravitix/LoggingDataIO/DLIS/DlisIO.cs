@@ -382,6 +382,7 @@ namespace Bravitix.LoggingDataIO.DLIS
                     if (this.recordTypes[i] == 0)
                     {
                         this.logicalFileStart[this.NumOfLogicalFile] = i;
+                        num2 = 0;
                         if (this.NumOfLogicalFile > 0)
                         {
                             this.logicalFileEnd[this.NumOfLogicalFile - 1] = i - 1;

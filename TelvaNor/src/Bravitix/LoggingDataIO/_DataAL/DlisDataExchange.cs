@@ -1194,7 +1194,7 @@ namespace Bravitix.LoggingDataIO._DataAL
             }
             if ((units == "[F]") || (units == "[FATHOM]"))
             {
-                num = 0.3048;
+                num = (units == "[FATHOM]") ? 1.8288 : 0.3048;
             }
             if ((units == "[DM]") || (units == "[DECIMETRE]"))
             {
