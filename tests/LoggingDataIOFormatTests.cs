@@ -58,6 +58,27 @@ public class LoggingDataIOFormatTests
         Assert.Equal("ACME OIL", well.COMP);
     }
 
+    // Lines matching no key are dropped, yet every field line and the comment after them are still written.
+    [Fact]
+    public void LasWellBlockWritesCommentsAfterDroppedLines()
+    {
+        var well = new Bravitix.LoggingDataIO.LAS.WellSeg();
+        well.Parse(Enumerable.Repeat("XYZ .   1 : UNKNOWN", 18).Concat(new[] { "# END" }).ToArray());
+        Assert.EndsWith(" GDAT .          None : VERTICAL DATUM" + Environment.NewLine + "# END" + Environment.NewLine, well.ToString());
+    }
+
+    // The exported ~W block puts each value read where its template holds a placeholder.
+    [Fact]
+    public void Las20WellInfoExportsTheValuesRead()
+    {
+        string file = TempFile(".las");
+        File.WriteAllText(file, "~VERSION INFORMATION\nVERS.   2.0 : version\n~WELL INFORMATION\nSTRT.M  100.0 : start\nWELL.   W-1 : well\nCOMP.   ACME : company\n~A\n100.0\n");
+        string text = new Bravitix.LoggingDataIO.LAS20.WellInfo(file).GetWellInfo();
+        Assert.Contains("#WELL.       W-1            :Field/Well", text);
+        Assert.Contains("#COMP.       ACME            :Company", text);
+        File.Delete(file);
+    }
+
     [Fact]
     public void La716WrittenCurvesReadBack()
     {

@@ -79,4 +79,27 @@ public class LoggingDataIOLdfTests
         Assert.False(new LDFOperater().OpenFile(file, "LDF"));
         File.Delete(file);
     }
+
+    // GR with levels listed: two samples a level make it a wave, two elements an array.
+    [Fact]
+    public void LdfOperaterListsWaveAndArrayChannelsByType()
+    {
+        string file = MakeLdf();
+        byte[] buf = File.ReadAllBytes(file);
+        int gr = 3200 + 427 + 202 + 124;
+        Array.Copy(BitConverter.GetBytes(3), 0, buf, gr + 32, 4);   // Numlev
+        Array.Copy(BitConverter.GetBytes(2), 0, buf, gr + 48, 4);   // Sample
+        File.WriteAllBytes(file, buf);
+        var op = new LDFOperater();
+        op.IsIndexCurveEnable = false;
+        Assert.True(op.OpenFile(file, Common.Common.CommonClass.ConfLDF));
+        Assert.Equal(LoggingDataType.Wave, op.GetALLCurvesInfo()["GR"]);
+        op.CloseFile();
+        Array.Copy(BitConverter.GetBytes(2), 0, buf, gr + 44, 4);   // Array
+        File.WriteAllBytes(file, buf);
+        Assert.True(op.OpenFile(file, Common.Common.CommonClass.ConfLDF));
+        Assert.Equal(LoggingDataType.Array, op.GetALLCurvesInfo()["GR"]);
+        op.CloseFile();
+        File.Delete(file);
+    }
 }

@@ -227,19 +227,19 @@ namespace Bravitix.LoggingDataIO.LAS
             StringBuilder sb = new StringBuilder();
 
             int index_lines = 0;
-            // Output has one slot per recorded comment plus one per field line. A slot whose index
-            // was a comment's original position gets that comment. Every other slot takes the next
-            // field line in fixed order, so comments at 0 and 3 give: comment, STRT, STOP,
-            // comment, STEP, and so on. This needs every comment index to be below Comments.Count
-            // + lines.Length, so that exactly lines.Length slots remain for the fields.
-            for (int i = 0; i < (this.Comments.Count + lines.Length); i++)
+            // A slot whose index was a comment's original position gets that comment. Every other
+            // slot takes the next field line in fixed order, so comments at 0 and 3 give: comment,
+            // STRT, STOP, comment, STEP, and so on. The loop runs while field lines or comments at
+            // later indexes remain. Once the field lines run out, a slot with no comment writes
+            // nothing, so comments after dropped lines still follow in their order.
+            for (int i = 0; index_lines < lines.Length || this.Comments.Keys.Any(k => k >= i); i++)
             {
                 if (this.Comments.Keys.Contains(i))
                 {
                     sb.AppendLine(this.Comments[i]);
                     continue;
                 }
-                else
+                else if (index_lines < lines.Length)
                 {
                     sb.AppendLine(lines[index_lines]);
                     index_lines++;

@@ -227,21 +227,21 @@ namespace Bravitix.LoggingDataIO.LAS20
             str.Append(TemSTRT.Replace("XXXX.XXXX", STRT.ToString()) + Environment.NewLine);
             str.Append(TemSTOP.Replace("XXXX.XXXX", STOP.ToString()) + Environment.NewLine);
             str.Append(TemSTEP.Replace("XXXX.XXXX", STEP.ToString()) + Environment.NewLine);
-            str.Append(TemNULL.Replace("XXXX.XXXX", NULL.ToString()) + Environment.NewLine);
-            str.Append(TemWell.Replace("XXXX.XXXX", WELL) + Environment.NewLine);
-            str.Append(TemLOC.Replace("XXXX.XXXX", LOC) + Environment.NewLine);
-            str.Append(TemFLD.Replace("XXXX.XXXX", FLD) + Environment.NewLine);
-            str.Append(TemPROV.Replace("XXXX.XXXX", PROV) + Environment.NewLine);
-            str.Append(TemCOMP.Replace("XXXX.XXXX", COMP) + Environment.NewLine);
-            str.Append(TemSRVC.Replace("XXXX.XXXX", SRVC) + Environment.NewLine);
-            str.Append(TemDATE.Replace("XXXX.XXXX", DATE) + Environment.NewLine);
-            str.Append(TemUWI.Replace("XXXX.XXXX", UWI) + Environment.NewLine);
-            str.Append(TemCATENAME.Replace("XXXX.XXXX", CATENAME) + Environment.NewLine);
-            str.Append(TemAREA.Replace("XXXX.XXXX", AREA) + Environment.NewLine);
-            str.Append(TemMUDDEN.Replace("XXXX.XXXX", MUDDEN.ToString()) + Environment.NewLine);
-            str.Append(TemMUDRES.Replace("XXXX.XXXX", MUDRES.ToString()) + Environment.NewLine);
-            str.Append(TemCTRY.Replace("XXXX.XXXX", CTRY) + Environment.NewLine);
-            str.Append(TemCNTY.Replace("XXXX.XXXX", CNTY) + Environment.NewLine);
+            str.Append(TemNULL.Replace("-9999.0000", NULL.ToString()) + Environment.NewLine);
+            str.Append(TemWell.Replace("__________", WELL) + Environment.NewLine);
+            str.Append(TemLOC.Replace("__________", LOC) + Environment.NewLine);
+            str.Append(TemFLD.Replace("__________", FLD) + Environment.NewLine);
+            str.Append(TemPROV.Replace("__________", PROV) + Environment.NewLine);
+            str.Append(TemCOMP.Replace("__________", COMP) + Environment.NewLine);
+            str.Append(TemSRVC.Replace("__________", SRVC) + Environment.NewLine);
+            str.Append(TemDATE.Replace("January 26, 2015", DATE) + Environment.NewLine);
+            str.Append(TemUWI.Replace("__________", UWI) + Environment.NewLine);
+            str.Append(TemCATENAME.Replace("__________", CATENAME) + Environment.NewLine);
+            str.Append(TemAREA.Replace("__________", AREA) + Environment.NewLine);
+            str.Append(TemMUDDEN.Replace("XXXXXX", MUDDEN.ToString()) + Environment.NewLine);
+            str.Append(TemMUDRES.Replace("XXXXXX", MUDRES.ToString()) + Environment.NewLine);
+            str.Append(TemCTRY.Replace("___", CTRY) + Environment.NewLine);
+            str.Append(TemCNTY.Replace("___", CNTY) + Environment.NewLine);
 
             return str.ToString();
         }

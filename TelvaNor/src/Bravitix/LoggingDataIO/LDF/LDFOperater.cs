@@ -641,13 +641,13 @@ namespace Bravitix.LoggingDataIO.LDF
                 {
                     if (ChannelList[i].Array > 1)
                     {
-                        allCurvesInfo.Add(ChannelList[i].Name, LoggingDataType.Curve);
+                        allCurvesInfo.Add(ChannelList[i].Name, LoggingDataType.Array);
                     }
                     else
                     {
                         if (ChannelList[i].Sample > 1)
                         {
-                            allCurvesInfo.Add(ChannelList[i].Name, LoggingDataType.Curve);
+                            allCurvesInfo.Add(ChannelList[i].Name, LoggingDataType.Wave);
                         }
                         else
                         {
