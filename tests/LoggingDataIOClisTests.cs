@@ -76,7 +76,7 @@ public class LoggingDataIOClisTests
     // No secondary index and the top 2048 levels (two blocks) past the index start: the header
     // names blocks 0..2 from there, and only the last pointer names the data block.
     [Fact]
-    public void ClisOperaterSkipsPointersBeforeTheCurveStart()
+    public void ClisReadersSkipPointersBeforeTheCurveStart()
     {
         string file = MakeClis(3, put =>
         {
@@ -89,6 +89,15 @@ public class LoggingDataIOClisTests
         var op = new Bravitix.MRILP.ClisAnalysis.ClisOperater();
         Assert.True(op.OpenFile(file, "ClisPassWord"));
         Assert.Equal(new float[] { 5, 10, 15 }, op.ReadCurve("GR").values);
+        // The same in LoggingDataIO's CLIS reader.
+        var clis = new ClisIO(file);
+        clis.OpenFile();
+        clis.ParseFile();
+        float[] v = new float[1024];
+        int n;
+        clis.GetBlockValue(0, 0, out n, ref v);
+        Assert.Equal(new float[] { 5, 10, 15 }, v.Take(n));
+        clis.CloseFile();
         File.Delete(file);
     }
 

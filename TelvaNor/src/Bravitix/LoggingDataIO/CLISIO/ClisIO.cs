@@ -361,7 +361,7 @@ namespace Bravitix.LoggingDataIO.CLISIO
                     if (numOfRow - blocknum > 0)
                     {
                         for (int ix = 0; ix < blocknum; ix++)
-                            curveList[i].DataBlockIPList[ix] = curveList[i].DataBlockIPList[ix + 1];
+                            curveList[i].DataBlockIPList[ix] = curveList[i].DataBlockIPList[ix + numOfRow - blocknum];
                     }
                 }
 
