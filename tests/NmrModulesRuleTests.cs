@@ -211,10 +211,18 @@ public class NmrModulesRuleTests
         Assert.Equal(new[] { 1000f, 1010f, 1030f, 1040f, 1090f, 1095f }, p.TopDepSeg);
         Assert.Equal(new[] { 10f, 60f, 70f, 60f, 33f, 80f }, p.T2C);
         Assert.Equal(6, p.KTIMC.Count);
-        // One whole segment: it takes the new value and the boundaries stay.
+        // One whole segment, the last or one between others: it takes the new value and the
+        // boundaries stay.
         EditSegment(p, 1095f, 1100f, 90f);
+        EditSegment(p, 1030f, 1040f, 75f);
         Assert.Equal(new[] { 1000f, 1010f, 1030f, 1040f, 1090f, 1095f }, p.TopDepSeg);
-        Assert.Equal(new[] { 10f, 60f, 70f, 60f, 33f, 90f }, p.T2C);
+        Assert.Equal(new[] { 10f, 60f, 75f, 60f, 33f, 90f }, p.T2C);
+        // From a segment's top into the next one, and from inside one to the last bottom.
+        EditSegment(p, 1000f, 1020f, 15f);
+        EditSegment(p, 1092f, 1100f, 5f);
+        Assert.Equal(new[] { 1000f, 1020f, 1030f, 1040f, 1090f, 1092f }, p.TopDepSeg);
+        Assert.Equal(new[] { 15f, 60f, 75f, 60f, 33f, 5f }, p.T2C);
+        Assert.Equal(6, p.KTIMC.Count);
     }
 
     [Fact]

@@ -170,6 +170,10 @@ namespace TelvaNor.NMR1D_Common
                 if (Math.Abs(SegEnd - _ParanFacePar.TopDepSeg[i]) + Math.Abs(SegEnd - _ParanFacePar.BotDepSeg[i]) - Math.Abs(_ParanFacePar.BotDepSeg[i] - _ParanFacePar.TopDepSeg[i]) <= 0.001)
                     SegEndIndex = i;
             }
+            // A span over two or more segments that starts at its first segment's top, or ends at
+            // its last segment's bottom, leaves that segment no part, so its values go below.
+            bool noTopPart = SegEndIndex > SegStartIndex && Math.Abs(SegStart - _ParanFacePar.TopDepSeg[SegStartIndex]) < 0.001;
+            bool noBotPart = SegEndIndex > SegStartIndex && Math.Abs(SegEnd - _ParanFacePar.BotDepSeg[SegEndIndex]) < 0.001;
             //所选目标解释段之间存在一个或多个解释段，删除
             if (SegEndIndex - SegStartIndex > 1)
             {
@@ -197,6 +201,10 @@ namespace TelvaNor.NMR1D_Common
                 _ParanFacePar.TopDepSeg.RemoveAt(SegEndIndex);
                 _ParanFacePar.BotDepSeg.RemoveAt(SegStartIndex);
             }
+            // Both branches above leave the start segment's values, the new ones and the end
+            // segment's values side by side.
+            if (noBotPart) RemoveValue(_ParanFacePar, SegStartIndex + 2);
+            if (noTopPart) RemoveValue(_ParanFacePar, SegStartIndex);
             //所选目标解释段落在一个解释段的上下界内
             if (SegEndIndex == SegStartIndex)
             {
@@ -319,6 +327,22 @@ namespace TelvaNor.NMR1D_Common
             paranfacepar.KTIMA.Insert(id, paranfacepar.KTIMA[from]);
             paranfacepar.KTIMB.Insert(id, paranfacepar.KTIMB[from]);
             paranfacepar.KTIMC.Insert(id, paranfacepar.KTIMC[from]);
+        }
+        /// <summary>
+        /// Removes the entry at id from the parameter lists only, as Insert adds to them only.
+        /// </summary>
+        private void RemoveValue(ParanFacePar paranfacepar, int id)
+        {
+            paranfacepar.HINDEX.RemoveAt(id);
+            paranfacepar.SBVIFA.RemoveAt(id);
+            paranfacepar.T2C.RemoveAt(id);
+            paranfacepar.T2CC.RemoveAt(id);
+            paranfacepar.KSDRA.RemoveAt(id);
+            paranfacepar.KSDRB.RemoveAt(id);
+            paranfacepar.KSDRC.RemoveAt(id);
+            paranfacepar.KTIMA.RemoveAt(id);
+            paranfacepar.KTIMB.RemoveAt(id);
+            paranfacepar.KTIMC.RemoveAt(id);
         }
         /// <summary>
         /// Unlike Insert, removes from all twelve parallel lists, depths included.
