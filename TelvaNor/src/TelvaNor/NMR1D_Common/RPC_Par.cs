@@ -171,7 +171,8 @@ namespace TelvaNor.NMR1D_Common
                     SegEndIndex = i;
             }
             // A span over two or more segments that starts at its first segment's top, or ends at
-            // its last segment's bottom, leaves that segment no part, so its values go below.
+            // its last segment's bottom, leaves that segment no part, so its values are dropped
+            // after the two branches below.
             bool noTopPart = SegEndIndex > SegStartIndex && Math.Abs(SegStart - _ParanFacePar.TopDepSeg[SegStartIndex]) < 0.001;
             bool noBotPart = SegEndIndex > SegStartIndex && Math.Abs(SegEnd - _ParanFacePar.BotDepSeg[SegEndIndex]) < 0.001;
             //所选目标解释段之间存在一个或多个解释段，删除
