@@ -223,6 +223,14 @@ public class NmrModulesRuleTests
         Assert.Equal(new[] { 1000f, 1020f, 1030f, 1040f, 1090f, 1092f }, p.TopDepSeg);
         Assert.Equal(new[] { 15f, 60f, 75f, 60f, 33f, 5f }, p.T2C);
         Assert.Equal(6, p.KTIMC.Count);
+        // Depths entered in the window and reloaded: the values shown are the new segment's.
+        using (var par = new RPC_Par(p, 1000f, 1010f))
+        {
+            T2Dialogs.Get<NumericUpDown>(par, "num_Start").Value = 1093m;
+            T2Dialogs.Get<NumericUpDown>(par, "num_End").Value = 1099m;
+            T2Dialogs.Click(par, "b_GetValue_Click");
+            Assert.Equal(5m, T2Dialogs.Get<NumericUpDown>(par, "num_T2C").Value);
+        }
     }
 
     [Fact]

@@ -898,7 +898,7 @@ namespace TelvaNorCoreProject
         {
             double pT = 1;
             if (strUnit == "立方米" || strUnit == "m3")
-                pT = 1000;
+                pT = 1;
 
             if (strUnit == "升" || strUnit == "L")
                 pT = 0.001;

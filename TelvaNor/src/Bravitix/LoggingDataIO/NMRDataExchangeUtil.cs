@@ -238,11 +238,11 @@ namespace Bravitix.LoggingDataIO
             switch (Code)
             {
                 case 1:
-                     tmp = "BYTE";
+                     tmp = "SINGL";
                     break;
 
                 case 65:
-                    tmp = "UBYTE";
+                    tmp = "DOUBL";
                     break;
 
                 case 385:
@@ -258,19 +258,19 @@ namespace Bravitix.LoggingDataIO
                     break;
 
             case 897:
-                    tmp = "SINGL";
+                    tmp = "UBYTE";
                     break;
 
             case 961:
-                    tmp = "SINGL";
+                    tmp = "UBYTE";
                     break;
 
             case 1025:
-                    tmp = "SINGL";
+                    tmp = "UBYTE";
                     break;
 
             case 1089:
-                    tmp = "SINGL";
+                    tmp = "UBYTE";
                     break;
 
             default:

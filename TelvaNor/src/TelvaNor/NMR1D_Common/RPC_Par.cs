@@ -379,6 +379,8 @@ namespace TelvaNor.NMR1D_Common
 
         private void b_GetValue_Click(object sender, EventArgs e)
         {
+            SegStart = (float)num_Start.Value;
+            SegEnd = (float)num_End.Value;
             int index = GetSelectType();
             DisplayView(_ParanFacePar, index);
         }
