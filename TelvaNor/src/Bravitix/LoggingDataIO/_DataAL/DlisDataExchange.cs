@@ -881,6 +881,7 @@ namespace Bravitix.LoggingDataIO._DataAL
         public static double[] ReadSunCDouble(byte[] BytesIn, int IP, int Count, out int LenBytes)
         {
             int num = 8;
+            Count *= 2;
             LenBytes = num * Count;
             byte[] buffer = new byte[LenBytes];
             double[] numArray = new double[Count];
