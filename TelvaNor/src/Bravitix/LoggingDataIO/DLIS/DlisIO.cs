@@ -276,6 +276,11 @@ namespace Bravitix.LoggingDataIO.DLIS
                 if (this.hasTapeMarks == 1)
                 {
                     reader.BaseStream.Position = this.filePosition;
+                    // A file may end right after its last file mark.
+                    if (this.filePosition >= reader.BaseStream.Length)
+                    {
+                        return;
+                    }
                     num5 = reader.ReadInt32();
                     num6 = reader.ReadInt32();
                     num7 = reader.ReadInt32();
@@ -288,11 +293,8 @@ namespace Bravitix.LoggingDataIO.DLIS
                     {
                         index++;
                     }
-                    if (num5 != 1)
-                    {
-                        this.filePosition += this.tapeMarkLength;
-                    }
-                    else
+                    this.filePosition += this.tapeMarkLength;
+                    if (num5 == 1)
                     {
                         continue;
                     }
