@@ -53,12 +53,22 @@ public class LoggingDataIODlisTests
         var fr = new List<byte> { 0xF0 };
         fr.AddRange(Ident("FRAME"));
         fr.Add(0x34); fr.AddRange(Ident("CHANNELS")); fr.Add(23);
+        fr.Add(0x36); fr.AddRange(Ident("SPACING")); fr.Add(2); fr.AddRange(Ident("m"));
+        fr.Add(0x30); fr.AddRange(Ident("DESCRIPTION")); // code left to the default, IDENT
         fr.Add(0x70); fr.AddRange(ObName("F1"));
         fr.AddRange(new byte[] { 0x29, 2 }); fr.AddRange(ObName("DEPT")); fr.AddRange(ObName(curve));
+        fr.Add(0x21); fr.AddRange(FSingl(0.5f));
+        fr.Add(0x21); fr.AddRange(Ident("X"));
         Record(file, 0x80, 4, fr);
         for (int i = 0; i < 3; i++)
-            Record(file, 0x00, 0, ObName("F1").Concat(new[] { (byte)(i + 1) }).Concat(FSingl(top + 0.5f * i))
-                .Concat(FSingl(10f * i)).Concat(FSingl(10f * i + 1)));
+        {
+            var b = ObName("F1").Concat(new[] { (byte)(i + 1) }).Concat(FSingl(top + 0.5f * i))
+                .Concat(FSingl(10f * i)).Concat(FSingl(10f * i + 1)).ToArray();
+            if (i < 2) { Record(file, 0x00, 0, b); continue; }
+            // The last frame in two segments, only the first with four bytes of padding.
+            Record(file, 0x21, 0, b.Take(6).Concat(new byte[] { 0, 0, 0, 4 }));
+            Record(file, 0x40, 0, b.Skip(6));
+        }
     }
 
     [Fact]
@@ -78,6 +88,8 @@ public class LoggingDataIODlisTests
         Assert.Contains("FILE-ID".PadRight(30) + "A\r\n" + new string(' ', 30) + "B\r\n", dlis.OriginInfShow);
         Assert.Equal("mV", dlis.channelList[1].Units);
         Assert.Equal(2, dlis.frameList[0].NumOfChannels);
+        Assert.Equal("X", dlis.frameList[0].Desc);
+        Assert.Equal(0.5, dlis.frameList[0].Spacing);
         dlis.SetDlisDecodeChannelByCurveName("AMP");
         dlis.DlisDataDecodeInit();
         Assert.Equal(1, dlis.NumOfDlisDecodeChannel);
@@ -86,6 +98,7 @@ public class LoggingDataIODlisTests
         Assert.Equal(3, amp.NumLev);
         Assert.Equal(100.0, amp.IndexMin);
         Assert.Equal(0.5, amp.Spacing, 6);
+        Assert.Equal("m", amp.IndexUnit);
         float[] v = new float[6];
         int n = 0;
         dlis.GetDlisFrameChannelDataValue(0, ref v, ref n);

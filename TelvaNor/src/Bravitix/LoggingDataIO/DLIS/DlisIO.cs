@@ -624,6 +624,10 @@ namespace Bravitix.LoggingDataIO.DLIS
                 reader.BaseStream.Position = this.segmentPositions[dlisRecord];
                 this.readBuffer = reader.ReadBytes(this.readLength);
                 this.SplitSegmentAttributes(this.segmentAttributes[dlisRecord]);
+                // Each segment has its own trailer: checksum, trailing length and padding.
+                num6 = 0;
+                num7 = 0;
+                num8 = 0;
                 if (this.segmentAttributeBits[4] == 1)
                 {
                     break;
@@ -736,6 +740,11 @@ namespace Bravitix.LoggingDataIO.DLIS
                 this.templateRepCodes[this.templateCount] = this.recordBuffer[index + num];
                 num++;
             }
+            else
+            {
+                // No code here: the default is IDENT (19), none is kept from the set read before.
+                this.templateRepCodes[this.templateCount] = 19;
+            }
             if (this.descriptorBits[6] == 1)
             {
                 int num4 = this.recordBuffer[index + num];
@@ -746,6 +755,11 @@ namespace Bravitix.LoggingDataIO.DLIS
 
                 }
                 num += 1 + num4;
+            }
+            else
+            {
+                // No units here: none are kept from the set read before.
+                this.templateUnits[this.templateCount] = "";
             }
             if (this.descriptorBits[7] == 1)
             {
@@ -1103,7 +1117,7 @@ namespace Bravitix.LoggingDataIO.DLIS
 
                 }
             }
-            if (templateLabels[param] == "INDEX-TYPE")
+            if (templateLabels[param] == "SPACING")
             {
                 this.frameList[frame].Spacing = this.values[0];
                 this.frameList[frame].IndexUnit = this.attributeUnits;
