@@ -164,9 +164,8 @@ namespace Bravitix.LoggingDataIO.WIS
                 WisDataObject[i].Name = new StreamReader(new MemoryStream(_br.ReadBytes(16)), Encoding.Default).ReadToEnd().ToCharArray();
 
                 string nMit = new string(WisDataObject[i].Name).Replace('\0', ' ').Trim();
-                if (nMit.Length <= 0)
-                    continue;
-                WisDataObject[i].Name = nMit.Split("\0".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).First().ToCharArray();
+                if (nMit.Length > 0)
+                    WisDataObject[i].Name = nMit.Split("\0".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).First().ToCharArray();
 
                 _br.BaseStream.Position -= 16;
                 WisDataObject[i].NameBytes = _br.ReadBytes(16);
