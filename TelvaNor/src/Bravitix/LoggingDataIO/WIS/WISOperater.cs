@@ -211,7 +211,7 @@ namespace Bravitix.LoggingDataIO.WIS
             BinaryWriter _br = new BinaryWriter(_fs);
             _br.BaseStream.Position = WisHeader.EntryOffset + (IdObj - 1) * 72;
 
-            _br.Write(WisDataObject[IdObj - 1].Name);
+            WriteField(_br, WisDataObject[IdObj - 1].Name, 16);
             _br.BaseStream.Position = WisHeader.EntryOffset + (IdObj - 1) * 72 + 16;
             _br.Write(WisDataObject[IdObj - 1].Status);
             _br.Write(WisDataObject[IdObj - 1].Attr);
@@ -294,11 +294,11 @@ namespace Bravitix.LoggingDataIO.WIS
             BinaryWriter _br = new BinaryWriter(_fs);
             _br.BaseStream.Position = WisDataObject[IdObj - 1].Offset;
             long StartOff = WisDataObject[IdObj - 1].Offset;
-            _br.Write(wisDataCurve[IdObj - 1].Unit);
+            WriteField(_br, wisDataCurve[IdObj - 1].Unit, 8);
             _br.BaseStream.Position = StartOff + 8;
 
-            _br.Write(wisDataCurve[IdObj - 1].AliasName);
-            _br.Write(wisDataCurve[IdObj - 1].AliasUnit);
+            WriteField(_br, wisDataCurve[IdObj - 1].AliasName, 16);
+            WriteField(_br, wisDataCurve[IdObj - 1].AliasUnit, 16);
             _br.Write(wisDataCurve[IdObj - 1].RepCode);
             _br.Write(wisDataCurve[IdObj - 1].CodeLen);
             _br.Write(wisDataCurve[IdObj - 1].ValueMin);
@@ -309,9 +309,9 @@ namespace Bravitix.LoggingDataIO.WIS
             //写入维信息
             for (int iDim = 0; iDim < wisDataCurve[IdObj - 1].NumOfDim; iDim++)
             {
-                _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].Name);
-                _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].Unit);
-                _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].AliasName);
+                WriteField(_br, wisDataCurve[IdObj - 1].DimInfo[iDim].Name, 8);
+                WriteField(_br, wisDataCurve[IdObj - 1].DimInfo[iDim].Unit, 8);
+                WriteField(_br, wisDataCurve[IdObj - 1].DimInfo[iDim].AliasName, 16);
                 _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].StartVal);
                 _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].Delta);
                 _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].Samples);
@@ -1719,6 +1719,16 @@ namespace Bravitix.LoggingDataIO.WIS
             if (count < 0 || count > br.BaseStream.Length - br.BaseStream.Position)
                 throw new InvalidDataException();
             return (int)count;
+        }
+
+        /// <summary>
+        /// 按读取时的编码(Encoding.Default)写定长文本字段，超长截断，不足补0
+        /// </summary>
+        private static void WriteField(BinaryWriter bw, char[] chars, int size)
+        {
+            byte[] bytes = Encoding.Default.GetBytes(chars);
+            Array.Resize(ref bytes, size);
+            bw.Write(bytes);
         }
 
         private int ValueCount(int numlev, int noele)
