@@ -1651,7 +1651,7 @@ namespace Bravitix.LoggingDataIO.WIS
         public int WriteStream(string ObjName, string BufStr, int LStream, int SubAttr)
         {
             int flag = 0;
-            int IdObj = SetNewOrUpdateStreamObjectEntry(ObjName, LStream, SubAttr);
+            int IdObj = SetNewOrUpdateStreamObjectEntry(ObjName, Encoding.UTF8.GetByteCount(BufStr), SubAttr);    //按实际写入的UTF-8字节数分配块
             if (IdObj != 0)
             {
                 WriteObjectEntry(IdObj);
