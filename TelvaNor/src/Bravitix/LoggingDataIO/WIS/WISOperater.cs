@@ -1763,10 +1763,12 @@ namespace Bravitix.LoggingDataIO.WIS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetCurveDepthUnit(string curvename, string depthunit, float scale)
         {
-            float topdep, botdep, rlev;
+            float topdep, botdep, rlev, timebegin, timespacing;
             int noele, numlev;
-            GetChannelAttr(curvename, out topdep, out botdep, out rlev, out noele, out numlev);
-            SetNewOrUpdateChanObjEntry(curvename, "", 4, topdep * scale, botdep * scale, rlev * scale, noele, numlev, 0f, 1f, depthunit);
+            int IdObj = GetChannelAttr(curvename, out topdep, out botdep, out rlev, out noele, out numlev, out timebegin, out timespacing);
+            if (noele == 0)     //无此曲线(GetChannelAttr仅对曲线给出NoEle)
+                return;
+            SetNewOrUpdateChanObjEntry(curvename, new string(wisDataCurve[IdObj - 1].Unit).Split('\0')[0], wisDataCurve[IdObj - 1].RepCode, topdep * scale, botdep * scale, rlev * scale, noele, numlev, timebegin, timespacing, depthunit);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
