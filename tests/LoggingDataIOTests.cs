@@ -84,7 +84,12 @@ public class LoggingDataIOTests
         Assert.True(wis.WriteWave(wave));
         Assert.True(wis.SetNewOrUpdateChanObjEntry("COSLMRT_T2DIST_LONGNAME", "v", 4, 0f, 1f, 0.5f, 2, 3) > 0);
         wis.WriteChannelValue("COSLMRT_T2DIST_LONGNAME", new float[] { 1, 2, 3, 4, 5, 6 }, 6, 0, 1);
+        // Text of more UTF-8 bytes than characters (or than the length passed) gets the blocks it fills.
+        string text = new string('é', 600);
+        Assert.True(wis.WriteStream("NOTE", text, text.Length, 1) > 0);
         Assert.True(wis.WriteStream("MRILCEchoFormFacePar", "<p>1</p>", 8, 1) > 0);
+        // Names and units outside ASCII are written in the reader's encoding, within their fields.
+        Assert.True(wis.WriteCurve(new BaseCurve("温度曲线", "°C", 10f, 10.1f, 0.1f, 2, 1, new float[] { 7, 8 })));
         wis.CloseFile();
 
         wis = new WISOperater();
@@ -108,15 +113,38 @@ public class LoggingDataIOTests
         int len = 0;
         Assert.True(wis.ReadStream("MRILCEchoFormFacePar", ref s, ref len) > 0);
         Assert.Equal("<p>1</p>", s.Substring(0, len));
+        Assert.True(wis.ReadStream("NOTE", ref s, ref len) > 0);
+        Assert.Equal(text, s);
+        Assert.Equal(new float[] { 7, 8 }, wis.ReadCurve("温度曲线").values);
+        // A new depth unit keeps the wave's timing; a missing curve is not made.
+        wis.SetCurveDepthUnit("ECHO", "M", 1f);
+        wis.SetCurveDepthUnit("NONE", "M", 1f);
+        Assert.Equal(0.2f, wis.ReadWave("ECHO").TimeBegin);
+        Assert.Equal(8f, wis.ReadWave("ECHO").values[7]);
+        Assert.DoesNotContain("NONE", wis.GetCurvsName());
         Assert.Equal(LoggingDataType.Wave, wis.GetALLCurvesInfo()["ECHO"]);
 
         // A longer curve moves to a new block; the old entry is marked deleted in place.
-        Assert.True(wis.WriteCurve(new BaseCurve("GR", "API", 0f, 299.9f, 0.1f, 3000, 1, Enumerable.Range(0, 3000).Select(i => (float)i).ToArray())));
+        float[] gr = Enumerable.Range(0, 3000).Select(i => (float)i).ToArray();
+        Assert.True(wis.WriteCurve(new BaseCurve("GR", "API", 0f, 299.9f, 0.1f, 3000, 1, gr)));
+        Assert.Single(wis.GetCurvsName(), "GR");
         wis.CloseFile();
         wis = new WISOperater();
         wis.OpenFile(file, "Bravitix");
         Assert.Equal(2999f, wis.ReadCurve("GR").values[2999]);
-        Assert.Equal(new[] { "ECHO", "COSLMRT_T2DIST_L", "GR" }, wis.GetCurvsName().ToArray());
+        Assert.Equal(new[] { "ECHO", "COSLMRT_T2DIST_L", "温度曲线", "GR" }, wis.GetCurvsName().ToArray());
+        wis.CloseFile();
+
+        // An entry with an empty name still holds its blocks: a curve added after reopening goes past them.
+        using (var f = new FileStream(file, FileMode.Open))
+        {
+            f.Position = 66;    // the first entry, the deleted GR
+            f.Write(new byte[16], 0, 16);
+        }
+        wis = new WISOperater();
+        wis.OpenFile(file, "Bravitix");
+        Assert.True(wis.WriteCurve(new BaseCurve("SP", "mV", 0f, 0.1f, 0.1f, 2, 1, new float[] { 1, 2 })));
+        Assert.Equal(gr, wis.ReadCurve("GR").values);
         wis.CloseFile();
         File.Delete(file);
     }
