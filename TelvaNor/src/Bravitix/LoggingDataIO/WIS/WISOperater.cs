@@ -164,9 +164,8 @@ namespace Bravitix.LoggingDataIO.WIS
                 WisDataObject[i].Name = new StreamReader(new MemoryStream(_br.ReadBytes(16)), Encoding.Default).ReadToEnd().ToCharArray();
 
                 string nMit = new string(WisDataObject[i].Name).Replace('\0', ' ').Trim();
-                if (nMit.Length <= 0)
-                    continue;
-                WisDataObject[i].Name = nMit.Split("\0".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).First().ToCharArray();
+                if (nMit.Length > 0)
+                    WisDataObject[i].Name = nMit.Split("\0".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).First().ToCharArray();
 
                 _br.BaseStream.Position -= 16;
                 WisDataObject[i].NameBytes = _br.ReadBytes(16);
@@ -212,7 +211,7 @@ namespace Bravitix.LoggingDataIO.WIS
             BinaryWriter _br = new BinaryWriter(_fs);
             _br.BaseStream.Position = WisHeader.EntryOffset + (IdObj - 1) * 72;
 
-            _br.Write(WisDataObject[IdObj - 1].Name);
+            WriteField(_br, WisDataObject[IdObj - 1].Name, 16);
             _br.BaseStream.Position = WisHeader.EntryOffset + (IdObj - 1) * 72 + 16;
             _br.Write(WisDataObject[IdObj - 1].Status);
             _br.Write(WisDataObject[IdObj - 1].Attr);
@@ -295,11 +294,11 @@ namespace Bravitix.LoggingDataIO.WIS
             BinaryWriter _br = new BinaryWriter(_fs);
             _br.BaseStream.Position = WisDataObject[IdObj - 1].Offset;
             long StartOff = WisDataObject[IdObj - 1].Offset;
-            _br.Write(wisDataCurve[IdObj - 1].Unit);
+            WriteField(_br, wisDataCurve[IdObj - 1].Unit, 8);
             _br.BaseStream.Position = StartOff + 8;
 
-            _br.Write(wisDataCurve[IdObj - 1].AliasName);
-            _br.Write(wisDataCurve[IdObj - 1].AliasUnit);
+            WriteField(_br, wisDataCurve[IdObj - 1].AliasName, 16);
+            WriteField(_br, wisDataCurve[IdObj - 1].AliasUnit, 16);
             _br.Write(wisDataCurve[IdObj - 1].RepCode);
             _br.Write(wisDataCurve[IdObj - 1].CodeLen);
             _br.Write(wisDataCurve[IdObj - 1].ValueMin);
@@ -310,9 +309,9 @@ namespace Bravitix.LoggingDataIO.WIS
             //写入维信息
             for (int iDim = 0; iDim < wisDataCurve[IdObj - 1].NumOfDim; iDim++)
             {
-                _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].Name);
-                _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].Unit);
-                _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].AliasName);
+                WriteField(_br, wisDataCurve[IdObj - 1].DimInfo[iDim].Name, 8);
+                WriteField(_br, wisDataCurve[IdObj - 1].DimInfo[iDim].Unit, 8);
+                WriteField(_br, wisDataCurve[IdObj - 1].DimInfo[iDim].AliasName, 16);
                 _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].StartVal);
                 _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].Delta);
                 _br.Write(wisDataCurve[IdObj - 1].DimInfo[iDim].Samples);
@@ -1652,7 +1651,7 @@ namespace Bravitix.LoggingDataIO.WIS
         public int WriteStream(string ObjName, string BufStr, int LStream, int SubAttr)
         {
             int flag = 0;
-            int IdObj = SetNewOrUpdateStreamObjectEntry(ObjName, LStream, SubAttr);
+            int IdObj = SetNewOrUpdateStreamObjectEntry(ObjName, Encoding.UTF8.GetByteCount(BufStr), SubAttr);    //按实际写入的UTF-8字节数分配块
             if (IdObj != 0)
             {
                 WriteObjectEntry(IdObj);
@@ -1722,6 +1721,16 @@ namespace Bravitix.LoggingDataIO.WIS
             return (int)count;
         }
 
+        /// <summary>
+        /// 按读取时的编码(Encoding.Default)写定长文本字段，超长截断，不足补0
+        /// </summary>
+        private static void WriteField(BinaryWriter bw, char[] chars, int size)
+        {
+            byte[] bytes = Encoding.Default.GetBytes(chars);
+            Array.Resize(ref bytes, size);
+            bw.Write(bytes);
+        }
+
         private int ValueCount(int numlev, int noele)
         {
             long count = (long)numlev * noele;
@@ -1754,10 +1763,12 @@ namespace Bravitix.LoggingDataIO.WIS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetCurveDepthUnit(string curvename, string depthunit, float scale)
         {
-            float topdep, botdep, rlev;
+            float topdep, botdep, rlev, timebegin, timespacing;
             int noele, numlev;
-            GetChannelAttr(curvename, out topdep, out botdep, out rlev, out noele, out numlev);
-            SetNewOrUpdateChanObjEntry(curvename, "", 4, topdep * scale, botdep * scale, rlev * scale, noele, numlev, 0f, 1f, depthunit);
+            int IdObj = GetChannelAttr(curvename, out topdep, out botdep, out rlev, out noele, out numlev, out timebegin, out timespacing);
+            if (noele == 0)     //无此曲线(GetChannelAttr仅对曲线给出NoEle)
+                return;
+            SetNewOrUpdateChanObjEntry(curvename, new string(wisDataCurve[IdObj - 1].Unit).Split('\0')[0], wisDataCurve[IdObj - 1].RepCode, topdep * scale, botdep * scale, rlev * scale, noele, numlev, timebegin, timespacing, depthunit);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
