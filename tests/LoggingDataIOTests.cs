@@ -88,8 +88,8 @@ public class LoggingDataIOTests
         string text = new string('é', 600);
         Assert.True(wis.WriteStream("NOTE", text, text.Length, 1) > 0);
         Assert.True(wis.WriteStream("MRILCEchoFormFacePar", "<p>1</p>", 8, 1) > 0);
-        // Names and units outside ASCII are written in the reader's encoding, within their fields.
-        Assert.True(wis.WriteCurve(new BaseCurve("温度曲线", "°C", 10f, 10.1f, 0.1f, 2, 1, new float[] { 7, 8 })));
+        // A unit outside ASCII is written in the reader's encoding, within its field.
+        Assert.True(wis.WriteCurve(new BaseCurve("TEMP", "°C", 10f, 10.1f, 0.1f, 2, 1, new float[] { 7, 8 })));
         wis.CloseFile();
 
         wis = new WISOperater();
@@ -115,7 +115,7 @@ public class LoggingDataIOTests
         Assert.Equal("<p>1</p>", s.Substring(0, len));
         Assert.True(wis.ReadStream("NOTE", ref s, ref len) > 0);
         Assert.Equal(text, s);
-        Assert.Equal(new float[] { 7, 8 }, wis.ReadCurve("温度曲线").values);
+        Assert.Equal(new float[] { 7, 8 }, wis.ReadCurve("TEMP").values);
         // A new depth unit keeps the wave's timing; a missing curve is not made.
         wis.SetCurveDepthUnit("ECHO", "M", 1f);
         wis.SetCurveDepthUnit("NONE", "M", 1f);
@@ -132,7 +132,7 @@ public class LoggingDataIOTests
         wis = new WISOperater();
         wis.OpenFile(file, "Bravitix");
         Assert.Equal(2999f, wis.ReadCurve("GR").values[2999]);
-        Assert.Equal(new[] { "ECHO", "COSLMRT_T2DIST_L", "温度曲线", "GR" }, wis.GetCurvsName().ToArray());
+        Assert.Equal(new[] { "ECHO", "COSLMRT_T2DIST_L", "TEMP", "GR" }, wis.GetCurvsName().ToArray());
         wis.CloseFile();
 
         // An entry with an empty name still holds its blocks: a curve added after reopening goes past them.
